@@ -326,9 +326,9 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
                                 .Take(TakeSize)
                                 .ToList();
 
-                            // The first page is loaded synchronously. Each later page is fetched
-                            // in the background while the current one is renamed, and it is
-                            // collected after ProcessRenameCommands.
+                            // The first page of each context is loaded here. Each later page is
+                            // fetched on this thread before the current one is renamed, and it is
+                            // collected once the current page has been handled.
                             if (firstIteration)
                             {
                                 firstIteration = false;
@@ -348,15 +348,16 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
                             if (processedObservationsCount > 0 && processedObservationsCount % 10000 == 0)
                             {
                                 recreateContextOnNextIteration = true;
+                                firstIteration = true;
                             }
 
                             if (observationsPart.Count == 0) break;
 
-                            if (!isLastIteration)
+                            if (!isLastIteration && !recreateContextOnNextIteration)
                             {
-                                // The background fetch shares ctx with the rename on this thread,
-                                // and the two run at the same time.
-                                fetchDataTask = Task.Run(() => GetNodeObservationsToProceed(ctx, launchFor, partNodeIdList));
+                                // The next page is fetched through ctx on this thread, so it never
+                                // runs at the same time as the rename.
+                                fetchDataTask = Task.FromResult(GetNodeObservationsToProceed(ctx, launchFor, partNodeIdList));
                             }
 
                             if (!_isSimulation)
@@ -369,15 +370,6 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
                                 }
 
                                 //----------WRITE
-                                if (fetchDataTask != null)
-                                {
-                                    // Waiting for the fetch here turns the prefetched page into
-                                    // the next observationsPart before SaveChanges runs.
-                                    observationsPart = fetchDataTask.Result;
-                                    fetchedObservationsCount += observationsPart.Count;
-                                    fetchDataTask = null;
-                                }
-
                                 try
                                 {
                                     ctx?.SaveChanges(false);
@@ -387,6 +379,15 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
                                     m_warningList.Add(ex.Message);
                                     RollbackMediaFileChanges(renameCommands, newPaths);
                                 }
+                            }
+
+                            if (fetchDataTask != null)
+                            {
+                                // Collecting the fetch here turns the prefetched page into
+                                // the next observationsPart, in simulation runs as well.
+                                observationsPart = fetchDataTask.Result;
+                                fetchedObservationsCount += observationsPart.Count;
+                                fetchDataTask = null;
                             }
                         }
                     });
@@ -756,28 +757,28 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
             Guid prevNodeGuid = Guid.Empty;
             foreach (var nodeInspection in nodeInspections)
             {
+                // Counters depend on the order of inspections. nodeCounter goes up each time
+                // the node changes from the previous inspection. inspectionCounter restarts at
+                // 1 for a new node and goes up for each further inspection of the same node.
+                // Both values are worked out over all inspections in every batch.
+                if (nodeInspection.INS_Node_FK != prevNodeGuid)
+                {
+                    // Node inspectin belong to new node
+                    nodeCounter++;
+                    prevNodeGuid = nodeInspection.INS_Node_FK;
+                    inspectionCounter = 1;
+                    // Resetting to Empty makes the next different inspection of this node
+                    // count up from 1.
+                    prevInspectionGuid = Guid.Empty;
+                }
+                else if (nodeInspection.INS_PK != prevInspectionGuid) // Node inspectin belong to the same note, but new inspection
+                {
+                    inspectionCounter++;
+                    prevInspectionGuid = nodeInspection.INS_PK;
+                }
+
                 foreach (var inspObservation in nodeObservations.Where(o => o.OBS_Inspection_FK == nodeInspection.INS_PK).ToList())
                 {
-
-                    // Counters depend on the order of inspections. nodeCounter goes up each time
-                    // the node changes from the previous inspection. inspectionCounter restarts at
-                    // 1 for a new node and goes up for each further inspection of the same node.
-                    // Both values start over with every batch.
-                    if (nodeInspection.INS_Node_FK != prevNodeGuid)
-                    {
-                        // Node inspectin belong to new node
-                        nodeCounter++;
-                        prevNodeGuid = nodeInspection.INS_Node_FK;
-                        inspectionCounter = 1;
-                        // Resetting to Empty makes the next different inspection of this node
-                        // count up from 1.
-                        prevInspectionGuid = Guid.Empty;
-                    }
-                    else if (nodeInspection.INS_PK != prevInspectionGuid) // Node inspectin belong to the same note, but new inspection
-                    {
-                        inspectionCounter++;
-                        prevInspectionGuid = nodeInspection.INS_PK;
-                    }
 
                     foreach (var observationMedia in inspObservation.NODOBSMM)
                     {
@@ -854,16 +855,16 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
                                     renameErrors.ForEach(errorMsg => { m_warningList.Add(errorMsg); });
                                 }
 
-                                // Progress moves on only after a media file gets a different name.
-                                // Observations with no renamable media do not count here, unlike
-                                // in the section version.
-                                if (!processedNodeObservations.Contains(inspObservation.OBS_PK))
-                                {
-                                    processedNodeObservations.Add(inspObservation.OBS_PK);
-                                    IncrementProgressBar();
-                                }
                             }
                         }
+                    }
+
+                    // Each observation moves the progress bar once, whether or not its media
+                    // get a different name.
+                    if (!processedNodeObservations.Contains(inspObservation.OBS_PK))
+                    {
+                        processedNodeObservations.Add(inspObservation.OBS_PK);
+                        IncrementProgressBar();
                     }
                 }
             }
@@ -929,10 +930,9 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
             // Check current file
             if (File.Exists(filePath))
             {
-                // The base name plus "*" also matches longer names that share the prefix. For
-                // example, "A1" matches "A10.jpg", so a lock on an unrelated file can block this
-                // rename too.
-                string[] mediaFileNames = Directory.GetFiles(Path.GetDirectoryName(filePath), Path.GetFileNameWithoutExtension(filePath) + "*");
+                // The base name plus ".*" matches the file and its siblings with other
+                // extensions, the same set that is moved with it.
+                string[] mediaFileNames = Directory.GetFiles(Path.GetDirectoryName(filePath), Path.GetFileNameWithoutExtension(filePath) + ".*");
                 foreach (string currFile in mediaFileNames)
                 {
                     try
@@ -1014,6 +1014,13 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
                 return;
             }
 
+            // A field-only row follows the move of its shared file. If that file is still at its
+            // old path, the move did not happen and the row keeps its name.
+            if (command.UpdateFieldsOnly && !command.OldFilePath.Equals(command.NewFilePath, StringComparison.InvariantCultureIgnoreCase) && File.Exists(command.OldFilePath))
+            {
+                return;
+            }
+
             // The stored name changes before any file moves, and FileNameHasBeenChanged is set so
             // that rollback knows to restore it. If File.Move throws afterwards,
             // ProcessRenameCommands resets both.
@@ -1075,7 +1082,15 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
                     // The main file is moved back first. Then the wildcard search under the new
                     // base name gathers the remaining siblings and moves each back to the old base
                     // name.
-                    File.Move(command.NewFilePath, command.OldFilePath);
+                    try
+                    {
+                        File.Move(command.NewFilePath, command.OldFilePath);
+                    }
+                    catch (Exception e)
+                    {
+                        m_warningList.Add(Translation.Msg(CLASS_NAME, "TargetFileMove", "Can't rename file from '{1}' to '{0}': {2}", command.OldFilePath, command.NewFilePath, e));
+                        continue;
+                    }
                     var allNewMediaFiles = Directory.GetFiles(Path.GetDirectoryName(command.NewFilePath), Path.GetFileNameWithoutExtension(command.NewFilePath) + ".*").ToList();
                     string oldMediaFilePath = Path.Combine(Path.GetDirectoryName(command.OldFilePath), Path.GetFileNameWithoutExtension(command.OldFilePath));
                     foreach (var newMediaFile in allNewMediaFiles)
