@@ -90,6 +90,10 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.UI
         /// </summary>
         private void listFields_DoubleClick(object sender, EventArgs e)
         {
+            if (this.listFields.SelectedItem == null)
+            {
+                return;
+            }
             this.listPattern.Items.Add(new CustomFieldModel((CustomFieldModel)this.listFields.SelectedItem));
             this.RefreshCurrentPattern();
         }
