@@ -57,8 +57,8 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.UI
 			lblNodeVideoPattern.Text = Translation.Txt(CLASS_NAME, "lblNodeVideoPattern", "Node video");
 			lblSectionPicturePattern.Text = Translation.Txt(CLASS_NAME, "labelSectionPicturePattern", "Secton picture");
 			lblSectionVideoPattern.Text = Translation.Txt(CLASS_NAME, "labelSectionVideoPattern", "Section video");
-            lblLateralPicturePattern.Text = Translation.Txt(CLASS_NAME, "lblLateralVideoPattern", "Lateral picture");
-            lblLateralVideoPattern.Text = Translation.Txt(CLASS_NAME, "lblLateralPicturePattern", "Lateral video");
+            lblLateralPicturePattern.Text = Translation.Txt(CLASS_NAME, "lblLateralPicturePattern", "Lateral picture");
+            lblLateralVideoPattern.Text = Translation.Txt(CLASS_NAME, "lblLateralVideoPattern", "Lateral video");
 
             label2.Text = Translation.Txt(CLASS_NAME, "PresetLabel", "Presets");
 			label1.Text = Translation.Txt(CLASS_NAME, "NewPresetNameLabel", "New preset name:");
@@ -89,7 +89,7 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.UI
 
 			// FindIndex returns -1 when no preset is flagged, which clears the list selection;
 			// SelectedPreset is then null, and the text field copies in ShowCustomSettings
-			// dereference it.
+			// are skipped.
 			listBox1.SelectedIndex = CustomPresets.FindIndex(p => p.IsSelected);
 
 			SetCustomConfigEditorButtons();
@@ -167,7 +167,7 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.UI
 			if (SelectedPattern != null && SelectedPattern.Name == "Custom")
 			{
 				grpCustomSettings.Visible = true;
-				if(LoadCustomPresets())
+				if(LoadCustomPresets() && this.SelectedPreset != null)
                 {
                     txtCustomSectionVideo.Text = this.SelectedPreset.CustomSectionVideoPatternModel?.PatternDisplayFormat;
                     txtCustomSectionPicture.Text = this.SelectedPreset.CustomSectionPicturePatternModel?.PatternDisplayFormat;
@@ -190,6 +190,9 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.UI
 
 			SelectedPattern.NodePhotoPatternModel = new PatternModel(txtCustomNodePicture.Text);
 			SelectedPattern.NodeVideoPatternModel = new PatternModel(txtCustomNodeVideo.Text);
+
+			SelectedPattern.LateralVideoPatternModel = new PatternModel(txtCustomLateralVideo.Text);
+			SelectedPattern.LateralPhotoPatternModel = new PatternModel(txtCustomLateralPicture.Text);
 
 			if (m_presenter != null)
 				m_presenter.Save();
