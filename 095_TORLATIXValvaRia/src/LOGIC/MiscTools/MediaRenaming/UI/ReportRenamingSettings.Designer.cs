@@ -188,18 +188,19 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.UI
         /// <returns>The updated pattern model object</returns>
         private TORLATIX.ValvaRia.MediaRenaming.PatternModel ShowCustomEditor(TORLATIX.ValvaRia.MediaRenaming.PatternModel currentPattern, CustomPatternEditor.ObjectType type)
         {
-            CustomPatternEditor editor = new CustomPatternEditor(type);
-
-            editor.PatternModel = new TORLATIX.ValvaRia.MediaRenaming.PatternModel()
+            using (CustomPatternEditor editor = new CustomPatternEditor(type))
             {
-                Pattern = currentPattern?.Pattern ?? string.Empty,
-                PatternParameters = currentPattern?.PatternParameters?.ToArray()
-            };
-            if (editor.ShowDialog() == DialogResult.OK)
-            {
-                return editor.PatternModel;
+                editor.PatternModel = new TORLATIX.ValvaRia.MediaRenaming.PatternModel()
+                {
+                    Pattern = currentPattern?.Pattern ?? string.Empty,
+                    PatternParameters = currentPattern?.PatternParameters?.ToArray()
+                };
+                if (editor.ShowDialog() == DialogResult.OK)
+                {
+                    return editor.PatternModel;
+                }
+                else return currentPattern;
             }
-            else return currentPattern;
         }
 
         /// <summary>
