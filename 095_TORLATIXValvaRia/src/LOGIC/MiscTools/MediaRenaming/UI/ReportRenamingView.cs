@@ -221,15 +221,15 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.UI
                 {
                     // Uses the first record that is not deleted as a sample. If there is none,
                     // null is passed to GetNameForPDF, and a null result leaves that box empty.
-                    // This query has no type filter, so the sample section may be a lateral.
-                    var sect = dbContext.SECTION.Where(s => s.OBJ_Deleted == null).FirstOrDefault();
+                    // Laterals are left out, so the sample section is never a lateral.
+                    var sect = dbContext.SECTION.Where(s => s.OBJ_Deleted == null && s.OBJ_Type != "LAT").FirstOrDefault();
                     var name = renamingHandler.GetNameForPDF(sect, dbContext, metaDbContext);
                     if (name != null)
                     {
                         txtSectionPreview.Text = name + ".pdf";
                     }
 
-                    var section_inspect = dbContext.SECINSP.Where(insp => insp.INS_Deleted == null).FirstOrDefault();
+                    var section_inspect = dbContext.SECINSP.Where(insp => insp.INS_Deleted == null && insp.SECTION.OBJ_Type != "LAT").FirstOrDefault();
                     name = renamingHandler.GetNameForPDF(section_inspect, dbContext, metaDbContext);
                     if (name != null)
                     {
