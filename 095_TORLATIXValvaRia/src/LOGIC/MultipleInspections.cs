@@ -69,8 +69,8 @@ namespace TORLATIX.ValvaRia.LOGIC
 
         /// <summary>
         /// Fills in the current project when proj is null, which is why it is passed by ref. If the
-        /// project has no cache entry, initialisation always loads the current project. That covers
-        /// the requested project only when the two are the same.
+        /// project has no cache entry, initialisation always loads the current project. When the
+        /// requested project differs, its counts are then loaded from its own database.
         /// </summary>
         private static void CheckDictionaryForProject(ref WCProject proj)
         {
@@ -82,6 +82,13 @@ namespace TORLATIX.ValvaRia.LOGIC
             if (m_inspectionsCount.GetValue(proj.ThisProject.PRJ_PK) == null)
             {
                 InitializeMultipleInspections();
+            }
+
+            if (!m_inspectionsCount.ContainsKey(proj.ThisProject.PRJ_PK))
+            {
+                m_inspectionsCount[proj.ThisProject.PRJ_PK] =
+                    proj.UserDatabase.Entity.NODINSP.GroupBy(nodInsp => nodInsp.INS_Node_FK).
+                        ToDictionary(nodGroup => nodGroup.Key, nodGroup => nodGroup.Count(node => (!node.INS_Deleted.HasValue)));
             }
         }
 
