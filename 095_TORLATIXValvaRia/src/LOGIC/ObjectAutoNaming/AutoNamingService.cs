@@ -168,16 +168,15 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
 
                 foreach (var tuple in pair)
                 {
-                    // The first inspection's template is kept for all later ones in this query
-                    // once templateId is null, because the parameter itself is overwritten; .Value
-                    // throws if that first template reference is null.
-                    templateId = templateId ?? tuple.Inspection.INS_Template_REF;
+                    // Each inspection uses its own template once templateId is null; .Value
+                    // throws if that template reference is null.
+                    var inspectionTemplateId = templateId ?? tuple.Inspection.INS_Template_REF;
                     foreach (var customPatternType in customPatternTypes)
                     {
                         provider.CustomPatternParentType = customPatternType;
                         var requiredData = new RenamingDataCreator(
                                     provider.GetPatternRequiredFieldsForType(customMediaType),
-                                    templateId.Value,
+                                    inspectionTemplateId.Value,
                                     WCProject.CurrentProject.UserDatabase.Entity,
                                     WCProject.CurrentProject.UserDatabase.MetaDatabase.Entity)
                                     .Create(tuple.Inspection, tuple.Section);
@@ -259,16 +258,15 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
                 {
                     if (inspection.V_INS_DontApplyAutonaming == false)
                     {
-                        // As in the section overload, the first non-skipped inspection fixes the
-                        // template for every later inspection, and .Value throws if its template
-                        // reference is null.
-                        templateId = templateId ?? inspection.INS_Template_REF;
+                        // As in the section overload, each inspection uses its own template once
+                        // templateId is null, and .Value throws if its template reference is null.
+                        var inspectionTemplateId = templateId ?? inspection.INS_Template_REF;
                         foreach (var customPatternType in customPatternTypes)
                         {
                             provider.CustomPatternParentType = customPatternType;
                             var requiredData = new RenamingDataCreator(
                                         provider.GetPatternRequiredFieldsForType(customMediaType),
-                                        templateId.Value,
+                                        inspectionTemplateId.Value,
                                         WCProject.CurrentProject.UserDatabase.Entity,
                                         WCProject.CurrentProject.UserDatabase.MetaDatabase.Entity)
                                         .Create(inspection, inspection.NODE);
