@@ -373,6 +373,7 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
                     SectionPk = t.Key,
                     IsLateral = t.Value.OBJ_Type == "LAT",
                     SectionKey = t.Value.OBJ_Key,
+                    SectionAssetNumber = t.Value.OBJ_AssetNumber,
                     SequentialNumber = ++seqNumber
                 };
 
