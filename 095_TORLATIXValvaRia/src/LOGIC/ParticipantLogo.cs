@@ -58,11 +58,11 @@ namespace TORLATIX.ValvaRia.LOGIC
                         CoreLib.RemoveReadOnlyAttribute(localFile);
 
                         dbFile = Path.Combine(Application.Environment.DataRoot, "Common\\Logo", participant.P_LogoFile);
-                        // If any target already exists locally, the whole loop stops here.
-                        // Participants later in the list are not copied at all, not just this one.
+                        // If the target already exists locally, this participant is skipped.
+                        // Participants later in the list are still copied.
                         if (File.Exists(dbFile))
                         {
-                            return;
+                            continue;
                         }
                     }
                 }
@@ -149,9 +149,18 @@ namespace TORLATIX.ValvaRia.LOGIC
         /// <param name="miscLogoPath"></param>
         public void RemoveLocalManyParticipantsLogos(System.Collections.Generic.IEnumerable<PARTICIPANT> participants, string miscLogoPath)
         {
-            // The query is deferred, so File.Exists runs again for each enumeration: once in Count
-            // and again in the foreach. A null participant list yields null and returns below.
-            var logoFiles = participants?.Where(i => !string.IsNullOrWhiteSpace(i.P_LogoFile)).Select(i => Path.Combine(miscLogoPath, i.P_LogoFile)).Where(i => File.Exists(i));
+            // The query is materialised once, so path errors are reported here. A null
+            // participant list yields null and returns below.
+            System.Collections.Generic.List<string> logoFiles;
+            try
+            {
+                logoFiles = participants?.Where(i => !string.IsNullOrWhiteSpace(i.P_LogoFile)).Select(i => Path.Combine(miscLogoPath, i.P_LogoFile)).Where(i => File.Exists(i)).ToList();
+            }
+            catch (ArgumentException err)
+            {
+                IllegalPathProgressException(err);
+                return;
+            }
 
             if (logoFiles == null || logoFiles.Count() == 0)
                 return;
