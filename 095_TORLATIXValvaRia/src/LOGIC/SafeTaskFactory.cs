@@ -34,7 +34,8 @@ namespace TORLATIX.ValvaRia.Logic
             {
                 Task task = m_list[0];
                 m_list.RemoveAt(0);
-                task.Dispose();
+                if (task.IsCompleted)
+                    task.Dispose();
             }
 
             m_list = null;
