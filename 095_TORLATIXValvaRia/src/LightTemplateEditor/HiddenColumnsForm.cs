@@ -100,6 +100,8 @@ namespace TORLATIX.ValvaRia.LightTemplateEditor
                     var templateCol = dbContext.USRCOL.FirstOrDefault(t => t.COL_Template_FK == templateId
                                                                            && t.COL_ProgView_FK == _viewId
                                                                            && t.COL_Bound_Column == col.BoundColumn);
+                    if (templateCol == null)
+                        continue;
                     templateCol.COL_Visible = true;
                     UpdatedCount++;
 
