@@ -35,6 +35,7 @@ namespace TORLATIX.ValvaRia
 			{
 				// Sets whose names end in HIST or TRASH are skipped, so writes to them never
 				// produce a notification.
+				if (o.IsRelationship) continue;
 				if (o.EntitySet.Name.EndsWith("HIST") || o.EntitySet.Name.EndsWith("TRASH") == true) continue;
 				// The cast requires every tracked entity to derive from EntityObject, otherwise
 				// this throws before anything is saved.
