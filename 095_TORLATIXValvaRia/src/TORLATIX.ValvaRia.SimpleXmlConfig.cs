@@ -128,8 +128,8 @@ namespace TORLATIX.ValvaRia
 
                                                 // A type mismatch throws here. The catch below then
                                                 // leaves m_isCorrect false and the fallback reader
-                                                // runs. Items already added stay in the list, so the
-                                                // fallback can add duplicates.
+                                                // runs. Items already added are cleared there, so the
+                                                // fallback starts from an empty list.
                                                 CheckOSDTypeCorrectness(key, val);
                                                 m_values.Add(new ConfigItem() { Section = section, Key = key, Value = val });
                                             }
@@ -141,7 +141,7 @@ namespace TORLATIX.ValvaRia
                             // value passed the type check.
                             m_isCorrect = true;
                         }
-                        catch { } //ignore bad XML formatting
+                        catch { m_values.Clear(); } //ignore bad XML formatting
                         finally
                         {
                             xdocument = null;
@@ -175,6 +175,7 @@ namespace TORLATIX.ValvaRia
 
         private void CheckOSDTypeCorrectness(string key, string value)
         {
+            if (string.IsNullOrWhiteSpace(value)) return;
             if (key.Contains("ShowKey"))
             {
                 // The parse only validates the value and throws FormatException on a mismatch. The
@@ -191,9 +192,8 @@ namespace TORLATIX.ValvaRia
         {
             //loading old INI
             var endValue = m_file + ".new";
-            // File.Copy throws if a .new file is left over from an earlier run, and the whole load
-            // then falls back to the reader path.
-            File.Copy(m_file, endValue);
+            // File.Copy replaces a .new file left over from an earlier run.
+            File.Copy(m_file, endValue, true);
             // BaseConfig gets the file name and folder split at the last backslash. A path without
             // a backslash would fail here.
             using (var cfg = new TORLATIX.Core.BaseConfig(null, endValue.Substring(endValue.LastIndexOf("\\") + 1), endValue.Substring(0, endValue.LastIndexOf("\\"))))
@@ -218,10 +218,12 @@ namespace TORLATIX.ValvaRia
                 var key = "";
 
                 XmlReader xmlr = XmlReader.Create(fileReader);
+                var onNextNode = false;
                 try
                 {
-                    while (xmlr.Read())
+                    while (onNextNode || xmlr.Read())
                     {
+                        onNextNode = false;
                         if (xmlr.IsStartElement())
                         {
                             //ignore root level
@@ -250,6 +252,7 @@ namespace TORLATIX.ValvaRia
                                     //else -> always should have Attributes
 
                                     var val = xmlr.ReadElementString();
+                                    onNextNode = true;
                                     if (key != string.Empty)
                                     {
                                         CheckOSDTypeCorrectness(key, val);
@@ -500,7 +503,7 @@ namespace TORLATIX.ValvaRia
         {
             int stepNumber = 1;
             // back-up previous (if any)
-            var oldFile = m_file + "." + DateTime.Now.ToString("yyyyMMdd_hhmmss");
+            var oldFile = m_file + "." + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff");
             try
             {
                 System.IO.File.Copy(m_file, oldFile);
@@ -535,6 +538,7 @@ namespace TORLATIX.ValvaRia
             }
             catch (Exception exc)
             {
+                m_hasChanges = true;
                 var exception = ExceptionHandling.CreateException(CLASS_NAME, "FileSaveNew", 0, string.Format("Problem occured during save of configuration file at step B{0}. See inner exception for details.", stepNumber), exc);
                 ProgressNotification.ProgressException(this, exception);
             }
