@@ -84,8 +84,7 @@ namespace TORLATIX.App.ValvaRia.Logic.AutoCreateLateral.Infrastructure
                     continue;
                 }
                 var name = reader.Name;
-                // An unknown element name matches no case and is not consumed, so the loop would
-                // keep seeing it.
+                // An unknown element name matches no case and is skipped whole.
                 switch (name)
                 {
                     case "Name":
@@ -109,6 +108,9 @@ namespace TORLATIX.App.ValvaRia.Logic.AutoCreateLateral.Infrastructure
                             // element.
                             Variants = (List<ConnectionVariant>) variantsSerializer.Deserialize(stringReader);
                         }
+                        break;
+                    default:
+                        reader.Skip();
                         break;
                 }
             }
