@@ -294,7 +294,7 @@ public static class TemplateExtensions
             if (col.BoundProperty.PropertyName.ToUpperInvariant() == "POS_GAEBSTATUS" && TORLATIXCommon.Application.CurrentUser.UserLevel == 4)
             {
                 // We must also check for null value to prevent unexpected exception
-                for (var i = valueList.ValueListItems.Count - 1; i > 0; i--)
+                for (var i = valueList.ValueListItems.Count - 1; i >= 0; i--)
                 {
                     if (valueList.ValueListItems[i].DataValue != null && int.TryParse(valueList.ValueListItems[i].DataValue.ToString(), out var t) && !AllowedGAEBStatusValuesForOperators.Contains(t))
                     {
