@@ -130,9 +130,8 @@ namespace TORLATIX.ValvaRia.UI
             this.m_showMode = showMode;
             this.m_presetMode = presetMode;
             this.m_config = config;
-            // config has a default of null, yet it is dereferenced here without a check, so
-            // callers must pass a config.
-            config.GetSetting(base.Name);
+            // config has a default of null, so it is only read when a config is passed.
+            config?.GetSetting(base.Name);
 
 
 			// Use "PRO_" as prefix for columns
@@ -148,6 +147,7 @@ namespace TORLATIX.ValvaRia.UI
 			var catdbs = new CatalogDatabase(new DataConnector(new DataConnector(DefaultCatalogInfo), "WCCAT", true), false);
             var profiles = catdbs.PROFILES(null, "T0.PRO_Format", 0, 0);
             ultraGrid.DataSource = profiles;
+            ultraGrid.ResumeLayout();
 
 			// Delete mode turns on the Delete button and turns off OK. Every other mode does the
 			// reverse, so each mode offers only one action.
@@ -155,8 +155,8 @@ namespace TORLATIX.ValvaRia.UI
             {
                 case ShowMode.Delete:
                     {
-                        this.TopTitle = Core.Translation.Txt(CLASS_NAME, "TxtTopTile", "Delete Profile from Server", new object[0]);
-                        this.TopRemarks = Core.Translation.Txt(CLASS_NAME, "TxtTopRemarks", "Delete profile from default catalog database.", new object[0]);
+                        this.TopTitle = Core.Translation.Txt(CLASS_NAME, "TxtTopTileDelete", "Delete Profile from Server", new object[0]);
+                        this.TopRemarks = Core.Translation.Txt(CLASS_NAME, "TxtTopRemarksDelete", "Delete profile from default catalog database.", new object[0]);
                         this.TopLogo = global::ValvaRia.SharedResources.Resources.DialogIcon48x48("Delete");
 
                         this.bottomPanel.S2Button.Enabled = true;
@@ -199,6 +199,7 @@ namespace TORLATIX.ValvaRia.UI
 					{
                         var defaultCatDB = new DataConnector(DefaultCatalogInfo);
 						var catdbs = new CatalogDatabase(new DataConnector(defaultCatDB, "WCCAT", true), false);
+						catdbs.Dispose();
 
 						// This probes the default catalog connection before anything is deleted,
 						// so an unreachable server fails early with a single message.
@@ -229,13 +230,14 @@ namespace TORLATIX.ValvaRia.UI
 							}
 
 							// Each of the three stages commits on its own. A failure here is
-							// reported and rolled back, but the columns and the profile are still
-							// attempted after it. Rows committed in an earlier stage stay deleted.
+							// reported and rolled back, and the later stages are not attempted
+							// after it. Rows committed in an earlier stage stay deleted.
 							catdb.Commit();
 							if (!catdb.CurrentState.Executed)
 							{
 								MessageDialogs.VXMessageBox.Show(catdb.CurrentState.Dump("\r\n"), "Cannot delete [LC] objects!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 								catdb.Rollback();
+								return;
 							}
 
 							// Nun [COL] löschen
@@ -251,6 +253,7 @@ namespace TORLATIX.ValvaRia.UI
 							{
 								MessageDialogs.VXMessageBox.Show(catdb.CurrentState.Dump("\r\n"),"Cannot delete [COL] objects!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 								catdb.Rollback();
+								return;
 							}
 
 							// The profile row is looked up again through catdb by its primary key.
@@ -290,8 +293,8 @@ namespace TORLATIX.ValvaRia.UI
         private void ultraGrid_CurrentChanged(object sender, EventArgs e)
         {
             // This shows the current profile's primary key as the tooltip on the Format header. It
-            // assumes the current object is a CATPRO, and a null current row would throw here.
-            this.ultraGrid.DisplayLayout.Bands[0].Columns["PRO_Format"].Header.ToolTipText = (ultraGrid.Current as ValvaRia.Data.EF.CATPRO).PRO_PK.ToString() + "";
+            // assumes the current object is a CATPRO; with no current row the tooltip is empty.
+            this.ultraGrid.DisplayLayout.Bands[0].Columns["PRO_Format"].Header.ToolTipText = (ultraGrid.Current as ValvaRia.Data.EF.CATPRO)?.PRO_PK.ToString() + "";
         }
 
         private void ultraGrid_DoubleClickRow(object sender, DoubleClickRowEventArgs e)
