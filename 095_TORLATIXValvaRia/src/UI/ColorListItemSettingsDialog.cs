@@ -348,7 +348,11 @@ namespace TORLATIX.ValvaRia.UI
             m_userListsByTemplateColumn.Clear();
             foreach (TemplateColumn column in columns)
             {
-                List<USRLIST> alllist = FillListItemGrid(column, _sectionType).OrderBy(x => x.LIST_Item).ToList();
+                List<USRLIST> alllist = FillListItemGrid(column, _sectionType)?.OrderBy(x => x.LIST_Item).ToList();
+                if (alllist == null)
+                {
+                    continue;
+                }
 
                 // Distinct templates can yield the same column, so only the first list is kept.
                 // The grid ends up bound to the list of the last column.
