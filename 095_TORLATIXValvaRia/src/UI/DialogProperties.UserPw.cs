@@ -139,7 +139,7 @@ namespace TORLATIX.ValvaRia.UI
                     }
                 }
 
-                if (checkChangeMeta.Checked)
+                if (checkChangeMeta.Checked && BaseObjects.IsValid(m_project))
                 {
                     if (!string.IsNullOrEmpty(textMetaUserName.Text))
                     {
