@@ -330,8 +330,8 @@ namespace TORLATIX.ValvaRia.UI.NewProject
                                 catalogPart[2] = "";
                             }
                             catalogPart[3] = catalogParts[2];
-                            catalogPart[4] = catalogParts[3];
-                            catalogPart[5] = catalogParts[4];
+                            catalogPart[4] = catalogParts.Length > 3 ? catalogParts[3] : "";
+                            catalogPart[5] = catalogParts.Length > 4 ? catalogParts[4] : "";
                             switch (catalogHeader.CAT_ObjectType)
                             {
                                 // Section and lateral catalogs are offered in both the section and
@@ -399,7 +399,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
                                         }
                                         else if (catalogPart[0] == standardPart[0] && catalogPart[1] == standardPart[1])
                                         {
-                                            defNodCatalog = catalogHeader.CAT_PK;
+                                            defLatCatalog = catalogHeader.CAT_PK;
                                         }
                                     }
                                     if (defLatCatalog == null && catalogPart[0] == standardPart[0]) { defLatCatalog = catalogHeader.CAT_PK; }
