@@ -311,10 +311,15 @@ namespace TORLATIX.ValvaRia.UI.NewProject
         {
             ConnectionInfo targetServer = GetTargetConnection();
             var catalogTemplate = newProjectSettingsControl.GetCatalogTemplate();
-            // A null target together with a non-null catalog template ends here and reports 1
-            // without creating anything.
-            if (targetServer == null && catalogTemplate != null)
-                return 1;
+            // Without a target connection nothing can be created, so the error finish is shown.
+            if (targetServer == null)
+            {
+                m_finishText = Translation.Txt (CLASS_NAME, "txtFinishErrors", "Project not created!");  // PROJECT NOT CREATED
+                LinkFilePath = null;
+                m_projectLogFile = null;
+                SetErrorsMessage();
+                return 0;
+            }
 
             UpdateProgressBar (100);
             ShowProgress (this, Translation.Txt(CLASS_NAME, "txtStartCreation", "Starting project creation...")); // OK, STARTING PROCESS
