@@ -145,7 +145,8 @@ namespace TORLATIX.ValvaRia.UI
 			// The current row is cast to REHABILITATION, so the data source must hold
 			// REHABILITATION items; the key column tooltip then shows the primary key of the
 			// selected catalog.
-			string primaryKey = (ultraGrid.Current as REHABILITATION).REHA_PK.ToString();
+			REHABILITATION current = ultraGrid.Current as REHABILITATION;
+			string primaryKey = current != null ? current.REHA_PK.ToString() : string.Empty;
 			ultraGrid.DisplayLayout.Bands[0].Columns["V_REHA_Key"].Header.ToolTipText = primaryKey;
 		}
 
