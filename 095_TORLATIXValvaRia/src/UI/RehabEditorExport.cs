@@ -47,8 +47,8 @@ namespace TORLATIX.ValvaRia.UI
             bottomPanel.S2Button.Visible = true;
             bottomPanel.S2Button.Text = Translation.Txt(CLASS_NAME, "cmdTryConnect", "Try connect");
             bottomPanel.S2Button.Image = Resources.ButtonIcon32x32("Connect");
-            // The connection test button starts disabled. This method never enables it.
-            bottomPanel.S2Button.Enabled = false;
+            // The connection test button starts enabled.
+            bottomPanel.S2Button.Enabled = true;
             bottomPanel.OKButton.Text = Translation.Txt(CLASS_NAME, "cmdExport", "Export");
             // OK closes the dialog with DialogResult.OK after bottomPanel_ButtonOK_Click has run.
             bottomPanel.OKButton.DialogResult = DialogResult.OK;
@@ -189,7 +189,7 @@ namespace TORLATIX.ValvaRia.UI
         protected override void bottomPanel_ButtonOK_Click(object sender, System.EventArgs e)
         {
             /* Store in config */
-            if(radioOther.Checked)
+            if(radioOther.Checked && m_config != null)
             {
                 LoginProperties.SaveToConfig(m_config, ExportCatalogInfo, "RehabEditor.Export");
                 m_config.Save();
