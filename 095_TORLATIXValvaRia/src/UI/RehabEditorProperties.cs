@@ -74,8 +74,8 @@ namespace TORLATIX.ValvaRia.UI
             this.bottomPanel.OKButton.DialogResult = DialogResult.OK;
             this.bottomPanel.OKButton.Enabled = true;
 
-            // This sets the initial enabled state of the extra button. SelectedIndex is -1 only
-            // when there are no tabs, so with three tabs the button stays enabled.
+            // This sets the initial enabled state of the extra button. The button is enabled only
+            // on the connection tabs, so it starts disabled while the Options tab is selected.
             tabControl_SelectedIndexChanged(this.tabControl, new EventArgs());
 
             this.ResumeLayout(false);
@@ -320,8 +320,7 @@ namespace TORLATIX.ValvaRia.UI
 
         /// <summary>
         /// Tab index 1 maps to the default database panel and index 2 to the alternative meta
-        /// directory. On the Options tab no panel is chosen, so TryConnect returns false and the
-        /// failure message is shown without saving.
+        /// directory. On the Options tab the button is disabled, since no panel would be chosen.
         /// </summary>
         protected override void bottomPanel_Button2_Click(object sender, EventArgs e)
         {
@@ -367,7 +366,7 @@ namespace TORLATIX.ValvaRia.UI
 
         private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (((TabControl)sender).SelectedIndex >= 0)
+            if (((TabControl)sender).SelectedIndex > 0)
                 this.bottomPanel.S2Button.Enabled = true;
             else
                 this.bottomPanel.S2Button.Enabled = false;
