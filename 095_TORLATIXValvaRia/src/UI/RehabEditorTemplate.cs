@@ -215,18 +215,17 @@ namespace TORLATIX.ValvaRia.UI
                         visible = (templateColumn.Visibility & 3) != 0;
                         if (data != null && data.Length > 0)
                         {
-                            string toFind = "Template:" + pair.Key + ":" + templateColumn.Name;
+                            string toFind = "Template:" + pair.Key + ":" + templateColumn.Name + "=";
                             // Stored entries have the form
                             // "Template:<template>:<column>=<values>"; the first entry whose text
-                            // starts with the key wins, compared without regard to case. A column
-                            // whose name begins with another column's name can match the other
-                            // entry first.
+                            // starts with the key and its '=' wins, compared without regard to
+                            // case.
                             string strData = (string)Array.Find(data, r => r.ToString().StartsWith(toFind, StringComparison.OrdinalIgnoreCase));
                             if (!string.IsNullOrEmpty(strData))
                             {
-                                // Only the text between the first and second '=' is used, so a
-                                // caption containing '=' is cut at that sign.
-                                string[] result = strData.Split('=');
+                                // Everything after the first '=' is the value part, so a caption
+                                // containing '=' is kept whole.
+                                string[] result = strData.Split(new char[] { '=' }, 2);
                                 if (result != null && result.Length > 1)
                                 {
                                     // The value part holds caption first and visibility second; a
