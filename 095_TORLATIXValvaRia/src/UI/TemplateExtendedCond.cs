@@ -359,6 +359,7 @@ namespace TORLATIX.ValvaRia.UI {
                                     if (!string.IsNullOrEmpty(cond.COND_Bound_Column))
                                     {
                                         sysColCond.Data.COND_Bound_Column = cond.COND_Bound_Column;
+                                        sysColCond.Data.COND_Bound_TableDir_FK = cond.COND_Bound_TableDir_FK;
                                     }
                                     if (!string.IsNullOrEmpty(cond.COND_Operator))
                                     {
@@ -628,10 +629,9 @@ namespace TORLATIX.ValvaRia.UI {
                             // column Amount. With more dots only the first two parts are used, and
                             // text without a dot is ignored.
                             string[] names = Convert.ToString(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value).Split('.');
-                            // The table id is looked up again only when the column part differs. A
-                            // change of the table part alone does not update
-                            // COND_Bound_TableDir_FK.
-                            if (names.Length > 1 && m_currentSysColCond.COND_Bound_Column != names[1])
+                            // The table id is looked up again and the column taken whenever the
+                            // value has both parts.
+                            if (names.Length > 1)
                             {
 
                                 m_currentSysColCond.COND_Bound_TableDir_FK = TORLATIX.ValvaRia.Data.Descriptor.DataDescriptor.Instance.GetTableId(names[0]);
