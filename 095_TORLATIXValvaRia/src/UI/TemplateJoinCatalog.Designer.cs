@@ -138,8 +138,7 @@ namespace TORLATIX.ValvaRia.UI
 			{
 				if (this.m_catalogGuid != null && this.m_catalogGuid == rec.CDIR_PK)
 				{
-					catalogList.Add(new AdvancedItem(new string[] { rec.CDIR_Key }, rec.CDIR_PK));
-					break;
+					continue;
 				}
 				
 				catalogList.Add(new AdvancedItem(new string[] { rec.CDIR_Key }, rec.CDIR_PK));
