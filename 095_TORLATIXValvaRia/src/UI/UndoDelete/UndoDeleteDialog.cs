@@ -571,6 +571,7 @@ namespace TORLATIX.ValvaRia.UI.UndoDelete
             // CurrentIndex is 0, the first tab may already have been entered during startup.
             tabControl.SelectedIndex = CurrentIndex;
 
+            ultraGridObjects.ResumeLayout();
             m_onLoad = false;
         }
 
@@ -1090,7 +1091,7 @@ namespace TORLATIX.ValvaRia.UI.UndoDelete
                     // The entity is looked up again inside this context, so the restore works on
                     // an object tracked by the context that saves it. If the key is no longer
                     // found, the row is skipped, but the progress bar still advances.
-                    if (context.GetObjectByKey(entity.EntityKey) is EntityObject entityToUndelete )
+                    if (context.TryGetObjectByKey(entity.EntityKey, out object foundEntity) && foundEntity is EntityObject entityToUndelete)
                     {
                         DB.UndoDeleteService.UndoDeleteStart(context, entityToUndelete);
                         context.SaveAndSendMessages();
