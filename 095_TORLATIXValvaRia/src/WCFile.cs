@@ -184,12 +184,19 @@ namespace TORLATIX.ValvaRia
             {
                 if (overwriteExisting && System.IO.File.Exists(file))
                 {
+                    m_XMLDoc.Save(file + ".tmp");
                     System.IO.File.Delete(file);
+                    System.IO.File.Move(file + ".tmp", file);
                 }
-                m_XMLDoc.Save(file);
+                else
+                {
+                    m_XMLDoc.Save(file);
+                }
             }
             catch
-            { }
+            {
+                throw;
+            }
         }
 
         public void AddParameter(string key, string value)
