@@ -121,6 +121,8 @@ namespace TORLATIX.ValvaRia
             if (connectionState != ConnectionState.Open)
                 context.Connection.Open();
 
+            try
+            {
             int SAVE_CHUNK_SIZE = 5000;
             int currentChunk = 0;
 
@@ -181,9 +183,12 @@ namespace TORLATIX.ValvaRia
 
                 currentChunk += SAVE_CHUNK_SIZE;
             }
-
-            if (connectionState != ConnectionState.Open)
-                context.Connection.Close();
+            }
+            finally
+            {
+                if (connectionState != ConnectionState.Open)
+                    context.Connection.Close();
+            }
         }
 
         /// <summary>
