@@ -257,7 +257,7 @@ namespace TORLATIX.ValvaRia
                                                     string rightPart = innerObs.OBS_CD_Code1.Substring(1);
 
                                                     if (rightPart == prefix)
-                                                        MarkDeleted(dbUserContext, innerObs, true);
+                                                        MarkDeleted(dbUserContext, innerObs, false);
                                                 }
                                             }
                                         }
@@ -271,9 +271,9 @@ namespace TORLATIX.ValvaRia
                             NODOBS nodobs = theObject as NODOBS;
                             if (nodobs != null)
                             {
-                                // Node observations only require a non-null code here, with no
-                                // length check as in the section branch.
-                                if (nodobs.OBS_CD_Code1 != null)
+                                // Node observations need at least two characters here, as in the
+                                // section branch.
+                                if (nodobs.OBS_CD_Code1 != null && nodobs.OBS_CD_Code1.Length > 1)
                                 {
                                     if (nodobs.OBS_CD_Code2 != null && nodobs.OBS_CD_Code2 == "9")
                                     {
@@ -310,7 +310,7 @@ namespace TORLATIX.ValvaRia
                                                         string rightPart = innerObs.OBS_CD_Code1.Substring(1);
 
                                                         if (rightPart == prefix)
-                                                            MarkDeleted(dbUserContext, innerObs, true);
+                                                            MarkDeleted(dbUserContext, innerObs, false);
                                                     }
                                                 }
                                             }
@@ -907,9 +907,9 @@ namespace TORLATIX.ValvaRia
                         if (System.IO.Directory.Exists(targetPath))
                         {
                             targetPath = FastFileAction.GetNextFileName(targetPath);
-                            // On a name clash the stored path becomes the directory part of the
+                            // On a name clash the stored path becomes the folder name of the
                             // new target path.
-                            obsMM.OMM_FilePath = System.IO.Path.GetDirectoryName(targetPath);
+                            obsMM.OMM_FilePath = System.IO.Path.GetFileName(targetPath);
                         }
                         System.IO.Directory.Move(sourcePath, targetPath);
                     }
@@ -1105,7 +1105,7 @@ namespace TORLATIX.ValvaRia
                     // A node scan folder is moved only when the file name contains "EXPORT.X3D",
                     // compared without regard to case. Other scan records leave the folder in
                     // place.
-                    if (nodobsmm.OMM_FileName.ToUpper().Contains("EXPORT.X3D"))
+                    if (nodobsmm.OMM_FileName != null && nodobsmm.OMM_FileName.ToUpper().Contains("EXPORT.X3D"))
                     {
                         string sourcePath = System.IO.Path.Combine(Directory.ModuleScanExPath, nodobsmm.OMM_FilePath);
                         string targetPath = System.IO.Path.Combine(Directory.TrashModuleScanExPath, nodobsmm.OMM_FilePath);
