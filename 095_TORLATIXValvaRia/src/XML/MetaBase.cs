@@ -251,7 +251,6 @@ namespace TORLATIX.ValvaRia.XML
             smcpX.FillDataTableFromEntityObject(this, "SMCPX", new string[] { "SCX_" });
             rehabAttr.FillDataTableFromEntityObject(this, "REHABATTR", new string[] { "RA_" });
             reatX.FillDataTableFromEntityObject(this, "REATX", new string[] { "RAX_" });
-            rehabAttr.FillDataTableFromEntityObject(this, "REHABATTR", new string[] { "RA_" });
 
             return;
         }
