@@ -77,6 +77,7 @@ namespace TORLATIX.ValvaRia
             if (!StoreEFModelDbDirect(efDtoModel, sysdb))
             {
                 //if it don't work use standard entity framework method
+                DeleteEFModelOnSystemDatabase(efDtoModel, sysdb);
                 StoreEFModelEntityContext(efDtoModel, sysdb);
             }
         }
@@ -115,9 +116,8 @@ namespace TORLATIX.ValvaRia
             efDtoModel.SYSCLASS.ForEach(t => sysdb.Entity.SYSCLASS.AddObject(MapSYSCLASS(t)));
             efDtoModel.SYSCTX.ForEach(t => sysdb.Entity.SYSCTX.AddObject(MapSYSCTX(t)));
 
-            // Changes are saved without accepting them, so the context still holds them as pending
-            // after the save.
-            sysdb.Entity.SaveChanges(false);
+            // Changes are saved and accepted, so the context holds no pending rows after the save.
+            sysdb.Entity.SaveChanges();
         }
 
         private static bool StoreEFModelDbDirect(EFDTOModel efDtoModel, SystemDatabase sysdb)
@@ -136,9 +136,7 @@ namespace TORLATIX.ValvaRia
             TORLATIX.Data.DbDataTransferCollection sysTpl = new TORLATIX.Data.DbDataTransferCollection("SYSTPL");
             sysTpl.SetFields(EFDTOSYSTPL.GetFieldNames());
             sysTpl.AddRange(efDtoModel.SYSTPL.Select(t => new TORLATIX.Data.DbDataTransferCollection.DbDataTransferItem(t.GetValues())));
-            // Only the template table's result decides the fallback. The later tables ignore the
-            // result of Proceed, so a failure there still returns true and the entity framework
-            // path is not tried.
+            // A failure in any table returns false, so the entity framework path is tried.
             if (!sysdb.Connector.Connector.Proceed(sysTpl))
                 return false;
 
@@ -148,24 +146,28 @@ namespace TORLATIX.ValvaRia
             sysCol.AddRange(efDtoModel.SYSCOL.Select(t => new TORLATIX.Data.DbDataTransferCollection.DbDataTransferItem(t.GetValues())));
             // Columns go in after templates and before classes and contexts, the same parent-first
             // order the entity framework path uses.
-            sysdb.Connector.Connector.Proceed(sysCol);
+            if (!sysdb.Connector.Connector.Proceed(sysCol))
+                return false;
 
             TORLATIX.Data.DbDataTransferCollection sysList = new TORLATIX.Data.DbDataTransferCollection("SYSLIST");
             sysList.SetFields(EFDTOSYSLIST.GetFieldNames());
             // List names already in the database are skipped, so the same list is never inserted
             // twice by name.
             sysList.AddRange(efDtoModel.SYSLIST.Where(t => !existingLists.Contains(t.LIST_Name)).Select(t => new TORLATIX.Data.DbDataTransferCollection.DbDataTransferItem(t.GetValues())));
-            sysdb.Connector.Connector.Proceed(sysList);
+            if (!sysdb.Connector.Connector.Proceed(sysList))
+                return false;
 
             TORLATIX.Data.DbDataTransferCollection sysClass = new TORLATIX.Data.DbDataTransferCollection("SYSCLASS");
             sysClass.SetFields(EFDTOSYSCLASS.GetFieldNames());
             sysClass.AddRange(efDtoModel.SYSCLASS.Select(t => new TORLATIX.Data.DbDataTransferCollection.DbDataTransferItem(t.GetValues())));
-            sysdb.Connector.Connector.Proceed(sysClass);
+            if (!sysdb.Connector.Connector.Proceed(sysClass))
+                return false;
 
             TORLATIX.Data.DbDataTransferCollection sysCtx = new TORLATIX.Data.DbDataTransferCollection("SYSCTX");
             sysCtx.SetFields(EFDTOSYSCTX.GetFieldNames());
             sysCtx.AddRange(efDtoModel.SYSCTX.Select(t => new TORLATIX.Data.DbDataTransferCollection.DbDataTransferItem(t.GetValues())));
-            sysdb.Connector.Connector.Proceed(sysCtx);
+            if (!sysdb.Connector.Connector.Proceed(sysCtx))
+                return false;
 
             return true;
         }
@@ -368,7 +370,7 @@ namespace TORLATIX.ValvaRia
                 DirectoryCopy(originalDirPath, userDirPath, true);
                 // The empty user .sys file marks when this copy was last refreshed. Its write time
                 // is compared with Update.xml below.
-                File.Create(userDirPath + "\\" + Environment.UserName + ".sys");
+                File.Create(userDirPath + "\\" + Environment.UserName + ".sys").Close();
                 UpdateSysDatabasePathForCitrix(userDirPath);
             }
             if (File.Exists(userDirPath + "\\" + Environment.UserName + ".sys"))
@@ -385,7 +387,7 @@ namespace TORLATIX.ValvaRia
                     // The marker is recreated so that its timestamp moves past Update.xml, and the
                     // next start does not copy again.
                     File.Delete(userDirPath + "\\" + Environment.UserName + ".sys");
-                    File.Create(userDirPath + "\\" + Environment.UserName + ".sys");
+                    File.Create(userDirPath + "\\" + Environment.UserName + ".sys").Close();
                     DeleteDirectory(userDirPath + "\\Common_save");
                 }
             }
