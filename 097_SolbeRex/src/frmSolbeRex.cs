@@ -563,6 +563,7 @@ namespace SolbeRex
                         cdl.uniqueID = ++m_UniqueJsonId;
 
                         js = JsonConvert.SerializeObject(cdl);
+                        m_client.Write(js);
                         break;
                     case ValvaRiaCOMM.OSDCommands.GetDeviceConfiguration:
                         // The configuration is echoed back unchanged. Only the command is switched
