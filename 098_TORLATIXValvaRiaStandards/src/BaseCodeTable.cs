@@ -116,10 +116,11 @@ namespace TORLATIX.ValvaRia.Standards
         {
             try
             {
-                // The index runs over the whole CHAREXT table, not only this code's entries. A
-                // negative index or a failed cast ends in the catch and returns null.
-                if (Child.Rows.Count > index)
-                    return (CharExt)Child.Rows[index];
+                // The index runs over this code's entries in the same set that CharExtCount counts. A
+                // negative index ends in the catch and returns null.
+                CharExt[] rows = CharExts(CatalogSortOrder.Undefined, false, null);
+                if (rows.Length > index)
+                    return rows[index];
             }
             catch
             {
