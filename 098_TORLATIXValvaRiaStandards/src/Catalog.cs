@@ -672,12 +672,9 @@ namespace TORLATIX.ValvaRia.Standards
                     int r = 0;
                     for (int i = 0; i < source.Length; i++)
                     {
-                        foreach (CLX clx in CLXs)
+                        if (!CLXs.Any(clx => clx.BaseCode_FK == source[i].Key))
                         {
-                            if (clx.BaseCode_FK != source[i].Key)
-                            {
-                                Array.Copy(source, i, result, r++, 1);
-                            }
+                            Array.Copy(source, i, result, r++, 1);
                         }
                     }
                     Array.Resize(ref result, r);
@@ -744,12 +741,9 @@ namespace TORLATIX.ValvaRia.Standards
                     int r = 0;
                     for (int i = 0; i < source.Length; i++)
                     {
-                        foreach (CLX clx in CLXs)
+                        if (!CLXs.Any(clx => clx.CharExt_FK == source[i].Key))
                         {
-                            if (clx.CharExt_FK != source[i].Key)
-                            {
-                                Array.Copy(source, i, result, r++, 1);
-                            }
+                            Array.Copy(source, i, result, r++, 1);
                         }
                     }
                     Array.Resize(ref result, r);
@@ -1079,7 +1073,7 @@ namespace TORLATIX.ValvaRia.Standards
                     else
                     {
                         string clockStart = paramLeft.Prefix;
-                        if (clockStart.Contains(";"))
+                        if (clockStart != null && clockStart.Contains(";"))
                         {
                             // A prefix such as "A;B" picks "A" when a second clock position exists
                             // and "B" when only one is given.
