@@ -269,9 +269,9 @@ namespace TORLATIX.ValvaRia.Standards
 			}
 			catch (CatalogError ce)
 			{
-				// The error is reported but not thrown. The rest of this table's rows stay as they
-				// are, and the caller goes on with the next table.
+				// The error is reported and thrown again, so the caller rolls the load back.
 				ValvaRiaStandards.GenerateError("Catalog-" + tableName, "EncryptCatalog", 1, ce);
+				throw;
 			}
 		}
 
@@ -355,10 +355,9 @@ namespace TORLATIX.ValvaRia.Standards
             }
             
             string filePath = TORLATIX.Core.CoreLib.Combine(m_catalogPath, catalogName, ".xml");
-            // The name is stored without its extension and is recorded before the existence check.
+            // The name is stored without its extension and is recorded once the load succeeds.
             // The already-loaded test above compares against this bare name only, so the same name
             // in another directory counts as loaded.
-            m_loadedFiles.Add(new LoadedFile(Path.GetFileNameWithoutExtension(filePath), Path.GetDirectoryName(filePath)));
 
 			// If the file exist it will be loaded
 			if (File.Exists(filePath) == true)
@@ -419,7 +418,11 @@ namespace TORLATIX.ValvaRia.Standards
 					// RejectChanges cannot bring back the encrypted text.
 					this.AcceptChanges();
 
-					return true;
+					if (m_schemaLoaded == true)
+					{
+						m_loadedFiles.Add(new LoadedFile(Path.GetFileNameWithoutExtension(filePath), Path.GetDirectoryName(filePath)));
+						return true;
+					}
 				}
 				catch (CatalogError ce)
 				{
@@ -687,14 +690,14 @@ namespace TORLATIX.ValvaRia.Standards
                 tabBrowser.GetFromServer(m_catalogServer, true);
                 var serverStandard = tabBrowser.Find(baseType, custType, objectType, country, language);
 
-                // Only a comparison result of 1 loads the file copy. Every other result takes the
-                // server copy.
-                if (TORLATIX.Core.CoreLib.CompareVersion(fileStandard[0].Version, serverStandard[0].Version) == 1)
+                // The file copy is loaded when only the file has the standard or a comparison
+                // gives 1. Otherwise a server copy, if found, is taken.
+                if (fileStandard.Length > 0 && (serverStandard.Length == 0 || TORLATIX.Core.CoreLib.CompareVersion(fileStandard[0].Version, serverStandard[0].Version) == 1))
                 {
                     // LoadFromFile always treats the file as encrypted on this path.
                     loaded = LoadFromFile(catalogName, true);
                 }
-                else
+                else if (serverStandard.Length > 0)
                 {
                     this.EnforceConstraints = false;
                     MergeFromServer(tabBrowser.Connection, serverStandard[0].Key);
