@@ -182,9 +182,10 @@ namespace TORLATIX.ValvaRia.Standards
                 catch (CatalogError err) {
                     ValvaRiaStandards.GenerateError("CatalogBrowser", "GetFromFile", 1, err);
                 }
-
-                if (reader != null) {
-                    reader.Close();
+                finally {
+                    if (reader != null) {
+                        reader.Close();
+                    }
                 }
             }
             // Returns a copy of all entries collected so far, not just the ones from this file.
@@ -254,12 +255,14 @@ namespace TORLATIX.ValvaRia.Standards
             catch (CatalogError err)  {
                 ValvaRiaStandards.GenerateError("CatalogBrowser", "CheckFromServer", 1, err);
             }
-            if (reader != null) {
-                reader.Close();
-            }
-            if (holdConnection == false) {
-                if (m_connection != null) {
-                    m_connection.Close();
+            finally {
+                if (reader != null) {
+                    reader.Close();
+                }
+                if (holdConnection == false) {
+                    if (m_connection != null) {
+                        m_connection.Close();
+                    }
                 }
             }
             return m_directory.ToArray();
