@@ -229,8 +229,7 @@ namespace TORLATIX.ValvaRia.Standards
         /// </summary>
         protected T[] Filter_and_Sort<T>(DataTable table, string filter, string sortOrder = null)
         {
-            // Any exception, such as bad filter syntax, returns an empty array, which looks the
-            // same as "no matches".
+            // Any exception, such as bad filter syntax, is passed on to the caller.
             try 
             {
                 DataRow[] result;
@@ -245,6 +244,7 @@ namespace TORLATIX.ValvaRia.Standards
                 return result.Cast<T>().ToArray();
             }
             catch (Exception) {
+                throw;
             }
             return new T[] { };
         }   // Filter_and_Sort
