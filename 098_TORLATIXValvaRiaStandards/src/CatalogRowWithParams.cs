@@ -56,6 +56,7 @@ namespace TORLATIX.ValvaRia.Standards
                     // Assignment rows whose parameter is not found are returned without the copied
                     // values.
                     if (param != null) {
+                        DataRowState previousState = result[idx].RowState;
                         result[idx].BeginEdit();
                         result[idx].Param_FK = param.Field<Guid>("PARAM_PK");
                         result[idx].Catalog_FK = param.Field<Guid>("PARAM_Catalog_FK");
@@ -69,14 +70,18 @@ namespace TORLATIX.ValvaRia.Standards
                         result[idx].TypeFlags = param["PARAM_TypeFlags"].ToLong(); 
                         result[idx].SortOrder = param["PARAM_SortOrder"].ToInt();
                         result[idx].EndEdit();
-                        // AcceptChanges commits the copied values, so the assignment rows do not
-                        // show as modified and are not written back as changes.
-                        result[idx].AcceptChanges();
+                        // AcceptChanges commits the copied values, so assignment rows without pending
+                        // changes do not show as modified and are not written back as changes.
+                        if (previousState == DataRowState.Unchanged)
+                            result[idx].AcceptChanges();
                     }
                 }
                 return result;
 			}
             catch (Exception) {
+                foreach (Param row in result)
+                    row.CancelEdit();
+                throw;
             }
             return new Param[] { };
         }   // Params
