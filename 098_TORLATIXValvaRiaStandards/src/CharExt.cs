@@ -65,9 +65,9 @@ namespace TORLATIX.ValvaRia.Standards
         [System.ComponentModel.ReadOnly(true)]
         public override int ChildCount
         {
-            // Counts rows whose CE_BaseCode_FK equals this key and that have a reference set. No
+            // Counts rows whose CE_CharExt_REF equals this key. No
             // construction filter is applied, so the count need not equal CharExts().Length.
-            get { return this.Filter_and_Sort<CharExt>("(CE_BaseCode_FK = '" + this.Key.ToString() + "') AND (CE_CharExt_REF Not Is Null)").Length; }
+            get { return this.Filter_and_Sort<CharExt>("(CE_CharExt_REF = '" + this.Key.ToString() + "') AND (CE_CharExt_REF Not Is Null)").Length; }
         }
 
         public CharExt[] CharExts(CatalogSortOrder order = CatalogSortOrder.Default, Catalog catalog = null)
