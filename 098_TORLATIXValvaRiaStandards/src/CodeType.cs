@@ -54,7 +54,7 @@ namespace TORLATIX.ValvaRia.Standards
         public static String SortableFieldName(CatalogSortOrder order)
         {
             {
-                // ByCode sorts by the numeric CT_TypeFlag, not by CT_Code; ByItem sorts by
+                // ByCode sorts by CT_Code; ByItem sorts by
                 // CT_Description.
                 switch (order)
                 {
@@ -65,7 +65,7 @@ namespace TORLATIX.ValvaRia.Standards
 
                     case CatalogSortOrder.ByCode:
                         {
-                            return "CT_TypeFlag";
+                            return "CT_Code";
                         }
 
                     case CatalogSortOrder.ByItem:
