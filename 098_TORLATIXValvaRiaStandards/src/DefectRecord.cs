@@ -110,6 +110,7 @@ namespace TORLATIX.ValvaRia.Standards {
             m_Other3 = other3;
             m_AtJoint = atJoint;
             m_Part = part;
+            m_Memo = memo;
             m_SortOrder = sortOrder;
         }
 
@@ -155,6 +156,7 @@ namespace TORLATIX.ValvaRia.Standards {
             // space. A numeric 1 or the text "1" gives false.
             bool.TryParse(System.Convert.ToString(atJoint), out m_AtJoint);
             m_Part = System.Convert.ToString(part);
+            m_Memo = System.Convert.ToString(memo);
             // A failed parse leaves sort order 0, so several records built from bad input share
             // the same sort position.
             long.TryParse(System.Convert.ToString(sortOrder), out m_SortOrder);
@@ -274,13 +276,13 @@ namespace TORLATIX.ValvaRia.Standards {
                         return m_DrainSystemPointsO;
                     case "WATERPOINTSH":
                     case "WATERTYPEPOINTSH":
-                        return m_GroundWaterPointsH;
+                        return m_WaterTypePointsH;
                     case "WATERPOINTSS":
                     case "WATERTYPEPOINTSS":
-                        return m_GroundWaterPointsS;
+                        return m_WaterTypePointsS;
                     case "WATERPOINTSO":
                     case "WATERTYPEPOINTSO":
-                        return m_GroundWaterPointsO;
+                        return m_WaterTypePointsO;
                     case "PROTPOINTSH":
                     case "PROTECTIONAREAPOINTSH":
                         return m_ProtectionAreaPointsH;
@@ -500,15 +502,15 @@ namespace TORLATIX.ValvaRia.Standards {
                         break;
                     case "WATERPOINTSH":
                     case "WATERTYPEPOINTSH":
-                        m_GroundWaterPointsH = ValvaRiaStandards.CoreLib.ToDecimal(value);
+                        m_WaterTypePointsH = ValvaRiaStandards.CoreLib.ToDecimal(value);
                         break;
                     case "WATERPOINTSS":
                     case "WATERTYPEPOINTSS":
-                        m_GroundWaterPointsS = ValvaRiaStandards.CoreLib.ToDecimal(value);
+                        m_WaterTypePointsS = ValvaRiaStandards.CoreLib.ToDecimal(value);
                         break;
                     case "WATERPOINTSO":
                     case "WATERTYPEPOINTSO":
-                        m_GroundWaterPointsO = ValvaRiaStandards.CoreLib.ToDecimal(value);
+                        m_WaterTypePointsO = ValvaRiaStandards.CoreLib.ToDecimal(value);
                         break;
                     case "PROTPOINTSH":
                     case "PROTECTIONAREAPOINTSH":
