@@ -524,10 +524,10 @@ namespace TORLATIX.ValvaRia.Standards
                                 break;
                             case 5: // JSWAS
                                 // Two or more H codes give 1. One H code or two or more S codes
-                                // give 2. One S code gives 3, and only O codes give 4. Objects
-                                // with no H, S or O code keep 0.
+                                // give 2. One S code gives 3, and only O codes give 4. Only
+                                // other codes give 5, and objects with no code keep 0.
                                 or.Grade = 0;
-                                if (or.GradeCountH != 0 || or.GradeCountS != 0 || or.GradeCountO != 0)
+                                if (or.GradeCountH != 0 || or.GradeCountS != 0 || or.GradeCountO != 0 || or.ScoreCountH != 0)
                                 {
                                     if (or.GradeCountH >= 2)
                                         or.Grade = 1;
@@ -591,6 +591,7 @@ namespace TORLATIX.ValvaRia.Standards
             or.SysMaxScore = 0;
             or.SysMaxGrade = 0;
             or.SysDefCount = 0;
+            or.SysDefLength = 0;
             or.SysDefPeak = 0;  
             if (isATV143)
                 or.SysMaxGrade = 5;
@@ -969,9 +970,9 @@ namespace TORLATIX.ValvaRia.Standards
             }
         }
         /// <summary>
-        /// Counts 0..9 are written as their digit. From 10 on, count + 0x37 is matched against
-        /// windows of five letters starting at 'A'. So 10 to 14 give "A", 15 gives "B", 16 gives
-        /// "C", and so on up to 38, which gives "Y". Larger counts reach the final return.
+        /// Counts 0..9 are written as their digit. From 10 on, each letter from 'A' covers five
+        /// counts. So 10 to 14 give "A", 15 to 19 give "B", and so on up to 130 to 134, which
+        /// give "Y". Larger counts reach the final return.
         /// </summary>
         private string PACPQuickRattingNumberOfOcc(int count)
         {
@@ -983,7 +984,7 @@ namespace TORLATIX.ValvaRia.Standards
             {
                 for (byte ch = 0x41; ch < 0x5A; ch++)
                 {
-                    if((byte)(count+0x37) >= ch && (byte)(count+0x37) <= ch+4)
+                    if ((count - 10) / 5 == ch - 0x41)
                     {
                         return Encoding.ASCII.GetString(new byte[] { ch });
                     }
