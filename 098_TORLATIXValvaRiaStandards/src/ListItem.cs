@@ -142,7 +142,7 @@ namespace TORLATIX.ValvaRia.Standards {
     public override int SortOrder { get { return CoreLib.ToInt(this["LIST_SortOrder"], 0); } }
     public override decimal SysData { 
       get {return CoreLib.ToDecimal(this["LIST_SysData"], 4, decimal.Zero); } 
-      set { this["CLASS_SysData"] = value; } 
+      set { this["LIST_SysData"] = value; } 
     }
 
     /// <summary>
