@@ -111,7 +111,11 @@ namespace TORLATIX.ValvaRia.Standards{
 
         public DataTable DataSource{
             get { return this.m_table;}
-            set { this.m_table = value; }
+            set {
+                this.m_dataset.Tables.Remove(this.m_table);
+                this.m_table = value;
+                this.m_dataset.Tables.Add(this.m_table);
+            }
         }
 
         public static string Directory
