@@ -106,10 +106,10 @@ namespace TORLATIX.ValvaRia.Standards
           // Here DisplayFmt is a whole composite format string and must contain {0}, e.g.
           // "{0:0.0}". The clock methods wrap it as "{0:...}", so there it is only the specifier,
           // e.g. "0.0".
-          formatted += string.IsNullOrEmpty(param.DisplayFmt) ? (" " + value) : (" " + string.Format(param.DisplayFmt, value));
+          formatted += !string.IsNullOrEmpty(addOnValue) ? "" : (string.IsNullOrEmpty(param.DisplayFmt) ? (" " + value) : (" " + string.Format(param.DisplayFmt, value)));
           // The list AddOn text and the unit are appended with no blank in between, e.g. value 5
           // and unit "mm" give " 5mm".
-          formatted += string.IsNullOrEmpty(addOnValue) ? "" : addOnValue; // add the quantification with parameter format but when having a listAddOn use this value instead 
+          formatted += string.IsNullOrEmpty(addOnValue) ? "" : " " + addOnValue; // add the quantification with parameter format but when having a listAddOn use this value instead 
           formatted += string.IsNullOrEmpty(param.Unit) ? "" : param.Unit;
           formatted += string.IsNullOrEmpty(param.Suffix) ? "" : " " + param.Suffix;
         }
