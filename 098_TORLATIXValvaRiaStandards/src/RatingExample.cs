@@ -465,7 +465,7 @@ namespace TORLATIX.ValvaRia.Standards
 				false, null, null, 14));
 
 			dbChannel.Push(new DefectRecord(
-				Guid.NewGuid(), 27.6, "BAD", 0, 0,
+				Guid.NewGuid(), 45.6, "BAD", 0, 0,
 				null, null, null, null, null, null, null, null,
 				false, null, null, 15));
 
