@@ -59,7 +59,7 @@ namespace TORLATIX.ValvaRia.Standards {
                 case CatalogSortOrder.ByCode:
                     return  "RAP_Key";
                 case CatalogSortOrder.ByItem:
-                    return  "RAP_Formula";
+                    return  "RAP_Name";
                 case CatalogSortOrder.Special:
                     return "RAP_SortOrder";
                default:
