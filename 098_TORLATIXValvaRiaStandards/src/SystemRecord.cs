@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.Standards
             get
             {
                 // A null id throws NullReferenceException here, before any lookup takes place.
-                string str = id.ToUpper();
+                string str = id.ToUpperInvariant();
                 if (str != null)
                 {
                     int num;
@@ -149,7 +149,7 @@ namespace TORLATIX.ValvaRia.Standards
             }
             set
             {
-                string str = id.ToUpper();
+                string str = id.ToUpperInvariant();
                 if (str != null)
                 {
                     int num3;
