@@ -151,6 +151,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
             if (m_clockImage != null)
             {
                 // Clock background ..
+                using (System.Drawing.Imaging.ImageAttributes attributes = new System.Drawing.Imaging.ImageAttributes())
                 _this.DrawImage(m_clockImage, 
                     new Rectangle(1, 1, this.Width - 2, this.Height - 2),
                     0,
@@ -158,7 +159,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     156,
                     156,
                     GraphicsUnit.Pixel,
-                    new System.Drawing.Imaging.ImageAttributes());
+                    attributes);
 
                 // Draw clock buttons ..
                 for (int t = 1; t <= 12; t++)
@@ -278,7 +279,8 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     rec.Width = this.Width - 2 * m_buttonDim - 2;
                     rec.Height = this.Height - 2 * m_buttonDim - 2;
 
-                    _this.DrawEllipse(new Pen(Color.Red, 5f), rec);
+                    using (Pen pen = new Pen(Color.Red, 5f))
+                        _this.DrawEllipse(pen, rec);
                 }
                 else
                 {
@@ -320,7 +322,9 @@ namespace TORLATIX.ValvaRia.Standards.UI
         public void DrawBorder(Color color)
         {
             // This is drawn once through CreateGraphics and is not redrawn by Paint.
-            this.CreateGraphics().DrawRectangle(new Pen(color, 2f), 0, 0, this.Width, this.Height);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen pen = new Pen(color, 2f))
+                g.DrawRectangle(pen, 0, 0, this.Width, this.Height);
         }
         #endregion
 
@@ -336,7 +340,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
 
                 // ClockSet raises this flag so that the next paint redraws the stored selection.
                 // Index 0 has no number to make bold, hence the > 0 tests below.
-                if (m_clockSet)
+                if (m_clockSet || m_startPoint >= 0)
                 {
                     // Draw clock buttons ..
                     if(m_startPoint > 0)
@@ -347,8 +351,8 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     DrawCircle(e.Graphics);
                 }
 
-                // The flag is cleared after every paint, so only the paint that follows a ClockSet
-                // redraws the selection.
+                // The flag is cleared after every paint; any stored selection is redrawn on every
+                // paint.
                 m_clockSet = false;
             }
         }
@@ -467,6 +471,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     DrawButton(buttonNo, _this, m_boldFont, m_redBrush);
                 }
             }
+            _this.Dispose();
         }
         #endregion
 
@@ -590,8 +595,10 @@ namespace TORLATIX.ValvaRia.Standards.UI
                 else
                 {
                     // SetPoint acts on the current state. X becomes the start after no selection,
-                    // a whole circle or a full span, but it is taken as the end when only a start
-                    // is set.
+                    // a whole circle or a full span; a lone start is first completed so that X
+                    // restarts the selection.
+                    if (m_startPoint > 0 && m_endPoint < 0)
+                        m_endPoint = m_startPoint;
                     SetPoint(value.X);
                     if (value.Y > 0)
                         SetPoint(value.Y);
@@ -670,6 +677,18 @@ namespace TORLATIX.ValvaRia.Standards.UI
                 {
                     components.Dispose();
                 }
+                if (m_clockImage != null)
+                    m_clockImage.Dispose();
+                m_clockImage = null;
+                if (m_normalFont != null)
+                    m_normalFont.Dispose();
+                if (m_boldFont != null)
+                    m_boldFont.Dispose();
+                m_blackBrush.Dispose();
+                m_redBrush.Dispose();
+                m_whiteBrush.Dispose();
+                m_blackPen.Dispose();
+                m_redPen.Dispose();
             }
             base.Dispose(disposing);
         }
