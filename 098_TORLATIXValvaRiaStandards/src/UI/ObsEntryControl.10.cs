@@ -108,8 +108,8 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     if (e.KeyValue == (int)Keys.Enter || e.KeyValue == (int)Keys.Escape || e.KeyValue == (int)Keys.Delete)
                     {
                         // The key path builds a throwaway Button named like the toolbar buttons,
-                        // so CommandButton_Click takes its Button branch. That branch does not
-                        // call Reset and ShowReset for Delete, unlike a toolbar click.
+                        // so CommandButton_Click takes its Button branch. That branch, like a
+                        // toolbar click, calls Reset and ShowReset for Delete.
                         Button button = new Button();
 
                         switch (e.KeyValue)
@@ -263,6 +263,8 @@ namespace TORLATIX.ValvaRia.Standards.UI
 
                         case "TBTNDELETE":
                             m_commandState = ObsEntryCmd.Delete;
+                            Reset();
+                            ShowReset();
                             break;
 
                         case "TBTNRESET":
