@@ -151,6 +151,8 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     };
                     m_quantContainer.Panel2.Controls.Add(caption);
                     m_quantContainer.Panel2.Controls.Add(input);
+                    m_quantPos += 2;
+                    m_quantIndex += 2;
                 }
                 else
                 {
@@ -499,7 +501,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
         void ModernCodeClassList(Catalog fromCatalog, CodeClass[] classes)
         {
             // With no classes, the class level is skipped: the catalogue's base codes go to the
-            // tree root, and a base code selection follows.
+            // tree root, or one is selected directly when none are listed.
             bool isEmptyCatalog = (classes.Length > 0 ? false : true);
             if (!isEmptyCatalog)
             {
@@ -529,8 +531,8 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     // The [0] lookup throws unless CodeClasses(false) returns at least one class,
                     // even when the array passed in is empty.
                     CodeClass codevirt = fromCatalog.CodeClasses(false)[0];
+                    ModernCodeClassNode_Click(null, null);
                     ModernBaseCodeList(null, null);
-                    ModernBaseCodeNode_Click(null, null);
                 }
                 catch (CatalogError e)
                 {
@@ -614,7 +616,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
                 // selected directly, so the selection still reaches a base code.
                 try
                 {
-                    BaseCode baseCodevirt = fromCodeClass.BaseCodes(false, CatalogSortOrder.Default)[0];
+                    BaseCode baseCodevirt = (fromCodeClass != null ? fromCodeClass.BaseCodes(false, CatalogSortOrder.Default) : m_catalog.BaseCodes(false, CatalogSortOrder.Default))[0];
                     ModernBaseCodeNode_Click(baseCodevirt, null);
                 }
                 catch (CatalogError e)
@@ -669,7 +671,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
             {
                 System.Drawing.Image icon = new System.Drawing.Bitmap(imageClass.Images[18], new System.Drawing.Size(16, 16));
                 m_codeView.BeginUpdate();
-                fromNode.Nodes.Clear();
+                if (fromNode != null) fromNode.Nodes.Clear();
                 for (int pos = 0; pos < charExts.Length; pos++)
                 {
                     bool isDummyNode = (charExts[pos].CharExts(CatalogSortOrder.Default).Length > 0 ? false : true);
@@ -679,7 +681,8 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     else nodeName = charExts[pos].Item;
 
                     TORLATIX.Core.UI.TREEVIEW.Tree.SimpleNode charExt1Node = new ObsTreeNode(nodeName, "Extension1", charExts[pos].Key, charExts[pos].Code, charExts[pos].ObsText, icon, isDummyNode);
-                    fromNode.Nodes.Add(charExt1Node);
+                    if (fromNode != null) fromNode.Nodes.Add(charExt1Node);
+                    else m_codeModel.Nodes.Add(charExt1Node);
                 }
                 m_codeView.EndUpdate();
             }
