@@ -43,7 +43,9 @@ namespace TORLATIX.ValvaRia.Standards.UI {
         try {
           // With no listed base codes, the first unsorted base code is chosen automatically, as if
           // its button had been clicked.
-          BaseCode bc = fromCodeClass.BaseCodes(false, CatalogSortOrder.Default)[0];
+          BaseCode bc = (fromCodeClass == null
+            ? m_catalog.BaseCodes(false, CatalogSortOrder.Default)
+            : fromCodeClass.BaseCodes(false, CatalogSortOrder.Default))[0];
           ClassicBaseCodeButton_Click(bc, null);
         } catch (CatalogError Ex) {
           CatalogError._throw(this, Ex, ErrorLevel.Medium);
@@ -339,6 +341,7 @@ namespace TORLATIX.ValvaRia.Standards.UI {
       m_cmdPanel.ResumeLayout(false);
       m_obsPanel.ResumeLayout(false);
       m_tabControl.ResumeLayout(false);
+      m_mainContainer.ResumeLayout(false);
       ResumeLayout(false);
       PerformLayout();
     }
