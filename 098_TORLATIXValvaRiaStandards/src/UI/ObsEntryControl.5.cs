@@ -361,9 +361,9 @@ namespace TORLATIX.ValvaRia.Standards.UI
             m_toolTip.SetToolTip(m_obsText, "");
 
             // remove disfunctional tab pages
-            m_tabControl.TabPages.RemoveByKey("PageStric");
-            m_tabControl.TabPages.RemoveByKey("PageEx1");
-            m_tabControl.TabPages.RemoveByKey("PageEx2");
+            m_tabControl.TabPages.RemoveByKey("PageBaseCodeList");
+            m_tabControl.TabPages.RemoveByKey("PageExtension1List");
+            m_tabControl.TabPages.RemoveByKey("PageExtension2List");
             m_tabControl.TabPages.RemoveByKey("PageClass");
 
             // (re-)create based on code class
