@@ -397,7 +397,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
                 // separator #3
                 ToolStripSeparator s3 = new ToolStripSeparator();
                     s3.Name                     = "SeparatorCommaOK";
-                    s3.Size                     = new System.Drawing.Size(m_buttonHeight, 6);
+                    s3.Size                     = new System.Drawing.Size(6, m_buttonHeight);
                     s3.AutoSize                 = false;
 
                 // comma OK button creation
