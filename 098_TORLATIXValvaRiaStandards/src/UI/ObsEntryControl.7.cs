@@ -59,7 +59,10 @@ namespace TORLATIX.ValvaRia.Standards.UI
             var childList = fromCharExt.CharExts(m_itemSortOrder);
             m_charContainer.SuspendLayout();
             m_charContainer.IsSplitterFixed = true;
+            Control[] oldControls = new Control[m_charContainer.Panel2.Controls.Count];
+            m_charContainer.Panel2.Controls.CopyTo(oldControls, 0);
             m_charContainer.Panel2.Controls.Clear();
+            foreach (Control oldControl in oldControls) oldControl.Dispose();
 
             // Kiválasztott elem "gyereke", ha volt neki
             string str = String.IsNullOrEmpty(fromCharExt.ChildCaption) ? fromCharExt.Item : fromCharExt.ChildCaption;
