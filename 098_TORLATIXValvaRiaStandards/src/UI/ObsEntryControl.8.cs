@@ -375,7 +375,9 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     // An empty list gets no ListBox. The first entry of BaseCodes(false, Default)
                     // is selected directly so that the characteristic levels and quants are still
                     // laid out.
-                    BaseCode defaultBase = fromCodeClass.BaseCodes(false, CatalogSortOrder.Default)[0];
+                    BaseCode defaultBase = (fromCodeClass == null)
+                        ? this.m_catalog.BaseCodes(false, CatalogSortOrder.Default)[0]
+                        : fromCodeClass.BaseCodes(false, CatalogSortOrder.Default)[0];
                     // Passing the BaseCode as the sender takes the type-check branch of the
                     // handler instead of the ListBox branch.
                     this.HorizontalBaseCodeList_SelectedIndexChanged(defaultBase, null);
@@ -454,11 +456,11 @@ namespace TORLATIX.ValvaRia.Standards.UI
             this.m_charContainer.Panel2.Controls.Clear();
 
             String title = "";
-            // A virtual base code takes its caption from the current code class, so m_codeClass
-            // must already be set at this point.
+            // A virtual base code takes its caption from the current code class; without a class
+            // it stays empty.
             if (!fromBaseCode.IsVirtual)
                 title = string.IsNullOrEmpty(fromBaseCode.ChildCaption) ? fromBaseCode.Item : fromBaseCode.ChildCaption;
-            else
+            else if (this.m_codeClass != null)
                 title = string.IsNullOrEmpty(this.m_codeClass.ChildCaption) ? this.m_codeClass.Item : this.m_codeClass.ChildCaption;
 
             // When there are no characteristics, the base code panel takes the whole width of the
