@@ -243,6 +243,8 @@ namespace TORLATIX.ValvaRia.Standards.UI
         {
             return typeof(ObsEntryControl);
         }
+        private string m_char2Fragment = null;
+
         private void NotifyItemChanged(ObsEntryTypeFlag item, object value)
         {
             // None carries no item, so only the button state is refreshed and the rest of the
@@ -446,9 +448,13 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     if (m_extendObsCode)
                     {
                         m_obsValue.DisplayText = m_obsValue.TempValue + m_c1Value.OriginalValue + ((ObsQuantValue)value).OriginalValue;
-                        // This appends rather than replaces, so each Char2 change adds to Char1's
-                        // display text.
-                        m_c1Value.DisplayText += STR_3260722 + ((ObsQuantValue)value).DisplayText;
+                        // The previous Char2 fragment is removed before the current one is
+                        // appended to Char1's display text.
+                        string c1Text = m_c1Value.DisplayText + "";
+                        if (!string.IsNullOrEmpty(m_char2Fragment) && c1Text.EndsWith(m_char2Fragment))
+                            c1Text = c1Text.Substring(0, c1Text.Length - m_char2Fragment.Length);
+                        m_char2Fragment = STR_3260722 + ((ObsQuantValue)value).DisplayText;
+                        m_c1Value.DisplayText = c1Text + m_char2Fragment;
                     }
                 }
                 #endregion
