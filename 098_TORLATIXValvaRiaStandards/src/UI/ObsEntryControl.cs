@@ -48,6 +48,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
         private ListBox m_codeClassList;
         private ListView m_extenderList;
         private ToolTip m_toolTip;
+        private ToolTip m_schemaToolTip = null;
         private ToolStripButton m_buttonOK;
 
         private int m_quantPos;
@@ -300,11 +301,11 @@ namespace TORLATIX.ValvaRia.Standards.UI
                 // This stays true only while the selections below are replayed through the layout
                 // handlers, and is cleared again after the switch.
                 m_presetMode = true;
-                // One space is appended before slicing, so the preset must be at least seven
-                // characters for Substring(6, 2) in the first two branches. For example, "ABCDE
+                // One space is appended and the preset is padded to at least eight characters
+                // before slicing, so missing parts come out empty. For example, "ABCDE
                 // FG" gives base "ABCD", first extension "E" and second extension "FG", with index
                 // 5 skipped.
-                string preset = m_obsValue.PresetValue + " ";
+                string preset = (m_obsValue.PresetValue + " ").PadRight(8);
                 string baseStr = "";
                 string ext1Str = "";
                 string ext2Str = "";
@@ -335,14 +336,15 @@ namespace TORLATIX.ValvaRia.Standards.UI
 
                 // The string is first tried as an extension code. Only when no extension matches
                 // is it looked up as a base code, below.
+                m_charExt1 = null;
                 m_charExt2 = m_catalog.CharExtByCode(baseStr);
                 if (m_charExt2 != null)
                 {
                     Guid? charRef = m_charExt2.CharExt_REF;
-                    // An extension whose reference is the empty Guid has no parent extension, so
+                    // An extension whose reference is missing or the empty Guid has no parent extension, so
                     // it moves into the first-extension slot and the second slot is cleared.
                     // Otherwise the reference is resolved as the parent first extension.
-                    if (charRef.HasValue && (charRef.GetValueOrDefault() == Guid.Empty))
+                    if (!charRef.HasValue || (charRef.GetValueOrDefault() == Guid.Empty))
                     {
                         m_charExt1 = m_charExt2;
                         m_charExt2 = null;
@@ -388,7 +390,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
                         CompactCodeClassList(m_catalog, m_codeClasses);
                         if (m_codeClass != null)
                         {
-                            this.CompactCodeClassList_SelectedIndexChanged(m_charExt2, null);
+                            this.CompactCodeClassList_SelectedIndexChanged(m_codeClass, null);
                             if (m_baseCode != null)
                             {
                                 this.CompactBaseCodeList_SelectedIndexChanged(m_baseCode, null);
@@ -544,8 +546,10 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     String strToolTip = "FSK-Version: " + m_currentSchema.Version + " vom " +
                         m_currentSchema.Date.ToShortDateString() + " erstellt von " +
                         m_currentSchema.Creator + " mit der ID " + m_currentSchema.Key;
-                    // A new ToolTip is created on every call.
-                    ToolTip toolTip = new ToolTip();
+                    // A new ToolTip is created on every call and replaces the previous one.
+                    if (m_schemaToolTip != null) m_schemaToolTip.Dispose();
+                    m_schemaToolTip = new ToolTip();
+                    ToolTip toolTip = m_schemaToolTip;
                     toolTip.IsBalloon = false;
                     toolTip.ShowAlways = true;
                     toolTip.ToolTipIcon = ToolTipIcon.Info;
