@@ -114,14 +114,14 @@ namespace TORLATIX.ValvaRia.Standards.UI
 			}
 
 			String formatStr = "";
-			// Substring needs Precision+1 to be at most 12, so a Precision above 11 throws
+			// Substring needs Precision to be at most 12, so a Precision above 12 throws
 			// ArgumentOutOfRangeException.
-			if (m_param1.Precision > 0) formatStr = "000000000000".Substring(0, m_param1.Precision + 1);
+			if (m_param1.Precision > 0) formatStr = "0." + "000000000000".Substring(0, m_param1.Precision);
 
 			String rangeStr = "";
 			// Differing bounds show a range; otherwise a non-zero length is shown; otherwise
 			// nothing is shown. The brackets are added only when a range or a unit exists.
-			if (m_param1.RangeFrom != m_param1.RangeTo) rangeStr = m_param1.RangeFrom + formatStr + " .. " + m_param1.RangeTo + formatStr;
+			if (m_param1.RangeFrom != m_param1.RangeTo) rangeStr = m_param1.RangeFrom.ToString(formatStr) + " .. " + m_param1.RangeTo.ToString(formatStr);
 			else
 				if (m_param1.Length != 0) rangeStr = m_param1.Length + "";
 
@@ -265,7 +265,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
 								lstMin.Name = "lstMin" + m_param2.Column_ID;
 								lstMin.DropDownStyle = ComboBoxStyle.DropDownList;
 
-								ListClass listClass2 = profile.ListClassByClassID(m_param1.ListClass_ID);
+								ListClass listClass2 = profile.ListClassByClassID(m_param2.ListClass_ID);
 								if (listClass2 != null)
 								{
 									lstMin.DataSource = listClass2.ListItems(CatalogSortOrder.Default);
@@ -374,6 +374,10 @@ namespace TORLATIX.ValvaRia.Standards.UI
 								txtBox.Name = m_param1.Column_ID;
 
 								txtBox.PromptChar = '_';
+								// Only a mask computed here for a non-negative integer is applied: DisplayFmt is a
+								// display format, not an input mask, and the separator of a decimal mask would be
+								// dropped from Text by the mask format below.
+								if (String.IsNullOrEmpty(m_param1.DisplayFmt) && m_param1.DataType == CatalogTypes.DataTypes.INTEGER && m_param1.RangeFrom >= 0) txtBox.Mask = format;
 								// Right-to-left input makes digits fill from the right as they are
 								// typed.
 								txtBox.RightToLeft = RightToLeft.Yes;    // Al escribir crece empezando por la derecha...
@@ -452,7 +456,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
 							cmbAny.Name = m_param1.Column_ID;
 							cmbAny.DropDownStyle = ComboBoxStyle.DropDown;
 
-							m_ctrlType = ObsControlType.Undefined;
+							m_ctrlType = ObsControlType.ComboBox;
 							ListClass listClass = profile.ListClassByClassID(m_param1.ListClass_ID);
 							if (listClass != null)
 							{
@@ -879,8 +883,13 @@ namespace TORLATIX.ValvaRia.Standards.UI
 						if (m_control.Controls.Count > 1)
 						{
 							// The hour and minute stay -1 when the panel holds only the label.
-							h = CoreLib.ToInt(((ListItem)((ComboBox)m_control.Controls[1]).SelectedValue).ItemEx);
-							if (m_control.Controls.Count > 2) m = CoreLib.ToInt(((ListItem)((ComboBox)m_control.Controls[2]).SelectedValue).ItemEx);
+							ListItem hourItem = ((ComboBox)m_control.Controls[1]).SelectedItem as ListItem;
+							if (hourItem != null) h = CoreLib.ToInt(hourItem.ItemEx);
+							if (m_control.Controls.Count > 2)
+							{
+								ListItem minItem = ((ComboBox)m_control.Controls[2]).SelectedItem as ListItem;
+								if (minItem != null) m = CoreLib.ToInt(minItem.ItemEx);
+							}
 						}
 
 						m_originalValue = new Point(h, m);
