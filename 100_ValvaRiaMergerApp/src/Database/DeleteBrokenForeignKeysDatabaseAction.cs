@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Valvaria.Merger.ProjectPreValidate;
 using Valvaria.Project;
 using Valvaria.Project.Connection;
@@ -33,13 +34,16 @@ namespace Valvaria.Merger.App.Database
             command.CommandText = "PRAGMA foreign_key_check;";
 
             connection.Open();
-            // Deletes run on the same connection while this reader is still open, one statement
-            // per reported row.
-            using var reader = command.ExecuteReader();
-            while (reader.Read())
+            // Reported rows are read in full first, then deleted on the same connection, one
+            // statement per reported row.
+            var brokenRows = new List<(string TableName, long RowId)>();
+            using (var reader = command.ExecuteReader())
             {
-                var tableName = reader.GetString(0);
-                var rowId = reader.GetInt64(1);
+                while (reader.Read())
+                    brokenRows.Add((reader.GetString(0), reader.GetInt64(1)));
+            }
+            foreach (var (tableName, rowId) in brokenRows)
+            {
                 // Table name is quoted with inner quotes doubled, as SQLite identifier quoting
                 // requires; the rowid goes in as a parameter.
                 var deleteQuery = $"DELETE FROM \"{tableName.Replace("\"", "\"\"")}\" WHERE rowid = @rowId";
