@@ -154,10 +154,10 @@ namespace Valvaria.Merger.App.Features.Common
                 case PagingMode.Next:
                     PrevEnabled = true;
                     FirstEnabled = true;
-                    // Allows moving on while the current page end (index × page size) does not
-                    // exceed the total; e.g. 100 items, 50 per page, page 2 gives 100 >= 100 and
-                    // an empty third page.
-                    if (List.Count >= _pageIndex * _numberOfRecPerPage)
+                    // Allows moving on while the current page end (index × page size) is below
+                    // the total; e.g. 100 items, 50 per page, page 2 gives 100 > 100 as false, so
+                    // no empty third page is shown.
+                    if (List.Count > _pageIndex * _numberOfRecPerPage)
                     {
                         int count;
                         if (List.Skip(_pageIndex * _numberOfRecPerPage).Take(_numberOfRecPerPage).Count() < 0)
@@ -227,7 +227,7 @@ namespace Valvaria.Merger.App.Features.Common
                 case PagingMode.Last:
                     // Integer division: 120 items at 50 per page gives 2, so the following Next
                     // shows items 101–120 as page 3.
-                    _pageIndex = List.Count / _numberOfRecPerPage;
+                    _pageIndex = (List.Count - 1) / _numberOfRecPerPage;
                     Navigate(PagingMode.Next);
                     break;
                 // Applies the chosen page size and returns to page one; all four buttons are
