@@ -64,12 +64,22 @@ namespace Valvaria.Merger.App.Features.Common
         }
 
         /// <summary>
-        /// async void: exceptions from the load are not observed by the caller, and IsLoading stays
-        /// true if loading throws.
+        /// async void: a failing load is logged and IsLoading is cleared even if loading throws.
         /// </summary>
         private async void LoadProjectInfo()
         {
-            await Task.Factory.StartNew(LoadProjectDetails);
+            try
+            {
+                await Task.Run(LoadProjectDetails);
+            }
+            catch (Exception e)
+            {
+                Logging.Logger.Get<ProjectPreviewViewModel>().Exception("Load project info", e, nameof(LoadProjectInfo));
+            }
+            finally
+            {
+                IsLoading = false;
+            }
         }
 
         public IValvariaProject Project { get; }
