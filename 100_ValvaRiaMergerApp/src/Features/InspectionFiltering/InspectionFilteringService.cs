@@ -32,8 +32,9 @@ namespace Valvaria.Merger.App.Features.InspectionFiltering
             using (var connection = userDatabaseHandler.CreateConnection())
             {
                 var nodInspTask =  userDatabaseHandler.QueryAsync<InspectionsFilteringItemModel>(connection, GetInspectionQueryString("NODINSP", "INS_Key"));
+                await nodInspTask;
                 var secInspTask = userDatabaseHandler.QueryAsync<InspectionsFilteringItemModel>(connection, GetInspectionQueryString("SECINSP", "INS_Key"));
-                // Both queries share one connection and run concurrently; the results are read
+                // Both queries share one connection and run one after the other; the results are read
                 // only after both finish.
                 await Task.WhenAll(nodInspTask, secInspTask);
                 // A null result is treated as an empty table so the concatenation always succeeds.
