@@ -154,6 +154,7 @@ public class LogsViewerViewModel : ViewModelBase, IDisposable
         // still appended.
         FlushQueuedLogs();
         _logCapturingService.OnLog -= LogCapturingServiceOnLog;
+        _flushLogTimer.Stop();
         _flushLogTimer.Tick -= FlushLogTimerTick;
     }
 }
