@@ -22,9 +22,9 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
             var atLeastTwoProjectsSelected = (bool)values[1];
             var createNewOnlyValidatedProject = (bool)values[2];
             var validationSuccessful = (bool)values[3];
-            // At least two selected projects are always needed. After that, validation matters
-            // only when the third flag is set and the first is false.
-            return atLeastTwoProjectsSelected && (atLeastOneProjectSelected || (createNewOnlyValidatedProject ? validationSuccessful : true));
+            // At least one selected project is always needed. After that, validation matters
+            // only when the third flag is set and the second is false.
+            return atLeastOneProjectSelected && (atLeastTwoProjectsSelected || (createNewOnlyValidatedProject ? validationSuccessful : true));
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
