@@ -77,13 +77,18 @@ internal class OptionsViewModel : ViewModelBase
     }
 
     /// <summary>
-    /// When remembering is off nothing is written, so the stored settings, including
-    /// RememberPreviousMerge itself, keep their last saved values.
+    /// When remembering is off only RememberPreviousMerge itself is written, so the other stored
+    /// settings keep their last saved values.
     /// </summary>
     public void SaveOptionsToSettings()
     {
         if (!_rememberPreviousMerge)
+        {
+            var storedSettings = _settingsService.Get();
+            storedSettings.RememberPreviousMerge = false;
+            _settingsService.Set(storedSettings);
             return;
+        }
         var settings = _settingsService.Get();
         settings.RememberPreviousMerge = _rememberPreviousMerge;
         settings.UseAddOnlyMergingForJobs = _useAddOnlyMergingForJobs;
