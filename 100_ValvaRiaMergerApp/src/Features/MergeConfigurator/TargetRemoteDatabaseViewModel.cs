@@ -113,6 +113,7 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
         }
 
         private bool _projectTargetExists;
+        private int _updateVersion;
         public override bool ProjectTargetExists
         {
             get
@@ -123,11 +124,12 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
 
         /// <summary>
         /// async void: errors from the connection test are not seen by the caller. The result is
-        /// stored only after the awaits finish, so a quick series of checks can finish out of
-        /// order.
+        /// stored only after the awaits finish, and only by the latest check, so a slower earlier
+        /// check cannot overwrite a newer result.
         /// </summary>
         public override async void UpdateProjectTargetExists()
         {
+            var version = ++_updateVersion;
             var result = false;
             var projectTargetAddress = GetDatabaseAddress();
             if (projectTargetAddress.IsValid)
@@ -138,6 +140,10 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
                 {
                     result = !IsDatabaseEmpty();
                 }
+            }
+            if (version != _updateVersion)
+            {
+                return;
             }
             Set(nameof(ProjectTargetExists), ref _projectTargetExists, result);
         }
