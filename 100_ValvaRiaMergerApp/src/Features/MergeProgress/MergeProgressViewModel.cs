@@ -115,6 +115,7 @@ namespace Valvaria.Merger.App.Features.MergeProgress
 
             IsInProgress = true;
 
+            LogViewerViewModel?.Dispose();
             LogViewerViewModel = _logViewerFactory(_logContext);
 
             CancellationToken cancellationToken = _cancellationTokenSource.Token;
