@@ -112,9 +112,9 @@ namespace Valvaria.Merger.App.Shared
             ValvaRiaMergerTranslations.UpdateTableDuplicatesLog = TORLATIX.Core.Translation.Txt(CLASS_NAME, "UpdateTableDuplicatesog", "Updating children {0} {1} table duplicate");
             ValvaRiaMergerTranslations.DifferentialMergeStrategyLog = TORLATIX.Core.Translation.Txt(CLASS_NAME, "DifferentialMergeStrategyLogText", "{0} for {1}");
             ValvaRiaMergerTranslations.DifferentialMergeStrategyDetailsLog = TORLATIX.Core.Translation.Txt(CLASS_NAME, "DifferentialMergeStrategyDetailsLogText", "{0} for {1} {2}");
-            // In a format string "{{1}}" is an escaped brace pair, so the output shows the text
-            // "{1}" and only {0} is filled in.
-            ValvaRiaMergerTranslations.ResolvingDuplicatesDifferentialLog = TORLATIX.Core.Translation.Txt(CLASS_NAME, $"{nameof(ValvaRiaMergerTranslations.ResolvingDuplicatesDifferentialLog)}", "Resolving {0} duplicates [differential] {{1}}");
+            // Both placeholders are filled in: {0} before "duplicates" and {1} after the
+            // "[differential]" tag.
+            ValvaRiaMergerTranslations.ResolvingDuplicatesDifferentialLog = TORLATIX.Core.Translation.Txt(CLASS_NAME, $"{nameof(ValvaRiaMergerTranslations.ResolvingDuplicatesDifferentialLog)}", "Resolving {0} duplicates [differential] {1}");
             ValvaRiaMergerTranslations.ValidationLog = TORLATIX.Core.Translation.Txt(CLASS_NAME, $"{nameof(ValvaRiaMergerTranslations.ValidationLog)}", "{0} validation");
             ValvaRiaMergerTranslations.ProjectSystemCoordinateValidatorErrorMessage = TORLATIX.Core.Translation.Txt(CLASS_NAME, $"{nameof(ValvaRiaMergerTranslations.ProjectSystemCoordinateValidatorErrorMessage)}", "The projects selected for merging do not have the same ValvaRia Map projection system defined");
             ValvaRiaMergerTranslations.ProjectTemplateValidatorErrorMessage = TORLATIX.Core.Translation.Txt(CLASS_NAME, $"{nameof(ValvaRiaMergerTranslations.ProjectTemplateValidatorErrorMessage)}", "The projects selected for merge has different combination of templates and catalogs");
