@@ -3,6 +3,7 @@ using System.IO;
 using Newtonsoft.Json;
 using Valvaria.Merger.App;
 using Valvaria.Merger.App.Settings.Model;
+using Valvaria.Merger.Logging;
 
 namespace Valvaria.Merger.Settings
 {
@@ -53,8 +54,9 @@ namespace Valvaria.Merger.Settings
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Logger.Get<SettingsService>().Exception("Save settings", ex);
             }
         }
         private SettingsModel ReadSettingsFromFile()
