@@ -424,6 +424,7 @@ namespace ESM
             if ((m_oTex == null) || (m_oTex.Disposed) || (oBmp != m_oBmp))
             {
                 m_oBmp = oBmp;
+                if (m_oTex != null) { m_oTex.Dispose(); m_oTex = null; }
                 try
                 {
                     System.Drawing.Imaging.BitmapData oBmpData = m_oBmp.LockBits(new System.Drawing.Rectangle(0, 0, m_oBmp.Width, m_oBmp.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, m_oBmp.PixelFormat);
@@ -438,6 +439,7 @@ namespace ESM
                     catch (Exception exc)
                     {
                         MessageBox.Show(null, "Exception in cSSTexture.CreateFromBmp: new D3D.Texture failed." + exc.Message, "Error");
+                        m_oBmp.UnlockBits(oBmpData);
                         return false;
                     }
 
