@@ -76,7 +76,7 @@ public class cFeatureAnalyser
         if (File.Exists(featurefile))
         {
             m_FeatureFile = featurefile;
-            StreamReader sr = new StreamReader(featurefile);
+            using StreamReader sr = new StreamReader(featurefile);
             string[] split = sr.ReadLine().Split(";".ToCharArray());
             // Header columns from index 7 onward name the features, so 10 columns give 3 features.
             m_NrOfFeatures = split.Length - 7;
@@ -199,7 +199,7 @@ public class cFeatureAnalyser
     {
         if (File.Exists(modelfile))
         {
-            StreamReader sr = new StreamReader(modelfile);
+            using StreamReader sr = new StreamReader(modelfile);
             int n = 0;
             while (sr.Peek() >= 0)
             {
