@@ -69,11 +69,11 @@ public class cFeatureProbability
             double m = 0, t = 0;
             if (featurevalue < ((PointF)m_points[0]).X)
                 return ((PointF)m_points[0]).Y;
-            if (featurevalue > ((PointF)m_points[m_points.Count - 1]).X)
+            if (featurevalue >= ((PointF)m_points[m_points.Count - 1]).X)
                 return ((PointF)m_points[m_points.Count - 1]).Y;
 
             // Interpolates on the segment whose end is the first point with a larger X. A value
-            // equal to the last X falls through and returns 1.0.
+            // equal to the last X already returned the last point's Y above.
             for (int n = 1; n < m_points.Count; n++)
                 if (featurevalue < ((PointF)m_points[n]).X)
                 {
