@@ -256,9 +256,11 @@ namespace TORLATIX.ScanEx.Base.CS
 
 		public void WriteHeaderFile(int iTNH)
 		{
-			// The writer is not in a using block, so an exception before Close leaves the file
-			// open and partly written.
+			// The writer is closed in a finally block, so an exception while writing still
+			// releases the file.
 			StreamWriter oFile = new StreamWriter(m_oFileInfo.DirectoryName + "/HEADER_IPF.txt");
+			try
+			{
 
 			oFile.WriteLine("[HEADER]");
 			oFile.WriteLine("SCANAPPLICATION=IPF");
@@ -336,7 +338,11 @@ namespace TORLATIX.ScanEx.Base.CS
 			// the machine settings.
 			oFile.WriteLine("PXMM=" + PxMM.ToString());
 			oFile.WriteLine("");
-			oFile.Close();
+			}
+			finally
+			{
+				oFile.Close();
+			}
 		}
 
 		//------------------------------------
@@ -433,6 +439,8 @@ namespace TORLATIX.ScanEx.Base.CS
 						bmpSS.Resize(arrSS[i].iTNW, iTNH, interpol, false);
 
 						bmpSS.SaveJPG(arrSS[i].oImgTNFile.FullName, 90);
+						bmpSS.Dispose();
+						imgSS.Dispose();
 						arrSS[i].oImgTN = Image.FromFile(arrSS[i].oImgTNFile.FullName);
 					}
 				}
