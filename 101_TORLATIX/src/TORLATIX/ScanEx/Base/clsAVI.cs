@@ -226,11 +226,12 @@ namespace TORLATIX.ScanEx.Base
             if (m_iAVIFile != 0)
             {
                 // Streams 0 to 2 are released before the file, and AVIFileExit balances the
-                // AVIFileInit in Initialize. This runs only when AVIFileOpen set a handle, and it
-                // assumes the stream array was created.
-                AVIStreamRelease(m_arrStream[0].iAVIPtr);
-                AVIStreamRelease(m_arrStream[1].iAVIPtr);
-                AVIStreamRelease(m_arrStream[2].iAVIPtr);
+                // AVIFileInit in Initialize. This runs only when AVIFileOpen set a handle, and
+                // only streams that were actually obtained are released.
+                if (m_arrStream != null)
+                    for (int i = 0; i < m_arrStream.Length && i <= 2; i++)
+                        if (m_arrStream[i].iAVIPtr != 0)
+                            AVIStreamRelease(m_arrStream[i].iAVIPtr);
                 AVIFileRelease(m_iAVIFile);
                 // If Initialize failed after opening the file, this call still pairs with its
                 // AVIFileInit.
@@ -267,6 +268,7 @@ namespace TORLATIX.ScanEx.Base
                 // The HRESULT is cast to uint so it can be matched against the unsigned AVIERR
                 // constants.
                 clsMB.ErrMsg(null, "AVIFileOpen failed:" + AVIErrMsg((uint) iErr));
+                AVIFileExit();
                 return false;
             }
 
@@ -286,9 +288,13 @@ namespace TORLATIX.ScanEx.Base
 
             // Getting the streams with their info
             m_arrStream = new sAVISTREAM[m_oAVIFILEINFO.dwStreams];
-            // The array is sized from dwStreams, but this loop always touches indexes 0 to 2. A
-            // file reporting fewer than three streams makes the array access throw instead of
-            // returning false.
+            if (m_arrStream.Length < 3)
+            {
+                clsMB.ErrMsg(null, "Invalid IBAK IPF file: fewer than 3 streams");
+                return false;
+            }
+            // The array is sized from dwStreams, and this loop always touches indexes 0 to 2, so
+            // a file reporting fewer than three streams is rejected above.
             for (iStreamNr = 0; iStreamNr <= 2; iStreamNr++)
             {
                 // The last argument selects the n-th stream of type FOURCC_VIDS, so stream numbers
@@ -307,7 +313,9 @@ namespace TORLATIX.ScanEx.Base
                     return false;
                 }
 
-                if (AVIStreamReadFormat(m_arrStream[iStreamNr].iAVIPtr, iStreamNr, ref m_arrStream[iStreamNr].oBMPHEADER, ref iTemp) != AVI_OK)
+                iTemp = Marshal.SizeOf(m_arrStream[iStreamNr].oBMPHEADER);
+                int iFmtErr = AVIStreamReadFormat(m_arrStream[iStreamNr].iAVIPtr, iStreamNr, ref m_arrStream[iStreamNr].oBMPHEADER, ref iTemp);
+                if (iFmtErr != AVI_OK && (uint) iFmtErr != AVIERR_BUFFERTOOSMALL)
                 {
                     clsMB.ErrMsg(null, "AVIStreamReadFormat failed.");
                     return false;
