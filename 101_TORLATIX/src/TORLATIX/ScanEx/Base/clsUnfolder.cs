@@ -172,9 +172,9 @@ namespace TORLATIX.ScanEx.Base
           y = _srcHeight - y;              // zoom360lib uses downward y-axis
 
           //test, if already outside: use center-value (safety switch)
-          if ((x - 0.5f < 0) || (x + 0.5f > _srcWidth) || (y - 0.5f < 0) || (y + 0.5f > _srcHeight))
+          if ((x - 0.5f < 0) || (x + 1 >= _srcWidth) || (y - 0.5f < 0) || (y + 1 >= _srcHeight))
           {
-            x = _centerX; y = _centerY;   //return middle of unfolded image
+            x = _centerX; y = _srcHeight - _centerY;   //return middle of unfolded image
             bOffsetCorrectionNeeded = true; //fehler in sampling
           }
 
