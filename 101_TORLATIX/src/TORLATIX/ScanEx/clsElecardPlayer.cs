@@ -431,9 +431,10 @@ namespace TORLATIX.ScanEx
                     #endregion //read header
 
                     #region create bitmap
+                    Bitmap bitmap = null;
                     try
                     {
-                        Bitmap bitmap = new Bitmap(biWidth, biHeight, format);
+                        bitmap = new Bitmap(biWidth, biHeight, format);
                         System.Drawing.Imaging.BitmapData data = bitmap.LockBits(new Rectangle(Point.Empty, bitmap.Size),
                                                System.Drawing.Imaging.ImageLockMode.WriteOnly, bitmap.PixelFormat);
                         try
@@ -464,6 +465,10 @@ namespace TORLATIX.ScanEx
                     {
                         // Errors are shown to the user and the method falls through to return
                         // null.
+                        if (bitmap != null)
+                        {
+                            bitmap.Dispose();
+                        }
                         MessageBox.Show(ex.Message);
                     } // catch 
                     #endregion //create bitmap
@@ -661,14 +666,19 @@ namespace TORLATIX.ScanEx
                     //0E53E8E4-F558-48e7-921D-106205BDF7D5 INLINE_PLAYBACK_STATE (State) - to notify about state changes. 
                     if (state == (int)GraphEventEx.StateChanged)
                     {
-                        // Raised without a null check, so an event with no subscribers throws
-                        // NullReferenceException; this also holds for Idle below.
-                        StateChange((GraphState)RenState);
+                        // Raised only when a handler is subscribed; this also holds for Idle below.
+                        if (StateChange != null)
+                        {
+                            StateChange((GraphState)RenState);
+                        }
                     }
                     //A2CC7FAE-FFBB-A44F-D06F-44E81EC4C939 UPDATV_VID_POS - to notify about some changes in window position. 
                     else if (state == (int)GraphEventEx.Idle)
                     {
-                        Idle((double)GetParam(ParamID.Position));
+                        if (Idle != null)
+                        {
+                            Idle((double)GetParam(ParamID.Position));
+                        }
                     }
                     //ecard internal event is completed ?
                     else if (state == (int)GraphEventEx.Completed)
