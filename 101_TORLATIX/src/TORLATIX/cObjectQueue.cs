@@ -25,13 +25,12 @@ namespace TORLATIX
 			{
 				queue.Enqueue(o); 
 
-				// Pulse is sent only on the transition from empty to one item, and it wakes a
-				// single waiter. If several consumers are blocked, the others keep waiting until
-				// the queue empties and refills.
+				// PulseAll is sent only on the transition from empty to one item, and it wakes
+				// every waiter; each re-checks the count and waits again if the queue is empty.
 				if (queue.Count == 1) 
 				{ 
 					// wake up any blocked dequeue 
-					Monitor.Pulse(listLock); 
+					Monitor.PulseAll(listLock); 
 				} 
 			}
 		} 
