@@ -379,9 +379,9 @@ namespace TORLATIX
           if (iTmp < 0)//no exact match, therefore the result is the negative value of the index of the first value larger then fDistM
           {
             iTmp = ~iTmp;
-            // When the insertion point is the last index, no decrement happens, so a distance
-            // between the last two starts maps to the last section.
-            if (iTmp < m_fSSMinM.Length - 1)
+            // When the insertion point is past the last index, no decrement happens and the clamp
+            // below maps the distance to the last section.
+            if (iTmp <= m_fSSMinM.Length - 1)
               iTmp--;//the next one is larger so the wanted one is the index before
             if (iTmp < 0)
               iTmp = 0;
@@ -811,16 +811,18 @@ namespace TORLATIX
       if (oBmp != m_oBmp)
       {
         m_oBmp = oBmp; 
+        BitmapData oBmpData = null;
         try
         {
           m_TexID = OpenTK.Graphics.OpenGL.GL.GenTexture();
           OpenTK.Graphics.OpenGL.GL.BindTexture(OpenTK.Graphics.OpenGL.TextureTarget.Texture2D, m_TexID);
           // Locks the pixels as 32bpp ARGB. In memory these bytes are in BGRA order, which is why
           // the upload uses PixelFormat.Bgra.
-          BitmapData oBmpData = oBmp.LockBits(new Rectangle(0, 0, oBmp.Width, oBmp.Height), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+          oBmpData = oBmp.LockBits(new Rectangle(0, 0, oBmp.Width, oBmp.Height), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
           OpenTK.Graphics.OpenGL.GL.TexImage2D(OpenTK.Graphics.OpenGL.TextureTarget.Texture2D, 0, OpenTK.Graphics.OpenGL.PixelInternalFormat.Rgba,
             oBmpData.Width, oBmpData.Height, 0, OpenTK.Graphics.OpenGL.PixelFormat.Bgra, OpenTK.Graphics.OpenGL.PixelType.UnsignedByte, oBmpData.Scan0);
           oBmp.UnlockBits(oBmpData); 
+          oBmpData = null;
           // Linear filtering without mipmaps. The default minification filter uses mipmaps, and
           // the texture would be incomplete without them.
           OpenTK.Graphics.OpenGL.GL.TexParameter(OpenTK.Graphics.OpenGL.TextureTarget.Texture2D, OpenTK.Graphics.OpenGL.TextureParameterName.TextureMinFilter, (int)All.Linear);
@@ -829,7 +831,11 @@ namespace TORLATIX
         }
         catch (System.Exception exc)
         {
-          MessageBox.Show(null, "Error", "Exception in clsTextureGL.CreateFromBmp: " + exc.Message);
+          if (oBmpData != null)
+            oBmp.UnlockBits(oBmpData);
+          Dispose();
+          m_oBmp = null;
+          MessageBox.Show(null, "Exception in clsTextureGL.CreateFromBmp: " + exc.Message, "Error");
           m_TexID = 0;
           return false;
         }
