@@ -20,7 +20,7 @@ public class cls3DDX : IDisposable
     private const int NUMSLICES = 36;
     /// <summary>
     /// A strip of NUMSLICES+1 vertex pairs is 2*36+2 = 74 vertices, which gives 72 triangles. This
-    /// count is passed as the primitive count for each stack.
+    /// count is the number of vertices of each stack.
     /// </summary>
     private const int TRIANGLES_PER_STACK = 2 * NUMSLICES + 2;
     /// <summary>
@@ -114,6 +114,8 @@ public class cls3DDX : IDisposable
             if (m_fSSMinM.Length == value.Length)
             {
                 m_fSSMinM = value;
+                m_fLastDistM = float.MinValue;
+                m_iLastIndexSS = int.MinValue;
                 InitVBOCreation();
             }
             else
@@ -156,7 +158,7 @@ public class cls3DDX : IDisposable
                 return false;
             }
             m_devParms.Windowed = true;
-            m_devParms.SwapEffect = D3D.SwapEffect.Discard;
+            m_devParms.SwapEffect = D3D.SwapEffect.Copy;
             m_devParms.EnableAutoDepthStencil = true;
             m_devParms.AutoDepthStencilFormat = D3D.DepthFormat.D16;
             m_devParms.DeviceWindow = m_oParentForm;
@@ -282,7 +284,7 @@ public class cls3DDX : IDisposable
                         for (int k = m_iSSStackStart[m_iSS[i]]; k < m_iSSStackEnd[m_iSS[i]]; k++)
                         {
                             m_oDev.DrawPrimitives(D3D.PrimitiveType.TriangleStrip, iCurrentStackStart,
-                                TRIANGLES_PER_STACK);
+                                TRIANGLES_PER_STACK - 2);
                             iCurrentStackStart += TRIANGLES_PER_STACK;
                         }
                     }
@@ -331,9 +333,12 @@ public class cls3DDX : IDisposable
             {
                 System.IO.File.Delete(sFilename);
             }
-            // Saves the back buffer, which holds the last presented frame because Discard leaves
+            // Saves the back buffer, which holds the last presented frame because Copy leaves
             // its content in place until the next Clear.
-            D3D.SurfaceLoader.Save(sFilename, D3D.ImageFileFormat.Bmp, m_oDev.GetBackBuffer(0, 0, D3D.BackBufferType.Mono));
+            using (D3D.Surface oBackBuffer = m_oDev.GetBackBuffer(0, 0, D3D.BackBufferType.Mono))
+            {
+                D3D.SurfaceLoader.Save(sFilename, D3D.ImageFileFormat.Bmp, oBackBuffer);
+            }
         }
 
     }
@@ -344,12 +349,15 @@ public class cls3DDX : IDisposable
     {
         m_deviceIsLost = true;
         if (m_oVBO != null) m_oVBO.Dispose();
-        for (int i = 0; i < m_oTexCache.Length; i++)
+        if (m_oTexCache != null)
         {
-            m_oTexCache[i].Dispose();
+            for (int i = 0; i < m_oTexCache.Length; i++)
+            {
+                m_oTexCache[i].Dispose();
+            }
         }
         m_oTexCache = null;
-        m_oDev.Dispose();
+        if (m_oDev != null) m_oDev.Dispose();
         m_oDev = null;
     }
     public void Dispose()
@@ -390,6 +398,13 @@ public class cls3DDX : IDisposable
         m_oVBO.Created += new System.EventHandler(this.OnCreatedVBO);
         OnCreatedVBO(m_oVBO, null);
         #region texture buffers
+        if (m_oTexCache != null)
+        {
+            for (int i = 0; i < m_oTexCache.Length; i++)
+            {
+                m_oTexCache[i].Dispose();
+            }
+        }
         // Narrower images get more cache slots, sized from the memory estimates below.
         if (m_iSSWidthPx < 1000)
         {
@@ -454,6 +469,7 @@ public class cls3DDX : IDisposable
                 fDist += fStackDelta;
                 fTu += fTuDelta;
             }
+            if (iStacks == 0) fDist += fDeltaM;
         }
         oVBO.Unlock();
     }
@@ -470,7 +486,7 @@ public class cls3DDX : IDisposable
             m_oDev.Lights[0].Type = D3D.LightType.Directional;
             m_oDev.Lights[0].Ambient = Color.White;
             m_oDev.Lights[0].Diffuse = Color.White;
-            m_oDev.Lights[1].Direction = new Microsoft.DirectX.Vector3(0f, 00f, 1f);
+            m_oDev.Lights[0].Direction = new Microsoft.DirectX.Vector3(0f, 00f, 1f);
             m_oDev.Lights[0].Attenuation0 = 00f;
             m_oDev.Lights[0].Attenuation1 = 00f;
             m_oDev.Lights[0].Attenuation2 = STACKDIST;
@@ -533,9 +549,9 @@ public class cls3DDX : IDisposable
                 // When there is no exact hit, the complement is the first start greater than the
                 // distance. Stepping back one gives the image that contains it, e.g. starts
                 // {0,5,9} and 6 gives insert point 2 and then image 1. When the insert point is
-                // the last slot or beyond, it is not stepped back.
+                // beyond the last slot, it is not stepped back.
                 iRes = ~iRes;
-                if (iRes < m_fSSMinM.Length - 1)
+                if (iRes < m_fSSMinM.Length)
                 {
                     iRes = iRes - 1;
                 }
