@@ -55,9 +55,9 @@ public class clsCameraDX
 	{
 		get
 		{
-			// Getter returns the negated Z while the setter stores the value unchanged, so setting
-			// 5 then reading gives -5.
-			return -m_oPosition.Z;
+			// The camera sits at Z = distance, where cls3DDX builds the pipe, so setting 5 then
+			// reading gives 5.
+			return m_oPosition.Z;
 		}
 		set
 		{
