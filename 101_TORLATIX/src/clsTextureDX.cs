@@ -76,6 +76,8 @@ public class clsTextureDX : IDisposable
         // Otherwise it returns false without touching the texture.
         if (m_oTex == null || m_oTex.Disposed || oBmp != m_oBmp)
         {
+            if (m_oTex != null && !m_oTex.Disposed)
+                m_oTex.Dispose();
             m_oBmp = oBmp;
             try
             {
@@ -88,7 +90,8 @@ public class clsTextureDX : IDisposable
                 }
                 catch (Exception e)
                 {
-                    System.Windows.Forms.MessageBox.Show(null, "Error", "Exception in clsTextureDX.CreateFromBmp: new D3D.Texture failed." + e.Message);
+                    m_oBmp.UnlockBits(oData);
+                    System.Windows.Forms.MessageBox.Show(null, "Exception in clsTextureDX.CreateFromBmp: new D3D.Texture failed." + e.Message, "Error");
                     return false;
                 }
 
@@ -107,7 +110,10 @@ public class clsTextureDX : IDisposable
                 int iStride = 0;
                 int iEntry;
                 int iR;
-                Microsoft.DirectX.GraphicsStream oGS = m_oTex.LockRectangle(0, D3D.LockFlags.None, out iStride);
+                Microsoft.DirectX.GraphicsStream oGS = null;
+                try
+                {
+                oGS = m_oTex.LockRectangle(0, D3D.LockFlags.None, out iStride);
                 unsafe
                 {
                     byte* pbyTex = (byte*)oGS.InternalDataPointer;
@@ -153,8 +159,13 @@ public class clsTextureDX : IDisposable
                             iStartTexture += iStride;
                         }
                     }
-                    // Both locks are released only on the success path.
-                    m_oTex.UnlockRectangle(0);
+                }
+                }
+                finally
+                {
+                    // Both locks are released on every path.
+                    if (oGS != null)
+                        m_oTex.UnlockRectangle(0);
                     m_oBmp.UnlockBits(oData);
                 }
                 return true;
