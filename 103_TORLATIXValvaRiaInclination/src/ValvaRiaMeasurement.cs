@@ -153,6 +153,7 @@ namespace TORLATIX.ValvaRia.Inclination
         public bool RefreshMeasurementData()
         {
             if (!ReadMeasurement()) return false;
+            if (this.MeasurementRAW.Count == 0) return false;
             // Clearing the flag makes the next Filter recompute the normal and smoothed values
             // from the reloaded points instead of reusing the old ones.
             this.m_bFiltered = false;
@@ -275,6 +276,7 @@ namespace TORLATIX.ValvaRia.Inclination
             // This sets _inspection and _section, and the filter below and SecMesName both read
             // them. ReadSection depends on it too, so ReadMeasurement must run before ReadSection.
             ReadSectionInspection();
+            if (_inspection == null || _section == null) return false;
 
             var secmps = _dbContext.SECMP.Where(secmp => secmp.MP_Measurement_FK == secmes.MES_PK && secmp.MP_Deleted == null)?.ToList();
             if (secmps == null || secmps.Count < 1) return false;
