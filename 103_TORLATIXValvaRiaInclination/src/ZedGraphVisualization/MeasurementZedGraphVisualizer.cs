@@ -138,7 +138,7 @@ namespace TORLATIX.ValvaRia.Inclination.ZedGraphVisualization
             GraphPane.Y2Axis.IsVisible = _measurement.DisplayY2;
             if (_measurement.DisplayY2)
             {
-                var textMiddle = new TextObj($"{_measurement.MinY2.ToString("F2")} - {_measurement.MaxY2.ToString("F2")}", 0.975f, 0.5f, CoordType.XChartFractionYScale);
+                var textMiddle = new TextObj($"{_measurement.MinY2.ToString("F2")} - {_measurement.MaxY2.ToString("F2")}", 0.975f, 0.5f, CoordType.ChartFraction);
                 textMiddle.FontSpec.Angle = 90;
 
                 AddTextToGraph(textMiddle);
@@ -186,7 +186,9 @@ namespace TORLATIX.ValvaRia.Inclination.ZedGraphVisualization
         {
             // The chart rectangle is computed in pixels, and GetAxisScale converts it to
             // centimetres using the DPI.
-            var rectChartRect = GraphPane.CalcChartRect(_zedGraphControl.CreateGraphics());
+            RectangleF rectChartRect;
+            using (var graphics = _zedGraphControl.CreateGraphics())
+                rectChartRect = GraphPane.CalcChartRect(graphics);
 
             var xAxisScale = GraphPane.XAxis.Scale;
             var xAxisRes = GetAxisScale(rectChartRect.Width, xAxisScale);
