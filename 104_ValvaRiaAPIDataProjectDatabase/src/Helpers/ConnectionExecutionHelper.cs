@@ -36,8 +36,8 @@ namespace ValvaRia.API.Data.ProjectDatabase.Helpers
             ValvaRiaQuery query = ProjectData.CreateQueryForMetaDbData();
 
             // Uses only the first settings row; a failed query leaves the data set null, which
-            // this line does not guard against.
-            return GetData<ProjectData>(provider, query).FirstOrDefault();
+            // then yields null.
+            return GetData<ProjectData>(provider, query)?.FirstOrDefault();
         }
 
         private static ValvaRiaDbConnectionInfo CreateSQLiteConnectionInfo(ProjectData projectMetaData)
@@ -60,13 +60,13 @@ namespace ValvaRia.API.Data.ProjectDatabase.Helpers
             if (!String.IsNullOrEmpty(projectMetaData.PRJ_MetaService))
             {
                 // Example: server "srv\" with service "inst" and port "1433" gives
-                // "srv\inst:1433"; trailing backslashes are trimmed first so the separator is not
+                // "srv\inst,1433"; trailing backslashes are trimmed first so the separator is not
                 // doubled.
                 datasource += "\\" + projectMetaData.PRJ_MetaService;
             }
             if (!String.IsNullOrEmpty(projectMetaData.PRJ_MetaPort))
             {
-                datasource += ":" + projectMetaData.PRJ_MetaPort;
+                datasource += "," + projectMetaData.PRJ_MetaPort;
             }
             string databaseName = projectMetaData.PRJ_MetaDatabase;
 
