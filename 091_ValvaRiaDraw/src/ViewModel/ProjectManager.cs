@@ -716,9 +716,7 @@ namespace ValvaRia.Draw.ViewModel
         /// </summary>
         public static double GetScale(int width, int height)
         {
-            // width * height is int arithmetic and overflows above about 2.1 billion pixels,
-            // before the conversion to double.
-            return Math.Min(1, Math.Sqrt((double)MaxPageSize / (width * height)));
+            return Math.Min(1, Math.Sqrt((double)MaxPageSize / ((long)width * height)));
         }
 
         private static void SetBackgroundSize(DrawingCanvas canvas)
