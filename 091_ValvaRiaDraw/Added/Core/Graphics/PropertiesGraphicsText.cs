@@ -33,7 +33,7 @@ namespace ValvaRia.Draw.Core.Graphics
             TextFontWeight = graphicsText.TextFontWeight;
             TextFontStretch = graphicsText.TextFontStretch;
             FillColor = graphicsText.FillColor;
-            PropertiesFillStyle = graphicsText.PropertiesFillStyle;
+            PropertiesFillStyle = CopyFillStyle(graphicsText.PropertiesFillStyle);
             actualScale = graphicsText.ActualScale;
             ID = graphicsText.Id;
             selected = graphicsText.IsSelected;

@@ -50,7 +50,7 @@ namespace ValvaRia.Draw.Core.Graphics
             actualScale = freehandPolygon.ActualScale;
             ID = freehandPolygon.Id;
             selected = freehandPolygon.IsSelected;
-            fillBrush = freehandPolygon.PropertiesFillStyle;
+            fillBrush = CopyFillStyle(freehandPolygon.PropertiesFillStyle);
             fillColor = freehandPolygon.FillColor;
         }
 

@@ -35,7 +35,7 @@ namespace ValvaRia.Draw.Core.Graphics
             actualScale = arc.ActualScale;
             ID = arc.Id;
             selected = arc.IsSelected;
-            fillBrush = arc.PropertiesFillStyle;
+            fillBrush = CopyFillStyle(arc.PropertiesFillStyle);
             fillColor = arc.FillColor;
         }
         public override GraphicsBase CreateGraphics()

@@ -1,5 +1,7 @@
+using System.IO;
 using System.Windows;
 using System.Xml.Serialization;
+using ValvaRia.Draw.Core.FillStyles;
 using ValvaRia.Draw.Extensions;
 
 namespace ValvaRia.Draw.Core.Graphics
@@ -39,5 +41,22 @@ namespace ValvaRia.Draw.Core.Graphics
         }
 
         protected abstract void ScaleInternal(double scale);
+
+        protected static PropertiesFillBrush CopyFillStyle(PropertiesFillBrush source)
+        {
+            if (source == null)
+            {
+                return null;
+            }
+            XmlSerializer serializer = new XmlSerializer(typeof(PropertiesFillBrush));
+            using (StringWriter writer = new StringWriter())
+            {
+                serializer.Serialize(writer, source);
+                using (StringReader reader = new StringReader(writer.ToString()))
+                {
+                    return (PropertiesFillBrush)serializer.Deserialize(reader);
+                }
+            }
+        }
     }
 }

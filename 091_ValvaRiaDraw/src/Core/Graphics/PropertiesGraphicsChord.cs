@@ -35,7 +35,7 @@ namespace ValvaRia.Draw.Core.Graphics
             actualScale = chord.ActualScale;
             ID = chord.Id;
             selected = chord.IsSelected;
-            fillBrush = chord.PropertiesFillStyle;
+            fillBrush = CopyFillStyle(chord.PropertiesFillStyle);
             fillColor = chord.FillColor;
         }
         public override GraphicsBase CreateGraphics()

@@ -33,7 +33,7 @@ namespace ValvaRia.Draw.Core.Graphics
       actualScale = polygon.ActualScale;
       ID = polygon.Id;
       selected = polygon.IsSelected;
-      fillBrush = polygon.PropertiesFillStyle;
+      fillBrush = CopyFillStyle(polygon.PropertiesFillStyle);
       fillColor = polygon.FillColor;
     }
 

@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 using System.Windows;
 using System.Windows.Media;
-using System.Xml.Serialization;
 using ValvaRia.Draw.Core.FillStyles;
 using ValvaRia.Draw.Extensions;
 
@@ -49,23 +47,6 @@ namespace ValvaRia.Draw.Core.Graphics
             // This takes a copy of the rectangle's fill style object, so the snapshot and the
             // rectangle do not share one instance.
             m_propertiesFillStyle = CopyFillStyle(rectangle.PropertiesFillStyle);
-        }
-
-        private static PropertiesFillBrush CopyFillStyle(PropertiesFillBrush source)
-        {
-            if (source == null)
-            {
-                return null;
-            }
-            XmlSerializer serializer = new XmlSerializer(typeof(PropertiesFillBrush));
-            using (StringWriter writer = new StringWriter())
-            {
-                serializer.Serialize(writer, source);
-                using (StringReader reader = new StringReader(writer.ToString()))
-                {
-                    return (PropertiesFillBrush)serializer.Deserialize(reader);
-                }
-            }
         }
 
         public override GraphicsBase CreateGraphics()

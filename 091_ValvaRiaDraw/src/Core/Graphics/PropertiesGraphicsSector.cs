@@ -36,7 +36,7 @@ namespace ValvaRia.Draw.Core.Graphics
             actualScale = sector.ActualScale;
             ID = sector.Id;
             selected = sector.IsSelected;
-            fillBrush = sector.PropertiesFillStyle;
+            fillBrush = CopyFillStyle(sector.PropertiesFillStyle);
             fillColor = sector.FillColor;
         }
         public override GraphicsBase CreateGraphics()
