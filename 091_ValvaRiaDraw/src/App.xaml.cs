@@ -269,7 +269,7 @@ public partial class App : Application
 
         if (File.Exists(SettingsManager.SettingsFileName))
         {
-            settings = SettingsManager.LoadSettings();
+            settings = SettingsManager.LoadSettings() ?? Settings.DefaultSettings.Settings;
             settings.UpdateSymbols();
         }
         else
