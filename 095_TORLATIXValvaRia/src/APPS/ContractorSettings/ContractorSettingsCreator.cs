@@ -408,7 +408,7 @@ namespace TORLATIX.ValvaRia.APPS.ContractorSettings
         {
             if (!String.IsNullOrEmpty(sections))
             {
-                foreach (String item in sections.Split(';').Where(s => s.Trim().Length > 0))
+                foreach (String item in sections.Split(';').Select(s => s.Trim()).Where(s => s.Length > 0))
                 {
                     if (item.Trim().StartsWith("+"))
                     {
