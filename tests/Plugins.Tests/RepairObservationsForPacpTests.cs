@@ -12,7 +12,8 @@ namespace Plugins.Tests
 {
     /// <summary>
     /// 093's plug-in as VX's converter runs it after an inspection conversion: each section inspection with a catalog
-    /// gets the water level (MWL) and an access code (AMH) at distance 0 where they are missing, access first.
+    /// gets the water level (MWL) and an access code (AMH) at distance 0 where they are missing, access first; all live
+    /// observations are then numbered on from 1 by distance, so no two share a sort order.
     /// </summary>
     public class RepairObservationsForPacpTests
     {
@@ -55,7 +56,7 @@ namespace Plugins.Tests
                 {
                     string Observations(Guid inspection) => string.Join(",", context.SECOBS.Where(o => o.OBS_Inspection_FK == inspection)
                         .OrderBy(o => o.OBS_Distance).ThenBy(o => o.OBS_SortOrder).ToList().Select(o => o.OBS_OpCode + "@" + o.OBS_Distance + "#" + o.OBS_SortOrder));
-                    Assert.Equal("AMH@0#1,MWL@0#2,BAB@0#3,BAB@5#2", Observations(withCatalog));
+                    Assert.Equal("AMH@0#1,MWL@0#2,BAB@0#3,BAB@5#4", Observations(withCatalog));
                     Assert.Equal("BAB@0#1", Observations(withoutCatalog));
                     SECOBS waterLevel = context.SECOBS.Single(o => o.OBS_OpCode == "MWL");
                     Assert.Equal("0", waterLevel.OBS_Q3_Value);
