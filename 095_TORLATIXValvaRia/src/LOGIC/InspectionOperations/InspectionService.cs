@@ -505,7 +505,7 @@ namespace TORLATIX.ValvaRia.LOGIC.InspectionOperations
         public static void ReverseObservations(NODINSP nodInsp)
         {
             var catHelper = CatalogHelper.GetCatalogHelper(nodInsp.INS_Catalog_REF.Value);
-            var observations = nodInsp.NODOBS.Where(o => o.OBS_Deleted == null).ToList();
+            var observations = nodInsp.NODOBS.Where(o => o.OBS_Deleted == null).OrderByDescending(o => o.OBS_SortOrder).ToList();
             foreach (var obs in observations)
             {
                 (obs.OBS_Depth, obs.OBS_DepthToGo) = (obs.OBS_DepthToGo, obs.OBS_Depth);
