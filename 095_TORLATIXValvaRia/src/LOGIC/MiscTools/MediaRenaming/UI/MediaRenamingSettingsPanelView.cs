@@ -231,11 +231,14 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.UI
 
         /// <summary>
         /// Copies the edited model into both the active pattern and the selected preset, so
-        /// renaming uses it at once and it survives switching presets. Needs a selected preset; the
-        /// buttons are enabled only while the list has items.
+        /// renaming uses it at once and it survives switching presets. Does nothing without a
+        /// selected preset; the buttons are enabled while the list has items, selected or not.
         /// </summary>
         private void CreatePattern(WIZARD_BUTTON objectType)
 		{
+			if (SelectedPreset == null)
+				return;
+
 			CustomPatternEditor.ObjectType editorType = CustomPatternEditor.ObjectType.UNKNOWN;
 			PatternModel model = null;
 
