@@ -324,6 +324,7 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.UI
 				}
 
             }
+			customPatternEditor.Dispose();
 
 			// The preset is matched by Name, so two presets with equal names always resolve to the
 			// first one.
