@@ -13,8 +13,8 @@ namespace VX.Tests
         [Fact]
         public void A_new_inspection_of_a_section_is_saved_and_moved_to_another_section()
         {
-            Assert.Contains("H1:-:2", vx.Seen["new inspection"]);
-            Assert.Equal("H1:I-H1:|H2:-:2|H2:I-H2:", vx.Seen["moved inspection"]);
+            Assert.Contains("H1:-:1", vx.Seen["new inspection"]);
+            Assert.Equal("H1:I-H1:|H2:-:1|H2:I-H2:", vx.Seen["moved inspection"]);
         }
 
         [Fact]

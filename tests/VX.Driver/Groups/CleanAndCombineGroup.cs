@@ -7,8 +7,8 @@ namespace VX.Tests
 {
     /// <summary>
     /// Issue 19, job 5: abandoned inspections combined, empty inspections cleaned, on H1 (30 m). The crew inspects H1 from
-    /// S1 (the list's new upstream inspection, direction 1) and abandons it at 10 m with the catalog's abandon code (SA,
-    /// flag 1), then from S2 (new downstream inspection, direction 2) abandoned at 12 m, each entered in the observation
+    /// S1 (the list's new downstream inspection, direction 1) and abandons it at 10 m with the catalog's abandon code (SA,
+    /// flag 1), then from S2 (new upstream inspection, direction 2) abandoned at 12 m, each entered in the observation
     /// window; COMBINEABANDONED's dialog joins them into one inspection of H1 (the abandoned two marked deleted). Then a
     /// new blank inspection of H1, empty, and CLEAN_INSPECTIONS' handler on the section window. Read back from the
     /// project database; the combined inspection is marked deleted at the end, so that H1 keeps I-H1 only.
@@ -33,8 +33,8 @@ namespace VX.Tests
             // the two runs, each begun at S1 or S2 with a remark and abandoned (the crack only on the first)
             foreach (var (option, entries) in new[]
             {
-                ("optNewUpstreamInspection", new[] { ("BDB", "Start at S1", "0"), ("BAB", "3", "4"), ("SA", "Roots", "10") }),
-                ("optNewDownstreamInspection", new[] { ("BDB", "Start at S2", "0"), ("SA", "Collapse", "12") }),
+                ("optNewDownstreamInspection", new[] { ("BDB", "Start at S1", "0"), ("BAB", "3", "4"), ("SA", "Roots", "10") }),
+                ("optNewUpstreamInspection", new[] { ("BDB", "Start at S2", "0"), ("SA", "Collapse", "12") }),
             })
             {
                 Guid created = Guid.Empty;
