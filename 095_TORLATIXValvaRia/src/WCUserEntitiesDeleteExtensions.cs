@@ -923,7 +923,7 @@ namespace TORLATIX.ValvaRia
                         if (System.IO.Directory.Exists(targetPath2))
                         {
                             targetPath2 = FastFileAction.GetNextFileName(targetPath2);
-                            obsMM.OMM_FilePath = System.IO.Path.GetDirectoryName(targetPath2);
+                            obsMM.OMM_FilePath = System.IO.Path.GetFileName(targetPath2);
                         }
                         System.IO.Directory.Move(sourcePath2, targetPath2);
                     }
@@ -1113,7 +1113,7 @@ namespace TORLATIX.ValvaRia
                         if (System.IO.Directory.Exists(targetPath))
                         {
                             targetPath = FastFileAction.GetNextFileName(targetPath);
-                            nodobsmm.OMM_FilePath = System.IO.Path.GetDirectoryName(targetPath);
+                            nodobsmm.OMM_FilePath = System.IO.Path.GetFileName(targetPath);
                         }
                         System.IO.Directory.Move(sourcePath, targetPath);
                     }
@@ -1127,7 +1127,7 @@ namespace TORLATIX.ValvaRia
                         if (System.IO.Directory.Exists(targetPath))
                         {
                             targetPath = FastFileAction.GetNextFileName(targetPath);
-                            nodobsmm.OMM_FilePath = System.IO.Path.GetDirectoryName(targetPath);
+                            nodobsmm.OMM_FilePath = System.IO.Path.GetFileName(targetPath);
                         }
                         System.IO.Directory.Move(sourcePath, targetPath);
                     }
@@ -1141,7 +1141,7 @@ namespace TORLATIX.ValvaRia
                         if (System.IO.Directory.Exists(targetPath2))
                         {
                             targetPath2 = FastFileAction.GetNextFileName(targetPath2);
-                            nodobsmm.OMM_FilePath = System.IO.Path.GetDirectoryName(targetPath2);
+                            nodobsmm.OMM_FilePath = System.IO.Path.GetFileName(targetPath2);
                         }
                         System.IO.Directory.Move(sourcePath2, targetPath2);
                     }
