@@ -51,6 +51,7 @@ namespace TORLATIX.ValvaRia.UI
             // use columns
             this.ultraGrid.CreateColumns(m_paramCols);
             this.ultraGrid.DataSource = ParameterTable;
+            this.ultraGrid.ResumeLayout();
             // This sorts the list by placeholder so the user sees the parameters in a stable
             // order.
             this.ultraGrid.Sort = "PARAM_Placeholder";
