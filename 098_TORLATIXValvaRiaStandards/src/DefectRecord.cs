@@ -170,7 +170,7 @@ namespace TORLATIX.ValvaRia.Standards {
         /// </summary>
         public override object this[string id] {
             get {
-                switch (id.ToUpper()) {
+                switch (id.ToUpperInvariant()) {
                     case "PRIMARYKEY":
                         return m_PrimaryKey;
                     case "DISTANCE":
@@ -342,7 +342,7 @@ namespace TORLATIX.ValvaRia.Standards {
                 // Keys are upper-cased with the same culture rules as in the getter. SORTORDER has
                 // no case here, so writing it takes the unknown-property branch even though it can
                 // be read.
-                switch (id.ToUpper()) {
+                switch (id.ToUpperInvariant()) {
                     case "PRIMARYKEY":
                         // value.ToString() throws on null, and the Guid constructor throws on text
                         // that is not a GUID. On either failure the old key stays unchanged.
