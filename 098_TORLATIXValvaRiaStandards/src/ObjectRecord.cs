@@ -252,7 +252,7 @@ namespace TORLATIX.ValvaRia.Standards
         {
             get
             {
-                switch ( id.ToUpper() )
+                switch ( id.ToUpperInvariant() )
                 {
                     case "GUID" :   return m_PrimaryKey;
                     case "PLEN" :   return m_PipeLength;
@@ -347,7 +347,7 @@ namespace TORLATIX.ValvaRia.Standards
                 // and the quick-score keys fall through to default and raise the not-implemented
                 // error. GUID is accepted and ignored, so the primary key cannot be changed by
                 // key.
-                switch ( id.ToUpper() )
+                switch ( id.ToUpperInvariant() )
                 {
 					case "SMAX" :
 					// Every keyed write goes through the same CoreLib.ToDecimal(value, 4, 0) call.
