@@ -100,17 +100,18 @@ namespace TORLATIX.ValvaRia.Standards
         }
 
         /// <summary>
-        /// The index counts over the whole CHAREXT table, not over this row's children.
+        /// The index counts over this row's children, the set that ChildCount counts.
         /// </summary>
         public CharExt CharExtByIndex(int index)
         {
             try
             {
-                // Only the upper bound is checked; a negative index throws inside Rows[] and the
-                // catch turns that into null.
-                if (Child.Rows.Count > index)
+                // Only the upper bound is checked; a negative index throws and the catch turns
+                // that into null.
+                CharExt[] rows = this.Filter_and_Sort<CharExt>("CE_CharExt_REF = '" + this.Key.ToString() + "'");
+                if (rows.Length > index)
                 {
-                    return (CharExt)Child.Rows[index];
+                    return rows[index];
                 }
             }
             catch (Exception)
