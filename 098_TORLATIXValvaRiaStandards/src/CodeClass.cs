@@ -86,14 +86,15 @@ namespace TORLATIX.ValvaRia.Standards
         /// <returns>The found BasicCode object or null.</returns>
         public BaseCode BaseCodeByIndex(int index)
         {
-            // The index counts over the whole BASECODE table, not only this class's codes.
+            // The index counts over this class's codes, the set that ChildCount counts.
             try
             {
                 // Only the upper bound is checked; a negative index throws and the catch returns
                 // null.
-                if (Child.Rows.Count > index)
+                BaseCode[] rows = this.Filter_and_Sort<BaseCode>("BC_Class_FK = '" + this.Key.ToString() + "'");
+                if (rows.Length > index)
                 {
-                    return (BaseCode)Child.Rows[index];
+                    return rows[index];
                 }
             }
             catch (Exception)
