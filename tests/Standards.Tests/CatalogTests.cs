@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using TORLATIX.ValvaRia.Standards;
 using Xunit;
@@ -43,6 +44,52 @@ namespace Standards.Tests
                 Assert.Equal(System.Guid.Empty, helper.Id);
                 Assert.Empty(helper.OpCodes);
                 Assert.False(CatalogHelper.LoadedCatalogsFileName.Keys.Any(k => k.Contains("UK_ENG_TEST_MISSING")));
+            }
+        }
+
+        [Fact]
+        public void CodesAndCharacteristicsAreIndexedAndCountedPerParent()
+        {
+            using (var file = new TestCatalog("UK_ENG_TEST_CHILDREN", (long)CatalogStyleFlag.WellFormatted))
+            {
+                var structural = file.CodeClass("Structural");
+                var crack = file.BaseCode(structural, "BA");
+                file.CharExt(crack, "BAB");
+                var deformed = file.BaseCode(structural, "BD");
+                var bdA = file.CharExt(deformed, "BDA");
+                var operational = file.CodeClass("Operational");
+                file.BaseCode(operational, "OA");
+                file.Row("CHAREXT", "CE_PK", Guid.NewGuid(), "CE_Catalog_FK", file.Key, "CE_BaseCode_FK", deformed, "CE_CharExt_REF", bdA,
+                    "CE_Code", "BDAA", "CE_Item", "Item BDAA", "CE_SortOrder", 1);
+                string folder = file.Save();
+                var catalogBase = new CatalogBase { CatalogPath = folder, SchemaPath = TestCatalog.SchemaFolder, MemoPath = folder };
+
+                Assert.True(catalogBase.LoadFromFile(file.Name, true));
+                var catalog = catalogBase.Catalogs().Single();
+
+                BaseCode bd = catalog.BaseCodeByKey(deformed);
+                Assert.Equal(1, bd.CharExtCount);
+                Assert.Equal("BDA", bd.CharExtByIndex(0).Code);
+                Assert.Null(bd.CharExtByIndex(1));
+                CharExt bda = catalog.CharExtByKey(bdA);
+                Assert.Equal(1, bda.ChildCount);
+                Assert.Equal("BDAA", bda.CharExtByIndex(0).Code);
+                Assert.Equal("OA", catalog.CodeClassByKey(operational).BaseCodeByIndex(0).Code);
+            }
+        }
+
+        [Fact]
+        public void ALoadThatFoundNoFileIsNotRememberedAsLoaded()
+        {
+            using (var file = new TestCatalog("UK_ENG_TEST_LATER", (long)CatalogStyleFlag.WellFormatted))
+            {
+                file.BaseCode(file.CodeClass("Structural"), "BA");
+                var catalogBase = new CatalogBase { CatalogPath = file.Folder, SchemaPath = TestCatalog.SchemaFolder, MemoPath = file.Folder };
+
+                Assert.False(catalogBase.LoadFromFile(file.Name, true));
+                file.Save();
+                Assert.True(catalogBase.LoadFromFile(file.Name, true));
+                Assert.Equal(file.Key, catalogBase.Catalogs().Single().Key);
             }
         }
     }
