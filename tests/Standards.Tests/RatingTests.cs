@@ -35,5 +35,66 @@ namespace Standards.Tests
                 Assert.Equal("2100", section.OperatingQuick);
             }
         }
+
+        [Fact]
+        public void PacpQuickRatingWritesFifteenToNineteenDefectsOfAGradeAsB()
+        {
+            using (var file = new TestCatalog("UK_ENG_TEST_PACPB", (long)(CatalogStyleFlag.WellFormatted | CatalogStyleFlag.EnglishType | CatalogStyleFlag.PACPType)))
+            {
+                file.Row("RATING", "RAT_PK", Guid.NewGuid(), "RAT_Catalog_FK", file.Key, "RAT_CodeClass", "B", "RAT_CodeMask", "BAB",
+                    "RAT_Grade", "|4|2", "RAT_SortOrder", 1);
+                var section = new ObjectRecord(Guid.NewGuid(), 40m, 300m, 40m, 1);
+                for (int i = 1; i <= 16; i++)
+                    section.Push(new DefectRecord(Guid.NewGuid(), i, "BAB", i));
+
+                Rate(file, section);
+
+                Assert.Equal("4B00", section.StructuralQuick);
+                Assert.Equal("2B00", section.OperatingQuick);
+            }
+        }
+
+        [Fact]
+        public void JswasGivesGrade5ToAnObjectWithOnlyOtherCodes()
+        {
+            using (var file = new TestCatalog("JP_JPN_TEST_JSWAS", (long)(CatalogStyleFlag.WellFormatted | CatalogStyleFlag.JapanType)))
+            {
+                var section = new ObjectRecord(Guid.NewGuid(), 40m, 300m, 40m, 1);
+                section.Push(new DefectRecord(Guid.NewGuid(), 5m, "AB3", 1));
+
+                Rate(file, section);
+
+                Assert.Equal(5m, section.Grade);
+            }
+        }
+
+        [Fact]
+        public void DinDefectLengthIsTheLengthOfThisRatingsContinuousDefects()
+        {
+            using (var file = new TestCatalog("DE_DEU_TEST_DIN", (long)(CatalogStyleFlag.WellFormatted | CatalogStyleFlag.GermanType)))
+            {
+                file.Row("RATING", "RAT_PK", Guid.NewGuid(), "RAT_Catalog_FK", file.Key, "RAT_CodeClass", "B", "RAT_CodeMask", "BAB",
+                    "RAT_Grade", "3", "RAT_SortOrder", 1);
+                var section = new ObjectRecord(Guid.NewGuid(), 40m, 300m, 40m, 1);
+                section["STRTOT"] = 7m;
+                section.Push(new DefectRecord(Guid.NewGuid(), 10m, "BAB", 0, 0, "A", "1", null, null, null, null, null, null, false, null, null, 1));
+                section.Push(new DefectRecord(Guid.NewGuid(), 15m, "BAB", 0, 0, "B", "1", null, null, null, null, null, null, false, null, null, 2));
+
+                Rate(file, section);
+
+                Assert.Equal(5m, section.SysDefLength);
+            }
+        }
+
+        private static void Rate(TestCatalog file, ObjectRecord section)
+        {
+            string folder = file.Save();
+            var catalogBase = new CatalogBase { CatalogPath = folder, SchemaPath = TestCatalog.SchemaFolder, MemoPath = folder };
+            Assert.True(catalogBase.LoadFromFile(file.Name, true));
+            var evaluator = new Evaluator();
+            evaluator.Bind(catalogBase.Catalogs().Single(), null, 0);
+            evaluator.Push(section);
+            evaluator.Rate();
+        }
     }
 }
