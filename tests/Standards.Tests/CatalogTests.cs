@@ -79,6 +79,31 @@ namespace Standards.Tests
         }
 
         [Fact]
+        public void ReadingTheParametersOfACodeKeepsAnUnsavedAssignmentToSave()
+        {
+            using (var file = new TestCatalog("UK_ENG_TEST_PARAMS", (long)CatalogStyleFlag.WellFormatted))
+            {
+                var crack = file.BaseCode(file.CodeClass("Structural"), "BA");
+                var width = file.Row("PARAM", "PARAM_PK", Guid.NewGuid(), "PARAM_Catalog_FK", file.Key, "PARAM_ID", "Q1", "PARAM_Unit", "mm",
+                    "PARAM_SortOrder", 1);
+                string folder = file.Save();
+                var catalogBase = new CatalogBase { CatalogPath = folder, SchemaPath = TestCatalog.SchemaFolder, MemoPath = folder };
+                Assert.True(catalogBase.LoadFromFile(file.Name, true));
+                var assignments = catalogBase.Tables["PARAMX"];
+                var added = assignments.NewRow();
+                added["PX_PK"] = Guid.NewGuid();
+                added["PX_BaseCode_FK"] = crack;
+                added["PX_Param_FK"] = width;
+                assignments.Rows.Add(added);
+
+                var parameters = catalogBase.Catalogs().Single().BaseCodeByKey(crack).Params();
+
+                Assert.Equal("mm", parameters.Single().Unit);
+                Assert.Equal(System.Data.DataRowState.Added, added.RowState);
+            }
+        }
+
+        [Fact]
         public void ALoadThatFoundNoFileIsNotRememberedAsLoaded()
         {
             using (var file = new TestCatalog("UK_ENG_TEST_LATER", (long)CatalogStyleFlag.WellFormatted))
