@@ -86,6 +86,24 @@ namespace Standards.Tests
             }
         }
 
+        [Fact]
+        public void RecordsFindLowerCaseKeysUnderATurkishCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
+            try
+            {
+                var key = Guid.NewGuid();
+                Assert.Equal(0m, new SystemRecord()["rpoints"]);
+                Assert.Equal(key, new DefectRecord(key, 1m, "BAB", 1)["primarykey"]);
+                Assert.Equal(key, new ObjectRecord(key, 40m, 300m, 40m, 1)["guid"]);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         private static void Rate(TestCatalog file, ObjectRecord section)
         {
             string folder = file.Save();
