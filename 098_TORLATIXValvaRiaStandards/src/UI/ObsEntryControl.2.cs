@@ -244,7 +244,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     label.TabIndex = m_bakzIndex;
                     System.Windows.Forms.Control input2 = m_o1Value.Create(m_profile);
                     input2.Location = new System.Drawing.Point(0, (m_bakzPos + 1) * m_quantHeight);
-                    input2.Size = new System.Drawing.Size(m_quantWidth, m_quantWidth);
+                    input2.Size = new System.Drawing.Size(m_quantWidth, m_quantHeight);
                     input2.Dock = System.Windows.Forms.DockStyle.None;
                     input2.TabIndex = m_bakzIndex + 1;
                     m_quantContainer.Panel2.Controls.Add(label);
@@ -302,7 +302,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     label.TabIndex = m_dandasIndex;
                     System.Windows.Forms.ComboBox input2 = (ComboBox)m_c2Value.Create(m_profile);
                     input2.Location = new System.Drawing.Point(0, (m_dandasPos + 1) * m_quantHeight);
-                    input2.Size = new System.Drawing.Size(m_quantWidth, m_quantWidth);
+                    input2.Size = new System.Drawing.Size(m_quantWidth, m_quantHeight);
                     input2.Dock = System.Windows.Forms.DockStyle.None;
                     input2.TabIndex = m_dandasIndex + 1;
                     input2.DataSource = items;
