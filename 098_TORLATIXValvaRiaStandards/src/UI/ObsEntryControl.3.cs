@@ -493,7 +493,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
 					// Create input control
 					ComboBox quantInput = (ComboBox)m_c2Value.Create(m_profile);
 					quantInput.Location = new Point(0, (m_dandasPos + 1) * m_quantHeight);
-					quantInput.Size = new Size(m_quantWidth, m_quantWidth);
+					quantInput.Size = new Size(m_quantWidth, m_quantHeight);
 					quantInput.Dock = DockStyle.None;
 					quantInput.TabIndex = m_dandasIndex + 1;
 					// The list offers every characterization-1 item except the selected one. For
@@ -567,7 +567,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
 					// Create input control
 					Control quantInput = m_o1Value.Create(m_profile);
 					quantInput.Location = new Point(0, (m_bakzPos + 1) * m_quantHeight);
-					quantInput.Size = new Size(m_quantWidth, m_quantWidth);
+					quantInput.Size = new Size(m_quantWidth, m_quantHeight);
 					quantInput.Dock = DockStyle.None;
 					quantInput.TabIndex = m_bakzIndex + 1;
 
