@@ -555,7 +555,7 @@ namespace TORLATIX.ValvaRia.Standards.UI {
           caption.TabIndex  = m_bakzIndex;
           Control input = m_o1Value.Create(m_profile);
           input.Location    = new System.Drawing.Point(WIDTH_SPACING, (m_bakzPos + 1)*m_quantHeight + HEIGHT_SPACING);
-          input.Size        = new System.Drawing.Size(m_quantWidth, m_quantWidth);
+          input.Size        = new System.Drawing.Size(m_quantWidth, m_quantHeight);
           input.Dock        = DockStyle.None;
           input.TabIndex    = m_bakzIndex + 1;
           m_quantPage.Controls.Add(caption);
@@ -604,7 +604,7 @@ namespace TORLATIX.ValvaRia.Standards.UI {
           caption.TabIndex  = m_dandasIndex;
           ComboBox input = (ComboBox)m_c2Value.Create(m_profile);
           input.Location    = new System.Drawing.Point(0, (m_dandasPos + 1)*m_quantHeight);
-          input.Size        = new System.Drawing.Size(m_quantWidth, m_quantWidth);
+          input.Size        = new System.Drawing.Size(m_quantWidth, m_quantHeight);
           input.Dock        = DockStyle.None;
           input.TabIndex    = m_dandasIndex + 1;
           input.DataSource  = listItems;
