@@ -500,7 +500,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     caption.TabIndex = m_bakzIndex;
                     Control input = m_o1Value.Create(m_profile);
                     input.Location = new Point(0, (m_bakzPos + 1) * m_quantHeight);
-                    input.Size = new Size(m_quantWidth, m_quantWidth);
+                    input.Size = new Size(m_quantWidth, m_quantHeight);
                     input.Dock = DockStyle.None;
                     input.TabIndex = m_bakzIndex + 1;
                     m_quantPanel.Controls.Add(caption);
@@ -561,7 +561,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     caption.TabIndex = m_dandasIndex;
                     ComboBox input = (ComboBox)m_c2Value.Create(m_profile);
                     input.Location = new Point(0, (m_dandasPos + 1) * m_quantHeight);
-                    input.Size = new Size(m_quantWidth, m_quantWidth);
+                    input.Size = new Size(m_quantWidth, m_quantHeight);
                     input.Dock = DockStyle.None;
                     input.TabIndex = m_dandasIndex + 1;
                     input.DataSource = resultItems;
