@@ -730,7 +730,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
                 bool isDummyNode = true;
 
                 m_codeView.BeginUpdate();
-                fromNode.Nodes.Clear();
+                if (fromNode != null) fromNode.Nodes.Clear();
                 for (int pos = 0; pos < charExts.Length; pos++)
                 {
                     string nodeName;
@@ -738,7 +738,8 @@ namespace TORLATIX.ValvaRia.Standards.UI
                     else nodeName = charExts[pos].Item;
 
                     TORLATIX.Core.UI.TREEVIEW.Tree.SimpleNode charExt2Node = new ObsTreeNode(nodeName, "Extension2", charExts[pos].Key, charExts[pos].Code, charExts[pos].ObsText, icon, isDummyNode);
-                    fromNode.Nodes.Add(charExt2Node);
+                    if (fromNode != null) fromNode.Nodes.Add(charExt2Node);
+                    else m_codeModel.Nodes.Add(charExt2Node);
                 }
                 m_codeView.EndUpdate();
             }
