@@ -467,8 +467,8 @@ namespace TORLATIX.ValvaRia.Standards.UI
             m_toolTip.SetToolTip(m_obsText, m_baseCode.ObsText + Hints(m_baseCode.Remarks));
 
             // remove disfunctional tab pages
-            m_tabControl.TabPages.RemoveByKey("PageEx1");
-            m_tabControl.TabPages.RemoveByKey("PageEx2");
+            m_tabControl.TabPages.RemoveByKey("PageExtension1List");
+            m_tabControl.TabPages.RemoveByKey("PageExtension2List");
             m_tabControl.TabPages.RemoveByKey("PageClass");
 
             // A count of zero means this base code has no first extensions, so the quantity fields
@@ -542,7 +542,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
             m_toolTip.SetToolTip(m_obsText, m_charExt1.ObsText + Hints(m_charExt1.Remarks));
 
             // remove disfunctional tab pages
-            m_tabControl.TabPages.RemoveByKey("PageEx2");
+            m_tabControl.TabPages.RemoveByKey("PageExtension2List");
             m_tabControl.TabPages.RemoveByKey("PageClass");
 
             // Same rule one level down. Without second extensions the quantities for level 2 are
