@@ -232,7 +232,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
             {
                 ToolStripSeparator m_buttonSeparator50 = new ToolStripSeparator();
                 m_buttonSeparator50.Name = "ButtonSeparator50";
-                m_buttonSeparator50.Size = new System.Drawing.Size(m_buttonHeight, 6);
+                m_buttonSeparator50.Size = new System.Drawing.Size(6, m_buttonHeight);
                 m_buttonSeparator50.AutoSize = false;
 
                 ToolStripButton m_buttonMask43 = new System.Windows.Forms.ToolStripButton();
