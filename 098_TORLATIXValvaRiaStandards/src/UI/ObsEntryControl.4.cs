@@ -111,9 +111,9 @@ namespace TORLATIX.ValvaRia.Standards.UI {
       string titel = "";
       if (!fromBaseCode.IsVirtual) {
         titel = string.IsNullOrEmpty(fromBaseCode.ChildCaption) ? fromBaseCode.Item : fromBaseCode.ChildCaption;
-      } else {
-        // A virtual base code takes its caption from the current code class, so m_codeClass must
-        // be set whenever a virtual base code is shown.
+      } else if (m_codeClass != null) {
+        // A virtual base code takes its caption from the current code class; without a class
+        // (a catalogue without listed classes) the caption stays empty.
         titel = string.IsNullOrEmpty(m_codeClass.ChildCaption) ? m_codeClass.Item : m_codeClass.ChildCaption;
       }
       if (extensions.Length > 0) {
