@@ -428,7 +428,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
             {
                 try
                 {
-                    BaseCode myData = fromCodeClass.BaseCodes(false, CatalogSortOrder.Default)[0];	// to get layout for richt hand entry
+                    BaseCode myData = (fromCodeClass == null ? m_catalog.BaseCodes(false, CatalogSortOrder.Default) : fromCodeClass.BaseCodes(false, CatalogSortOrder.Default))[0];	// to get layout for richt hand entry
                     CompactBaseCodeList_SelectedIndexChanged(myData, null);
                 }
                 catch (CatalogError err) { CatalogError._throw(this, err, ErrorLevel.Medium); }
@@ -493,7 +493,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
             if (!fromBaseCode.IsVirtual)
                 caption = (string.IsNullOrEmpty(fromBaseCode.ChildCaption) ?
                     fromBaseCode.Item : fromBaseCode.ChildCaption);
-            else
+            else if (m_codeClass != null)
                 caption = (string.IsNullOrEmpty(m_codeClass.ChildCaption) ?
                     m_codeClass.Item : m_codeClass.ChildCaption);
 
