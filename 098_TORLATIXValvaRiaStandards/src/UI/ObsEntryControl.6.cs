@@ -659,7 +659,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
             {
                 try
                 {
-                    BaseCode baseCode = fromCodeClass.BaseCodes(false, CatalogSortOrder.Default)[0];
+                    BaseCode baseCode = (fromCodeClass == null ? m_catalog.BaseCodes(false, CatalogSortOrder.Default) : fromCodeClass.BaseCodes(false, CatalogSortOrder.Default))[0];
                     this.VerticalBaseCodeList_SelectedIndexChanged(baseCode, null);
                 }
                 catch (CatalogError ex)
@@ -730,11 +730,11 @@ namespace TORLATIX.ValvaRia.Standards.UI
             // always empty list box - does not have empty row
             string charExtCaption = String.Empty;
 
-            // For a virtual base code the caption comes from the current code class, so
-            // m_codeClass must be set in that case.
+            // For a virtual base code the caption comes from the current code class; without a
+            // class it stays empty.
             if (!fromBaseCode.IsVirtual)
                 charExtCaption = (String.IsNullOrEmpty(fromBaseCode.ChildCaption)) ? fromBaseCode.Item : fromBaseCode.ChildCaption;
-            else
+            else if (m_codeClass != null)
                 charExtCaption = (String.IsNullOrEmpty(m_codeClass.ChildCaption)) ? m_codeClass.Item : m_codeClass.ChildCaption;
 
             if(charExts.Length > 0)
