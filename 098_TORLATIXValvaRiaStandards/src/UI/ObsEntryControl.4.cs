@@ -188,7 +188,10 @@ namespace TORLATIX.ValvaRia.Standards.UI {
       m_toolTip.SetToolTip(m_obsText, m_charExt1.ObsText + Hints(m_charExt1.Remarks));
       // Only the second extension area and the quantities are rebuilt. The first extension list
       // stays, so the user can still change that choice.
+      Control[] oldControls = new Control[m_charContainer.Panel2.Controls.Count];
+      m_charContainer.Panel2.Controls.CopyTo(oldControls, 0);
       m_charContainer.Panel2.Controls.Clear();
+      foreach (Control oldControl in oldControls) oldControl.Dispose();
       m_quantContainer.Panel2.Controls.Clear();
       if (ClassicExtension2List(m_charExt1) == 0) ClassicQuantLayout(2);
       if (!m_charExt1.IsVirtual) NotifyItemChanged(ObsEntryTypeFlag.Extension1, m_charExt1);
