@@ -572,7 +572,10 @@ namespace TORLATIX.ValvaRia.Standards.UI
             // clear sub layouts
             this.m_charContainer.SuspendLayout();
             this.m_charContainer.IsSplitterFixed = true;
+            Control[] oldControls = new Control[this.m_charContainer.Panel2.Controls.Count];
+            this.m_charContainer.Panel2.Controls.CopyTo(oldControls, 0);
             this.m_charContainer.Panel2.Controls.Clear();
+            foreach (Control oldControl in oldControls) oldControl.Dispose();
 
             // compose title
             String title = string.IsNullOrEmpty(fromCharExt.ChildCaption) ? fromCharExt.Item : fromCharExt.ChildCaption;
