@@ -205,6 +205,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
 			#endregion
 
 			#region Tool-tip
+			if (m_toolTip != null) m_toolTip.Dispose();
 			m_toolTip = new ToolTip();
 			m_toolTip.IsBalloon = false;
 			m_toolTip.ShowAlways = true;
