@@ -332,6 +332,7 @@ namespace TORLATIX.ValvaRia.Standards.UI {
       Controls.Add(m_mainContainer);
       Controls.Add(m_topLabel);
       
+      if (m_toolTip != null) m_toolTip.Dispose();
       m_toolTip = new ToolTip();
       m_toolTip.IsBalloon     = false;
       m_toolTip.ShowAlways    = true;
