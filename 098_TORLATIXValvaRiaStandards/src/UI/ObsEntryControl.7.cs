@@ -269,6 +269,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
             m_mainContainer.Panel2.Controls.Add(m_obsPanel);
 
             // Kijelző stílusok beállítása
+            if (m_toolTip != null) m_toolTip.Dispose();
             m_toolTip = new ToolTip();
             m_toolTip.IsBalloon = false;
             m_toolTip.ShowAlways = true;
