@@ -525,6 +525,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
             obsWidth = ModernCmdLayout(0);
             m_cmdPanel.Controls.Add(m_cmdStrip);
 
+            if (m_toolTip != null) m_toolTip.Dispose();
             m_toolTip = new ToolTip();
             m_toolTip.IsBalloon = false;
             m_toolTip.ShowAlways = true;
