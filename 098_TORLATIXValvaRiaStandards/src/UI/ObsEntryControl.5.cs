@@ -365,7 +365,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
             m_tabControl.TabPages.RemoveByKey("PageBaseCodeList");
             m_tabControl.TabPages.RemoveByKey("PageExtension1List");
             m_tabControl.TabPages.RemoveByKey("PageExtension2List");
-            m_tabControl.TabPages.RemoveByKey("PageClass");
+            m_tabControl.TabPages.RemoveByKey("QuantPage");
 
             // (re-)create based on code class
             CompactBaseCodeList(m_codeClass);
@@ -470,7 +470,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
             // remove disfunctional tab pages
             m_tabControl.TabPages.RemoveByKey("PageExtension1List");
             m_tabControl.TabPages.RemoveByKey("PageExtension2List");
-            m_tabControl.TabPages.RemoveByKey("PageClass");
+            m_tabControl.TabPages.RemoveByKey("QuantPage");
 
             // A count of zero means this base code has no first extensions, so the quantity fields
             // for level 1 are shown right away.
@@ -544,7 +544,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
 
             // remove disfunctional tab pages
             m_tabControl.TabPages.RemoveByKey("PageExtension2List");
-            m_tabControl.TabPages.RemoveByKey("PageClass");
+            m_tabControl.TabPages.RemoveByKey("QuantPage");
 
             // Same rule one level down. Without second extensions the quantities for level 2 are
             // shown.
@@ -609,7 +609,7 @@ namespace TORLATIX.ValvaRia.Standards.UI
             m_toolTip.SetToolTip(m_obsText, m_charExt2.ObsText + Hints(m_charExt2.Remarks));
 
             // remove disfunctional tab pages
-            m_tabControl.TabPages.RemoveByKey("PageClass");
+            m_tabControl.TabPages.RemoveByKey("QuantPage");
 
             // The second extension is the last level, so quantities are always shown here.
             CompactQuantLayout(3);
