@@ -76,11 +76,7 @@ public static class ValvaRiaMergerTranslations
     public static string UpdateTableDuplicatesLog = "Updating children {0} {1} table duplicates";
     public static string DifferentialMergeStrategyLog = "{0} for {1}";
     public static string DifferentialMergeStrategyDetailsLog = "{0} for {1} {2}";
-    /// <summary>
-    /// The doubled braces are escapes. After formatting, the output contains a literal "{1}" rather
-    /// than the second argument.
-    /// </summary>
-    public static string ResolvingDuplicatesDifferentialLog = "Resolving {0} duplicates [differential] {{1}}";
+    public static string ResolvingDuplicatesDifferentialLog = "Resolving {0} duplicates [differential] {1}";
     public static string ValidationLog = "{0} validation";
 
     public static string ProjectSystemCoordinateValidatorErrorMessage = "The projects selected for merging do not have the same ValvaRia Map projection system defined";
