@@ -78,6 +78,34 @@ namespace API.Tests
         }
 
         [Fact]
+        public void ProjectDatabase_GivesSqlServerMetaDataSourceWithPort()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "prj-" + Guid.NewGuid())).FullName;
+            var projectFile = Path.Combine(dir, "Plant3.db3");
+            Execute(projectFile, "CREATE TABLE USRVER (VER_PK GUID)");
+            Execute(projectFile, "CREATE TABLE PROJECT (PRJ_PK GUID PRIMARY KEY, PRJ_Path TEXT, PRJ_MetaDatabaseType TEXT, PRJ_MetaAuthentication INT, PRJ_MetaServerOrPath TEXT, PRJ_MetaPort TEXT, PRJ_MetaService TEXT, PRJ_MetaDatabase TEXT, PRJ_MetaDatabaseOption TEXT, PRJ_MetaUser TEXT, PRJ_MetaPassword TEXT, PRJ_MetaEncrypted BIT, PRJ_Deleted DATETIME)");
+            Execute(projectFile, "INSERT INTO PROJECT (PRJ_PK, PRJ_MetaDatabaseType, PRJ_MetaAuthentication, PRJ_MetaServerOrPath, PRJ_MetaPort, PRJ_MetaService, PRJ_MetaDatabase) VALUES (@p0, 'MSSQL', 1, 'srv', '1433', 'inst', 'Plant3_Meta')", Guid.NewGuid());
+
+            Assert.True(Provider(projectFile).GetConnectionInfo().IsSuccess(out var projectInfo));
+            Assert.True(ValvaRiaAPIDataProjectDatabase.GetApi(projectInfo).IsSuccess(out var api));
+            Assert.True(api.GetMetaConnectionInfo().IsSuccess(out var meta));
+            Assert.Equal(@"srv\inst,1433", meta.Datasource);
+            Assert.Equal("Plant3_Meta", meta.DatabaseName);
+        }
+
+        [Fact]
+        public void ProjectDatabase_ReportsMissingMetaSettingsAsFailure()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "prj-" + Guid.NewGuid())).FullName;
+            var projectFile = Path.Combine(dir, "Plant4.db3");
+            Execute(projectFile, "CREATE TABLE USRVER (VER_PK GUID)");
+
+            Assert.True(Provider(projectFile).GetConnectionInfo().IsSuccess(out var projectInfo));
+            Assert.True(ValvaRiaAPIDataProjectDatabase.GetApi(projectInfo).IsSuccess(out var api));
+            Assert.False(api.GetMetaConnectionInfo().IsSuccess(out _));
+        }
+
+        [Fact]
         public void DbConProvider_ReportsUnreachableDatabase()
         {
             var file = Path.Combine(Path.GetTempPath(), "no-such-dir-" + Guid.NewGuid(), "x.db3");
