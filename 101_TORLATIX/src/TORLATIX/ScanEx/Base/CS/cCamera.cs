@@ -158,9 +158,9 @@ namespace TORLATIX.ScanEx.Base.CS
 
       public float DistM
       {
-         // The getter returns -Z but the setter stores the value as given, so reading back a set
-         // value flips its sign.
-         get { return -m_oPosition.Z; }
+         // The getter returns Z as the setter stores it, so reading back a set value keeps its
+         // sign.
+         get { return m_oPosition.Z; }
          set 
          { 
             m_oPosition.Z = value;
