@@ -172,7 +172,7 @@ public class clsTextureDX : IDisposable
             }
             catch (Exception e)
             {
-                System.Windows.Forms.MessageBox.Show(null, "Error", "Exception in clsTextureDX.CreateFromBmp: " + e.Message);
+                System.Windows.Forms.MessageBox.Show(null, "Exception in clsTextureDX.CreateFromBmp: " + e.Message, "Error");
                 return false;
             }
         }
