@@ -227,6 +227,7 @@ namespace TORLATIX
             fStackDistM += fStackHeightM;
             ty += fStackHeightPX;
           }
+          if (iStackNumber == 0) fStackDistM += fSsSize;
         }
 
         // Frees any earlier buffer before creating a new one, so rebuilding does not leak GPU
