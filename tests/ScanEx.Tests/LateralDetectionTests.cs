@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using TORLATIX.ScanEx.Base.CS;
 using Xunit;
 
@@ -41,6 +43,30 @@ namespace ScanEx.Tests
 
             Assert.Equal(0, analyser.threshold);
             Assert.Empty(analyser.candidates);
+        }
+
+        // The lateral candidates of a scan scored against the model's probability curve: a value on the curve's last
+        // point takes that point's probability (and is left out at the model's threshold), a value inside is
+        // interpolated.
+        [Fact]
+        public void FeatureAnalyser_ScoresCandidatesOnTheModelCurve()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "scanexfa-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string features = Path.Combine(folder, "features.csv"), model = Path.Combine(folder, "model.csv");
+            File.WriteAllLines(features, new[] { "TYPE;X;Y;W;H;NR;CORRECT;DARKNESS", "lat;10;10;20;20;1;0;10", "lat;60;10;20;20;2;1;5" });
+            File.WriteAllLines(model, new[] { "DARKNESS;1;0;0.9;10;0.2", "BESTTHRESHOLD;50" });
+
+            var analyser = new cFeatureAnalyser(features);
+            analyser.LoadProbPoints(model);
+
+            Assert.Equal(1, analyser.Select(-1));
+            var atEnd = (TORLATIX.ScanEx.cSVMcandidate)analyser.Candidates[0];
+            var inside = (TORLATIX.ScanEx.cSVMcandidate)analyser.Candidates[1];
+            Assert.Equal(0.2, atEnd.Probability, 3);
+            Assert.False(atEnd.Selected);
+            Assert.Equal(0.55, inside.Probability, 3);
+            Assert.True(inside.Selected);
         }
     }
 }
