@@ -42,6 +42,24 @@ namespace Reporting.Tests
             }
         }
 
+        /// <summary>An inspection deleted in VX keeps its measurement; the report finds the measurement but has no section to read it against.</summary>
+        [Fact]
+        public void InclinationOfADeletedInspectionIsNotRead()
+        {
+            var info = CreateProjectWithInclination(out Guid inspPk, out _);
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                context.SECINSP.Single(i => i.INS_PK == inspPk).INS_Deleted = DateTime.Now;
+                context.SaveChanges();
+
+                var inclination = new ValvaRiaInclination(inspPk, context, "m");
+                Assert.True(inclination.CheckExistence());
+                Assert.False(inclination.ReadDataFromDB());
+            }
+        }
+
         /// <summary>VX's inclination export (the measurement tool of its main window) over the chosen sections.</summary>
         [Fact]
         public void InclinationExportWritesTheReadingsOfTheChosenSectionsOnly()
