@@ -168,7 +168,7 @@ namespace ValvaRia.API.Data.ProjectDatabase.Helpers
             // Otherwise it takes any file ending in "_Meta" with the same extension; with several
             // matches the first one returned by the directory listing wins, and that order is not
             // guaranteed.
-            string[] files = Directory.GetFiles(Path.Combine(projectDirectory, ""), "*_Meta" + fileExt);
+            string[] files = projectDirectory.Length == 0 ? new string[0] : Directory.GetFiles(Path.Combine(projectDirectory, ""), "*_Meta" + fileExt);
             if (files.Length >= 1)
             {
                 metaDbFile = files[0];
