@@ -142,8 +142,7 @@ namespace TORLATIX.Data.UI
         /// </summary>
         void SaveToConfig()
         {
-            // A fresh instance, so the settings saved never include the database name; TryConnect
-            // copies the database name into m_connectionInfo, but this method does not.
+            // A fresh instance, filled from the dialog fields, the database name included.
             ConnectionInfo x = new ConnectionInfo();
 
             // A null selection leaves the ConnectionInfo default in place, so an empty combo box
@@ -156,6 +155,7 @@ namespace TORLATIX.Data.UI
 
             x.ServerOrPath      = loginProperties.textServerOrPathName.Text;
             x.Service           = loginProperties.textServiceNameOrTNS.Text;
+            x.DatabaseName      = loginProperties.textDatabaseName.Text;
             x.UserName          = loginProperties.textServerUserName.Text;
             x.Password          = loginProperties.textServerUserPassword.Text;
             x.Encrypted         = loginProperties.checkEncryptDatabase.Checked;
@@ -176,9 +176,9 @@ namespace TORLATIX.Data.UI
             error = null;
 
             // The test runs when no database is needed, or when a name is entered, or when the
-            // type is Oracle, which is exempt from the name rule. If NeedDatabase is true and
-            // nothing is selected, the Oracle cast unboxes a null SelectedValue and throws.
-            if (!m_needDatabase || (m_needDatabase && (!string.IsNullOrEmpty(loginProperties.textDatabaseName.Text) || ((DatabaseType)(loginProperties.comboServerOrFileType.SelectedValue)) == DatabaseType.Oracle)))
+            // type is Oracle, which is exempt from the name rule. A null selection counts as
+            // not Oracle.
+            if (!m_needDatabase || (m_needDatabase && (!string.IsNullOrEmpty(loginProperties.textDatabaseName.Text) || DatabaseType.Oracle.Equals(loginProperties.comboServerOrFileType.SelectedValue))))
             {
                 // Clears the shared instance before refilling it, so nothing from an earlier
                 // attempt or preset survives.
