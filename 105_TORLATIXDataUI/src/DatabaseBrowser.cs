@@ -21,6 +21,7 @@ namespace TORLATIX.Data.UI
 
         #region Private vars
         ConnectionInfo m_connectionInfo;
+        bool m_listValid;
         #endregion
 
         #region Private methods
@@ -69,8 +70,10 @@ namespace TORLATIX.Data.UI
         /// <param name="config">Config</param>
         public override DialogResult ShowDialog(ShowMode showMode, PresetMode presetMode, BaseConfig config = null)
         {
-            // This mutates the caller's ConnectionInfo, so the caller's DatabaseName becomes "."
-            // and then null when validation passes.
+            // The caller's DatabaseName is changed for browsing and restored before the dialog is shown.
+            listDatabases.Items.Clear();
+            m_listValid = false;
+            string originalDatabaseName = ConnectionInfo != null ? ConnectionInfo.DatabaseName : null;
             if (ConnectionInfo != null)
                 this.ConnectionInfo.DatabaseName = ".";// For SQLite connection, connect as a file without init a database
 
@@ -85,6 +88,7 @@ namespace TORLATIX.Data.UI
                 List<BrowserInfo> items = dc.BrowseDatabases();
                 if (items != null)
                 {
+                    m_listValid = true;
                     foreach (var db in items)
                     {
                         listDatabases.Items.Add(db.DatabaseName);
@@ -94,13 +98,14 @@ namespace TORLATIX.Data.UI
             }
             else
             {
-                // This text is a list entry, so selecting it makes DatabaseName return it as if it
-                // were a database.
+                // This text is a list entry; DatabaseName does not return it.
                 listDatabases.Items.Add("<Invalid server connection or server not found!>");
             }
 
-            // Each call adds items without clearing the list, so showing the same instance again
-            // appends duplicates.
+            if (ConnectionInfo != null)
+                this.ConnectionInfo.DatabaseName = originalDatabaseName;
+
+            // The list is cleared at the start of each call.
             return base.ShowDialog(showMode, presetMode, config);
         }
 
@@ -145,8 +150,9 @@ namespace TORLATIX.Data.UI
         /// </summary>
         public string DatabaseName
         {
-            // Returns the text of the selected item, or an empty string when nothing is selected.
-            get { return listDatabases.Text; }
+            // Returns the text of the selected item, or an empty string when nothing is selected
+            // or the list holds no database names.
+            get { return m_listValid ? listDatabases.Text : string.Empty; }
         }
 
         #endregion
