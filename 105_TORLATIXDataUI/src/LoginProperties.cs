@@ -140,7 +140,16 @@ namespace TORLATIX.Data.UI
         public override void AfterPreset(TORLATIX.Core.UI.PresetMode presetMode, TORLATIX.Core.BaseConfig config)
         {
             base.AfterPreset(presetMode, config);
+            object authentication = comboAuthentication.SelectedValue;
+            string userName = textServerUserName.Text;
+            string userPassword = textServerUserPassword.Text;
             comboServerOrFileType_SelectedIndexChanged(comboServerOrFileType, null);
+            m_onLoad = true;
+            if (authentication != null)
+                comboAuthentication.SelectedValue = authentication;
+            textServerUserName.Text = userName;
+            textServerUserPassword.Text = userPassword;
+            m_onLoad = false;
             ControlsHandler();
             Show();
         }
@@ -366,7 +375,7 @@ namespace TORLATIX.Data.UI
                     asb.DatabaseType = dbt;
                     // The selection is read only on OK and only when a server is selected. A
                     // cancelled or empty dialog leaves the text boxes unchanged.
-                    if ((asb.ShowDialog(Core.UI.ShowMode.Dialog, Core.UI.PresetMode._Preset, m_config) == DialogResult.OK) && (asb.listServer.SelectedValue != null))
+                    if ((asb.ShowDialog(Core.UI.ShowMode._Dialog, Core.UI.PresetMode._Preset, m_config) == DialogResult.OK) && (asb.listServer.SelectedValue != null))
                     {
                         // An entry such as "HOST\INSTANCE" is split at the backslash. "HOST" goes
                         // to the server box and "INSTANCE" goes to the service box. An entry
