@@ -1,6 +1,7 @@
 using TORLATIX.Core;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -216,7 +217,7 @@ namespace TORLATIX.ValvaRia.TallaDor
         }
 
         /// <summary>
-        /// Releases the lists and detaches the resize handler. A list that is already empty is left
+        /// Releases the lists and detaches the resize and zoom handlers. A list that is already empty is left
         /// in place rather than set to null.
         /// </summary>
         public void Dispose()
@@ -259,9 +260,10 @@ namespace TORLATIX.ValvaRia.TallaDor
 
             if (m_zgraph != null)
             {
-                // Resize is subscribed in CreateGraph. Detaching it here stops the control from
+                // Resize and zoom are subscribed in CreateGraph. Detaching them here stops the control from
                 // calling back into this object.
                 m_zgraph.Resize -= OnResize;
+                m_zgraph.ZoomEvent -= OnZoom;
             }
         }
 
@@ -299,10 +301,10 @@ namespace TORLATIX.ValvaRia.TallaDor
         /// </summary>
         public bool ReadTallaDorSummaryFile()
         {
-            // Derives the companion file name from the detail file name. Only the first two
-            // dot-separated parts are used. Example: "scan.csv" becomes "scan_summary.csv".
-            string[] split_filename = m_fileName.Split('.');
-            string summary_filename = split_filename[0] + "_summary." + split_filename[1];
+            // Derives the companion file name from the detail file name. The suffix goes before
+            // the extension. Example: "scan.csv" becomes "scan_summary.csv".
+            string base_filename = m_fileName.Substring(0, m_fileName.Length - Path.GetExtension(m_fileName).Length);
+            string summary_filename = base_filename + "_summary" + Path.GetExtension(m_fileName);
 
             if (!File.Exists(summary_filename))
                 return false;
@@ -499,8 +501,8 @@ namespace TORLATIX.ValvaRia.TallaDor
         /// </summary>
         public bool ReadTallaDorDefectFile()
         {
-            string[] split_filename = m_fileName.Split('.');
-            string summary_filename = split_filename[0] + "_defect." + split_filename[1];
+            string base_filename = m_fileName.Substring(0, m_fileName.Length - Path.GetExtension(m_fileName).Length);
+            string summary_filename = base_filename + "_defect" + Path.GetExtension(m_fileName);
 
             if (!File.Exists(summary_filename))
                 return false;
@@ -551,7 +553,7 @@ namespace TORLATIX.ValvaRia.TallaDor
                         temp_entry.scan_id = values[i];
                         break;
                     case "distance":
-                        double.TryParse(values[i], out temp_entry.distance);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_entry.distance);
                         break;
                     case "total_current":
                         int.TryParse(values[i], out temp_entry.total_current);
@@ -623,7 +625,8 @@ namespace TORLATIX.ValvaRia.TallaDor
                         break;
                     case "analysis_defect_grade":
                         // Only the first character of the grade cell is kept.
-                        temp_entry.analysis_defect_grade = values[i][0];
+                        if (values[i].Length > 0)
+                            temp_entry.analysis_defect_grade = values[i][0];
                         break;
                 }
             }
@@ -851,7 +854,7 @@ namespace TORLATIX.ValvaRia.TallaDor
             m_zgraph.AxisChange();
             SetThresholdLabelPositions();
             SetGridSize();
-            SetXAxisPosition(m_lastDistance);
+            if (m_lastDistance != -1) SetXAxisPosition(m_lastDistance);
             m_zgraph.Refresh();
         }
 
@@ -870,7 +873,7 @@ namespace TORLATIX.ValvaRia.TallaDor
             m_zgraph.AxisChange();
             SetThresholdLabelPositions();
             SetGridSize();
-            SetXAxisPosition(m_lastDistance);
+            if (m_lastDistance != -1) SetXAxisPosition(m_lastDistance);
             m_zgraph.Refresh();
         }
 
@@ -952,7 +955,7 @@ namespace TORLATIX.ValvaRia.TallaDor
             m_zgraph.AxisChange();
             SetThresholdLabelPositions();
             SetGridSize();
-            SetXAxisPosition(m_lastDistance);
+            if (m_lastDistance != -1) SetXAxisPosition(m_lastDistance);
             m_zgraph.Refresh();
         }
 
@@ -1112,7 +1115,7 @@ namespace TORLATIX.ValvaRia.TallaDor
         /// </summary>
         private void OnResize(object sender, EventArgs e)
         {
-            SetXAxisPosition(m_lastDistance);
+            if (m_lastDistance != -1) SetXAxisPosition(m_lastDistance);
         }
 
         /// <summary>
@@ -1120,7 +1123,7 @@ namespace TORLATIX.ValvaRia.TallaDor
         /// </summary>
         private void OnZoom(ZedGraphControl sender, ZoomState oldState, ZoomState newState)
         {
-            SetXAxisPosition(m_lastDistance);
+            if (m_lastDistance != -1) SetXAxisPosition(m_lastDistance);
         }
 
         #endregion
