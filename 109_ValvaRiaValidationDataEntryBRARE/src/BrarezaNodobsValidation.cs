@@ -27,14 +27,14 @@ namespace ValvaRia.Validation.DataEntry.BRAREZA
             var result = new ValidationResult();
             // Drops the first character of the continuous-defect code, so the start and end codes
             // that differ only in that character fall into the same group.
-            var cdNumber = newObservation.OBS_CD_Code1?.Substring(1);
+            var cdNumber = string.IsNullOrEmpty(newObservation.OBS_CD_Code1) ? null : newObservation.OBS_CD_Code1.Substring(1);
 
             if (cdNumber != null)
             {
-                // All observations whose continuous-defect code ends with the same remainder are
+                // All observations whose continuous-defect code has the same remainder are
                 // gathered. The length check then uses the first start and first end it finds
                 // among them.
-                var cds = allObservations.Where(x => x.OBS_CD_Code1?.EndsWith(cdNumber) ?? false).ToList();
+                var cds = allObservations.Where(x => x.OBS_CD_Code1?.Length == cdNumber.Length + 1 && x.OBS_CD_Code1.EndsWith(cdNumber)).ToList();
 
                 // A new observation with no distance is checked as being at 0.
                 BrarezaDataEntryValidation.ValidateDistanceForContinuousDefectMacp(result, newObservation, newObservation.V_OBS_Distance ?? 0m, newObservation.V_OBS_Distance ?? 0m, cds, _templateName, _projectUnitText);
