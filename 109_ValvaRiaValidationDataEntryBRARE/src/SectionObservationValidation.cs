@@ -36,8 +36,8 @@ namespace ValvaRia.Validation.DataEntry.BRAREZA
             }
 
             // The start is matched on the code with its first character dropped, so an end "F01"
-            // pairs with any start whose code ends in "01"; the first such start in the list wins.
-            var codStartObservation = allObs.FirstOrDefault(f => f.IsContinuousDefectStart() && f.OBS_CD_Code1.EndsWith(secObs.OBS_CD_Code1.Substring(1)));
+            // pairs with any start whose code ends in "01"; the first such non-deleted start in the list wins.
+            var codStartObservation = allObs.FirstOrDefault(f => !f.OBS_Deleted.HasValue && f.IsContinuousDefectStart() && f.OBS_CD_Code1.EndsWith(secObs.OBS_CD_Code1.Substring(1)));
             if (codStartObservation == null)
             {
                 currentResult.Messages.Add(Translation.Txt(CLASS_NAME, "CheckContinuousDefectEnd_NoStartErrorMessage", "Continuous Defect End has no matching Continuous Defect Start"));
@@ -356,16 +356,16 @@ namespace ValvaRia.Validation.DataEntry.BRAREZA
 
         public static bool HasValidDistance(CatalogHelper catHelper, List<IObservation> allObs, IObservation secObs, bool isLacp = false)
         {
-            // Throws if OBS_OpCode is null, and so do the StartsWith calls on the other
-            // observations below.
+            // Throws if OBS_OpCode is null; deleted entries and entries without an op code are
+            // left out of the counts below.
             var code = secObs.OBS_OpCode.Trim().ToUpperInvariant();
             var defect = catHelper.OpCodes.FirstOrDefault(c => c.Code.Equals(code));
             var startCodes = catHelper.OpCodesPerCodeTypeFlag[CodeTypeFlag.InspectionStartType].Select(c => c.Code).ToList();
             var waterLevelCodePrefix = "WL";
             var isStartCode = startCodes.Contains(code);
             var isWaterLevelCode = code.StartsWith(waterLevelCodePrefix);
-            var observationCount = allObs.Count(obs => startCodes.Contains(obs.OBS_OpCode));
-            var waterLevelCount = allObs.Count(item => item.OBS_OpCode.StartsWith(waterLevelCodePrefix));
+            var observationCount = allObs.Count(obs => !obs.OBS_Deleted.HasValue && startCodes.Contains(obs.OBS_OpCode));
+            var waterLevelCount = allObs.Count(item => !item.OBS_Deleted.HasValue && item.OBS_OpCode != null && item.OBS_OpCode.StartsWith(waterLevelCodePrefix));
             // A single access point, being the only one, must sit at distance 0; the same goes for
             // the only water-level entry, except in LACP.
             var errorSASLACP = isStartCode & observationCount <= 1;
@@ -403,9 +403,9 @@ namespace ValvaRia.Validation.DataEntry.BRAREZA
                 // normal codes placed beyond its farthest distance are rejected.
                 if (accessPointCount >= 2 || (accessPointCount >= 1 && survayAbandondedCount >= 1))
                 {
-                    // This query does not filter out deleted entries, and it throws on a null op
-                    // code.
-                    var maxDistance = allObs.Where(f => f.OBS_OpCode.StartsWith("A") || f.OBS_OpCode.Equals("MSA")).Max(f => f.OBS_Distance);
+                    // Like the counts, this query leaves out deleted entries and entries without
+                    // an op code.
+                    var maxDistance = allObs.Where(f => !f.OBS_Deleted.HasValue && f.OBS_OpCode != null && (f.OBS_OpCode.StartsWith("A") || f.OBS_OpCode.Equals("MSA"))).Max(f => f.OBS_Distance);
                     if (maxDistance != null && maxDistance > 0 && secObs.OBS_Distance > maxDistance)
                     {
                         errorMessage.Add("Conditions after either MSA or ending Access Point is not allowed");
