@@ -93,19 +93,20 @@ public class AddOnlyMergeStrategy : IMergeStrategy
         var constraintModel = new IndexModel(table, "", columns, true);
         var basePrimaryKey = table.PrimaryKey;
         // The primary key is swapped for the order column for the duration of the loop, so
-        // duplicates are identified by order number; it is restored only after the loop ends
-        // normally.
+        // duplicates are identified by order number; it is restored when the loop ends, also on
+        // an exception.
         table.PrimaryKey = new PrimaryKeyModel(
             name: "",
             parentTable: table,
             columns: new[] { new ColumnModel(table, _temporaryDBModel.OrderColumn, false, ColumnDataType.Integer) });
 
+        try
+        {
         var depth = 0;
         while (true)
         {
             ++depth;
-            // Guard against endless renaming; an exception here leaves the table with the
-            // order-column primary key.
+            // Guard against endless renaming.
             if (depth > 1000)
                 throw new Exception($"Too many {_tableName} duplicates, stopped at depth {depth}");
 
@@ -148,14 +149,13 @@ public class AddOnlyMergeStrategy : IMergeStrategy
                 foreach (var merge in merges)
                 {
                     bool conflictNewKey;
-                    // Skips suffixes whose result is already taken; the check only runs when the
-                    // row's values include a column whose name contains "key".
+                    // Skips suffixes whose result is already taken in the unique column.
                     do
                     {
                         ++mergeIndex;
                         var oldKeyValues = merge.Values
-                            .Where(x => x.Key.ToLower().Contains("key"))
-                            .ToDictionary(x => x.Key, y => y.Value);
+                            .Where(x => x.Key.Equals(_uniqueColumnName, StringComparison.InvariantCultureIgnoreCase))
+                            .ToDictionary(x => _uniqueColumnName, y => y.Value);
                         if (oldKeyValues.Count > 0)
                         {
                             var keyOfNewKeyValues =
@@ -184,8 +184,11 @@ public class AddOnlyMergeStrategy : IMergeStrategy
             if (!any)
                 break;
         }
-
-        table.PrimaryKey = basePrimaryKey;
+        }
+        finally
+        {
+            table.PrimaryKey = basePrimaryKey;
+        }
     }
 
     /// <summary>Controls for unallowability in unique column</summary>
