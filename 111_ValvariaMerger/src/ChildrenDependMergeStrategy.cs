@@ -57,15 +57,15 @@ public class ChildrenDependMergeStrategy : IMergeStrategy
         public bool IsStandard => Type == ColumnType.Standard;
 
         /// <summary>
-        /// Example: Date on a non-SQL Server database gives "Date(Name)"; on SQL Server both Date
-        /// and Time give "CONVERT(DATETIME, Name)".
+        /// Example: Date on a non-SQL Server database gives "Date(Name)"; on SQL Server Date gives
+        /// "CONVERT(DATE, Name)" and Time gives "CONVERT(TIME, Name)".
         /// </summary>
         public string Expression(DatabaseType databaseType)
         {
             if (IsStandard)
                 return Name;
             if (databaseType == DatabaseType.SqlServer)
-                return $"CONVERT(DATETIME, {Name})";
+                return $"CONVERT({(Type == ColumnType.Date ? "DATE" : "TIME")}, {Name})";
             return $"{Type}({Name})";
         }
 
@@ -73,10 +73,10 @@ public class ChildrenDependMergeStrategy : IMergeStrategy
         {
             if (IsStandard)
                 return "@" + Name;
-            // The parameter goes through DATETIME2 first and is then cast to DATETIME, matching
+            // The parameter goes through DATETIME2 first and is then cast to DATE or TIME, matching
             // the column side.
             if (databaseType == DatabaseType.SqlServer)
-                return $"CAST(CONVERT(DATETIME2, @{Name}) AS DATETIME)";
+                return $"CAST(CONVERT(DATETIME2, @{Name}) AS {(Type == ColumnType.Date ? "DATE" : "TIME")})";
             return $"{Type}(@{Name})";
         }
 
