@@ -100,12 +100,9 @@ public class DifferentialMergeStrategy : IMergeStrategy
                     var row = reader.ToDictionary(readerColumns);
                     var updateCommand = _commandGenerator.GetRowDifferentialUpdateCommand(context.Item3, context.Item1, row);
 
-                    // The update and the delete run concurrently on the same connection and are
-                    // awaited together.
-                    var updateTask = database.Handler.ExecuteAsync(database.Connection, updateCommand.Sql, updateCommand.Parameters, token);
-                    var updateTask2 = QueryHelper.DeleteRowsAsync(_commandGenerator, database, context.Item3, context.Item1, token);
-
-                    await Task.WhenAll(updateTask, updateTask2);
+                    // The update and the delete run one after the other on the same connection.
+                    await database.Handler.ExecuteAsync(database.Connection, updateCommand.Sql, updateCommand.Parameters, token);
+                    await QueryHelper.DeleteRowsAsync(_commandGenerator, database, context.Item3, context.Item1, token);
                 }                
             });
     }
