@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -211,14 +212,14 @@ namespace Valvaria.Merger
                 }
                 
                 
-                foreach (var parameter in parameters)
+                foreach (var parameter in parameters.OrderByDescending(p => p.Key.Length))
                 {
                     var parameterName = "@" + parameter.Key;
                     // Values are inlined as quoted strings with single quotes doubled, so the
-                    // finished SQL can be batched without parameters; a null becomes ''.
-                    var parameterValue = $"'{parameter.Value?.ToString().Replace("'", "''")}'";
-                    // Plain text replacement also hits longer names sharing the prefix, for
-                    // example @Id inside @IdParent.
+                    // finished SQL can be batched without parameters; a null becomes NULL.
+                    var parameterValue = ToSqlLiteral(parameter.Value);
+                    // Longer names are replaced first, so a shorter name sharing the prefix, for
+                    // example @Id inside @IdParent, does not hit them.
                     selectCommand = selectCommand.Replace(parameterName, parameterValue);
                 }
             }
@@ -281,6 +282,19 @@ namespace Valvaria.Merger
                     }
                     await target.Handler.ExecuteAsync(target.Connection, insertCommand, row, token);
                 }
+            }
+        }
+
+        private static string ToSqlLiteral(object value)
+        {
+            switch (value)
+            {
+                case null:
+                    return "NULL";
+                case DateTime dateTime:
+                    return $"'{dateTime.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture)}'";
+                default:
+                    return $"'{Convert.ToString(value, CultureInfo.InvariantCulture)?.Replace("'", "''")}'";
             }
         }
 
