@@ -37,14 +37,15 @@ public class MediaFileCopier : IPostMergeAction
         if ( string.IsNullOrEmpty( targetPath ) )
         {
 	        _logger.Warn(ValvaRiaMergerTranslations.TargetPathNotCorrectLog);
+	        return Task.CompletedTask;
         }
 
         foreach ( var project in configuration.GetAllProjects() )
         {
 	        var sourcePath = project.GetProjectPath();
 
-			// A missing target path skips every project, but the clearing step below still runs
-			// against an empty base path.
+			// A missing target path skips every project, and the action has already returned
+			// before the clearing step below.
 			if ( string.IsNullOrEmpty( targetPath ) || !Directory.Exists( sourcePath ) )
 			{
 				_logger.Warn(ValvaRiaMergerTranslations.ProjectPathIncorrectLog, sourcePath, project.UserDatabase.Address.ShortName);
