@@ -90,9 +90,9 @@ public class OrderColumnMergeStrategy : IMergeStrategy
 
     private string GetDuplicatedPrimaryKeyQuery(TableModel tableModel)
     {
-        // A null PrimaryKey or Columns makes the comparison false, so a missing key is not
-        // rejected here. The failure happens at the next line instead.
-        if(tableModel.PrimaryKey?.Columns?.Count() < 1)
+        // A null PrimaryKey or Columns counts as no columns, so a missing key is
+        // rejected here.
+        if((tableModel.PrimaryKey?.Columns?.Count() ?? 0) < 1)
             throw new ArgumentException("Table does not have a primary key");
 
         // Only the first primary-key column is grouped on, so composite keys are treated as
