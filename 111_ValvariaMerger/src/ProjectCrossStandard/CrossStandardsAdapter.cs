@@ -27,10 +27,10 @@ public class CrossStandardsAdapter : ICrossStandardsService
         {
             return false;
         }
-        // If only one list is null and the other is non-empty, Select throws on the null list.
-        var targetTemplateInfos = targetTemplates
+        // A null list is treated as an empty list.
+        var targetTemplateInfos = (targetTemplates ?? Enumerable.Empty<ProjectTemplateValidator.TemplateInfo>())
             .Select(GetCrossStandardsTemplateInfo);
-        var sourceTemplateInfos = sourceTemplates
+        var sourceTemplateInfos = (sourceTemplates ?? Enumerable.Empty<ProjectTemplateValidator.TemplateInfo>())
             .Select(GetCrossStandardsTemplateInfo);
 
         return targetTemplateInfos
