@@ -32,7 +32,12 @@ namespace Valvaria.Merger.ProjectCrossStandard
             // assignment wins.
             if (_cachedInstancedFromJsonFile == null)
             {
-                _cachedInstancedFromJsonFile = new CrossStandardsAdapter(CreateCrossStandardsService());
+                var service = CreateCrossStandardsService();
+                if (service == null)
+                {
+                    return new CrossStandardsAdapter(null);
+                }
+                _cachedInstancedFromJsonFile = new CrossStandardsAdapter(service);
             }
             return _cachedInstancedFromJsonFile;
         }
