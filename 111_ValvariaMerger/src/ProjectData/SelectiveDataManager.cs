@@ -202,24 +202,38 @@ internal class SelectiveDataManager
         // Breadth-first walk: each copied table queues its own dependants, filtered by the ids
         // just selected from it, so chains of any depth are followed.
         var relationQueue = new Queue<RelatedTableModel>(relations);
+        var copiedIdsByTable = new Dictionary<string, HashSet<Guid>>();
 
         while (relationQueue.Count > 0)
         {
             var currentRelation = relationQueue.Dequeue();
-            // An empty or null id set skips the insert, but the table's dependants are still
-            // queued with that set, and the table is still marked as handled so the bulk copy
-            // excludes it.
+            // An empty or null id set skips the insert, but on the first visit the table's
+            // dependants are still queued with that set, and the table is still marked as handled
+            // so the bulk copy excludes it.
             var tableIds = await _selectiveHandler.GetRelatedTableSelectedIdsAsync(currentRelation, database, token);
 
-            if (tableIds?.Any() is true)
+            var firstVisit = !copiedIdsByTable.TryGetValue(currentRelation.Table.Name, out var copiedIds);
+            if (firstVisit)
             {
-                await CopyTableAsync(database, temporaryDatabase, currentRelation.Table, managerContext, tableIds, token);
+                copiedIds = new HashSet<Guid>();
+                copiedIdsByTable[currentRelation.Table.Name] = copiedIds;
             }
 
-            // Nothing here tracks tables already visited, so a cycle in the foreign keys would
-            // keep feeding the queue.
-            GetForeignKeysToProcess(managerContext, currentRelation.Table).ToList()
-                .ForEach(f => relationQueue.Enqueue(new RelatedTableModel(f.Table, f.Column.Name, tableIds)));
+            // Only rows not yet copied for this table are inserted and passed on to dependants.
+            var newIds = tableIds?.Where(copiedIds.Add).ToList();
+
+            if (newIds?.Any() is true)
+            {
+                await CopyTableAsync(database, temporaryDatabase, currentRelation.Table, managerContext, newIds, token);
+            }
+
+            // Dependants are queued again only when new rows were copied, so a cycle in the
+            // foreign keys ends once no new ids appear.
+            if (firstVisit || newIds?.Any() is true)
+            {
+                GetForeignKeysToProcess(managerContext, currentRelation.Table).ToList()
+                    .ForEach(f => relationQueue.Enqueue(new RelatedTableModel(f.Table, f.Column.Name, newIds)));
+            }
 
             managerContext.InpsectionRelatedCopiedTables.Add(currentRelation.Table.Name);
         }
