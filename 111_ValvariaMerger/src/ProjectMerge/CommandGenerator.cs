@@ -611,7 +611,7 @@ internal class CommandGenerator
         var orderColumnsDesc = string.Join(", ", orderColumnExpressions.Select(o => o.Value + " DESC"));
         var rowNumberAlias = "_ORDER";
         var mainRequestChildrenCountString = "childrenCount";
-        var rowRemoveConstraintCondition = expressions != null ? string.Join(" AND", expressions.Values) : string.Empty;
+        var rowRemoveConstraintCondition = expressions != null ? string.Join(" AND ", expressions.Values) : string.Empty;
         var constraintColumnNames = expressions != null ? expressions.Select(t => t.Key) : null;
 
         var constraintColumnsForSelect = constraintColumnNames is not null && constraintColumnNames.Count() > 0
@@ -736,7 +736,7 @@ internal class CommandGenerator
         var cte = $"WITH CTE AS (" +
                   $"SELECT {selectExpression}, ROW_NUMBER() OVER (PARTITION BY {partitionCondition} ORDER BY {orderExpression}) row_num " +
                   $"FROM {tableModel.Name}{notDeletedCondition})";
-        var expressionCondition = string.Join(" AND", expressions.Values);
+        var expressionCondition = string.Join(" AND ", expressions.Values);
         expressionCondition = string.IsNullOrEmpty(expressionCondition) ? expressionCondition : $"AND {expressionCondition}";
 
         var command = $"{cte}\n" +
