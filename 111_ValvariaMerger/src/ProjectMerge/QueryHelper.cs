@@ -189,7 +189,7 @@ internal class QueryHelper
                 // Fetch primary keys
                 var masterPrimaryKeyTask = GetMasterPrimaryKeyAsync(commandGenerator, table.Database, constraint, targetOrderNumber, token, true);
                 var secondaryPrimaryKeyTask = GetMasterPrimaryKeyAsync(commandGenerator, table.Database, constraint, secondaryOrderNumber, token, false);
-                await Task.WhenAll(masterPrimaryKeyTask, secondaryOrderNumberTask);
+                await Task.WhenAll(masterPrimaryKeyTask, secondaryPrimaryKeyTask);
 
                 var masterPrimaryKey = masterPrimaryKeyTask.Result;
                 var secondaryPrimaryKey = secondaryPrimaryKeyTask.Result;
