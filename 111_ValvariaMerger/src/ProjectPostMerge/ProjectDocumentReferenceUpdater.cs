@@ -43,6 +43,10 @@ namespace Valvaria.Merger.ProjectPostMerge {
                 var oldProjectIds = await GetOldProjectIdsAsync(projects, token)
 									.ToListAsync(token);
 
+				if (!oldProjectIds.Any()) {
+					return;
+				}
+
 				var updateProjectMediaReferenceCommands =
 					GetUpdateProjectMediaRefCommand(projectId.Value, oldProjectIds);
 				await database.ExecuteAsync(connection, updateProjectMediaReferenceCommands.Sql,
