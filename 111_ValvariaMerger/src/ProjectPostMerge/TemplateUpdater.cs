@@ -57,7 +57,7 @@ public class TemplateUpdater : IPostMergeAction
             { "JOB_DefNodeCat_REF", configuration.TargetCatalogAndTemplate.NodeCatalogId },
             { "JOB_DefNodeTpl_REF", configuration.TargetCatalogAndTemplate.NodeTemplateId }
         };
-        handler.ExecuteAsync(connection, updateJobTemplatesStatement, updateJobTemplatesValues);
+        handler.ExecuteAsync(connection, updateJobTemplatesStatement, updateJobTemplatesValues).GetAwaiter().GetResult();
 
         logger.Debug(ValvaRiaMergerTranslations.TemplateUpdaterUpdatingNodeCatalogsAndTemplates);
         // Every non-deleted node inspection gets the node template and catalog.
@@ -68,7 +68,7 @@ public class TemplateUpdater : IPostMergeAction
             { "INS_Template_REF", configuration.TargetCatalogAndTemplate!.NodeTemplateId },
             { "INS_Catalog_REF", configuration.TargetCatalogAndTemplate.NodeCatalogId }
         };
-        handler.ExecuteAsync(connection, updateNodeTemplatesStatement, updateNodeTemplatesValues);
+        handler.ExecuteAsync(connection, updateNodeTemplatesStatement, updateNodeTemplatesValues).GetAwaiter().GetResult();
 
         logger.Debug(ValvaRiaMergerTranslations.TemplateUpdaterUpdatingSectionCatalogsAndTemplates);
         // Section inspections are split by the type of their section: anything not 'LAT' gets the
@@ -81,7 +81,7 @@ public class TemplateUpdater : IPostMergeAction
             { "INS_Template_REF", configuration.TargetCatalogAndTemplate!.SectionTemplateId },
             { "INS_Catalog_REF", configuration.TargetCatalogAndTemplate.SectionCatalogId }
         };
-        handler.ExecuteAsync(connection, updateSectionTemplatesStatement, updateSectionTemplatesValues);
+        handler.ExecuteAsync(connection, updateSectionTemplatesStatement, updateSectionTemplatesValues).GetAwaiter().GetResult();
 
         logger.Debug(ValvaRiaMergerTranslations.TemplateUpdaterUpdatingLateralCatalogsAndTemplates);
         var updateLateralTemplatesStatement =
@@ -91,7 +91,7 @@ public class TemplateUpdater : IPostMergeAction
             { "INS_Template_REF", configuration.TargetCatalogAndTemplate!.LateralTemplateId },
             { "INS_Catalog_REF", configuration.TargetCatalogAndTemplate.LateralCatalogId }
         };
-        handler.ExecuteAsync(connection, updateLateralTemplatesStatement, updateLateralTemplatesValues);
+        handler.ExecuteAsync(connection, updateLateralTemplatesStatement, updateLateralTemplatesValues).GetAwaiter().GetResult();
 
         logger.Debug(ValvaRiaMergerTranslations.TemplateUpdaterUpdatingProjectDefaultTemplate);
         // No WHERE clause, so every row in PROJECT takes the section template as its default
@@ -102,7 +102,7 @@ public class TemplateUpdater : IPostMergeAction
         {
             { "PRJ_DefTemplate_REF", configuration.TargetCatalogAndTemplate!.SectionTemplateId }
         };
-        handler.ExecuteAsync(connection, updateProjectStatement, updateProjectValues);
+        handler.ExecuteAsync(connection, updateProjectStatement, updateProjectValues).GetAwaiter().GetResult();
     }
 
     private void CopyProjectCustomTemplate(MergerConfiguration configuration)
