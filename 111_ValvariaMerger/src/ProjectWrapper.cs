@@ -38,8 +38,17 @@ namespace Valvaria.Merger
             DbConnection metaConnection = project.MetaDatabase.CreateConnection();
             DbConnection userConnection = project.UserDatabase.CreateConnection();
 
-            await metaConnection.OpenAsync(token);
-            await userConnection.OpenAsync(token);
+            try
+            {
+                await metaConnection.OpenAsync(token);
+                await userConnection.OpenAsync(token);
+            }
+            catch
+            {
+                userConnection.Dispose();
+                metaConnection.Dispose();
+                throw;
+            }
 
             return new ProjectWrapper(project,
                                       new DatabaseWrapper(project.UserDatabase, (templateProject ?? project).UserDatabase.Model, userConnection),
