@@ -142,7 +142,10 @@ namespace Valvaria.Merger
             await Task.WhenAll(sourceProjects.Select(async project =>
             {
                 var otherDuplicates = await GetDuplicatedKeysInProjectAsync(project, keys, tableName, token);
-                sourceDuplicates.UnionWith(otherDuplicates);
+                lock (sourceDuplicates)
+                {
+                    sourceDuplicates.UnionWith(otherDuplicates);
+                }
             }));
 
             return sourceDuplicates;
@@ -157,7 +160,7 @@ namespace Valvaria.Merger
                                $" AND OBJ_Deleted is null" +
                                $" GROUP BY OBJ_Key HAVING COUNT(*) > 1";
 
-            var query = $"SELECT OBJ_Key as [Key], OBJ_PK as [Id] FROM {tableName} WHERE OBJ_Key IN ({subquery})";
+            var query = $"SELECT OBJ_Key as [Key], OBJ_PK as [Id] FROM {tableName} WHERE OBJ_Deleted is null AND OBJ_Key IN ({subquery})";
 
             return (await project.UserDatabase.Handler.QueryAsync<(string Key, Guid Id)>(project.UserDatabase.Connection, query, default, token)).ToList();
         }
