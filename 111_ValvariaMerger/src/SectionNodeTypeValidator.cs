@@ -70,8 +70,8 @@ public class SectionNodeTypeValidator : IValidator
         // Keys are grouped case-insensitively through ToLower, and types are compared ignoring
         // case. A group is a conflict when any row's type differs from the first row's type. For
         // example, "N1" as Node and "n1" as Connector form one flagged group. All rows with a null
-        // key fall into a single group. A null Type throws when the first row is compared.
-        var countDuplicates = entities.GroupBy(e => e.Entity.Key?.ToLower()).Where(g => g.Any(e => !e.Entity.Type.Equals(g.First().Entity.Type, StringComparison.InvariantCultureIgnoreCase))).Select(g => new { Key = g.Key, Entities = g.Select(x => x).Distinct().ToList() }).ToList();
+        // key fall into a single group. A null Type differs from any non-null type.
+        var countDuplicates = entities.GroupBy(e => e.Entity.Key?.ToLower()).Where(g => g.Any(e => !string.Equals(e.Entity.Type, g.First().Entity.Type, StringComparison.InvariantCultureIgnoreCase))).Select(g => new { Key = g.Key, Entities = g.Select(x => x).Distinct().ToList() }).ToList();
         if (countDuplicates.Any())
         {
             result.Result = ValidationResultData.ValidationResult.Error;
