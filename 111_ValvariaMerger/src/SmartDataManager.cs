@@ -134,6 +134,10 @@ internal class SmartDataManager
                                       .Where(l => !table.PrimaryKey.Columns.Any(r => r.Name.Equals(l)))
                                       .Where(c => !relevantTablesOnly || _relevantTables[tableName].ColumnNames.Contains(c))
                                       .ToList();
+                    if (columnNames.Count == 0)
+                    {
+                        continue;
+                    }
 
                     // The same UPDATE is issued once per unique index and once for the primary
                     // key, so a target row matching the values on any of these keys receives the
