@@ -88,7 +88,7 @@ public class TypeMergeStrategy : IMergeStrategy
 
                 if (ids.Any())
                 {
-                    _logger.Debug(ValvaRiaMergerTranslations.DeletingTypeConflictingRowLog, tableModel.Name, tableModel[_uniqueColumnName]);
+                    _logger.Debug(ValvaRiaMergerTranslations.DeletingTypeConflictingRowLog, tableModel.Name, key);
                     // Children are removed before the parent rows so no foreign key row still
                     // points at a deleted parent.
                     await (CascadeDeleteRowChildrenAsync(tableModel, database, ids, _commandGenerator, token));
@@ -101,9 +101,10 @@ public class TypeMergeStrategy : IMergeStrategy
 
     private async Task CascadeDeleteRowChildrenAsync(TableModel tableModel, DatabaseWrapper database, IEnumerable<string> values, CommandGenerator commandGenerator, CancellationToken token)
     {
-        // Breadth-first walk: each level's child primary keys are collected before that level's
-        // referencing rows are deleted, and grandchildren are processed from the queue afterwards.
+        // Breadth-first walk: each level's child primary keys are collected first, and the
+        // referencing rows are deleted once the walk ends, deepest level first.
         var queue = new Queue<(TableModel tableModel, IEnumerable<string> ids)>();
+        var deletes = new Stack<Func<Task>>();
         queue.Enqueue((tableModel, values));
         while (queue.Count > 0)
         {
@@ -113,7 +114,7 @@ public class TypeMergeStrategy : IMergeStrategy
                 var childTableModel = foreignKey.Model.Table;
 
                 var childIdsQueryString = commandGenerator.GetChildPrimaryKeysFromForeignKey(foreignKey.Model, currentIds);
-                var childIds = await database.Handler.QueryAsync<string>(database.Connection, childIdsQueryString, token);
+                var childIds = await foreignKey.Database.Handler.QueryAsync<string>(foreignKey.Database.Connection, childIdsQueryString, token);
                 // Tables with no matching children are not queued, which ends the walk along that
                 // branch.
                 if (childIds.Any())
@@ -124,8 +125,12 @@ public class TypeMergeStrategy : IMergeStrategy
                 var deleteQueryString = commandGenerator.GetForeignKeyDeleteCommand(foreignKey.Model, currentIds);
                 // The delete runs on the database owning the foreign key, which may differ from
                 // the one being merged.
-                await foreignKey.Database.Handler.ExecuteAsync(foreignKey.Database.Connection, deleteQueryString, token);
+                deletes.Push(() => foreignKey.Database.Handler.ExecuteAsync(foreignKey.Database.Connection, deleteQueryString, token));
             }
+        }
+        while (deletes.Count > 0)
+        {
+            await deletes.Pop()();
         }
     }
 
