@@ -165,8 +165,11 @@ namespace Valvaria.Merger
             // Captured before the removals run: when a manual duplicate shares the selected item's
             // id, removing it also affects the survivor, which is then marked as modified below.
             bool hasDeletionPrimaryKeyDuplicates = removeItems.Count(i => i.Id == selectedItem.Id && i.ResolutionType == ResolutionType.Manual) > 0;
-            // Items are processed concurrently; each one targets its own id and target order.
-            await Task.WhenAll(removeItems.Select(item => ProcessTableConflictItemAsync(database, tableModel, item, selectedItem, token)));
+            // Items are processed one at a time on the shared connection; each one targets its own id and target order.
+            foreach (TableConflictItem item in removeItems)
+            {
+                await ProcessTableConflictItemAsync(database, tableModel, item, selectedItem, token);
+            }
 
             if (hasDeletionPrimaryKeyDuplicates)
             {
