@@ -30,10 +30,14 @@ namespace TORLATIX.App.ValvaRia.Launcher.Features.VxSettings
                     // fetched.
                     reader.XmlResolver = null;
 
-                    while (reader.Read())
+                    reader.Read();
+                    while (!reader.EOF)
                     {
                         if (reader.LocalName != "item") // go to element item
+                        {
+                            reader.Read();
                             continue;
+                        }
 
                         var key = reader.GetAttribute("key");
                         // ReadElementContentAsString moves the reader past the element, so the
