@@ -44,13 +44,26 @@ namespace ValvaRia.SystemInfo
             // missing.
             _systemInfoTextRtf.Append($"}}");
 
-            // The RTF is loaded as UTF-8 bytes through a stream because Selection.Load takes a
-            // stream, not a string.
-            var byteArray = Encoding.UTF8.GetBytes(_systemInfoTextRtf.ToString());
+            // The RTF is loaded as ASCII bytes, with other characters written as \u escapes, through
+            // a stream because Selection.Load takes a stream, not a string.
+            var byteArray = Encoding.ASCII.GetBytes(EscapeNonAscii(_systemInfoTextRtf.ToString()));
             using (var memoryStream = new MemoryStream(byteArray))
             {
                 SystemInfoText.Selection.Load(memoryStream, DataFormats.Rtf);
             }
+        }
+
+        private static string EscapeNonAscii(string rtf)
+        {
+            var escaped = new StringBuilder(rtf.Length);
+            foreach (var c in rtf)
+            {
+                if (c > 127)
+                    escaped.Append(@"\u").Append((short)c).Append('?');
+                else
+                    escaped.Append(c);
+            }
+            return escaped.ToString();
         }
 
         private void LoadSystemInfoData()
@@ -87,11 +100,14 @@ namespace ValvaRia.SystemInfo
             if (registryDataKey == null)
                 return;
 
-            var registryValues = registryDataKey.GetValueNames();
-            foreach (var registryValue in registryValues)
+            using (registryDataKey)
             {
-                if (registryValue.StartsWith("LLS"))
-                    AddText($"{registryValue} = {registryDataKey.GetValue(registryValue)}");
+                var registryValues = registryDataKey.GetValueNames();
+                foreach (var registryValue in registryValues)
+                {
+                    if (registryValue.StartsWith("LLS"))
+                        AddText($"{registryValue} = {registryDataKey.GetValue(registryValue)}");
+                }
             }
         }
 
@@ -108,8 +124,8 @@ namespace ValvaRia.SystemInfo
         private void AddText(string text)
         {
             // Backslashes are doubled so paths like C:\Data stay literal instead of being read as
-            // RTF control words. Braces in the text are not escaped.
-            _systemInfoTextRtf.Append(text.Replace(@"\", @"\\"));
+            // RTF control words. Braces in the text are escaped so groups stay balanced.
+            _systemInfoTextRtf.Append(text.Replace(@"\", @"\\").Replace("{", @"\{").Replace("}", @"\}"));
             _systemInfoTextRtf.Append(@"\par ");
         }
 
@@ -141,8 +157,11 @@ namespace ValvaRia.SystemInfo
 
         private string GetVXVersion()
         {
-            var versionInfo = FileVersionInfo.GetVersionInfo(
-                Path.Combine(VXRootPathsProvider.ApplicationRootPath, "ValvaRiaVX", "ValvaRiaVX.exe"));
+            var exePath = Path.Combine(VXRootPathsProvider.ApplicationRootPath, "ValvaRiaVX", "ValvaRiaVX.exe");
+            if (!File.Exists(exePath))
+                return string.Empty;
+
+            var versionInfo = FileVersionInfo.GetVersionInfo(exePath);
             
             // FileVersion comes from the executable's version resource.
             return versionInfo.FileVersion;
