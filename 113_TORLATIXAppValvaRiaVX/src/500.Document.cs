@@ -562,7 +562,7 @@ namespace TORLATIX.App.ValvaRia.VX
             ((Database)UserDatabase).OnError += new Database_OnError(OnDatabaseError);
 
             // The version text is appended to the project key for the window title.
-            string title = "Project: '" + m_currentProject.Data.PRJ_Key + "' on '" + userVersion.Text;
+            string title = "Project: '" + m_currentProject.Data.PRJ_Key + "' on '" + userVersion.Text + "'";
             SetTitle(title);
 
             // The editor gets its databases and project before it is shown and before
