@@ -45,12 +45,15 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             // Each class name gets a logger once and is reused after, for example two calls from
             // the same class share one logger.
-            if (!_classLoggers.TryGetValue(className, out ILogger logger))
+            lock (_classLoggers)
             {
-                logger = Logger.Get(className, component);
-                _classLoggers.Add(className, logger);
+                if (!_classLoggers.TryGetValue(className, out ILogger logger))
+                {
+                    logger = Logger.Get(className, component);
+                    _classLoggers.Add(className, logger);
+                }
+                return logger;
             }
-            return logger;
         }
 
         public APILoggerAdapter(VXComponent component)
