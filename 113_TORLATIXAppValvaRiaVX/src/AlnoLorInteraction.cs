@@ -63,7 +63,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				LoadingBoxGateway.Show(WCProject.MainForm, Translation.Txt(CLASS_NAME, "msgConnectingAlnoLor", "Starting ValvaRia 3d"));
 				// The arguments pass the key, the messaging port and the "show only current
 				// objects" setting, joined with single spaces.
-				Process.Start(fileExe, argumentsStr);
+				using (Process.Start(fileExe, argumentsStr)) { }
 				// This blocks the calling thread for 2 seconds so the loading box stays up while
 				// the new process starts.
 				Thread.Sleep(2000);
