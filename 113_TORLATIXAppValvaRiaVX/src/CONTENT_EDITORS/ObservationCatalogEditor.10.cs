@@ -62,7 +62,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 
         void editorParamType_OnUpdate(object sender, DataRow row, int options)
         {
-            if (editorParameter.IsInitialized)
+            if (editorParameter.IsInitialized || editorObsParam.IsInitialized)
             {
                 // Type flag masks are rebuilt from the PT source, then each bit-mask input is set
                 // up again only in editors that are initialized.
@@ -148,11 +148,11 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                 BaseInput input = null;
                 // Chooses the text input of the innermost selected level: second extension, then
                 // first extension, then base code.
-                if (m_currentCharExt2 != null) input = m_charExt2Cols[8].Input; else if (m_currentCharExt1 != null) input = m_charExt1Cols[8].Input; else if (m_currentBaseCode != null) input = m_charExt2Cols[7].Input;
+                if (m_currentCharExt2 != null) input = m_charExt2Cols[8].Input; else if (m_currentCharExt1 != null) input = m_charExt1Cols[8].Input; else if (m_currentBaseCode != null) input = m_baseCodeCols[7].Input;
 
                 // Only when options is 2 and automatic placeholder deletion is on, the parameter's
                 // placeholder is removed from that text; a null placeholder removes nothing.
-                if (m_autoDeletePH && options == 2 && input != null && !String.IsNullOrEmpty(((Control)input).Text)) ((Control)input).Text = ((Control)input).Text.Replace(row["PARAM_Placeholder"]?.ToString() ?? "", "");
+                if (m_autoDeletePH && options == 2 && input != null && !String.IsNullOrEmpty(((Control)input).Text) && !String.IsNullOrEmpty(row["PARAM_Placeholder"]?.ToString())) ((Control)input).Text = ((Control)input).Text.Replace(row["PARAM_Placeholder"]?.ToString() ?? "", "");
             }
         }
 
@@ -237,7 +237,8 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                 if (info == null) info = TORLATIX.Data.UI.LoginProperties.LoadFromConfig(ProgramConfig, "DefaultCatalog");
                 if (ConnectionInfo.IsValid(info))
                 {
-                    DataConnector connector = new DataConnector(info);
+                    using (DataConnector connector = new DataConnector(info))
+                    {
 
                     System.String sqlCMD;
                     if (_lock)
@@ -258,6 +259,8 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                     // L_Reference_REF; unlocking deletes every such row for the catalog, not only
                     // the one this workstation wrote.
                     connector.ExecuteCommand(sqlCMD, out ex);
+                    if (ex != null) TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show((_lock ? "Catalog could not be locked!" : "Catalog could not be unlocked!") + "\n\n" + ex.Message, "Catalog Editor", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    }
                 }
             }
         }
@@ -273,14 +276,17 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                 if (info == null) info = TORLATIX.Data.UI.LoginProperties.LoadFromConfig(ProgramConfig, "DefaultCatalog");
                 if (ConnectionInfo.IsValid(info))
                 {
-                    DataConnector connector = new DataConnector(info);
+                    using (DataConnector connector = new DataConnector(info))
+                    {
                     System.String sqlCMD = "SELECT [L_Memo] FROM [CATLOG] WHERE ([L_Type] = 'LOCK') AND ([L_Reference_REF] = '" + m_currentCatalog["CAT_PK"].ToString() + "')";
                     Exception ex;
                     // Returns the memo of a lock row, or an empty string when none is found, so a
-                    // caller can tell "not locked" ("") from "no catalog or no valid connection"
-                    // (null).
+                    // caller can tell "not locked" ("") from "no catalog, no valid connection
+                    // or a failed query" (null).
                     object result = connector.ExecuteScalar(sqlCMD, out ex);
+                    if (ex != null) return null;
                     return result?.ToString() ?? "";
+                    }
                 }
             }
             return null;
@@ -523,8 +529,8 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                                     if (t_tabledir != null)
                                     {
                                         // T_TableDir_REF and T_Record_REF must parse as GUIDs; a
-                                        // bad value throws and is swallowed by the catch below, so
-                                        // the restore silently does nothing.
+                                        // bad value throws and is reported by the catch below, so
+                                        // the restore does nothing.
                                         var tableInfo = this.SystemDatabase.TABLEDIRS("(T0.TDIR_PK = GUID'" + new System.Guid(t_tabledir?.ToString() ?? "").ToString() + "') AND (T0.TDIR_Schema = 'WCCAT')", "", 0, 0).FirstOrDefault();
                                         // The column prefix is taken from the target prefix, or
                                         // the original prefix when no target is set, so e.g.
@@ -560,7 +566,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                                         }
                                     }
                                 }
-                                catch (Exception) { }
+                                catch (Exception ex) { TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show("Deleted object could not be restored!\n\n" + ex.Message, "Catalo Editor - Trash", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                             }
                             return;
                         }
