@@ -405,10 +405,10 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
             editorRatOvr.Clear();
             editorRatParam.Clear();
 
+            LoadedCatalogInfo = null;
             // The title is refreshed after LoadedCatalogInfo has been cleared, via the following
             // line.
             SetTitleAndStyle();
-            LoadedCatalogInfo = null;
 
             // Reports a clean state (0) to listeners, because nothing is loaded any more.
             if (OnDirty != null)
@@ -502,12 +502,14 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
                 // catalog database only when its connection info is valid. Otherwise, the schema
                 // text boxes keep their current values.
                 if (ConnectionInfo.IsValid(DefaultCatalogInfo)) {
-                    CatalogDatabase catalogBase = new CatalogDatabase(new DataConnector(new DataConnector(DefaultCatalogInfo),
-                        "WCCAT", true), false);
+                    using (DataConnector defaultCatalogConn = new DataConnector(DefaultCatalogInfo)) {
+                        CatalogDatabase catalogBase = new CatalogDatabase(new DataConnector(defaultCatalogConn,
+                            "WCCAT", true), false);
 
-                    catalogBase.CATVERS().FillDataTableFromEntityObject(CatalogBase, "CATVER", new string[] { "VER_" });
-                    catalogBase.PARAMTYPES().FillDataTableFromEntityObject(CatalogBase, "PT", new string[] { "PT_" });
-                    catalogBase.DATAARRAYTYPES().FillDataTableFromEntityObject(CatalogBase, "DAT", new string[] { "DAT_" });
+                        catalogBase.CATVERS().FillDataTableFromEntityObject(CatalogBase, "CATVER", new string[] { "VER_" });
+                        catalogBase.PARAMTYPES().FillDataTableFromEntityObject(CatalogBase, "PT", new string[] { "PT_" });
+                        catalogBase.DATAARRAYTYPES().FillDataTableFromEntityObject(CatalogBase, "DAT", new string[] { "DAT_" });
+                    }
 
                     int countCATALOG = CatalogBase.CatalogCount;
                     int countCATPRO = CatalogBase.ProfileCount;
