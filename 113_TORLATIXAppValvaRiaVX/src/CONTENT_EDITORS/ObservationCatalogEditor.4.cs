@@ -180,11 +180,10 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                         filter = filter + "(T_Reference_REF = '" + m_currentCatalog["CAT_PK"] + "')";
                     }
                     // The trash count is narrowed to this workstation unless all trash items are
-                    // shown. With no current catalog, the filter starts with " AND", so Select
-                    // throws and the catch leaves the deleted-items count unchanged.
+                    // shown. The AND is only added when a catalog condition precedes it.
                     if (!m_viewTrashShowAll && !string.IsNullOrEmpty(WorkstationName))
                     {
-                        filter = filter + " AND (T_Workstation = '" + WorkstationName + "')";
+                        filter = filter + (filter.Length > 0 ? " AND " : "") + "(T_Workstation = '" + WorkstationName + "')";
                     }
                     // An empty filter string makes Select return every trash row.
                     textNoOfDeletedItems.Text = CatalogBase.Tables["CATTRASH"].Select(filter).Count().ToString();
@@ -225,7 +224,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 
             // When all is false, only rows whose PARAM_Placeholder is still null are filled, which
             // are the rows not yet joined.
-            string filter = all ? "" : "PARAM_Placeholder = Null";
+            string filter = all ? "" : "PARAM_Placeholder Is Null";
             foreach (DataRow row in CatalogBase.Tables["PARAMX"].Select(filter))
             {
                 // Each PARAMX row is joined to its PARAM row through PX_Param_FK. Rows without a
