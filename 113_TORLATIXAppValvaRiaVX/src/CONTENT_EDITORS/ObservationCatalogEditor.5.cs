@@ -300,10 +300,9 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                         // All chars after "@" must be alphanumeric
                         if (!obsText.Substring(pos, 1).All(char.IsLetterOrDigit))
                         {
-                            // Moves index to one past the terminating character, which cannot be
-                            // "@" because it failed the alphanumeric test, so the next call starts
-                            // after it.
-                            index = pos + 1;
+                            // Moves index to the terminating character, which may be the "@" of
+                            // a following placeholder, so the next call starts there.
+                            index = pos;
                             return obsText.Substring(pos1, pos - pos1);
                         }
                     }
