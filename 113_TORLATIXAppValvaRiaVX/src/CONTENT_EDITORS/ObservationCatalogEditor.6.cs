@@ -192,9 +192,9 @@ public partial class ObservationCatalogEditor : UserControl
             DataRow[] catalogTable = ((DataSet)this.CatalogBase).Tables[table].Select(filter, sourceSort);
             if ((catalogTable != null) && (catalogTable.Length > 0))
             {
-                // Progress advances by counter / steps; for example, 250 rows give steps = 2, and
+                // Progress advances by counter / steps; for example, 250 rows give steps = 3, and
                 // fewer than 100 rows give steps = 1.
-                int steps = ((catalogTable.Length < 100) ? 1 : (catalogTable.Length / 100));
+                int steps = ((catalogTable.Length < 100) ? 1 : ((catalogTable.Length + 99) / 100));
                 int counter = 0;
 
                 // Iterate catalog table
@@ -749,7 +749,7 @@ public partial class ObservationCatalogEditor : UserControl
             catalogName = this.CatalogName;
         }
 
-        return true; 
+        return (result == 0); 
     }
     #endregion
 
