@@ -152,7 +152,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
           {
             m_listParamID = new List<AdvancedItem>();
             m_listParamID.Add(new AdvancedItem(new[] { "" }, ""));
-            DataRow[] rows = CatalogBase.Tables["PARAM"].Select("(PARAM_ID Not Is Null) AND (PARAM_Deleted Is Null)", "PARAM_ID");
+            DataRow[] rows = CatalogBase.Tables["PARAM"].Select("(PARAM_ID Is Not Null) AND (PARAM_Deleted Is Null)", "PARAM_ID");
             for (int i = 0; i < rows.Length; i++)
             {
               DataRow row = rows[i];
