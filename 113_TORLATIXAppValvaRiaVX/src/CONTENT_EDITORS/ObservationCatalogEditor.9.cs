@@ -519,9 +519,9 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                 try
                 {
                     // Groups this parent's PARAMX rows by PX_Column_ID and keeps IDs used more
-                    // than once. Rows with no column ID are left out, and unlike the filter in
-                    // AddParam this one also counts rows with PX_Deleted set.
-                    var duplicates = CatalogBase.Tables["PARAMX"].Select("(" + foreignName + " = '" + parentValue + "') AND (PX_Column_ID Is Not Null)")
+                    // than once. Rows with no column ID are left out, and like the filter in
+                    // AddParam this one skips rows with PX_Deleted set.
+                    var duplicates = CatalogBase.Tables["PARAMX"].Select("(" + foreignName + " = '" + parentValue + "') AND (PX_Column_ID Is Not Null) AND (PX_Deleted Is Null)")
                                                                             .AsEnumerable().GroupBy(r => new { columnId = r["PX_Column_ID"] })
                                                                             .Where(grp => grp.Count() > 1);
 
