@@ -40,9 +40,6 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
             int failed = 0;
             if (CatalogBase != null)
             {
-                // The editor is cleared before the copy and filled again from CatalogBase
-                // afterwards.
-                ClearEditor();
                 ConnectionInfo catalogInfo = this.DefaultCatalogInfo;
                 DataConnector connector = new DataConnector(catalogInfo);
                 catalogInfo.ConnectionString = connector.Connection.ConnectionString;
@@ -57,6 +54,9 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 
                 if (sourceBase.LoadFromDatabase(catalogKey))
                 {
+                    // The editor is cleared before the copy and filled again from CatalogBase
+                    // afterwards.
+                    ClearEditor();
                     this.m_catalogReplacement = null;
                     // Full copy: the key map is filled as keys are cloned, and Catalog_FK columns
                     // keep their source values (or their remapped values when cloning).
@@ -146,11 +146,10 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                 if (sourceBase.LoadFromDatabase(catalogKey))
                 {
                     // Component copy: rows are attached to the open catalog through
-                    // m_catalogReplacement. With no key map, foreign keys are not remapped even
-                    // though clone is true, so rating rows keep their source references apart from
-                    // Catalog_FK.
+                    // m_catalogReplacement. The key map is filled as keys are cloned, so foreign
+                    // keys between the copied rows point at the new keys.
                     this.m_catalogReplacement = (Guid)this.m_currentCatalog["CAT_PK"];
-                    this.m_keyReplacement = null;
+                    this.m_keyReplacement = new Dictionary<System.Guid, System.Guid>();
 
                     if (component == 1)
                     {
@@ -363,9 +362,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                         targetClass["LC_SortOrder"] = sourceClass[0]["LC_SortOrder"];
 
                         this.CatalogBase.Tables["LC"].Rows.Add(targetClass);
-                        // AcceptChanges marks the new LC and LIST rows as unchanged rather than
-                        // added.
-                        this.CatalogBase.Tables["LC"].AcceptChanges();
+                        // The new LC and LIST rows stay in the added state.
 
                         DataRow[] items = sourceBase.Tables["LIST"].Select("(LIST_Class_FK = '" + sourceClass[0]["LC_PK"]?.ToString() + "') AND (LIST_Deleted Is Null)");
                         if (items != null && items.Length > 0)
@@ -396,7 +393,6 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                                 newItem["LIST_SortOrder"] = drItem["LIST_SortOrder"];
                                 this.CatalogBase.Tables["LIST"].Rows.Add(newItem);
                             }
-                            this.CatalogBase.Tables["LIST"].AcceptChanges();
                         }
                     }
                 }
