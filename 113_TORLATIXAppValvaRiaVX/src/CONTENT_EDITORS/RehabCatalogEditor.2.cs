@@ -295,11 +295,10 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 
                         foreach (CatalogColumn column in columns)
                         {
-                            toFind = "Template:" + template + ":" + column.Name;
+                            toFind = "Template:" + template + ":" + column.Name + "=";
                             // Each stored entry is a "Template:<template>:<column>=<settings>"
-                            // string, matched case-insensitively by its prefix. A column name that
-                            // is itself a prefix of another column's name can therefore match that
-                            // other column's entry.
+                            // string, matched case-insensitively by its prefix. The prefix ends
+                            // with '=', so a column never matches another column's entry.
                             value = (string)Array.Find(result, r => r.ToString().StartsWith(toFind, StringComparison.OrdinalIgnoreCase));
 
                             if (!string.IsNullOrEmpty(value))
@@ -308,7 +307,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                                 // is the caption and item 1 is the visible flag.
                                 split = value.Split(color);
 
-                                if (split.Length > 0)
+                                if (split.Length > 1)
                                 {
                                     settings = BaseConfig.Expand(split[1], false, false);
 
@@ -363,7 +362,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 
                                             if (column.Input != null)
                                             {
-                                                column.Input.Visible = true;
+                                                column.Input.Visible = (column.Visibility & 16) == 0;
                                             }
                                         }
                                         else
