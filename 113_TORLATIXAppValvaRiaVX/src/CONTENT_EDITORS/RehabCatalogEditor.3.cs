@@ -437,7 +437,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
               // Empty values are stored as DBNull, so a cleared field becomes NULL rather than an
               // empty string.
               object o = null;
-              switch (row.Type)
+              switch (row.Type & ColumnType.MaskColumnType)
               {
                 case ColumnType.Double:
                   o = row.Input.Value;
@@ -754,9 +754,8 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
             }
             else
             {
-              // The new row was never added, but RejectChanges rolls back every pending change in
-              // the METHODGROUP table.
-              CatalogBase.Tables["METHODGROUP"].RejectChanges();
+              // The new row was never added, so there is nothing in the METHODGROUP table to roll
+              // back.
               VXMessageBox.Show(Translation.Msg(CLASS_NAME, "TxtMaxMethodGroup", "Maximum tree depth reached!"), EditorText, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
           }
