@@ -207,8 +207,8 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                         }
                         else
                         {
-                            // Revert all changes
-                            CatalogBase.Tables["SINGLEMETHOD"].RejectChanges();
+                            // Discard the new method row
+                            methodRow.CancelEdit();
 
                             // No more children allowed!
                             VXMessageBox.Show(TORLATIX.Core.Translation.Msg(CLASS_NAME, "TxtMaxSingleMethod", "Maximum tree depth reached!"),
@@ -425,8 +425,8 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                         }
                         else
                         {
-                            // Revert all changes
-                            CatalogBase.Tables["SINGLEMETHOD"].RejectChanges();
+                            // Discard the new method row
+                            methodRow.CancelEdit();
 
                             // No more children allowed!
                             VXMessageBox.Show(TORLATIX.Core.Translation.Msg(CLASS_NAME, "TxtMaxSingleMethod_2", "Maximum tree depth reached!"),
