@@ -138,9 +138,8 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
 				DataRow[] sourceRows = CatalogBase.Tables[table].Select(null, sourceSort);
 				if (sourceRows != null && sourceRows.Length > 0)
 				{
-					// Progress is reported in percent. For example, 250 rows give a step of 2, so
-					// row 250 reports 125. At 100 or more rows the value can pass 100 before the
-					// final call sets it to 100.
+					// Progress is reported in percent of the rows processed. For example, with 250
+					// rows, row 125 reports 50.
 					Int32 stepValue = sourceRows.Length >= 100 ? (sourceRows.Length / 100) : 1;
 					Int32 i = 0;
 					foreach (DataRow row in sourceRows)
@@ -290,7 +289,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
 							// reports it.
 							throw new Exception("Incorrect record, break!");
 						}
-						ShowProgress(table, ++i / stepValue);
+						ShowProgress(table, ++i * 100 / sourceRows.Length);
 					}
 				}
 			}
@@ -403,8 +402,8 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
 			{
 				UpdateEditor(quickSave);
 				Int32 iCount = 0;
-				// METATRASH is not exported, so bit 2 is never set. Whatever errCode holds, the
-				// method returns true.
+				// METATRASH is not exported, so bit 2 is never set. The method returns true only
+				// when errCode is 0.
 				if (!ExportTable(targetDataSet, ValvaRiaData.TT.METAVER, encrypt, out iCount)) errCode |= 1;
 				if (!ExportTable(targetDataSet, ValvaRiaData.TT.REHABILITATION, encrypt, out iCount)) errCode |= 4;
 				if (!ExportTable(targetDataSet, ValvaRiaData.TT.METHODGROUP, encrypt, out iCount)) errCode |= 8;
@@ -424,7 +423,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
 				}
 				catalogName = CatalogName;
 			}
-			return true;
+			return (errCode == 0);
 		}
 
 		private Boolean ExportTable(DataSet targetDataSet, String table, Boolean encrypt, out Int32 count, String sourceSort = null)
@@ -489,7 +488,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
 								targetTable.Rows.Add(newRow);
 								count++;
 							}
-							catch (System.Data.InvalidConstraintException)
+							catch (System.Data.ConstraintException)
 							{
 								// Same primary key for REHABILITATION records with other BaseType or Code,... will be will be skiped from export!!!
 							}
