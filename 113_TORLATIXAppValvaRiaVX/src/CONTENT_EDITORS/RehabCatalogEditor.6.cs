@@ -47,8 +47,8 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 
         public bool ImportGAEB90(string filePath)
         {
-            // result is never changed here, so the method returns true whenever it returns at all;
-            // the return value does not report whether rows were created.
+            // result is set to 1 when the catalog or file is missing or the import call fails,
+            // so the return value reports whether rows were created.
             int result = 0;
             // Throws if no catalog row is current or its REHA_PK is not a GUID string, and this
             // happens before the file check, so a missing file does not guard against it.
@@ -57,11 +57,11 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
             if (CatalogBase != null && File.Exists(filePath))
             {
                 bool retVal;
-                // Only an ".X81" file, matched case-sensitively, is read as XML; every other
-                // extension, including a lower-case ".x81", goes to the plain-text reader.
+                // Only an ".X81" file, matched without regard to case, is read as XML; every other
+                // extension goes to the plain-text reader.
                 GAEB90 gaeb90 = new GAEB90();
                 gaeb90.ProtocolPath = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.ProtocolPath;
-                if (filePath.EndsWith(".X81"))
+                if (filePath.EndsWith(".X81", StringComparison.OrdinalIgnoreCase))
                 {
                     retVal = gaeb90.ImportXML(filePath, false);
                 }
@@ -240,6 +240,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                         }
                     }
                 }
+                else result = 1;
                 // Refreshes the catalog and re-runs the tab logic, then rebuilds the tree and
                 // resets the tree actions to the no-selection state (0), because the selection no
                 // longer matches the new rows.
@@ -251,6 +252,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                 methodTree.SetAutoExpand(TREE_AUTO_EXPAND, TREE_HIDE_BUTTON);
                 TreeButtonHandler(0);
             }
+            else result = 1;
             return result == 0;
         }
 
