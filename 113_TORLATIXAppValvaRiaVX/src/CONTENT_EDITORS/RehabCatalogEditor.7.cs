@@ -532,10 +532,12 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 						if (onSingleMethod)
 						{
 							dataRow["SDX_SingleMethod_FK"] = m_currentTreeDataItem.DataKey;
+							dataRow["SDX_MethodGroup_FK"] = DBNull.Value;
 						}
 						else
 						{
 							dataRow["SDX_MethodGroup_FK"] = m_currentTreeDataItem.DataKey;
+							dataRow["SDX_SingleMethod_FK"] = DBNull.Value;
 						}
 						dataRow["SDX_Observation"] = CoreLib.ToString(CatalogName + " / " + m_currentTreeDataItem.DataText, 255);
 						// Clearing the deletion mark revives a link that was removed earlier.
