@@ -1050,10 +1050,10 @@ public partial class RehabCatalogEditor : UserControl
 	private List<AdvancedItem> m_maskStyleFlag = new List<AdvancedItem>
 	{
 		new AdvancedItem(new string[] {"Style Flag 0"}), new AdvancedItem(new string[] {"Style Flag 1"}),
-		new AdvancedItem(new string[] {"Style Flag 3"}), new AdvancedItem(new string[] {"Style Flag 4"}),
-		new AdvancedItem(new string[] {"Style Flag 5"}), new AdvancedItem(new string[] {"Style Flag 6"}),
-		new AdvancedItem(new string[] {"Style Flag 7"}), new AdvancedItem(new string[] {"Style Flag 8"}),
-		new AdvancedItem(new string[] {"Style Flag 9"})
+		new AdvancedItem(new string[] {"Style Flag 2"}), new AdvancedItem(new string[] {"Style Flag 3"}),
+		new AdvancedItem(new string[] {"Style Flag 4"}), new AdvancedItem(new string[] {"Style Flag 5"}),
+		new AdvancedItem(new string[] {"Style Flag 6"}), new AdvancedItem(new string[] {"Style Flag 7"}),
+		new AdvancedItem(new string[] {"Style Flag 8"})
 	};
 
 	/// <summary>
