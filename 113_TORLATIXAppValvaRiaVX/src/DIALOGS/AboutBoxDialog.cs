@@ -90,11 +90,13 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         }
         private string GetWindowsVersionFromRegistry()
         {
-            RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion", false);
-            if (rk == null)
-                return string.Empty;
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion", false))
+            {
+                if (rk == null)
+                    return string.Empty;
 
-            return string.Format("{0} ({1})", rk.GetValue("ProductName"), System.Environment.Is64BitOperatingSystem ? "x64" : "x86");
+                return string.Format("{0} ({1})", rk.GetValue("ProductName"), System.Environment.Is64BitOperatingSystem ? "x64" : "x86");
+            }
         }
 
         private void InitializeFileVersions()
@@ -161,7 +163,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             {
                 // The year is the current calendar year, not the build year. Without a company
                 // attribute the designer placeholder text stays.
-                copyrightsLabel.Text = string.Format("\u0090© {0} {1}", DateTime.Now.Year, ownerCompany.FirstOrDefault().Company);
+                copyrightsLabel.Text = string.Format("© {0} {1}", DateTime.Now.Year, ownerCompany.FirstOrDefault().Company);
             }
 
             var releaseAttribute = Assembly.GetEntryAssembly().GetCustomAttributes(typeof(AssemblyReleaseVersionType), false).Cast<AssemblyReleaseVersionType>().ToList();
