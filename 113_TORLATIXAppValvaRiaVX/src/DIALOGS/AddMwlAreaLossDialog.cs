@@ -65,7 +65,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         {
             if (def != null)
             {
-                this.txtAreaLoss.Text = def;
+                this.txtAreaLoss.Text = def + "%";
             }
         }
 
