@@ -120,6 +120,10 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                     }
                 }).ContinueWith((f) =>
                 {
+                    if (f.IsFaulted && f.Exception != null)
+                    {
+                        _messages.AppendLine(f.Exception.GetBaseException().Message);
+                    }
                     _afterDelete();
                     Close();
                     this.Enabled = true;
