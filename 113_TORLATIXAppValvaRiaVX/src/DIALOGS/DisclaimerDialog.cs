@@ -84,7 +84,15 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                 var disclaimerPath = Path.Combine(DisclaimerDirectory, string.Format("{0}.txt", tbxDisclaimerFile.Text));
                 // Overwrites an existing file of the same name; for a new page that case has
                 // already been rejected by ValidateTemplateName.
-                File.WriteAllText(disclaimerPath, memoEditorDisclaimerContent.Text);
+                try
+                {
+                    File.WriteAllText(disclaimerPath, memoEditorDisclaimerContent.Text);
+                }
+                catch (IOException)
+                {
+                    MessageDialogs.VXMessageBox.Show(Translation.Txt(CLASS_NAME, "ValidateTemplateNameErrorMessage", "Given name is incorrect or disclaimer already exist"));
+                    DialogResult = DialogResult.None;
+                }
             }
             else
             {
@@ -103,9 +111,9 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         #region Private methods
         private bool ValidateTemplateName()
         {
-            // Only the empty name is rejected; characters that are invalid in a file name are not
-            // checked and will make the write throw.
-            var valid = !string.IsNullOrEmpty(tbxDisclaimerFile.Text);
+            // The empty name and names with characters that are invalid in a file name are
+            // rejected.
+            var valid = !string.IsNullOrEmpty(tbxDisclaimerFile.Text) && tbxDisclaimerFile.Text.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
             if (valid && IsNewTemplate)
             {
                 // For a new page an existing file of that name is rejected, so editing an existing
