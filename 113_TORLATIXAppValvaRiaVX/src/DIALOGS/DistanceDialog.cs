@@ -22,7 +22,8 @@ public class DistanceDialog : Form
         InitializeComponent();
         InitializeApp();
         // Formatted with the current culture, which matches the parse in btnOk_Click.
-        txtBoxDistance.Text = initDistance.ToString("0.00");
+        txtBoxDistance.Text = initDistance.ToString("F" + TORLATIXCommon.Application.Configuration
+            .GetFirstSettingInt("GeneralSettings_RoundMeasurementValues", 3));
     }
 
     /// <summary>
