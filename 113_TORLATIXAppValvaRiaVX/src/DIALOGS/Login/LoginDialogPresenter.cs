@@ -26,6 +26,11 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Login
 
         public void LoginHandler()
         {
+            if (m_model.SelectedConnection == null)
+            {
+                m_view.SetDialogResult(DialogResult.None);
+                return;
+            }
             if (TORLATIXCommon.Application.CurrentUser != null)
             {
                 Super.TheMainForm.Logout();
@@ -61,6 +66,10 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Login
 
         public void EditCurrentConnection()
         {
+            if (m_model.SelectedConnection == null)
+            {
+                return;
+            }
             Super.EditDBConnection(m_model.SelectedConnection.ConnectionName);
         }
 
@@ -72,6 +81,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Login
             }
             TORLATIXCommon.Application.Configuration.DeleteAllKeys("[Connection]", m_model.SelectedConnection.ConnectionName);
             TORLATIXCommon.Application.Configuration.Save();
+            m_model.SelectedConnection = null;
             SetupConnections();
             m_view.ShowData(m_model);
         }
