@@ -38,7 +38,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Login
             Title = Translation.Txt(CLASS_NAME, "LoginDialogView_Title", "ValvaRia VX Login screen");
             lblSubtitle.Text = Translation.Txt(CLASS_NAME, "LoginDialogView_Subtitle_Text", "Enter your username and password to logon:");
             connectionsToolStripMenuItem.Text = Translation.Txt(CLASS_NAME, "LoginDialogView_ConnectionToolStripMenuItem_Text", "Connections");
-            addConnectionToolStripMenuItem.Text = Translation.Txt(CLASS_NAME, "LoginDialogView_ConnectionToolStripMenuItem_Text", "Add connection");
+            addConnectionToolStripMenuItem.Text = Translation.Txt(CLASS_NAME, "LoginDialogView_AddConnectionToolStripMenuItem_Text", "Add connection");
             editSelectedConnectionMenuItem.Text = Translation.Txt(CLASS_NAME, "LoginDialogView_EditSelectedConnectionMenuItem_Text", "Edit connection");
             deleteConnectionToolStripMenuItem.Text = Translation.Txt(CLASS_NAME, "LoginDialogView_DeleteConnectionMenuItem_Text", "Delete connection");
             lblUserName.Text = Translation.Txt(CLASS_NAME, "LoginDialogView_UserName_Text", "Username:");
