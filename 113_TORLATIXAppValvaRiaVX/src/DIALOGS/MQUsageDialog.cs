@@ -22,6 +22,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         private bool m_initDataMessage = true;
         private long m_totalMessages;
         private bool m_dialogShouldBeCreated;
+        private bool m_closeRequested;
 
         public bool InitDataMessage
         {
@@ -83,7 +84,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         private void MQUsageDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Cancel the Closing event from closing the form.
-            if (this.WindowState == FormWindowState.Normal)
+            if (!this.m_closeRequested && this.WindowState == FormWindowState.Normal)
             {
                 e.Cancel = true;
             }
@@ -179,6 +180,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         {
             lock (this.lockObject)
             {
+                this.m_closeRequested = true;
                 // Closes at once if showing was never requested or the form already exists.
                 // Otherwise the close waits until Load, because the form is still being created on
                 // its own thread.
