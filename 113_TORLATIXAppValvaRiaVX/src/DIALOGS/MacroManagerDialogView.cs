@@ -92,7 +92,7 @@ using TORLATIX.Core.UI;
             cmdCancel.DialogResult = DialogResult.Cancel;
 
             //Dialog Title
-            Title = Translation.Txt(CLASS_NAME, "groupBoxMacros_Text", "Macro Manager");
+            Title = Translation.Txt(CLASS_NAME, "TitleText", "Macro Manager");
             groupBoxMacros.Text = Translation.Txt(CLASS_NAME, "groupBoxMacros_Text", "List of macros");
             groupBoxMacroSettings.Text = Translation.Txt(CLASS_NAME, "groupBoxMacroSettingsText", "Macro settings");
             lblIcon.Text = Translation.Txt(CLASS_NAME, "lblIconText", "Icon");
@@ -134,8 +134,12 @@ using TORLATIX.Core.UI;
             // The grid stays unchanged unless the user confirms a file.
             if (openFileDialogIcon.ShowDialog(this) == DialogResult.OK && openFileDialogIcon.SafeFileName != null)
             {
-                // Image.FromFile keeps the file open for as long as the image is alive.
-                pictureBoxIcon.Image = Image.FromFile(openFileDialogIcon.FileName);
+                // Image.FromFile keeps the file open for as long as the image is alive, so a copy
+                // is shown and the loaded image is released at once.
+                using (var loadedImage = Image.FromFile(openFileDialogIcon.FileName))
+                {
+                    pictureBoxIcon.Image = new Bitmap(loadedImage);
+                }
                 pictureBoxIcon.ImageLocation = openFileDialogIcon.FileName;
             }
         }
@@ -177,8 +181,8 @@ using TORLATIX.Core.UI;
             // set. The real actions are bound when a macro is selected.
             gridActions.DataSource = new List<MacroActionViewModel>();
 
-            gridActions.DisplayLayout.Bands[0].Columns["ActionId"].Header.Caption = Translation.Txt(CLASS_NAME, "ActionIdHeaderCaption", "Nr.");
-            gridActions.DisplayLayout.Bands[0].Columns["Number"].Header.Caption = Translation.Txt(CLASS_NAME, "ActionNameHeaderCaption", "Action");
+            gridActions.DisplayLayout.Bands[0].Columns["Number"].Header.Caption = Translation.Txt(CLASS_NAME, "ActionIdHeaderCaption", "Nr.");
+            gridActions.DisplayLayout.Bands[0].Columns["ActionId"].Header.Caption = Translation.Txt(CLASS_NAME, "ActionNameHeaderCaption", "Action");
             gridActions.DisplayLayout.Bands[0].Columns["Value"].Header.Caption = Translation.Txt(CLASS_NAME, "ValueHeaderCaption", "Value");
             gridActions.DisplayLayout.Bands[0].Columns["MoveUp"].Header.Caption = Translation.Txt(CLASS_NAME, "UpHeaderCaption", "Up");
             gridActions.DisplayLayout.Bands[0].Columns["MoveDown"].Header.Caption = Translation.Txt(CLASS_NAME, "DownHeaderCaption", "Down");
