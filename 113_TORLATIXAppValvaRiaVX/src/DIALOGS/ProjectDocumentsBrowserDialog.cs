@@ -277,8 +277,10 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             {
                 try
                 {
-                    Icon iconForFile = Icon.ExtractAssociatedIcon(fileSystemItem.FullPath);
-                    lvProjectDocuments.SmallImageList.Images.Add(extension, iconForFile);
+                    using (Icon iconForFile = Icon.ExtractAssociatedIcon(fileSystemItem.FullPath))
+                    {
+                        lvProjectDocuments.SmallImageList.Images.Add(extension, iconForFile);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -505,7 +507,8 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             }
 
             // Refuses a drop of a folder onto itself, which is among the dragged names.
-            if (GetItemsToMove(e).Any(itemName => itemName == currentItemName))
+            if (!e.Data.GetDataPresent(typeof(ListView.SelectedListViewItemCollection))
+                || GetItemsToMove(e).Any(itemName => itemName == currentItemName))
             {
                 e.Effect = DragDropEffects.None;
                 return;
