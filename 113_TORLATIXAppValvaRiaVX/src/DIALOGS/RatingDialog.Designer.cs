@@ -25,6 +25,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 		#region privat variables
 		private JOB								m_currentJob					= null;
 		private string							m_standardAlias					= null;
+		private Dictionary<int, string>			m_standardAliases				= new Dictionary<int, string>();
 		private double							m_maxRecords					= 0;
 		private double							m_cntRecords					= 0;
 		private string							m_processLoggerFile				= null;
@@ -334,6 +335,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             }
 
             m_standardAlias = $"{catalog.Country}_{catalog.Language}".ToUpperInvariant();
+            m_standardAliases[objectType] = m_standardAlias;
 
             var strNoneText = TORLATIX.Core.Translation.Txt(CLASS_NAME, "TxtNoScoring", "No scoring capabilities");
             List<TORLATIX.Core.AdvancedItem> scoringList = null;
@@ -569,6 +571,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 			OpenLogger();
 
 			var success = true;
+			var strNoneText = TORLATIX.Core.Translation.Txt(CLASS_NAME, "TxtNoScoring", "No scoring capabilities");
             if (ultraGridJobs.Selected.Rows.Count > 0)
             {
                 foreach (UltraGridRow row in ultraGridJobs.Selected.Rows)
@@ -577,34 +580,37 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 
 					WriteLogger($"Job: [Key: {job.Data.JOB_Key}, Date: {job.Data.JOB_Date.ToString()}]");
                     
-                    if (!string.IsNullOrEmpty(listSectionScoring.Text) && checkRescoreSections.Checked)
+                    if (!string.IsNullOrEmpty(listSectionScoring.Text) && listSectionScoring.Text != strNoneText && checkRescoreSections.Checked)
                     {
                         var tagList = $"{listSectionScoring.Text}_SEC";
 						m_autoScoring.SectionFilter = m_sectionFilter;
 
-						if (!m_autoScoring.Evaluate(job.Data, tagList, m_standardAlias, $"{listSectionScoring.Text}_{m_standardAlias}_SEC"))
+						var sectionAlias = m_standardAliases[(int)DataValidator.Constants.CatalogObjectType.Section];
+						if (!m_autoScoring.Evaluate(job.Data, tagList, sectionAlias, $"{listSectionScoring.Text}_{sectionAlias}_SEC"))
                         {
 							success = false;
                         }
                     }
 
-                    if (!string.IsNullOrEmpty(listNodeScoring.Text) && checkRescoreManholes.Checked)
+                    if (!string.IsNullOrEmpty(listNodeScoring.Text) && listNodeScoring.Text != strNoneText && checkRescoreManholes.Checked)
                     {
                         var tagList = $"{listNodeScoring.Text}_NOD";
 						m_autoScoring.NodeFilter = m_nodeFilter;
 
-						if (!m_autoScoring.Evaluate( job.Data, tagList, m_standardAlias, $"{listNodeScoring.Text}_{m_standardAlias}_NOD"))
+						var nodeAlias = m_standardAliases[(int)DataValidator.Constants.CatalogObjectType.Node];
+						if (!m_autoScoring.Evaluate( job.Data, tagList, nodeAlias, $"{listNodeScoring.Text}_{nodeAlias}_NOD"))
 						{
 							success = false;
 						}
 					}
 
-					if (!string.IsNullOrEmpty(listLateralScoring.Text) && checkRescoreLaterals.Checked)
+					if (!string.IsNullOrEmpty(listLateralScoring.Text) && listLateralScoring.Text != strNoneText && checkRescoreLaterals.Checked)
 					{
 						var tagList = $"{listLateralScoring.Text}_LAT";
 						m_autoScoring.LateralFilter = m_lateralFilter;
 
-						if (!m_autoScoring.Evaluate(job.Data, tagList, m_standardAlias, $"{listLateralScoring.Text}_{m_standardAlias}_LAT"))
+						var lateralAlias = m_standardAliases[(int)DataValidator.Constants.CatalogObjectType.Lateral];
+						if (!m_autoScoring.Evaluate(job.Data, tagList, lateralAlias, $"{listLateralScoring.Text}_{lateralAlias}_LAT"))
 						{
 							success = false;
 						}
