@@ -70,13 +70,16 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                     Translation.Txt(CLASS_NAME, "ReportGeneratorConfig_NumberOfColumnsOnPdf_Title", "Wrong format"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            // These flags are assigned even when the column count fails, so the static config
-            // keeps the checkbox values in memory without being saved.
-            ReportGeneratorConfig.IsTakeValuesFromTemplate = cbTakeValuesFromTemplate.Checked;
-            ReportGeneratorConfig.IsCenterAlignmentHorizontal = cbCenterHorizontal.Checked;
-            ReportGeneratorConfig.IsCenterAlignmentVertical = cbCenterVertical.Checked;
-            ReportGeneratorConfig.IncludeProjectData = cbIncludeProject.Checked;
-            ReportGeneratorConfig.IncludeJobInfo = cbIncludeJob.Checked;
+            // These flags are assigned only when the column count passes, so the static config
+            // keeps no unconfirmed checkbox values in memory.
+            if (IsFormValid)
+            {
+                ReportGeneratorConfig.IsTakeValuesFromTemplate = cbTakeValuesFromTemplate.Checked;
+                ReportGeneratorConfig.IsCenterAlignmentHorizontal = cbCenterHorizontal.Checked;
+                ReportGeneratorConfig.IsCenterAlignmentVertical = cbCenterVertical.Checked;
+                ReportGeneratorConfig.IncludeProjectData = cbIncludeProject.Checked;
+                ReportGeneratorConfig.IncludeJobInfo = cbIncludeJob.Checked;
+            }
         }
 
         //This is the OK button. It will apply and save the configuration for future use.
@@ -101,7 +104,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         {
             // Blocking the close keeps the dialog open after a failed OK, because cmdOk has
             // DialogResult OK and would otherwise close it with nothing saved.
-            e.Cancel = !IsFormValid;
+            e.Cancel = !IsFormValid && DialogResult == DialogResult.OK;
         }
 
         private void cmdCancel_Click(object sender, EventArgs e)
