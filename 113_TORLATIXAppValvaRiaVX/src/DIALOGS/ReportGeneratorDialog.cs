@@ -267,7 +267,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         private void dataGridView_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataGridView dataGridView = sender as DataGridView;
-            if (e.ColumnIndex < 0 || e.Button != MouseButtons.Left)
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.Button != MouseButtons.Left)
                 return;
 
             // get cell
@@ -408,10 +408,14 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 
             var sortedField = SortedFields.FirstOrDefault(s => s.StoredObject == lastField.StoredObject);
             if (sortedField != null)
+            {
                 flowPanelSortingFields.Controls.Remove(sortedField);
+                sortedField.Dispose();
+            }
 
             lastField.NewFieldDrop -= OnNewFieldDrop;
             flowLayoutPanel.Controls.Remove(lastField);
+            lastField.Dispose();
         }
 
         #region Event Handlers
@@ -518,6 +522,8 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             foreach (FieldControl field in AllFields)
                 field.Clear();
 
+            foreach (FieldControl sortField in SortedFields)
+                sortField.Dispose();
             flowPanelSortingFields.Controls.Clear();
             ReportGeneratorConfig.ReportTitle = string.Empty;
             CalculateProgress();
