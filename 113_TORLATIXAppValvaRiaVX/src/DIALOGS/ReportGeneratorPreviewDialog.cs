@@ -65,6 +65,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             grid.DisplayLayout.Override.AllowColMoving = AllowColMoving.NotAllowed;
             grid.DisplayLayout.Override.AllowColSwapping = AllowColSwapping.NotAllowed;
             grid.DisplayLayout.Override.AllowDelete = Infragistics.Win.DefaultableBoolean.False;
+            grid.DisplayLayout.Override.AllowUpdate = Infragistics.Win.DefaultableBoolean.False;
             grid.DisplayLayout.Override.AllowGroupBy = Infragistics.Win.DefaultableBoolean.False;
             grid.DisplayLayout.Override.AllowRowFiltering = Infragistics.Win.DefaultableBoolean.False;
             grid.DisplayLayout.Override.AllowRowSummaries = AllowRowSummaries.False;
