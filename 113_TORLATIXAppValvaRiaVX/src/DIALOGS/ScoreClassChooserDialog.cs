@@ -122,7 +122,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             // 
             // cboScoreClass
             // 
-            this.cboScoreClass.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.cboScoreClass.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.cboScoreClass.Location = new System.Drawing.Point(29, 30);
             this.cboScoreClass.Name = "cboScoreClass";
             this.cboScoreClass.Size = new System.Drawing.Size(253, 21);
