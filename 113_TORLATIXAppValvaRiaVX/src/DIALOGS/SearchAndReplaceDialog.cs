@@ -570,6 +570,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 				// A zero maximum with show=false only creates or resets the bar without adding it.
 				// The real maximum is set after counting, once the user confirms.
 				DisplayProgressBar(0, false);
+				this.cmdReplace.Enabled = false;
 				// Counting and updating run off the UI thread. Every control access inside this
 				// task must therefore go through Invoke, as DisplaySummary, DisplayProgressBar and
 				// the progress callback do.
@@ -615,8 +616,15 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 					SendUpdateMessages(updatedPrimaryKeys);
 				}).ContinueWith(x =>
 				{
+					if (x.IsFaulted)
+					{
+						panelBottomControl.Controls.Remove(m_progress);
+						DisplaySummary(Translation.Txt(CLASS_NAME, "ReplaceFailedSummaryMessage", "Replace operation failed. {0}", x.Exception.GetBaseException().Message));
+					}
+
 					this.cmdOk.Visible = true;
 					this.cmdSave.Enabled = true;
+					ValidateSaveButtonState();
 				}, TaskScheduler.FromCurrentSynchronizationContext());
 			}, true);
 
