@@ -430,13 +430,17 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         private Button btnCreateServiceData;
         private IContainer components = null;
         /// <summary>
-        /// Disposes only what is held in components. The tooltip in m_ToolTips is not part of it.
+        /// Disposes what is held in components, and also the tooltip in m_ToolTips, which is not part of it.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                m_ToolTips.Dispose();
             }
             base.Dispose(disposing);
         }
