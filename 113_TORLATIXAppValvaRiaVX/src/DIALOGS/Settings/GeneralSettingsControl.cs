@@ -218,9 +218,9 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
             // The tooltip title combines the page caption with the translated label.
             SetToolTip(setGeneralSettings_OpenLastProject, setGeneralSettings_OpenLastProject.Text, txt);
 
-            setGeneralSettings_ActivatePacpUSValidation.Text = Translation.Tip(CLASS_NAME, "setGeneralSettings_ActivatePacpUSValidation", "Activate PACP validation");
-            setGeneralSettings_ActivateLacpUSValidation.Text = Translation.Tip(CLASS_NAME, "setGeneralSettings_ActivateLacpUSValidation", "Activate LACP validation");
-            setGeneralSettings_ActivateMacpUSValidation.Text = Translation.Tip(CLASS_NAME, "setGeneralSettings_ActivateMacpUSValidation", "Activate MACP validation");
+            setGeneralSettings_ActivatePacpUSValidation.Text = Translation.Txt(CLASS_NAME, "setGeneralSettings_ActivatePacpUSValidation", "Activate PACP validation");
+            setGeneralSettings_ActivateLacpUSValidation.Text = Translation.Txt(CLASS_NAME, "setGeneralSettings_ActivateLacpUSValidation", "Activate LACP validation");
+            setGeneralSettings_ActivateMacpUSValidation.Text = Translation.Txt(CLASS_NAME, "setGeneralSettings_ActivateMacpUSValidation", "Activate MACP validation");
 
             setGeneralSettings_DoNotModifyZWhenRecalculating.Text = Translation.Txt(CLASS_NAME, "setGeneralSettings_DoNotModifyZWhenRecalculating", "Edit geometry in XY only");
             txt = Translation.Tip(CLASS_NAME, "setGeneralSettings_DoNotModifyZWhenRecalculating", "Edit geometry in XY only");
