@@ -131,13 +131,13 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
             var som = _config.GetSetting("Presets_Database")?.FirstOrDefault() as string;
             if (som != null)
             {
-                setPresets_MetaDatabase.SelectedValue = som;
+                setPresets_Database.SelectedValue = som;
             }
 
             var som2 = _config.GetSetting("Presets_UserFilter")?.FirstOrDefault() as string;
             if (som2 != null)
             {
-                setPresets_MetaDatabase.SelectedValue = som2;
+                setPresets_UserFilter.SelectedValue = som2;
             }
             
             // From this point on, changes the user makes to the country, language or standard
@@ -397,7 +397,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
             this.setPresets_Standard.DataSource = standards;
 
             // maintain last set value, when language is changed
-            var lastStandardForUser = standards.FirstOrDefault(x => x.Value == _lastStandard);
+            var lastStandardForUser = standards.FirstOrDefault(x => x.Display == _lastStandard);
             if(lastStandardForUser != null)
             {
                 this.setPresets_Standard.SelectedItem = lastStandardForUser;
