@@ -191,11 +191,15 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
 
         protected override void Dispose(bool disposing)
         {
-            // Only designer components registered in the container are disposed here. Child
-            // controls are disposed by base.Dispose.
+            // Designer components registered in the container and the tooltip manager are disposed
+            // here. Child controls are disposed by base.Dispose.
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _toolTip.Dispose();
             }
             base.Dispose(disposing);
         }
