@@ -268,10 +268,11 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             var value = e.Cell.EditorResolved.IsValid ? e.Cell.EditorResolved.Value : null;
             var valueListColumn = GetSearchFieldColumn(value);
 
-            // Text typed into the field cell that matches no known column leaves the sort button
-            // state unchanged until the next check.
+            // An empty field cell, or text typed into it that matches no known column, disables
+            // the sort button.
             if (valueListColumn == null)
             {
+                cmdSort.Enabled = false;
                 return;
             }
 
