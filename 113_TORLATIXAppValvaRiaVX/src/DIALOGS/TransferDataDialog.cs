@@ -53,8 +53,8 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         }
 
         /// <summary>
-        /// The copy runs while the loading box is shown; an exception in the transfer leaves the
-        /// box open.
+        /// The copy runs while the loading box is shown; the box is closed even when the transfer
+        /// throws.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
@@ -83,8 +83,14 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             }
 
             // currentForm stays null when the active tab is none of LAT, NOD or SEC.
-            m_transferData.TransferDataIntoFollowingObject(currentForm);
-            LoadingBoxGateway.Close(false);
+            try
+            {
+                m_transferData.TransferDataIntoFollowingObject(currentForm);
+            }
+            finally
+            {
+                LoadingBoxGateway.Close(false);
+            }
         }
 
         #endregion
