@@ -185,9 +185,9 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             // becomes "X_REF.Name", the same form PrepareUserFiledsValueList builds.
             var filterField = columnInfo.BoundColumn.Replace("|", ".");
 
-            // With a filter already active on the tab, the clicked column is added to the current
-            // conditions. A field that is already listed is not added twice.
-            if (m_filter.IsActiveTabFilterActive)
+            // With a user filter already active and loaded on the tab, the clicked column is added
+            // to the current conditions. A field that is already listed is not added twice.
+            if (m_filter.IsActiveTabFilterActive && m_query != null)
             {
                 if (m_filterModel.FilterItems.Any(x => x.FilterField == filterField))
                 {
@@ -574,9 +574,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                     this,
                     message, "", MessageBoxButtons.OKCancel);
 
-                if (result == DialogResult.OK)
-                    Save();
-                else
+                if (result != DialogResult.OK)
                     return;
             }
 
@@ -585,7 +583,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                 return;
             }
 
-            var dlg = new VXFilterDialogNewFilterName();
+            using (var dlg = new VXFilterDialogNewFilterName())
             
             // A cancelled dialog or a blank name creates nothing, and the current query stays
             // loaded.
@@ -979,6 +977,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                 {
                     Name = DEFAULT_NODE_FILTER_NAME,
                     Predefined = false,
+                    NodeQuery = true,
                     FilterType = SewerItemType.Node,
                     Conditions = new List<VXFilterQueryCondition>() { new VXFilterQueryCondition() }
                 });
@@ -1011,11 +1010,12 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 
             ValueList options;
 
-            // Operator lists are shared per type key and built only once. The first column of that
-            // type that reaches here decides whether the empty operators are included.
-            if (!gridConditions.DisplayLayout.ValueLists.Exists(columnType))
+            var listKey = columnType + (item.SearchFieldColumn.IsNullable ? "_NULLABLE" : string.Empty);
+
+            // Operator lists are shared per type and nullability key and built only once.
+            if (!gridConditions.DisplayLayout.ValueLists.Exists(listKey))
             {
-                options = gridConditions.DisplayLayout.ValueLists.Add(columnType);
+                options = gridConditions.DisplayLayout.ValueLists.Add(listKey);
 
                 foreach (var operatorName in GetOperatorsForColumn(columnType, item.SearchFieldColumn.IsNullable))
                 {
@@ -1023,7 +1023,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                 }
             }
 
-            cell.ValueList = gridConditions.DisplayLayout.ValueLists[columnType];
+            cell.ValueList = gridConditions.DisplayLayout.ValueLists[listKey];
 
             options = (ValueList)cell.ValueList;
 
@@ -1458,13 +1458,13 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 
         private IEnumerable<SearchColumn> LimitColumnsFromTableTo(IEnumerable<SearchColumn> columns, string tableName, List<string> columnsToBeAdded)
         {
-            // Exclusions are matched by ColumnName and checked lazily on enumeration. A name
-            // excluded in JOBPOS is dropped from every table that uses the same ColumnName.
+            // Exclusions are matched by BoundColumn within the given table and checked lazily on
+            // enumeration. Columns of other tables are kept.
             var ignoredColumns = columns
                 .Where(c => c.TableName == tableName && !columnsToBeAdded.Contains(c.BoundColumn))
-                .Select(c => c.ColumnName);
+                .Select(c => c.BoundColumn);
 
-            columns = columns.Where(x => !ignoredColumns.Contains(x.ColumnName));
+            columns = columns.Where(x => x.TableName != tableName || !ignoredColumns.Contains(x.BoundColumn));
             return columns;
         }
 
