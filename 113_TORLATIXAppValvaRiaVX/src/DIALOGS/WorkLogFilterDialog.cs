@@ -151,12 +151,14 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             {
                 VXMessageBox.Show(Translation.Txt(CLASS_NAME, "FailNoContent", "Printing failed - no inspections in given time range"), "Error", MessageBoxButtons.OK);
                 Close();
+                return;
             }
 
             if (status == GenerateStatus.FailNoTemplate)
             {
                 VXMessageBox.Show(Translation.Txt(CLASS_NAME, "FailNotemplate", "Printing failed - no template for Work Log report"), "Error", MessageBoxButtons.OK);
                 Close();
+                return;
             }
 
             // An empty or blank path means there is nothing to preview, and the preview window is
