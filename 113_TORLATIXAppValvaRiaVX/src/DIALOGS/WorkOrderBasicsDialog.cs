@@ -213,10 +213,20 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                             wrkgrpHelper.Workgroup.WG_Description = "Description...";
                         }
                     }
-                    catch { }
+                    catch
+                    {
+                        wrkgrpHelper.Workgroup = null;
+                        continue;
+                    }
 
                     //addence for metegl0007
                     wrkgrpHelper.Workgroup = AddOrUpdateWorkGroup(wrkgrpHelper.Workgroup);
+                    if (wrkgrpHelper.PrimaryKey != wrkgrpHelper.Workgroup.WG_PK)
+                    {
+                        m_tblWorkgroups.AsEnumerable().First(t => t.Field<Guid>(COLUMN_PK) == wrkgrpHelper.PrimaryKey).SetField(COLUMN_PK, wrkgrpHelper.Workgroup.WG_PK);
+                        m_workgroupHelpers.Remove(wrkgrpHelper.PrimaryKey);
+                        m_workgroupHelpers[wrkgrpHelper.Workgroup.WG_PK] = wrkgrpHelper;
+                    }
                     wrkgrpHelper.PrimaryKey = wrkgrpHelper.Workgroup.WG_PK;
 
                     // All relations are inserted for a new workgroup. There are no existing ones
@@ -405,7 +415,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         private void SaveChangesForWorkprocessesTab()
         {
             Guid jobPk = GetJobPk();
-            foreach (var wrkgrpHelper in m_workprocessHelpers.Values)
+            foreach (var wrkgrpHelper in m_workprocessHelpers.Values.ToList())
             {
                 //if wrkgrpHelper.Workprocess is null then the user added new or wasn't allowed to delete (global db)
                 if (wrkgrpHelper.Delete)
@@ -442,10 +452,20 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                             wrkgrpHelper.Workprocess.WP_Description = "Description...";
                         }
                     }
-                    catch { }
+                    catch
+                    {
+                        wrkgrpHelper.Workprocess = null;
+                        continue;
+                    }
 
                     //addence for metegl0007
                     wrkgrpHelper.Workprocess = AddOrUpdateWorkProcess(wrkgrpHelper.Workprocess);
+                    if (wrkgrpHelper.PrimaryKey != wrkgrpHelper.Workprocess.WP_PK)
+                    {
+                        m_tblWorkprocesses.AsEnumerable().First(t => t.Field<Guid>(COLUMN_PK) == wrkgrpHelper.PrimaryKey).SetField(COLUMN_PK, wrkgrpHelper.Workprocess.WP_PK);
+                        m_workprocessHelpers.Remove(wrkgrpHelper.PrimaryKey);
+                        m_workprocessHelpers[wrkgrpHelper.Workprocess.WP_PK] = wrkgrpHelper;
+                    }
                     // The key is taken from the returned entity, which can be a revived
                     // soft-deleted workprocess, so the new job relations reference the surviving
                     // row.
@@ -833,11 +853,15 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         /// </summary>
         private void grdWorkgroup_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
-            // The flag goes on the current helper, not one looked up from e.Row, so this assumes
-            // the row being deleted is the current row.
+            // The flag goes on the helper looked up by the key of the row being deleted.
             if (e.Row != null && e.Row.DataBoundItem != null && e.Row.DataBoundItem is DataRowView)
             {
-                m_currentWorkgroupHelper.Delete = true;
+                WorkgroupHelper deletedHelper;
+                Guid? deletedKey = ((DataRowView)e.Row.DataBoundItem).Row.Field<Guid?>(COLUMN_PK);
+                if (deletedKey != null && m_workgroupHelpers.TryGetValue(deletedKey.Value, out deletedHelper))
+                {
+                    deletedHelper.Delete = true;
+                }
             }
         }
 
