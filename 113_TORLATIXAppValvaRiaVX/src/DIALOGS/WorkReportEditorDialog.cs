@@ -88,14 +88,29 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             Cursor.Current = Cursors.WaitCursor;
             Application.DoEvents();
 
-            spreadsheet.Save(WorkReport.File);
+            try
+            {
+                spreadsheet.Save(WorkReport.File);
 
 
-            // An existing HTML copy is removed first, so the export always writes a fresh file.
-            if (File.Exists(WorkReport.HtmlFile))
-                File.Delete(WorkReport.HtmlFile);
+                // An existing HTML copy is removed first, so the export always writes a fresh file.
+                if (File.Exists(WorkReport.HtmlFile))
+                    File.Delete(WorkReport.HtmlFile);
 
-            _gridWrapper.SaveAsHtml(WorkReport.HtmlFile);
+                _gridWrapper.SaveAsHtml(WorkReport.HtmlFile);
+            }
+            catch (Exception ex)
+            {
+                // Closing the dialog after a failed save counts as no choice made.
+                FinishState = WorkReportFinishState.Unknown;
+                this.Enabled = true;
+                Cursor.Current = Cursors.Default;
+                VXMessageBox.Show(Translation.Msg(CLASS_NAME, "SaveAndExit_Exception", @"While trying to save the work report, the following exception occured:" + "\r\n" + "{0}", ex.Message),
+                    TORLATIXCommon.Application.Title,
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Error);
+                return;
+            }
 
             this.Close();
         }
