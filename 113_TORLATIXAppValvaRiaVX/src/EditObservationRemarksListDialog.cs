@@ -106,8 +106,8 @@ namespace TORLATIX.App.ValvaRia.VX
         private void TextBoxSortOrder_KeyPress(object sender, KeyPressEventArgs e)
         {
             // KeyPress fires before the character is inserted, so Tag keeps the text as it was
-            // before this digit. Any non-digit key is rejected.
-            if (char.IsNumber(e.KeyChar))
+            // before this key. Any other non-digit, non-control key is rejected.
+            if (char.IsNumber(e.KeyChar) || char.IsControl(e.KeyChar))
             {
                 ((TextBox)sender).Tag = ((TextBox)sender).Text; // storing last valid value.
             }
@@ -182,7 +182,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // is stable, so equal numbers keep their table order. Texts are trimmed and null
             // becomes an empty line.
             string text = string.Join(Environment.NewLine, m_dataTable.AsEnumerable()
-                    .OrderBy(t => t.Field<int>("#"))
+                    .OrderBy(t => t.Field<int?>("#"))
                     .Select(t => (t.Field<string>("Text") ?? string.Empty).Trim()));
 
             // An all-blank list deletes the file instead of writing it, and ReadRemarkLines then
