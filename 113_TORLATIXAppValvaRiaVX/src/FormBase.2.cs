@@ -107,7 +107,7 @@ namespace TORLATIX.App.ValvaRia.VX
             var tooLongSectionKeys = TORLATIX.Core.Translation.Txt(CLASS_NAME, "tooLongSectionKeys", "Pipes with too long key");
             var tooLongSectionGroupOrAssetNumber = TORLATIX.Core.Translation.Txt(CLASS_NAME, "tooLongSectionGroupsOrAssetNumber", "Pipes with too long group or asset number");
             var tooLongNodeKeys = TORLATIX.Core.Translation.Txt(CLASS_NAME, "tooLongNodeKeys", "Nodes with too long key");
-            var tooLongNodeGroupOrAssetNumber = TORLATIX.Core.Translation.Txt(CLASS_NAME, "tooLongSectionGroupsOrAssetNumber", "Nodes with too long group or asset number");
+            var tooLongNodeGroupOrAssetNumber = TORLATIX.Core.Translation.Txt(CLASS_NAME, "tooLongNodeGroupsOrAssetNumber", "Nodes with too long group or asset number");
 
             var problemObjects = new Dictionary<string, List<string>>();
             // If no maximum is defined in either template, the limit is null. A lifted comparison
@@ -459,8 +459,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 // grid bound to that type.
                 if (!cache.TryGetValue(relatedType, out cacheValue))
                 {
-                    if (relatedType == typeof(JOBPOS))
-                        cacheValue = m_WCProject.GetCurrentObject(relatedType, bIsInModeLSFRom);
+                    cacheValue = m_WCProject.GetCurrentObject(relatedType, bIsInModeLSFRom);
                     cache[relatedType] = cacheValue;
                 }
 
