@@ -40,9 +40,9 @@ namespace TORLATIX.App.ValvaRia.VX
 			public static OpCodeParamRange GetOrCreate(TORLATIX.ValvaRia.Standards.Param param)
 			{
 				OpCodeParamRange range = null;
-				// The cache key joins the parameter fields without separators. Parameters with
+				// The cache key joins the parameter fields with a separator. Parameters with
 				// equal field values share one cached range for the whole process.
-				string key = string.Format("{0}{1}{2}{3}{4}{5}", param.Column_ID, param.Placeholder, param.RangeFrom, param.RangeTo, param.Steps, param.Caption);
+				string key = string.Format("{0}\u001F{1}\u001F{2}\u001F{3}\u001F{4}\u001F{5}", param.Column_ID, param.Placeholder, param.RangeFrom, param.RangeTo, param.Steps, param.Caption);
 				if (All.ContainsKey(key))
 				{
 					range = All[key];
@@ -58,7 +58,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 			private OpCodeParamRange(TORLATIX.ValvaRia.Standards.Param param)
 			{
-				Key = string.Format("{0}{1}{2}{3}{4}{5}", param.Column_ID, param.Placeholder, param.RangeFrom, param.RangeTo, param.Steps, param.Caption);
+				Key = string.Format("{0}\u001F{1}\u001F{2}\u001F{3}\u001F{4}\u001F{5}", param.Column_ID, param.Placeholder, param.RangeFrom, param.RangeTo, param.Steps, param.Caption);
 				TheParam = param;
 			}
 
