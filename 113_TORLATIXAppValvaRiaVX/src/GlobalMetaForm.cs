@@ -128,7 +128,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			{ "OWN", "Owners" },
 			{ "SUP", "Suppliers" }
 		};
-		bool m_validateBeforeDelete;
+		bool m_validateBeforeDelete = true;
 
 		readonly List<GridContainer> m_GridContainers = new List<GridContainer>();
 		readonly WCProject m_globalWCProject;
@@ -397,6 +397,7 @@ namespace TORLATIX.App.ValvaRia.VX
 							ChangeRowColorInGrid(c, Color.LightBlue);
 							break;
 						default:
+							ChangeRowColorInGrid(c, Color.White);
 							break;
 					}
 				}
@@ -475,7 +476,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				return;
 			}
 
-			foreach (var participantContainer in m_GridContainers.Where(container => container.Tag.ToString().Equals(participant.P_Type)))
+			foreach (var participantContainer in m_GridContainers.Where(container => container.Tag != null && container.Tag.ToString().Equals(participant.P_Type)))
 			{
 				participantContainer.SetCurrentRecord(participant.P_PK, false);
 				participantContainer.ShowEdit(participant);
