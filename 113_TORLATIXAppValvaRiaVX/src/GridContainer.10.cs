@@ -231,14 +231,14 @@ namespace TORLATIX.App.ValvaRia.VX
             if (!string.IsNullOrWhiteSpace(secObs.OBS_CD_Code2) && !string.IsNullOrWhiteSpace(secObs.OBS_CD_Code1))
             {
                 // The defect number is OBS_CD_Code1 without its first character; every live
-                // observation whose Code1 ends with it is treated as part of the same continuous
-                // defect.
+                // observation whose Code1 has the same defect number is treated as part of the
+                // same continuous defect.
                 string cdNumber = secObs.OBS_CD_Code1.Substring(1);
                 // Ordered by OBS_SortOrder, so the list runs from the first member of the
                 // continuous defect to the last; neighbours in this list bound how far this
                 // observation may move.
                 List<TORLATIX.ValvaRia.Data.EF.SECOBS> sameDefects = secObs.SECINSP.SECOBS.Where(t => !string.IsNullOrWhiteSpace(t.OBS_CD_Code1)
-                    && t.OBS_CD_Code1.EndsWith(cdNumber) && !t.OBS_Deleted.HasValue).OrderBy(t => t.OBS_SortOrder).ToList();
+                    && t.OBS_CD_Code1.Substring(1) == cdNumber && !t.OBS_Deleted.HasValue).OrderBy(t => t.OBS_SortOrder).ToList();
                 // A defect with a single live member has no neighbour to conflict with, so any
                 // distance is accepted.
                 if (sameDefects.Count > 1)
@@ -320,7 +320,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 string cdNumber = nodObs.OBS_CD_Code1.Substring(1);
                 List<TORLATIX.ValvaRia.Data.EF.NODOBS> sameDefects = nodObs.NODINSP.NODOBS.Where(t => !string.IsNullOrWhiteSpace(t.OBS_CD_Code1)
-                    && t.OBS_CD_Code1.EndsWith(cdNumber) && !t.OBS_Deleted.HasValue).OrderBy(t => t.OBS_SortOrder).ToList();
+                    && t.OBS_CD_Code1.Substring(1) == cdNumber && !t.OBS_Deleted.HasValue).OrderBy(t => t.OBS_SortOrder).ToList();
                 if (sameDefects.Count > 1)
                 {
                     if (nodObs.OBS_CD_Code2 == "1")
