@@ -213,7 +213,7 @@ namespace TORLATIX.App.ValvaRia.VX
                             // missing, so nothing is saved.
                             string res = this.SelectExternalMediaFile(property, "ESC");
 
-                            if (res != "")
+                            if (!string.IsNullOrEmpty(res))
                             {
                                 m_WCProject.SaveNewTallaDor(record, res);
                                 this.ResetCacheAndPlayBack(record, property);
@@ -414,7 +414,8 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 var file = Super.MainVideoContainer.PhotoFromLiveVideo(true, null);
                 file = PicturePreviewAcceptance(file);
-                plist.Add(file);
+                if (!string.IsNullOrEmpty(file))
+                    plist.Add(file);
             }
             else
             {
@@ -499,7 +500,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 doPlayBack = true;
             }
 
-            if (media != "")
+            if (!string.IsNullOrEmpty(media))
             {
                 m_WCProject.SaveNewPhoto(record, media, ommType);
                 this.ResetCacheAndPlayBack(record, property, doPlayBack);
