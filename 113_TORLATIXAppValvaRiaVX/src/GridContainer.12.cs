@@ -717,9 +717,10 @@ public partial class GridContainer : UserControl, IGridContainer
             return mmFilePath;
         }
 
-        // A stored path wins; otherwise the default folder under the project is chosen. Only type
-        // "CLI" uses the video folder, so "CL2" and "CL3" fall back to the picture folder.
-        return Path.Combine(m_WCProject.ProjectPath, mmType == "CLI" ? subdirVideo : subdirPicture);
+        // A stored path wins; otherwise the default folder under the project is chosen. Types
+        // "CLI", "CL2" and "CL3" use the video folder; all others use the picture folder.
+        return Path.Combine(m_WCProject.ProjectPath,
+            mmType == "CLI" || mmType == "CL2" || mmType == "CL3" ? subdirVideo : subdirPicture);
     }
 
     /// <summary>
