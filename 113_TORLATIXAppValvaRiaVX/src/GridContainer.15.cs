@@ -253,6 +253,8 @@ namespace TORLATIX.App.ValvaRia.VX
 					string[] fileNames = (multiSelect) ? openFileDialog.FileNames : new string[] { openFileDialog.FileName };
 					foreach (string sourceFile in fileNames)
 					{
+						foundAttachmentFile = "";
+						errorOccured = false;
 						string destinationPath = setpath(sourceFile);
 						// setpath runs before validation. A rejected photo is not copied, but the
 						// loop still yields for it.
@@ -286,8 +288,7 @@ namespace TORLATIX.App.ValvaRia.VX
 									var result = ImportRppScan.Import(this.ParentForm, file, destinationPath, fi, this.m_Progress, CopyProgressHandler, objPath, mainObjectKey);
 									if (!result.Imported)
 									{
-										// errorOccured is never reset, so after one failed RPP
-										// import every later file in the same selection yields an
+										// errorOccured marks this file as failed, so it yields an
 										// empty string and sends no viewer message.
 										errorOccured = true;
 									}
@@ -313,7 +314,11 @@ namespace TORLATIX.App.ValvaRia.VX
 										yield break;
 									}
 								}
-								if (fi.Extension.ContainsCaseLess("IPF"))
+								if (fi.FullName.ToUpperInvariant().Contains("RPP"))
+								{
+									// Already handled by the RPP importer above.
+								}
+								else if (fi.Extension.ContainsCaseLess("IPF"))
 								{
 									m_Progress.ProgressStart(0, TORLATIX.Core.Translation.Alt(CLASS_NAME, "SelectExternalMediaFile_CopyFileProgress", "Import file '{0}'", file.Filename));
 									if (!Directory.Exists(destinationPath))
@@ -350,8 +355,8 @@ namespace TORLATIX.App.ValvaRia.VX
 									FileInfo fileInfo = new FileInfo(destinationPath);
 									FileInfo fileInfo2 = new FileInfo(sourceFile);
 									//the header file must be where the mpg file is
-									string destFileName = fileInfo.Directory?.ToString() + "\\" + fileInfo.Name.Replace(fileInfo.Extension, ".txt");
-									string sourceFileName = fileInfo2.Directory?.ToString() + "\\" + fileInfo2.Name.Replace(fileInfo2.Extension, ".txt");
+									string destFileName = fileInfo.Directory?.ToString() + "\\" + Path.ChangeExtension(fileInfo.Name, ".txt");
+									string sourceFileName = fileInfo2.Directory?.ToString() + "\\" + Path.ChangeExtension(fileInfo2.Name, ".txt");
 									if (File.Exists(sourceFileName))
 									{
 										File.Copy(sourceFileName, destFileName);
@@ -375,9 +380,8 @@ namespace TORLATIX.App.ValvaRia.VX
 								foundAttachmentFile = destinationPath;
 							}
 						}
-						// foundAttachmentFile keeps the value from the previous file, so a later
-						// invalid photo in a multi-selection still re-sends the message for the
-						// earlier one.
+						// foundAttachmentFile is cleared for each file, so an invalid photo in a
+						// multi-selection yields an empty string and sends no message.
 						if (foundAttachmentFile != "" && !errorOccured)
 						{
 							if (ommType.StartsWith("PI"))
@@ -404,7 +408,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				}
 			}
 
-			// This sends an empty result when nothing was attached or the dialog was cancelled.
+			// This sends an empty result when the last file attached nothing or the dialog was cancelled.
 			// Callers can therefore always read at least one item.
 			if (string.IsNullOrEmpty(foundAttachmentFile))
 			{
