@@ -106,7 +106,8 @@ namespace TORLATIX.App.ValvaRia.VX
                 // For "CI", the columns of the OPTIONAL_MANDATORY view get their template's own
                 // COL_Mandatory setting back.
                 var optionalMandatoryColumns = m_Template.Views.FirstOrDefault(x => x.Name == "OPTIONAL_MANDATORY")?.Columns.Select(x => getUserColumn(x));
-                SetMandatory(optionalMandatoryColumns, allColumns);
+                if (optionalMandatoryColumns != null)
+                    SetMandatory(optionalMandatoryColumns, allColumns);
             }
             return true;
         }
