@@ -715,7 +715,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     foreach (EntityObject eo in deletedObjects)
                     {
                         parameters.Record = eo;
-                        FunctionCall(this, parameters);
+                        FunctionCall?.Invoke(this, parameters);
                     }
                     // Consume SWITCH statement for Macro execution
                     Messaging.SpreadMessage(this, TORLATIX.Core.Messages.MacroManager_Execute, deletedObjects, deletedObjects[0].GetType());
