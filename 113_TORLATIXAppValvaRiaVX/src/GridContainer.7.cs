@@ -255,9 +255,9 @@ public partial class GridContainer : UserControl, IGridContainer
                                               MessageBoxIcon.Exclamation, 
                                               MessageBoxDefaultButton.Button3);
 
-        // Both No and Cancel go through this branch and discard the edits; only Yes leaves the
+        // Only No goes through this branch and discards the edits; Yes and Cancel leave the
         // grid untouched. The return value is how callers tell the three answers apart.
-        if (messageResult != DialogResult.Yes)
+        if (messageResult == DialogResult.No)
         {
             grdEdit.CancelData();
 
@@ -413,7 +413,7 @@ public partial class GridContainer : UserControl, IGridContainer
                         
                         if (curJobPOS != null && curJobPOS.V_POS_Clip2)
                         {
-                            visibleDeleteContextMenuItems = true;
+                            visibleDeleteContextMenuItems = false;
                             mediaContextMenus = true;
                         }
                         break;
