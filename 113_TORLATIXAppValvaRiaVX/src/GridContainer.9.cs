@@ -115,8 +115,11 @@ namespace TORLATIX.App.ValvaRia.VX {
             }
             if (SwitchToEdit != null)
                 SwitchToEdit.Invoke(record, out cancel);
-            if (SwitchToEditWithSender != null)
-                SwitchToEditWithSender.Invoke(this, record, out cancel);
+            bool cancelWithSender = false;
+            if (SwitchToEditWithSender != null) {
+                SwitchToEditWithSender.Invoke(this, record, out cancelWithSender);
+                cancel |= cancelWithSender;
+            }
             // Any handler that cancels restores the panel visibility captured before the switch,
             // so the view is as it was.
             if (cancel) {
@@ -202,8 +205,8 @@ namespace TORLATIX.App.ValvaRia.VX {
                     RunPluginsAfterTemplateViewBuilt(false);
                 }
             }
-            ShowOrHideRowNumbers();
             ApplyNaturalSorting();
+            ShowOrHideRowNumbers();
         }
         /// <summary>
         /// Do not apply sorting to obs tables: sect/nodobs
@@ -213,8 +216,8 @@ namespace TORLATIX.App.ValvaRia.VX {
             if (m_DataType == typeof(SECOBS) || m_DataType == typeof(NODOBS))
                 return; //observations keep the order in which they were entered
             var a_Comp = new UltraGridCellAlphanumComparatorFast(); //high performance
-            // Row selectors are turned off here; ShowOrHideRowNumbers runs first and switches them
-            // on, so after this call they stay off.
+            // Row selectors are turned off here; ShowOrHideRowNumbers runs afterwards and switches
+            // them on when row numbers are shown.
             GridList.DisplayLayout.Override.RowSelectors = Super.BoolToInfragistics(false);
             GridList.DisplayLayout.Override.RowSelectorHeaderStyle = RowSelectorHeaderStyle.SeparateElement;
             foreach (UltraGridColumn c in GridList.DisplayLayout.Bands[0].Columns) {
