@@ -370,11 +370,13 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             GridContainer gridContainerInstance = null;
             // A panel counts as the same one only if project, entity type and owning form all
-            // match. The same record type opened in another form gets its own panel. Returns null
-            // when nothing matches.
+            // match; a floating panel also matches the form that hosts its dock manager. The same
+            // record type opened in another form gets its own panel. Returns null when nothing
+            // matches.
             var instance = m_Instances.Where(item => item.WCProject.Equals(wcProject)
                                     && item.EFObjectType.Equals(efObjectType)
-                                    && item.GridContainerInstance.ParentForm.Equals(ownerForm))
+                                    && (object.Equals(item.GridContainerInstance.ParentForm, ownerForm)
+                                        || object.Equals(item.GridContainerInstance.GetParentForm(), ownerForm)))
                                     .FirstOrDefault();
             if (instance != null)
             {
