@@ -156,6 +156,10 @@ namespace TORLATIX.App.ValvaRia.VX.Helpers
                     var nodePkToCheck = section.UpstreamNodeFK;
                     var node = WCProject.CurrentProject.UserDatabase.ExecuteFunc(x => x.NODE.FirstOrDefault(n => n.OBJ_PK ==
                                                                                                                  nodePkToCheck));
+                    if (node == null)
+                    {
+                        continue;
+                    }
                     adjustZLevelOfEndNodeTrial.Section = section;
                     // When the stored start point is not a Guid, the start node is taken from the
                     // inspection direction. Direction 1 gives the upstream node and any other
