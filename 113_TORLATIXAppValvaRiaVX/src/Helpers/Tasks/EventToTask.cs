@@ -16,14 +16,17 @@ internal class EventToTask
     }
 
     private CompletionList _completions = new();
-    private CancellationTokenSource _cts;
 
     public void Cancel()
     {
         try
         {
-            // Exceptions here, such as from an already disposed source, are ignored.
-            _cts?.Cancel();
+            // Every waiter pending at this moment is completed as cancelled; exceptions are ignored.
+            lock (_completions)
+            {
+                foreach (var completion in _completions.ToArray())
+                    completion.TrySetResult(EventToTaskStatus.Cancelled);
+            }
         }
         catch
         {
@@ -51,11 +54,11 @@ internal class EventToTask
         var completion = new TaskCompletionSource<EventToTaskStatus>();
         EventToTaskStatus result;
         using (var timeoutCts = new CancellationTokenSource(timeout))
-        using (_cts = CancellationTokenSource.CreateLinkedTokenSource(timeoutCts.Token))
-        using (_cts.Token.Register(() =>
+        using (var cts = CancellationTokenSource.CreateLinkedTokenSource(timeoutCts.Token))
+        using (cts.Token.Register(() =>
                {
-                   // The timeout and Cancel both cancel the linked source, and the timeout token
-                   // tells them apart. TrySetResult keeps whichever outcome comes first.
+                   // The timeout cancels the linked source, and the timeout token confirms it;
+                   // Cancel completes waiters directly. TrySetResult keeps whichever outcome comes first.
                    completion.TrySetResult(timeoutCts.Token.IsCancellationRequested
                        ? EventToTaskStatus.Timeout
                        : EventToTaskStatus.Cancelled);
@@ -68,7 +71,6 @@ internal class EventToTask
                 _completions.Remove(completion);
         }
 
-        _cts = null;
         return result;
     }
 }
