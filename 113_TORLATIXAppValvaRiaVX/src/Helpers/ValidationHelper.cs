@@ -53,9 +53,11 @@ namespace TORLATIX.App.ValvaRia.VX.Helpers
 		{
 			if (cell.Row.ListObject is IBaseGridRowModel rowModel)
 			{
-				// This throws if the row has never been validated, because the indexer has no
-				// ContainsKey guard.
-				ShowResultsOnValidationPanel(_validationResults[rowModel.Id].Results, true, _validationResults[rowModel.Id].AssetType);
+				// Rows that have never been validated have no cached entry and are skipped.
+				if (_validationResults.ContainsKey(rowModel.Id))
+				{
+					ShowResultsOnValidationPanel(_validationResults[rowModel.Id].Results, true, _validationResults[rowModel.Id].AssetType);
+				}
 			}
 			else
 			{
@@ -187,6 +189,8 @@ namespace TORLATIX.App.ValvaRia.VX.Helpers
 			// Initialize the token source for the current session of validation.
 			_cancellationTokenSource = new CancellationTokenSource();
 
+			try
+			{
 			while (_queueOfDemandedValidations.Count > 0 && !_cancellationTokenSource.Token.IsCancellationRequested)
 			{
 				ValidationData validationWork = _queueOfDemandedValidations.Dequeue();
@@ -194,18 +198,17 @@ namespace TORLATIX.App.ValvaRia.VX.Helpers
 				// order.
 				await Task.Run(() =>
 				{
-					var results = ValidateSingleObject(validationWork, _cancellationTokenSource.Token);
-
-					if (!_cancellationTokenSource.Token.IsCancellationRequested)
-					{
-						StoreValidationResults(validationWork.ObjectToValidate, results, GetAssetType(validationWork));
-					}
+					return ValidateSingleObject(validationWork, _cancellationTokenSource.Token);
 				}, _cancellationTokenSource.Token)
 					.ContinueWith((task) =>
 					{
 						switch (task.Status)
 						{
 							case TaskStatus.RanToCompletion:
+								if (!_cancellationTokenSource.Token.IsCancellationRequested)
+								{
+									StoreValidationResults(validationWork.ObjectToValidate, task.Result, GetAssetType(validationWork));
+								}
 								// No entry exists when the work was skipped after cancellation, so
 								// the cell is left as it is.
 								if (_validationResults.ContainsKey(validationWork.ObjectToValidate))
@@ -230,11 +233,14 @@ namespace TORLATIX.App.ValvaRia.VX.Helpers
 						}
 					}, TaskScheduler.FromCurrentSynchronizationContext());
 			}
-
-			// Cancel checks for null, so after disposal a later pause is a no-op.
-			_cancellationTokenSource.Dispose();
-			_cancellationTokenSource = null;
-			_startValidationSemaphore.Release();
+			}
+			finally
+			{
+				// Cancel checks for null, so after disposal a later pause is a no-op.
+				_cancellationTokenSource.Dispose();
+				_cancellationTokenSource = null;
+				_startValidationSemaphore.Release();
+			}
 			_logger.Debug("The queue of objects for validation is empty, validation has been completed");
 		}
 
@@ -481,11 +487,13 @@ namespace TORLATIX.App.ValvaRia.VX.Helpers
 				_logger.Error($"Can not determine validation file: {validationFile}");
 				return null;
 			}
+			Definition definition;
 			try
 			{
 				// The shared definition is replaced on every call. Reuse depends on the file path
 				// and the UTC last-write time.
-				_definition = GetDefinition(validationFile);
+				definition = GetDefinition(validationFile);
+				_definition = definition;
 			}
 			catch (FileNotFoundException exception)
 			{
@@ -495,16 +503,17 @@ namespace TORLATIX.App.ValvaRia.VX.Helpers
 
 			var dbCon = WCProject.CurrentProject.UserDatabase.Connector.Connector.Connection;
 			var dbConMeta = WCProject.CurrentProject.UserDatabase.MetaDatabase.Connector.Connector.Connection;
-			return _definition.DataFromDbConnection(dbCon, validationData.IsSection, validationData.IsLateral, validationData.IsNode, validationData.InspPk, dbConMeta, validationData.IsJobPosOnly, new List<Guid>() { validationData.ObjectToValidate }, true, false, cancelToken);
+			return definition.DataFromDbConnection(dbCon, validationData.IsSection, validationData.IsLateral, validationData.IsNode, validationData.InspPk, dbConMeta, validationData.IsJobPosOnly, new List<Guid>() { validationData.ObjectToValidate }, true, false, cancelToken);
 		}
 
 		private static Definition GetDefinition(string validationFile)
 		{
 			// checks if we have the already loaded definition from the same file and the file was not modified since it was loaded last time
-			if (_definition != null && _definition.ValidationFile == validationFile && _definition.ValidationFileLastWriteDate == File.GetLastWriteTimeUtc(validationFile))
+			var loaded = _definition;
+			if (loaded != null && loaded.ValidationFile == validationFile && loaded.ValidationFileLastWriteDate == File.GetLastWriteTimeUtc(validationFile))
 			{
 				// reuse the existing definition
-				return _definition;
+				return loaded;
 			}
 			else
 			{
@@ -645,9 +654,12 @@ namespace TORLATIX.App.ValvaRia.VX.Helpers
 					}
 					// A warning line is added only when there are warnings, and it follows any
 					// error line. With neither, ret stays empty.
-					ret = string.IsNullOrEmpty(ret) && results.MainObjects[0].WarningsCount > 0
-						? $"{ret}{_warningText}: {results.MainObjects[0].WarningsCount}"
-						: $"{ret}{Environment.NewLine}{_warningText}: {results.MainObjects[0].WarningsCount}";
+					if (results.MainObjects[0].WarningsCount > 0)
+					{
+						ret = string.IsNullOrEmpty(ret)
+							? $"{_warningText}: {results.MainObjects[0].WarningsCount}"
+							: $"{ret}{Environment.NewLine}{_warningText}: {results.MainObjects[0].WarningsCount}";
+					}
 
 					return ret;
 				}
