@@ -17,8 +17,10 @@ namespace TORLATIX.App.ValvaRia.VX.Helpers
 			{
 				return "4";
 			}
-			// Reached only when the quantities match, so a previous "4" is reset to "1".
-			if ((column == nameof(jobPos.POS_Quantity2) || column == nameof(jobPos.POS_GAEBStatus)) && jobPos.POS_WorkStatus == "4")
+			// Reached when the quantities match or the second quantity is empty, so a previous "4" is reset to "1";
+			// a second quantity edited to zero is left to the check below.
+			if ((column == nameof(jobPos.POS_Quantity2) || column == nameof(jobPos.POS_GAEBStatus)) && jobPos.POS_WorkStatus == "4" &&
+				!(column == nameof(jobPos.POS_Quantity2) && jobPos.POS_Quantity2 == 0))
 			{
 				return "1";
 			}
