@@ -397,13 +397,16 @@ namespace TORLATIX.App.ValvaRia.VX
             if (char.IsNumber(e.KeyChar))
             {
                 // Digits accumulate until a button press clears the buffer. Typing 1 and then 2
-                // shows J1 and then J12. Convert.ToInt32 overflows once the typed text is larger
-                // than Int32.MaxValue.
+                // shows J1 and then J12. The typed text would overflow once it is larger
+                // than Int32.MaxValue, so a digit that would make it too large is ignored.
+                int typedCount;
+                if (!int.TryParse(m_keyPressText + e.KeyChar.ToString(), out typedCount))
+                    return;
                 m_keyPressText += e.KeyChar.ToString();
                 // The label is reset to "J0" first so the single regex always matches. Adding the
                 // typed number to 0 then sets the counter to exactly that number.
                 this.lblJointCounter.Text = "J0";
-                UpdateCounter(m_rx_singlecount, "num1", this.makeSingleCount, Convert.ToInt32(m_keyPressText));
+                UpdateCounter(m_rx_singlecount, "num1", this.makeSingleCount, typedCount);
             }
         }
 
