@@ -513,6 +513,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 Messaging.ExecutionRequested -= Messaging_ExecutionRequested;
                 Messaging.NewMessage -= Messaging_NewMessage;
                 Model.ObservationChanged -= OnObservationChanged;
+                Model.SectionDataChanged -= OnSectionDataChanged;
                 Model.BaseObjectChanged -= OnLateralChanged;
                 Model.InspectionChanged -= Measurement3DInspectionChangedHandler;
                 panelForWorkOrderPositions.WorkOrderPositionsChanged -=
@@ -1248,7 +1249,9 @@ namespace TORLATIX.App.ValvaRia.VX
             if (lateralsControl.Grid.IsMultipleActionMode())
             {
                 keysContainer.Keys = lateralsControl.Grid.GetMultipleSelected<SectionRowModel>().Select(
-                    rowModel => ((SECTION)rowModel.DataObject).OBJ_Key);
+                    rowModel => getPks == false
+                        ? ((SECTION)rowModel.DataObject).OBJ_Key
+                        : ((SECTION)rowModel.DataObject).OBJ_PK.ToString());
                 return keysContainer;
             }
 
