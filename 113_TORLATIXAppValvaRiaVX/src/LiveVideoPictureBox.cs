@@ -157,6 +157,8 @@ namespace TORLATIX.App.ValvaRia.VX
                 m_TimerMouseMove.Enabled = false;
                 if (m_MouseObject == 0)
                 {
+                    m_MoveActive = false;
+                    m_WheelActive = false;
                     return;
                 }
                 if (e.Button == MouseButtons.Left)
