@@ -39,6 +39,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.AfterInstallation
             }
 
             var settingSection = configurationDocument.Descendants("Setting").FirstOrDefault();
+            if (settingSection == null)
+            {
+                settingSection = new XElement("Setting", new XAttribute("name", "[Setting]"));
+                configurationDocument.Root.Add(settingSection);
+            }
             var szenenSettingSection = inputDocument.Descendants("Setting").FirstOrDefault();
             Dictionary<string, XElement> settingsDict = new Dictionary<string, XElement>();
             // User settings are loaded first, so an existing key keeps the user's value; shipped
@@ -52,7 +57,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.AfterInstallation
                 }
             }
 
-            foreach (var examineSetting in szenenSettingSection.Elements())
+            foreach (var examineSetting in szenenSettingSection?.Elements() ?? Enumerable.Empty<XElement>())
             {
                 string settingKey = examineSetting.Attribute("key")?.Value;
                 if (!string.IsNullOrEmpty(settingKey) && !settingsDict.ContainsKey(settingKey))
