@@ -65,8 +65,9 @@ public class CleanInspectionsHandler : IProgressBarDialogUser, IDisposable
             ProceedWithNodes(processed);
             ProgressNotification.ProgressSimple(Super.TheMainForm, 1, Translation.Msg(CLASS_NAME, "CleanInspectionsHandler_FinishedMessage", "Deletion of empty inspections has been finished"));
         }
-        catch
+        catch (Exception ex)
         {
+            TORLATIX.Core.Logs.Logger.Get<CleanInspectionsHandler>(TORLATIX.Core.Logs.VXComponent.INSPECTION).Exception(ex);
             ProgressNotification.ProgressSimple(Super.TheMainForm, 1, Translation.Msg(CLASS_NAME, "CleanInspectionsHandler_CancelledMessage", "Deletion of empty inspections has been cancelled"));
         }
     }
@@ -255,13 +256,14 @@ public class CleanInspectionsHandler : IProgressBarDialogUser, IDisposable
     }
 
     /// <summary>
-    /// Only drops the dialog reference; the dialog itself is not disposed here.
+    /// Disposes the dialog and drops the reference.
     /// </summary>
     public void Dispose()
     {
         if (!_disposed)
         {
             _disposed = true;
+            _progressBarDialog?.Dispose();
             _progressBarDialog = null;
         }
     }
