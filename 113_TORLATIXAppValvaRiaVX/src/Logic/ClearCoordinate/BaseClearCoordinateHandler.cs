@@ -74,14 +74,19 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate
         }
 
         /// <summary>
-        /// Returns empty for null or no ids, which drops the condition and widens the update.
+        /// Returns empty for null ids, which drops the condition and widens the update; no ids
+        /// give a condition that matches no rows.
         /// Example: two ids give "OBJ_PK IN ('a', 'b' )".
         /// </summary>
         protected string GetConditionFromIdsToClear(string column, List<Guid> ids)
         {
-            if(ids == null || ids.Count == 0)
+            if(ids == null)
             {
                 return string.Empty;
+            }
+            if(ids.Count == 0)
+            {
+                return "1 = 0";
             }
             StringBuilder stringBuilder = new StringBuilder(column + " IN (");
             for (int i = 0; i < ids.Count; i++)
