@@ -99,14 +99,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CleverScanBulkImport
 
         /// <summary>
         /// Sums uncompressed entry lengths under the scan folder and the matching images folder.
-        /// Matching is by prefix, so "MH1" also counts entries under "MH10".
+        /// Matching is by whole folder, so "MH1" does not count entries under "MH10".
         /// </summary>
         public string GetZipSize(ZipArchive archive, string startPath, string imagesPath)
         {
             long size = 0L;
             foreach (var ent in archive.Entries)
             {
-                if (ent.FullName.StartsWith(startPath) || ent.FullName.StartsWith(imagesPath))
+                if (ent.FullName.StartsWith(startPath + "/") || ent.FullName.StartsWith(imagesPath + "/"))
                 {
                     size += ent.Length;
                 }
