@@ -447,11 +447,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
                 validClockPositionTo,
                 message.ObservationTime);
 
-            // The observation is looked up in the list of the currently active form by key. If the
+            // The observation is looked up in the list of the node form by key. If the
             // key is not there, a new observation is created under the context inspection instead
             // of editing one.
             var observationRowModels =
-                ((IObservationObjectModel)FormBase.ActiveForm.Model).Observations;
+                ((IObservationObjectModel)CleverScanHelpers.GetNodeForm(WCProject.CurrentProject).Model).Observations;
 
             var obs = observationRowModels.FirstOrDefault(rowModel => rowModel.Id == message.ObsPk)?.DataObject as NODOBS;
 
