@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
@@ -306,11 +307,13 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
 
             try
             {
-                var process = new Process { StartInfo = startInfo };
-                process.Start();
-                // This blocks until the new process's message loop is idle. It can throw if the
-                // process has no GUI.
-                process.WaitForInputIdle();
+                using (var process = new Process { StartInfo = startInfo })
+                {
+                    process.Start();
+                    // This blocks until the new process's message loop is idle. It can throw if the
+                    // process has no GUI.
+                    process.WaitForInputIdle();
+                }
             }
             catch (Exception e)
             {
@@ -322,7 +325,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
 
                 // Codes 740 and 1471 are reported when the executable requires elevation. The user
                 // is warned, and the start still returns Error.
-                int kernelError = Marshal.GetLastWin32Error();
+                int kernelError = (e as Win32Exception)?.NativeErrorCode ?? Marshal.GetLastWin32Error();
 
                 switch (kernelError)
                 {
