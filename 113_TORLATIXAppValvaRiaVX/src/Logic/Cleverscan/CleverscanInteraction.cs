@@ -267,7 +267,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
         private static CleverScanScanInfo? GetScanInfoFromZip(string x3dFilePath)
         {
             CleverScanScanInfo? scanInfo = null;
-            using (FileStream zipToOpen = new FileStream(x3dFilePath, FileMode.Open))
+            using (FileStream zipToOpen = new FileStream(x3dFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 using (ZipArchive archive = new ZipArchive(zipToOpen, ZipArchiveMode.Read))
                 {
