@@ -106,9 +106,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             {
                 WCProject.CurrentProject.UserDatabase.ExecuteAction(dbContext =>
                 {
-                    // Unlike create and update, the lookup here is not limited to the inspected
-                    // node.
+                    // As in create and update, a part of another node is rejected.
                     var nodePart = dbContext.NODPART.FirstOrDefault(np => np.NOP_Deleted == null && np.NOP_PK == message.PartPk);
+                    if (nodePart != null && nodePart.NOP_Node_FK != context.Inspection.INS_Node_FK)
+                        throw new Exception($"Part with id = {message.PartPk} does not belong to the inspected node");
                     if (nodePart != null)
                     {
                         dbContext.NODPART.DeleteObject(nodePart);
@@ -229,7 +230,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
                         // Fields with a value list are sent as "ENU" with the underlying type kept
                         // as well. A field whose type cannot be mapped is dropped even if it has a
                         // value list.
-                        var realType = enumAttributes != null ? "ENU" : dataType;
+                        var realType = enumAttributes != null && dataType != null ? "ENU" : dataType;
                         if (realType != null)
                         {
                             nodePartProperties.Add(new NodePartPropertyInfo(column.BoundProperty.PropertyName, realType, dataType, label,
