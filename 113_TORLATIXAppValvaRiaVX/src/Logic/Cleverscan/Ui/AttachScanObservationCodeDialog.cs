@@ -20,6 +20,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Ui
 		private readonly IReadOnlyList<OpCode> _opCodes;
 		private IContainer components;
 		private ListView lstCodes;
+		private bool _okClicked;
 
 		public AttachScanObservationCodeDialog(IReadOnlyList<OpCode> opCodes)
 		{
@@ -96,6 +97,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Ui
 
 		private void OkClicked(object sender, EventArgs e)
 		{
+			_okClicked = true;
 			Close();
 		}
 
@@ -103,6 +105,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Ui
 
 		protected override void OnClosed(EventArgs e)
 		{
+			if (!_okClicked)
+				SelectedCode = null;
 			base.OnClosed(e);
 			UnsubscribeFromEvents();
 		}
