@@ -95,7 +95,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
         public void LoadCoordinateSystems(List<TGIS_CSAbstract> tGIS_CSCoordinateSystems, bool countrySpecificList = false)
         {
             if (countrySpecificList)
-                projectedSystemRadioButton.Text = Translation.Txt(CLASS_NAME, "ChangeCoordianteSystemDialogProjectedSystemRadioButton", "Closest matching system");
+                projectedSystemRadioButton.Text = Translation.Txt(CLASS_NAME, "ChangeCoordianteSystemDialogClosestMatchingSystemRadioButton", "Closest matching system");
             _coordinateSystems = tGIS_CSCoordinateSystems;
         }
 
