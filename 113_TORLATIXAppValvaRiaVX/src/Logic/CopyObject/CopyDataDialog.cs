@@ -121,6 +121,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CopyObject
             chbObservations.Checked = Options.SelectedData.HasFlag(CopyDataType.Observations);
             chbNodePart.Checked = Options.SelectedData.HasFlag(CopyDataType.NodePart);
             chbNodeEntry.Checked = Options.SelectedData.HasFlag(CopyDataType.NodeEntry);
+            Checkbox_CheckedChanged(this, EventArgs.Empty);
         }
 
         private void Radio_CheckedChanged(object sender, EventArgs e)
