@@ -25,7 +25,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CopyObject
         /// Inspection fields that must keep the target's own identity, owner, timing and
         /// bookkeeping values; compared case-insensitively against property names.
         /// </summary>
-        private readonly string[] _excludedInsp = new string[] { "INS_PK", "INS_Node_FK", "INS_StartDate", "INS_StartTime", "INS_Shape_WKT", "INS_TimeStamp", "INS_Deleted", "INS_SortOrder", "INS_SysData" };
+        private readonly string[] _excludedInsp = new string[] { "INS_PK", "INS_Node_FK", "INS_Section_FK", "INS_StartDate", "INS_StartTime", "INS_Shape_WKT", "INS_TimeStamp", "INS_Deleted", "INS_SortOrder", "INS_SysData" };
 
         public CopyDataHandler(CopyOptions copyOptions)
         {
@@ -367,8 +367,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CopyObject
                     "OBS_LateralSection_REF",
                 });
 
-                // Copied observations are renumbered 1, 2, 3… in the order the query returns them,
-                // not the source's sort order.
+                // Copied observations are renumbered 1, 2, 3… following the source's sort order,
+                // rather than keeping the source's sort order values.
                 targetObservation.SetValue("OBS_SortOrder", ++sortOrder);
             }
         }
@@ -378,10 +378,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CopyObject
             switch (sourceInspection)
             {
                 case NODINSP nodInsp:
-                    return _context.NODOBS.Where(obs => obs.OBS_Inspection_FK == nodInsp.INS_PK && obs.OBS_Deleted == null);
+                    return _context.NODOBS.Where(obs => obs.OBS_Inspection_FK == nodInsp.INS_PK && obs.OBS_Deleted == null).OrderBy(obs => obs.OBS_SortOrder);
 
                 case SECINSP secInsp:
-                    return _context.SECOBS.Where(obs => obs.OBS_Inspection_FK == secInsp.INS_PK && obs.OBS_Deleted == null);
+                    return _context.SECOBS.Where(obs => obs.OBS_Inspection_FK == secInsp.INS_PK && obs.OBS_Deleted == null).OrderBy(obs => obs.OBS_SortOrder);
             }
 
             // Unknown inspection types yield no observations, so the loop simply does nothing.
