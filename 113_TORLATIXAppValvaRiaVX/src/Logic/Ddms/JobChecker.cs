@@ -61,7 +61,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ddms
                 // This reaches the user only when a prompt was cancelled. _updatedCount still
                 // includes the batches already written, because each chunk is executed
                 // immediately.
-                VXMessageBox.Show(Translation.Txt(CLASS_NAME, "JobChecker_NAssetsUpdated",
+                VXMessageBox.Show(Translation.Txt(CLASS_NAME, "JobChecker_AbortedNAssetsUpdated",
                     "Operation aborted. \n{0} assets updated before abort.", _updatedCount));
             }
 
@@ -138,12 +138,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ddms
                     continue;
                 }
 
-                // A parent lateral supplies a job only if it was resolved earlier in this loop.
+                // A parent lateral still needing an update supplies a job only if it was resolved earlier in this loop.
                 // The dictionary order decides that, so a child seen before its parent misses the
                 // parent's job.
                 if (section.ParentId != Guid.Empty &&
                     (_sections.TryGetValue(section.ParentId, out Section parentAsset) || _laterals.TryGetValue(section.ParentId, out parentAsset))
-                     && parentAsset.JobToSet != Guid.Empty)
+                     && parentAsset.ResolvedJobId != Guid.Empty)
                 {
                     section.JobToSet = parentAsset.ResolvedJobId;
                     continue;
@@ -365,11 +365,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ddms
                             sectionsToUpdateInspectionsJobRef.Count);
                         break;
                     case "LAT":
-                        message = Translation.Txt(CLASS_NAME, "AutoUpdateNodeJobs", "{0} lateral jobs found for auto update",
+                        message = Translation.Txt(CLASS_NAME, "AutoUpdateLateralJobs", "{0} lateral jobs found for auto update",
                             sectionsToUpdateInspectionsJobRef.Count);
                         break;
                     default:
-                        message = Translation.Txt(CLASS_NAME, "AutoUpdateNodeJobs", "{0} section jobs found for auto update",
+                        message = Translation.Txt(CLASS_NAME, "AutoUpdateSectionJobs", "{0} section jobs found for auto update",
                             sectionsToUpdateInspectionsJobRef.Count);
                         break;
                 }
