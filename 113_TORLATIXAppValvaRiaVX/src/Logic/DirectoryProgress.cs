@@ -28,9 +28,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
             if (m_progress is not null)
             {
-                // A value that reaches the full size ends the progress and detaches it, so later
+                // A running total that reaches the full size ends the progress and detaches it, so later
                 // calls do nothing.
-                if (transferred >= m_maxSizeDirectory)
+                if (m_transferredDirectory + transferred >= m_maxSizeDirectory)
                 {
                     m_progress.ProgressEnd();
                     m_progress = null;
