@@ -22,7 +22,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ExcelGenerator
         {
             object value = row.GetCellValue(summarySettings.SourceColumn);
             // DBNull, null or an empty string is not counted. Whitespace counts, so " " adds 1.
-            if(value is DBNull || string.IsNullOrEmpty(value.ToString()))
+            if(value == null || value is DBNull || string.IsNullOrEmpty(value.ToString()))
             {
                 return;
             }
