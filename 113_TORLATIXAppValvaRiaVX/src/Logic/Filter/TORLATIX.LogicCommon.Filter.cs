@@ -214,8 +214,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                             else
                             {
                                 // No usable GUID means IN can match nothing, so a constant false
-                                // is emitted. No logic operator is appended after it.
-                                sb.Append(@"( 1==2 )");
+                                // is emitted. The logic operator is appended after it.
+                                sb.Append(@"( 1==2 ) " + condition.LogicOperatorLinq + @" ");
                             }
                         }
                         else if (condition.Operator == NOT_IN)
@@ -237,8 +237,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                             else
                             {
                                 // No usable GUID means NOT IN excludes nothing, so a constant true
-                                // is emitted. No logic operator is appended after it.
-                                sb.Append(@"( 1==1 )");
+                                // is emitted. The logic operator is appended after it.
+                                sb.Append(@"( 1==1 ) " + condition.LogicOperatorLinq + @" ");
                             }
                         }
                         else
@@ -278,11 +278,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                                 }
                                 else if(condition.Operator == LIKE)
                                 {
-                                    sb.Append(" 1 == 1 ");
+                                    sb.Append(" 1 == 1 " + condition.LogicOperatorLinq + @" ");
                                 }
                                 else if (condition.Operator == NOT_LIKE)
                                 {
-                                    sb.Append(" 0 == 1 ");
+                                    sb.Append(" 0 == 1 " + condition.LogicOperatorLinq + @" ");
                                 }
                             }
                             else if (condition.Operator == NOT_LIKE)
@@ -460,7 +460,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                     string jobInvoice = ConditionToQueryString(condition, "jobinvoice");
                     jobInvoice = jobInvoice.Replace(".V_POS_InvoiceName", ".JI_Key");
                     queryJobInvoice.Append(jobInvoice);
-                    query.Append("queryJobInvoice.Contains(" + tableNameAs + ".POS_PK)");
+                    query.Append("queryJobInvoice.Contains(" + tableNameAs + ".POS_PK) " + condition.LogicOperatorLinq + " ");
                     return true;
                 default:
                     return false;
