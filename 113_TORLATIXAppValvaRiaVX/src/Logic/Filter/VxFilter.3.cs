@@ -331,7 +331,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             // AppendCondition.
             var conditions = filterEmptyValues
                 ? queryData.Conditions
-                : queryData.Conditions.Where(f => !string.IsNullOrEmpty(f.Value)).ToList();
+                : queryData.Conditions.Where(f => f.ReturnNoResults || !string.IsNullOrEmpty(f.Value)).ToList();
 
             var conditionsCount = conditions.Count;
 
@@ -475,8 +475,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                         break;
                     }
                     // The value is reduced to an ISO date and the column is cut to its day in each
-                    // dialect, so a date matches every time on that day. SQLite is the exception:
-                    // it compares the column, formatted to minutes, with the raw value text.
+                    // dialect, so a date matches every time on that day.
                     dateValue = ParseDateTime(condition.Value).ToStringISODate();
                     if (GetDatabaseType() == DatabaseType.ORACLE)
                     {
@@ -485,8 +484,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                     }
                     else if (GetDatabaseType() == DatabaseType.SQLITE)
                     {
-                        query.AppendFormat("strftime(\"%Y-%m-%d %H:%M\", {0}.\"{1}\") {2} '{3}' {4} ", condTable, condition.Column,
-                            condition.Operator, EscapeSqlText(condition.Value), condition.LogicOperator);
+                        query.AppendFormat("strftime(\"%Y-%m-%d\", {0}.\"{1}\") {2} '{3}' {4} ", condTable, condition.Column,
+                            condition.Operator, dateValue, condition.LogicOperator);
                     }
                     else
                     {
@@ -516,10 +515,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                     if (string.IsNullOrEmpty(condition.Value))
                     {
                         // An empty text value with "=" matches NULL or ''. For other operators the
-                        // clause is "IS NOT NULL OR col <> ''", so only NULL with an empty string
-                        // is left out.
+                        // clause is "IS NOT NULL AND col <> ''", so both NULL and an empty string
+                        // are left out.
                         string operatorNot = (condition.Operator == "=") ? "" : "NOT";
-                        query.AppendFormat(" ({0}.\"{1}\" IS {4} NULL OR {0}.\"{1}\" {3} '') {2} ", condTable, condition.Column, condition.LogicOperator, condition.Operator, operatorNot);
+                        string operatorJoin = (condition.Operator == "=") ? "OR" : "AND";
+                        query.AppendFormat(" ({0}.\"{1}\" IS {4} NULL {5} {0}.\"{1}\" {3} '') {2} ", condTable, condition.Column, condition.LogicOperator, condition.Operator, operatorNot, operatorJoin);
                         break;
                     }
 
