@@ -76,11 +76,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             }
             else if (condition.Operator == IS_EMPTY)
             {
-                queryStr = $"SELECT {primaryKey} FROM {tableName} WHERE {condition.Column} IS NULL OR \"{condition.Column}\" = ''";
+                queryStr = $"SELECT {primaryKey} FROM {tableName} WHERE \"{condition.Column}\" IS NULL OR \"{condition.Column}\" = ''";
             }
             else if (condition.Operator == IS_NOT_EMPTY)
             {
-                queryStr = $"SELECT {primaryKey} FROM {tableName} WHERE {condition.Column} IS NOT NULL AND \"{condition.Column}\" <> ''";
+                queryStr = $"SELECT {primaryKey} FROM {tableName} WHERE \"{condition.Column}\" IS NOT NULL AND \"{condition.Column}\" <> ''";
             }
 
             List<string> list;
