@@ -252,17 +252,19 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                 queryBuilder.Append(" where ");
                 queryBuilder.Append(queryConditionBuilder);
             }
-            if (sortings.Count > 0)
+            var knownTables = relationsChanged.Select(r => r.ChildQueryName.ToLowerInvariant()).Concat(new[] { rootTable.ToLowerInvariant() }).ToList();
+            var usableSortings = sortings.Where(s => s.TableName != null && knownTables.Contains(s.TableName.ToLowerInvariant())).ToList();
+            if (usableSortings.Count > 0)
             {
                 queryBuilder.Append(" orderby ");
                 // Sort items are emitted in list order, so the first item is the primary sort key.
                 // OrderType is inserted verbatim, for example "descending".
-                List<string> orderings = sortings.Select(sortItem => $"{sortItem.TableName.ToLowerInvariant()}.{sortItem.Column} {sortItem.OrderType}").ToList();
+                List<string> orderings = usableSortings.Select(sortItem => $"{sortItem.TableName.ToLowerInvariant()}.{sortItem.Column} {sortItem.OrderType}").ToList();
                 queryBuilder.Append(String.Join(", ", orderings));
             }
-            // The sort query always selects the root entity. The closing parenthesis matches the
-            // "(from" opened above.
-            queryBuilder.AppendFormat($" select {rootTable.ToLowerInvariant()})");
+            // The sort query selects the requested entity when one is given, otherwise the root.
+            // The closing parenthesis matches the "(from" opened above.
+            queryBuilder.AppendFormat($" select {(String.IsNullOrWhiteSpace(selectTable) ? rootTable : selectTable).ToLowerInvariant()})");
             return queryBuilder.ToString();
         }
 
