@@ -58,16 +58,19 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter {
 							where secinsp.INS_Deleted == null && section.OBJ_Type != LATERAL
 							select secinsp, string.Empty);
 
+						res.SectionInspectionQuery.SetContainCondition("INS_Section_FK", new List<Guid>(res.SectionQuery.ExecuteKeyQuery()));
+
 						// Prepare lateral query and append predicate filtering by node network relationship. 
 						res.LateralQuery = PrepareNodeSectionQuery(nodeKeys, false);
 
-						// Unlike the section and node views, this query gets no key restriction,
-						// so it returns every non-deleted lateral inspection.
+						// Like the section and node views, this query is restricted to the keys
+						// of the laterals connected to the filtered nodes.
 						res.LateralInspectionQuery = new VxFilterQuery<SECINSP>(from secinsp in userEntities.SECINSP
 							join section in userEntities.SECTION
 							on secinsp.INS_Section_FK equals section.OBJ_PK
 							where secinsp.INS_Deleted == null && section.OBJ_Type == LATERAL
 							select secinsp, string.Empty);
+						res.LateralInspectionQuery.SetContainCondition("INS_Section_FK", new List<Guid>(res.LateralQuery.ExecuteKeyQuery()));
 						break;
 					case SewerItemType.Section: {
 						// Prepare section query and execute it to get all keys.
