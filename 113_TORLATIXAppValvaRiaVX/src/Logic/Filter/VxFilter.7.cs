@@ -81,7 +81,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                     // The first filter that defines a job position query wins; the node filter is
                     // only consulted when the section filter gave none. This line runs even when
                     // only a connected filter is active, so SectionFilter may be null here.
-                    jobPositionFilter = jobPositionFilter ?? filterQueryDefinitions.SectionFilter.GetJobPosQueryDefinition();
+                    jobPositionFilter = jobPositionFilter ?? filterQueryDefinitions.SectionFilter?.GetJobPosQueryDefinition();
                 }
 
                 // === LATERAL
@@ -102,7 +102,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 
                     // Same rule as for sections: the node filter supplies the job position query
                     // only if the section filter did not.
-                    jobPositionFilter = jobPositionFilter ?? filterQueryDefinitions.NodeFilter.GetJobPosQueryDefinition();
+                    jobPositionFilter = jobPositionFilter ?? filterQueryDefinitions.NodeFilter?.GetJobPosQueryDefinition();
                 }
 
                 // Any of the three main queries still null means that item type had neither
