@@ -38,6 +38,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 
                             result.NodeQuery = nodeQuery;
                             result.SectionQuery = PrepareNodeSectionQuery(nodeIds, true);
+                            var sectionIds = result.SectionQuery.ExecuteKeyQuery();
 
                             // Get sections and laterals for the nodes
                             result.SectionInspectionQuery = new VxFilterQuery<SECINSP>(
@@ -46,16 +47,17 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                                 secinsp => secinsp.INS_Section_FK,
                                 section => section.OBJ_PK,
                                 (secinsp, section) => new { secinsp, section })
-                                .Where(ns => ns.secinsp.INS_Deleted == null && ns.section.OBJ_Type == SECTION) // Deleted inspections filter
+                                .Where(ns => ns.secinsp.INS_Deleted == null && ns.section.OBJ_Type == SECTION && sectionIds.Contains(ns.section.OBJ_PK)) // Deleted inspections filter
                                 .Select(ns => ns.secinsp));
                             result.LateralQuery = PrepareNodeSectionQuery(nodeIds, false);
+                            var lateralIds = result.LateralQuery.ExecuteKeyQuery();
                             result.LateralInspectionQuery = new VxFilterQuery<SECINSP>(
                                 userEntities.SECINSP.Join(
                                 userEntities.SECTION,
                                 secinsp => secinsp.INS_Section_FK,
                                 section => section.OBJ_PK,
                                 (secinsp, section) => new { secinsp, section })
-                                .Where(ns => ns.secinsp.INS_Deleted == null && ns.section.OBJ_Type == LATERAL) // Deleted inspections filter
+                                .Where(ns => ns.secinsp.INS_Deleted == null && ns.section.OBJ_Type == LATERAL && lateralIds.Contains(ns.section.OBJ_PK)) // Deleted inspections filter
                                 .Select(ns => ns.secinsp));
 
                             break;
@@ -70,13 +72,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                                 userEntities.SECINSP.Where(x => secIds.Contains(x.INS_Section_FK) && x.INS_Deleted == null)); // Deleted inspections filter
                             result.SectionQuery = sectionQuery;
                             result.LateralQuery = PrepareSectionLateralQuery(secIds);
+                            var lateralIds = result.LateralQuery.ExecuteKeyQuery();
                             result.LateralInspectionQuery = new VxFilterQuery<SECINSP>(
                                 userEntities.SECINSP.Join(
                                 userEntities.SECTION,
                                 secinsp => secinsp.INS_Section_FK,
                                 section => section.OBJ_PK,
                                 (secinsp, section) => new { secinsp, section })
-                                .Where(ns => ns.secinsp.INS_Deleted == null && ns.section.OBJ_Type == LATERAL) // Deleted inspections filter
+                                .Where(ns => ns.secinsp.INS_Deleted == null && ns.section.OBJ_Type == LATERAL && lateralIds.Contains(ns.section.OBJ_PK)) // Deleted inspections filter
                                 .Select(ns => ns.secinsp));
 
                             var secAndLatIds = new List<Guid>(secIds);
@@ -90,7 +93,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                                 nodeInsp => nodeInsp.INS_Node_FK,
                                 node => node.OBJ_PK,
                                 (nodeInsp, node) => new { nodeInsp, node })
-                                .Where(ns => ns.nodeInsp.INS_Deleted == null) // Deleted inspections filter
+                                .Where(ns => ns.nodeInsp.INS_Deleted == null && nodeIds.Contains(ns.node.OBJ_PK)) // Deleted inspections filter
                                 .Select(ns => ns.nodeInsp));
                             break;
                         }
@@ -113,7 +116,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                                 secinsp => secinsp.INS_Section_FK,
                                 section => section.OBJ_PK,
                                 (secinsp, section) => new { secinsp, section })
-                                .Where(ns => ns.secinsp.INS_Deleted == null && ns.section.OBJ_Type == SECTION) // Deleted inspections filter
+                                .Where(ns => ns.secinsp.INS_Deleted == null && ns.section.OBJ_Type == SECTION && secIds.Contains(ns.section.OBJ_PK)) // Deleted inspections filter
                                 .Select(ns => ns.secinsp));
 
                             var bothNodeIds = new List<Guid>(latIds);
@@ -127,7 +130,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                                 nodeInsp => nodeInsp.INS_Node_FK,
                                 node => node.OBJ_PK,
                                 (nodeInsp, node) => new { nodeInsp, node })
-                                .Where(ns => ns.nodeInsp.INS_Deleted == null) // Deleted inspections filter
+                                .Where(ns => ns.nodeInsp.INS_Deleted == null && nodeIds.Contains(ns.node.OBJ_PK)) // Deleted inspections filter
                                 .Select(ns => ns.nodeInsp));
                             break;
                         }
