@@ -230,13 +230,13 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                     dataValueList.Add(dataValueStr);
                 }
 
-                // A display text seen before marks the list duplicate, and the item adds no second
-                // entry. Example: items (1,"Pipe"), (1,"Pipe joint") keep only "Pipe joint"; items
-                // (1,"A"), (1,"B") make it invalid.
+                // A display text seen before marks the list duplicate, and the item still adds its
+                // entry so the text stays paired with its data value. Example: items (1,"Pipe"),
+                // (1,"Pipe joint") keep only "Pipe joint"; items (1,"A"), (1,"B") make it invalid.
                 if (displayTextList.Contains(displayText))
                 {
                     duplicate = true;
-                    continue;
+                    displayTextList.Add(displayText);
                 }
                 else
                 {
@@ -263,9 +263,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             }
             else
             {
-                // Without a conflict, every data value added before the invalid flag was set got a
-                // matching display text in the same step. A duplicate display text skips that add,
-                // though, so the two lists can differ in length here.
+                // Without a conflict, every data value added got a matching display text in the
+                // same step, so the two lists have the same length here.
                 for (int i = 0; i < dataValueList.Count; i++)
                 {
                     values.Add(dataValueList[i], displayTextList[i]);
