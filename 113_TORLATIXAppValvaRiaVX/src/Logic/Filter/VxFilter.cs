@@ -121,13 +121,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                 if (File.Exists(pUserSettings))
                 {
                     var serializer = new XmlSerializer(typeof(VXFilterConfiguration));
-                    var reader = new StreamReader(pUserSettings);
-                    var fileContents = (VXFilterConfiguration)serializer.Deserialize(reader);
-                    reader.Close();
+                    VXFilterConfiguration fileContents;
+                    using (var reader = new StreamReader(pUserSettings))
+                    {
+                        fileContents = (VXFilterConfiguration)serializer.Deserialize(reader);
+                    }
 
-                    // This throws if the user file has no query list, since AddRange rejects a
-                    // null collection.
-                    Queries.AddRange(fileContents.VXQueryDefinitions);
+                    // A user file without a query list adds nothing.
+                    Queries.AddRange(fileContents.VXQueryDefinitions ?? new List<VXFilterQueryDefinition>());
                 }
 
                 foreach (var vxFilterQueryDefinition in Queries)
@@ -655,10 +656,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                 // Walks backwards so RemoveAt does not shift indexes that are still to be visited.
                 for (int i = conditions.Count - 1; i >= 0; i--)
                 {
-                    // Matches on Column only. A reference empty condition whose
-                    // EmptyConditionColumn equals this column but whose Column differs stays in
-                    // the list.
-                    if (conditions[i].Column == column)
+                    // A reference empty condition matches on its EmptyConditionColumn, any other
+                    // condition on its Column.
+                    if ((conditions[i].IsReferenceEmptyCondition ? conditions[i].EmptyConditionColumn : conditions[i].Column) == column)
                     {
                         conditions.RemoveAt(i);
                     }
