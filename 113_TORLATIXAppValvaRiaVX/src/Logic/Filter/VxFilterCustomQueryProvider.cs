@@ -147,6 +147,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                     Name = "IgnoreNodesWithNoObservationsAndParts",
                     Query = entity.NODINSP.Where(insp =>
                         insp.NODE.OBJ_Deleted == null
+                        && insp.INS_Deleted == null
                         &&
                         (
                             isHaddms && insp.NODE.OBJ_DataState == "1"
@@ -166,7 +167,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                    node.OBJ_Deleted == null &&
                     (isHaddms && node.OBJ_DataState == "1"
                     ||
-                    node.NODINSP.Any(t => (t.INS_Control & 1024) == 0 && (t.INS_Control & 2) > 0)
+                    node.NODINSP.Any(t => t.INS_Deleted == null && (t.INS_Control & 1024) == 0 && (t.INS_Control & 2) > 0)
                     )
                 ),
                 ConditionsString = isHaddms ? @" (EXISTS(SELECT NULL FROM NODINSP INSP WHERE ""NODE"".""OBJ_PK"" = ""INSP"".""INS_Node_FK""  AND ""INSP"".""INS_Deleted"" IS NULL AND ((""INSP"".""INS_Control"" & 1024) == 0) AND ""INSP"".""INS_Control"" & 2 > 0))  OR ""NODE"".""OBJ_DataState"" = 1 "
@@ -384,9 +385,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             // set, 2 does not.
             var query = entity.NODE.Where(t => t.OBJ_Control != null &&
                             ((t.OBJ_Control.Value & 512L) == 512L) && t.OBJ_Deleted == null);
-            // The SQL condition only requires a shape, so it selects more rows than the entity
-            // query, which also requires the 512 bit.
-            string cond = $" (NOT \"NODE\".\"OBJ_Shape_WKT\" IS NULL ) ";
+            // The SQL condition requires the 512 bit, like the entity query.
+            string cond = $" ((\"NODE\".\"OBJ_Control\" & 512) = 512 ) ";
             return new VxFilterCustomQuery()
             {
                 Type = SewerItemType.Node,
