@@ -47,7 +47,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                         "OBJ_ToNode_REF"
                     }
                 ),
-                Business.BaseObjects<Business.Section, Data.SECTION>.TABLE_NAME,
+                Business.BaseObjects<Business.Node, Data.NODE>.TABLE_NAME,
                 "OBJ_PK");
         }
 
