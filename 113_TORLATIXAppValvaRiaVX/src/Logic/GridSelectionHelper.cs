@@ -47,10 +47,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
         /// </returns>
         public static bool SelectSection(Guid secId, Guid? inspId = null, Guid? obsId = null)
         {
+            if (IsProjectLoaded == false)
+            {
+                return false;
+            }
             var form = FormBase.ActiveForm;
             // The active form is tried first. The database lookup only runs if the id is not among
-            // its loaded rows. FormBase.ActiveForm must not be null here.
-            if (form.TrySelectMainObjectWithId(secId))
+            // its loaded rows. FormBase.ActiveForm may be null here.
+            if (form?.TrySelectMainObjectWithId(secId) == true)
             {
                 return true;
             }
