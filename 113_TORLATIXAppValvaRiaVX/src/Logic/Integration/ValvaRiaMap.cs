@@ -57,8 +57,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
                 {
                     // Declining a new instance brings the running map to the foreground instead.
                     ActivateValvaRiaMap(valvaRiaMapProcess);
+                    valvaRiaMapProcess.Dispose();
                     return;
                 }
+                valvaRiaMapProcess.Dispose();
             }
 
             if (!File.Exists(TORLATIXCommon.Application.Environment.PeldeVexFullPath))
@@ -78,11 +80,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
             else
                 args.Add("/key:" + Net.Net.VXKeyId);
 
-            args.Add("/user " + Super.TheMainForm.LoggedUserName);
+            args.Add("/user \"" + Super.TheMainForm.LoggedUserName + "\"");
             args.Add($"/mq localhost {TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQHandler.MQPort}" );
             string param = string.Join(" ", args);
             
-            Process.Start(TORLATIXCommon.Application.Environment.PeldeVexFullPath, param);
+            Process.Start(TORLATIXCommon.Application.Environment.PeldeVexFullPath, param)?.Dispose();
             // The one-second pause keeps the loading box visible while the map process starts. The
             // UI thread is blocked during that pause.
             System.Threading.Thread.Sleep(1000);
@@ -92,7 +94,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
 
         private static Process GetValvaRiaMapProcess()
         {
-            return Process.GetProcessesByName("PeldeVex").FirstOrDefault();
+            var processes = Process.GetProcessesByName("PeldeVex");
+            foreach (var p in processes.Skip(1))
+                p.Dispose();
+            return processes.FirstOrDefault();
         }
 
         private static void ActivateValvaRiaMap(Process mapApplicationProcess)
