@@ -31,8 +31,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
         private static ILogger _logger = Logger.Get<ValvaRiaMerger>(VXComponent.Job);
         
         /// <summary>
-        /// Nothing in this class increments this counter, so the "already running" question is
-        /// asked only if other code raises it above zero.
+        /// Counts merger instances started and not yet reported finished; the "already running"
+        /// question is asked while it is above zero.
         /// </summary>
         private static int _instanceCounter = 0;
         
@@ -71,6 +71,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
             // Messages from the merger arrive in HandleExtenalAppMessage, and every one except a
             // completion message is ignored there.
             ExternalApplicationProxy.Initalize(applicationPath, port, HandleExtenalAppMessage);
+            Interlocked.Increment(ref _instanceCounter);
         }
 
         #region External application events handlng
@@ -86,6 +87,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
             {
                 return;
             }
+
+            Interlocked.Decrement(ref _instanceCounter);
 
             // Skip(1) drops the "MERGER_FINISHED" tag, so index 0 holds the database type.
             var mergerResultParameters = msg.Split(';').Skip(1).ToArray();
