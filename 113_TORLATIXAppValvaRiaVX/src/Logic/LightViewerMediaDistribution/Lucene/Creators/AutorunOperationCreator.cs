@@ -78,9 +78,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Cre
             var distributionFaviconPath = Path.Combine(
                 m_context.DistributionPath, FaviconFileName);
 
-            // File.Copy without overwrite throws when the target already exists, so a second run
-            // into the same folder fails here.
-            File.Copy(faviconPath, distributionFaviconPath);
+            // File.Copy with overwrite replaces an existing target, so a second run into the same
+            // folder succeeds here.
+            File.Copy(faviconPath, distributionFaviconPath, true);
 
             return File.Exists(distributionFaviconPath);
         }
@@ -98,7 +98,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Cre
             var autorunApplicationPath = Path.Combine(
                 m_context.DistributionPath, LightViewerFileName);
 
-            File.Copy(valvariaApplicationPath, autorunApplicationPath);
+            File.Copy(valvariaApplicationPath, autorunApplicationPath, true);
 
             return File.Exists(autorunApplicationPath);
         }
