@@ -1132,8 +1132,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             // 1 - project guid
             // 2 - MQ frame commands destination. I.e. what is the component
             //     that this command is intended for
-            if (!Guid.TryParse(cmdSplit[0], out Guid projectGuid) && cmdSplit.Length < 2)
+            if (cmdSplit.Length < 2)
                 return;
+            Guid.TryParse(cmdSplit[0], out Guid projectGuid);
 
             string frame = cmdSplit[1];
 
@@ -1363,7 +1364,13 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 							{
 								FileInfo fileInfo = new FileInfo(dialog.FileName);
 								fileContainer = $"{m_projectPrefix}/Misc/Docu/{fileInfo.Name}";
-								try { File.Copy(dialog.FileName, ExpandFilePath(fileContainer)); } catch (Exception) { ; }
+								try { File.Copy(dialog.FileName, ExpandFilePath(fileContainer)); }
+								catch (Exception ex)
+								{
+									_logger.Exception(ex, "openFileDialog");
+									if (!File.Exists(ExpandFilePath(fileContainer)))
+										fileContainer = dialog.FileName;
+								}
 							}
 							SendMessage(identity, header, ExpandFilePath(fileContainer));
 						}
@@ -1952,7 +1959,19 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             if (_sendVisibleSectionsTasks.Count > 0)
             {
                 _sendVisbleSectionsCancelationTokenSource.Cancel();
-                Task.WaitAll(_sendVisibleSectionsTasks.Values.ToArray());
+                try
+                {
+                    Task.WaitAll(_sendVisibleSectionsTasks.Values.ToArray());
+                }
+                catch (AggregateException)
+                {
+                    // cancelled tasks are expected here
+                }
+
+                foreach (var entry in _sendVisibleSectionsTasks.Where(t => t.Value.IsCompleted).ToList())
+                {
+                    _sendVisibleSectionsTasks.TryRemove(entry.Key, out _);
+                }
             }
 
             _sendVisbleSectionsCancelationTokenSource?.Cancel();
