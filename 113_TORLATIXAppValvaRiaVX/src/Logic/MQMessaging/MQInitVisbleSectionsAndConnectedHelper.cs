@@ -42,8 +42,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             foreach (var mqEntity in ReadSectionInspections(sectionsIds, context, secStatColumns))
                 yield return mqEntity;
 
-            // Receives the section id set, not the node ids, as its node-id argument.
-            foreach (var mqEntity in ReadNodeInspections(sectionsIds, context))
+            // Receives the node id set as its node-id argument.
+            foreach (var mqEntity in ReadNodeInspections(nodeIds, context))
                 yield return mqEntity;
         }
 
