@@ -113,6 +113,13 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             // seconds sit before the decimal point.
             observation.Data.OBS_SysData = decimal.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfffffff")) / 10000000;
 
+            // Validation runs before the row is attached and queued for update or insert; on
+            // failure nothing is queued or committed and the action returns an error.
+            if (!Super.Validate_NEW_SECOBS(inspection, observation.Data))
+            {
+                return HandlerActionResult.Error;
+            }
+
             if (addIntractionForCliRow)
             {
                 database.Update(observation);
@@ -123,13 +130,6 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
                 inspection.SECOBS.Add(observation.Data);
                 // insert a new row
                 database.Insert(observation);
-            }
-
-            // Validation runs after the row is queued for update or insert; on failure nothing is
-            // committed and the action returns an error.
-            if (!Super.Validate_NEW_SECOBS(inspection, observation.Data))
-            {
-                return HandlerActionResult.Error;
             }
 
             database.Commit(true, false);
