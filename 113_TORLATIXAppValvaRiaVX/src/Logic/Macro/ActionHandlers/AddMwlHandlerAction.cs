@@ -31,10 +31,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
                 showPrompt = true;
 
             }
-            // This runs for "ask" too, which fails to parse, so the notification also appears in
-            // prompt mode and m_value stays 0. Any other unparsable value also leaves 0, which is
-            // then written as "0".
-            if (!int.TryParse(value, out m_value))
+            // This is skipped in prompt mode, where m_value stays 0. Any other unparsable value
+            // also leaves 0, which is then written as "0".
+            if (!showPrompt && !int.TryParse(value, out m_value))
             {
                 ProgressNotification.ProgressSimple(this, 1, Translation.Msg(CLASS_NAME, "AddMwlHandlerAction_TryParse", "Unable read MWL remark"));
             }
@@ -49,8 +48,6 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
         {
             UserDatabase UserDB = TORLATIXCommon.Application.Environment.UserDatabase;
             FormBase activeMdiChild = m_mainForm.ActiveMdiChild as FormBase;
-            // The dialog is created on every call, even when no prompt is shown.
-            AddMwlAreaLossDialog prompt = new AddMwlAreaLossDialog();
             if (activeMdiChild == null)
                 return HandlerActionResult.Error;
 
@@ -63,10 +60,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
                 return HandlerActionResult.Error;
             }
 
-            // The dialog result is not checked, so closing the dialog still adds the observation
-            // with whatever AreaLoss holds.
-            if(showPrompt)
-                prompt.ShowDialog();
+            // The dialog is created even when no prompt is shown.
+            AddMwlAreaLossDialog prompt = new AddMwlAreaLossDialog();
+            // Closing or cancelling the dialog adds nothing and returns Error.
+            if (showPrompt && prompt.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+            {
+                prompt.Dispose();
+                return HandlerActionResult.Error;
+            }
 
 
             var opCode = activeMdiChild.CurrentCatalog.GetOpCode("MWL");
@@ -105,6 +106,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             item.Data.OBS_O1_Value = null;
             item.Data.OBS_O2_Value = null;
             item.Data.OBS_O3_Value = showPrompt ? prompt.AreaLoss : m_value.ToString();
+            prompt.Dispose();
             item.Data.OBS_JointAngle = null;
             item.Data.OBS_BendClkH = null;
             item.Data.OBS_U1_Value = null;
