@@ -64,7 +64,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             {
                 if (string.IsNullOrWhiteSpace((string)valueCell.Value))
                 {
-                    valueCell.Value = ((ValueList)actionValueList).ValueListItems.GetItem(0).ToString();
+                    valueCell.Value = ((ValueList)actionValueList).ValueListItems[0].DataValue;
                 }
                 else if (!values.Keys.Contains((string)valueCell.Value))
                 {
