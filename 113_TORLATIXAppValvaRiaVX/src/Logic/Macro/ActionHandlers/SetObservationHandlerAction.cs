@@ -82,7 +82,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             var observationObjectModel = activeMdiFormBase?.Model as IObservationObjectModel;
             // The inspection and model are read from the active MDI child, but this check uses
             // FormBase.ActiveForm, so both must be set for the action to run.
-            if (FormBase.ActiveForm == null || inspection == null || !(FormBase.ActiveForm.Model is IObservationObjectModel))
+            if (FormBase.ActiveForm == null || inspection == null || observationObjectModel == null || !(FormBase.ActiveForm.Model is IObservationObjectModel))
             {
                 return HandlerActionResult.Error;
             }
