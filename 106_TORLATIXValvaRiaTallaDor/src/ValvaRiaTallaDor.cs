@@ -353,12 +353,12 @@ namespace TORLATIX.ValvaRia.TallaDor
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.pipe_diameter.ToString());
                         break;
                     case "total_distance_ft":
-                        double.TryParse(values[i], out m_TallaDorSummary.total_distance_ft);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.total_distance_ft);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary4", "Total distance ft"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.total_distance_ft.ToString());
                         break;
                     case "total_distance_mm":
-                        double.TryParse(values[i], out m_TallaDorSummary.total_distance_mm);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.total_distance_mm);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary5", "Total distance mm"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.total_distance_mm.ToString());
                         break;
@@ -393,97 +393,97 @@ namespace TORLATIX.ValvaRia.TallaDor
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.no_large_defects.ToString());
                         break;
                     case "total_minor_lps_flow_defect_area":
-                        double.TryParse(values[i], out m_TallaDorSummary.total_minor_lps_flow_defect_area);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.total_minor_lps_flow_defect_area);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary12", "Total minor lps flow defect area"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.total_minor_lps_flow_defect_area.ToString());
                         break;
                     case "total_moderate_lps_flow_defect_area":
-                        double.TryParse(values[i], out m_TallaDorSummary.total_moderate_lps_flow_defect_area);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.total_moderate_lps_flow_defect_area);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary13", "Total moderate lps flow defect area"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.total_moderate_lps_flow_defect_area.ToString());
                         break;
                     case "total_severe_lps_flow_defect_area":
-                        double.TryParse(values[i], out m_TallaDorSummary.total_severe_lps_flow_defect_area);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.total_severe_lps_flow_defect_area);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary14", "Total severe lps flow defect area"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.total_severe_lps_flow_defect_area.ToString());
                         break;
                     case "total_lps_flow_defect_area":
-                        double.TryParse(values[i], out m_TallaDorSummary.total_lps_flow_defect_area);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.total_lps_flow_defect_area);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary15", "Total lps flow defect area"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.total_lps_flow_defect_area.ToString());
                         break;
                     case "small_defects_total_length":
-                        double.TryParse(values[i], out m_TallaDorSummary.small_defects_total_length);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.small_defects_total_length);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary16", "Small defects total length"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.small_defects_total_length.ToString());
                         break;
                     case "medium_defects_total_length":
-                        double.TryParse(values[i], out m_TallaDorSummary.medium_defects_total_length);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.medium_defects_total_length);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary17", "Medium defects total length"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.medium_defects_total_length.ToString());
                         break;
                     case "large_defects_total_length":
-                        double.TryParse(values[i], out m_TallaDorSummary.large_defects_total_length);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.large_defects_total_length);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary18", "Large defects total length"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.large_defects_total_length.ToString());
                         break;
                     case "all_defects_total_length":
-                        double.TryParse(values[i], out m_TallaDorSummary.all_defects_total_length);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.all_defects_total_length);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary19", "All defects total length"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.all_defects_total_length.ToString());
                         break;
                     case "total_small_gpm_flow_defect_area":
-                        double.TryParse(values[i], out m_TallaDorSummary.total_small_gpm_flow_defect_area);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.total_small_gpm_flow_defect_area);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary20", "Total small gpm flow defect area"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.total_small_gpm_flow_defect_area.ToString());
                         break;
                     case "total_medium_gpm_flow_defect_area":
-                        double.TryParse(values[i], out m_TallaDorSummary.total_medium_gpm_flow_defect_area);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.total_medium_gpm_flow_defect_area);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary21", "Total medium gpm flow defect area"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.total_medium_gpm_flow_defect_area.ToString());
                         break;
                     case "total_large_gpm_flow_defect_area":
-                        double.TryParse(values[i], out m_TallaDorSummary.total_large_gpm_flow_defect_area);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.total_large_gpm_flow_defect_area);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary22", "Total large gpm flow defect area"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.total_large_gpm_flow_defect_area.ToString());
                         break;
                     case "all_gpm_defects_total_area":
-                        double.TryParse(values[i], out m_TallaDorSummary.all_gpm_defects_total_area);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.all_gpm_defects_total_area);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary23", "All gpm defects total area"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.all_gpm_defects_total_area.ToString());
                         break;
                     case "total_small_gpm_flow_defect_area_percent":
-                        double.TryParse(values[i], out m_TallaDorSummary.total_small_gpm_flow_defect_area_percent);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.total_small_gpm_flow_defect_area_percent);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary24", "Total small gpm flow defect area percent"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.total_small_gpm_flow_defect_area_percent.ToString());
                         break;
                     case "total_medium_gpm_flow_defect_area_percent":
-                        double.TryParse(values[i], out m_TallaDorSummary.total_medium_gpm_flow_defect_area_percent);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.total_medium_gpm_flow_defect_area_percent);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary25", "Total medium gpm flow defect area percent"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.total_medium_gpm_flow_defect_area_percent.ToString());
                         break;
                     case "total_large_gpm_flow_defect_area_percent":
-                        double.TryParse(values[i], out m_TallaDorSummary.total_large_gpm_flow_defect_area_percent);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.total_large_gpm_flow_defect_area_percent);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary26", "Total large gpm flow defect area percent"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.total_large_gpm_flow_defect_area_percent.ToString());
                         break;
                     case "small_defects_total_length_percent":
-                        double.TryParse(values[i], out m_TallaDorSummary.small_defects_total_length_percent);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.small_defects_total_length_percent);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary27", "Small defects total length percent"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.small_defects_total_length_percent.ToString());
                         break;
                     case "medium_defects_total_length_percent":
-                        double.TryParse(values[i], out m_TallaDorSummary.medium_defects_total_length_percent);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.medium_defects_total_length_percent);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary28", "Medium defects total length percent"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.medium_defects_total_length_percent.ToString());
                         break;
                     case "large_defects_total_length_percent":
-                        double.TryParse(values[i], out m_TallaDorSummary.large_defects_total_length_percent);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.large_defects_total_length_percent);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary29", "Large defects total length percent"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.large_defects_total_length_percent.ToString());
                         break;
                     case "all_defects_total_length_percent":
-                        double.TryParse(values[i], out m_TallaDorSummary.all_defects_total_length_percent);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_TallaDorSummary.all_defects_total_length_percent);
                         m_TallaDorSummary.m_summaryInfoFields.Add(Translation.Txt(CLASS_NAME, "txtSummary30", "All defects total length percent"));
                         m_TallaDorSummary.m_summaryInfoValues.Add(m_TallaDorSummary.all_defects_total_length_percent.ToString());
                         break;
@@ -612,16 +612,16 @@ namespace TORLATIX.ValvaRia.TallaDor
                         temp_entry.scan_id = values[i];
                         break;
                     case "analysis_defect_start":
-                        double.TryParse(values[i], out temp_entry.analysis_defect_start);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_entry.analysis_defect_start);
                         break;
                     case "analysis_defect_end":
-                        double.TryParse(values[i], out temp_entry.analysis_defect_end);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_entry.analysis_defect_end);
                         break;
                     case "analysis_defect_length":
-                        double.TryParse(values[i], out temp_entry.analysis_defect_length);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_entry.analysis_defect_length);
                         break;
                     case "analysis_defect_area":
-                        double.TryParse(values[i], out temp_entry.analysis_defect_area);
+                        double.TryParse(values[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_entry.analysis_defect_area);
                         break;
                     case "analysis_defect_grade":
                         // Only the first character of the grade cell is kept.
