@@ -36,8 +36,8 @@ namespace ValvaRia.Validation.DataEntry.BRAREZA
             }
 
             // The start is matched on the code with its first character dropped, so an end "F01"
-            // pairs with any start whose code ends in "01"; the first such non-deleted start in the list wins.
-            var codStartObservation = allObs.FirstOrDefault(f => !f.OBS_Deleted.HasValue && f.IsContinuousDefectStart() && f.OBS_CD_Code1.EndsWith(secObs.OBS_CD_Code1.Substring(1)));
+            // pairs with a start "S01" but not "S101"; the first such non-deleted start in the list wins.
+            var codStartObservation = allObs.FirstOrDefault(f => !f.OBS_Deleted.HasValue && f.IsContinuousDefectStart() && f.OBS_CD_Code1?.Length == secObs.OBS_CD_Code1.Length && f.OBS_CD_Code1.EndsWith(secObs.OBS_CD_Code1.Substring(1)));
             if (codStartObservation == null)
             {
                 currentResult.Messages.Add(Translation.Txt(CLASS_NAME, "CheckContinuousDefectEnd_NoStartErrorMessage", "Continuous Defect End has no matching Continuous Defect Start"));
