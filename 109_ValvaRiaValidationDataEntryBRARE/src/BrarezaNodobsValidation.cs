@@ -31,10 +31,10 @@ namespace ValvaRia.Validation.DataEntry.BRAREZA
 
             if (cdNumber != null)
             {
-                // All observations whose continuous-defect code has the same remainder are
-                // gathered. The length check then uses the first start and first end it finds
+                // All non-deleted observations whose continuous-defect code has the same remainder
+                // are gathered. The length check then uses the first start and first end it finds
                 // among them.
-                var cds = allObservations.Where(x => x.OBS_CD_Code1?.Length == cdNumber.Length + 1 && x.OBS_CD_Code1.EndsWith(cdNumber)).ToList();
+                var cds = allObservations.Where(x => !x.OBS_Deleted.HasValue && x.OBS_CD_Code1?.Length == cdNumber.Length + 1 && x.OBS_CD_Code1.EndsWith(cdNumber)).ToList();
 
                 // A new observation with no distance is checked as being at 0.
                 BrarezaDataEntryValidation.ValidateDistanceForContinuousDefectMacp(result, newObservation, newObservation.V_OBS_Distance ?? 0m, newObservation.V_OBS_Distance ?? 0m, cds, _templateName, _projectUnitText);
