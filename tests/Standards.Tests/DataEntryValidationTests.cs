@@ -51,5 +51,21 @@ namespace Standards.Tests
             Assert.Contains(Check(abandoned, secondAbandon), m => m.Contains("already one MSA"));
             Assert.Empty(Check(new List<IObservation> { start, crack, abandon }, abandon));
         }
+
+        [Fact]
+        public void ADeletedAccessPointFartherAlongDoesNotMoveTheSurveysEnd()
+        {
+            var deleted = Obs("AMH", 50m);
+            deleted.OBS_Deleted = System.DateTime.Now;
+            var beyond = Obs("CL", 25m);
+            Assert.Single(Check(new List<IObservation> { Obs("AMH", 0m), Obs("AMH", 20m), deleted, beyond }, beyond));
+        }
+
+        [Fact]
+        public void AManholeObservationWithAnEmptyContinuousDefectCodeIsChecked()
+        {
+            var entered = new SECOBS { OBS_OpCode = "CL", OBS_CD_Code1 = "", OBS_Distance = 1m };
+            Assert.True(new BrarezaNodobsValidation("MACP", "m").Validate(null, null, new List<IObservation> { entered }, entered).IsValid);
+        }
     }
 }
