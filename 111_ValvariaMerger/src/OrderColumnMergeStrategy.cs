@@ -68,9 +68,11 @@ public class OrderColumnMergeStrategy : IMergeStrategy
         var tableModel = database.Model[_tableName];
         string query = GetDuplicatedPrimaryKeyQuery(tableModel);
         var ids = await database.Handler.QueryAsync<Guid>(database.Connection, query, token: token);
-        // Primary keys are handled concurrently on one shared connection, one task per duplicated
-        // key.
-        await Task.WhenAll(ids.Select(id => RemovePrimaryKeyDuplicates(database, tableModel, id, token)));
+        // Primary keys are handled one at a time on the shared connection.
+        foreach (var id in ids)
+        {
+            await RemovePrimaryKeyDuplicates(database, tableModel, id, token);
+        }
     }
 
     private async Task RemovePrimaryKeyDuplicates(DatabaseWrapper database, TableModel tableModel,
