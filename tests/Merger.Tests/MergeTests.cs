@@ -117,4 +117,36 @@ public class MergeTests
         Assert.Equal(typeof(ProjectSystemCoordinateValidator), refused.ValidatorType);
         Assert.Equal(new object[] { "EPSG:31467", "EPSG:25832" }, refused.ValidationEntities.Select(e => e.Context));
     }
+
+    [Fact]
+    public async Task SectionWithoutTypeIsMerged()
+    {
+        using var files = new ProjectFiles();
+        var target = files.Create("target", Guid.NewGuid(), (Guid.NewGuid(), "S1", null));
+        var source = files.Create("source", Guid.NewGuid(), (Guid.NewGuid(), "S2", "SEC"));
+        var (merger, configuration) = Configure(files, target, source, new MergerOptions { Validators = { new SectionNodeTypeValidator() } });
+
+        var merged = await merger.MergeProjectsAsync(configuration, new MergerProgress(), CancellationToken.None);
+
+        Assert.Equal(new[] { "S1", "S2" }, ProjectFiles.Query<string>(merged, "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
+    }
+
+    [Fact]
+    public async Task MostRecentFilteringMergesOnlyTheLatestInspection()
+    {
+        using var files = new ProjectFiles();
+        var target = files.Create("target", Guid.NewGuid());
+        var (s1, s2, latest) = (Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());
+        var source = files.Create("source", Guid.NewGuid(), (s1, "S1", "SEC"), (s2, "S2", "SEC"));
+        const string insert = "INSERT INTO SECINSP (INS_PK, INS_Section_FK, INS_StartDate, INS_StartTime) VALUES (@pk, @s, @date, @time)";
+        ProjectFiles.Execute(source, insert, new { pk = Guid.NewGuid(), s = s1, date = new DateTime(2024, 1, 10), time = new DateTime(2024, 1, 10, 9, 0, 0) });
+        ProjectFiles.Execute(source, insert, new { pk = latest, s = s2, date = new DateTime(2024, 6, 3), time = new DateTime(2024, 6, 3, 10, 0, 0) });
+        source.InspectionsFiltering.InspectionFiltering = Valvaria.Project.Model.InspectionFiltering.MostRecent;
+        var (merger, configuration) = Configure(files, target, source, new MergerOptions());
+
+        // The program's variant applies the projects' inspection filtering.
+        var merged = await merger.MergeProjectsAsync(configuration, new MergerProgress(), Logger.Get<MergeTests>(configuration.LogContext), CancellationToken.None);
+
+        Assert.Equal(new[] { latest.ToString() }, ProjectFiles.Query<string>(merged, "SELECT INS_PK FROM SECINSP").Select(p => p.ToLowerInvariant()));
+    }
 }
