@@ -506,7 +506,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
             if (row.Name != "SM_Type" && (row.Visibility & (int)CONTENT_EDITORS.Visibility.Editable) != 0)
             {
               object o = null;
-              switch (row.Type)
+              switch (row.Type & ColumnType.MaskColumnType)
               {
                 case ColumnType.Double:
                   if (row.Name == "SM_DefaultLengthUnit")
