@@ -40,10 +40,10 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                         where = "(" + columns[0].ColumnName.Substring(0, columns[0].ColumnName.IndexOf('_') + 1) + "Deleted Is Null)";
 
                     DataRow[] rowsNew = CatalogBase.Tables[table].Select(where, sourceSort);
-                    // The progress step is one percent of the rows. With 250 rows it is 2, so row
-                    // 250 reports 125 before the final call sets 100. Below 100 rows the step is
-                    // 1, and the value is simply the row count.
-                    int iProgress = (rowsNew.Length >= 100) ? (rowsNew.Length / 100) : 1;
+                    // The progress step is one percent of the rows, rounded up. With 250 rows it
+                    // is 3, so row 250 reports 83 before the final call sets 100. Below 100 rows
+                    // the step is 1, and the value is simply the row count.
+                    int iProgress = (rowsNew.Length >= 100) ? ((rowsNew.Length + 99) / 100) : 1;
                     int i = 0;
                     foreach (DataRow rowNew in rowsNew)
                     {
