@@ -502,7 +502,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
 								ShowError(ex, CLASS_NAME, "ExportTable()");
 							}
 						}
-						ShowProgress(table, ++i / stepValue);
+						ShowProgress(table, ++i * 100 / sourceRows.Length);
 					}
 					// AcceptChanges marks the rows as unchanged, so the exported set carries no
 					// pending changes.
