@@ -123,6 +123,13 @@ namespace VX.Tests
             Assert.Contains(" / \"1\",\"LIN\",\"REN\",\"Lining\",\"\",\"2\",\"SHL\",\"REN\",\"Short liner\",\"m\",\"85.5\",", vx.Seen["rehab csv"]);
         }
 
+        /// <summary>The rehab editor's column template gives each column its own row's caption, also where one column's name begins another's.</summary>
+        [Fact]
+        public void The_rehab_editor_gives_each_column_its_own_template_caption()
+        {
+            Assert.Equal("SM_DefaultLength=Length,SM_DefaultLengthUnit=Length unit", vx.Seen["rehab template"]);
+        }
+
         /// <summary>
         /// The document centre prints the section inspection report of every section into one preview: a page for each
         /// section's inspection (H1 with I-H1, H2 with I-H2).

@@ -41,10 +41,17 @@ namespace VX.Tests
         /// </summary>
         private IEnumerable<object> RehabCatalog()
         {
+            // the user's column template as its dialog stores it, a row per column: the length unit's row before the length's
+            dynamic config = Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Configuration");
+            dynamic replace = Enum.Parse(Type.GetType("TORLATIX.Core.ConfigControl, TORLATIX.Core", true), "REPLACE");
+            config.Set("[RehabEditor]", "Template:SINGLEMETHOD:SM_DefaultLengthUnit", replace, new object[] { "Length unit", true });
+            config.Set("[RehabEditor]", "Template:SINGLEMETHOD:SM_DefaultLength", replace, new object[] { "Length", true });
             Post(() => Call(Main, "RunFunction_RehabCatalogEditor"));
             yield return ForDialog("NewRehabEditor", 20);
             Form editor = Dialog;
             dynamic catalog = Get(editor, "catalogEditor");
+            Note("rehab template", string.Join(",", ((IEnumerable)Get(catalog, "m_singleMethodCols")).Cast<dynamic>()
+                .Where(c => ((string)c.Name).StartsWith("SM_DefaultLength")).Select(c => (string)c.Name + "=" + (string)c.Caption)));
             Post(() => Call(editor, "menuItemFileNew_Click", editor, EventArgs.Empty));
             yield return ForDialog("RehabEditorNew", 10);
             Form create = Dialog;
