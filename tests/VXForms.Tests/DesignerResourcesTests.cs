@@ -228,6 +228,18 @@ namespace VXForms.Tests
             }
         }
 
+        /// <summary>The distance dialog confirmed as it opens gives back the distance it was given, to the three places the program keeps.</summary>
+        [Fact]
+        public void TheDistanceDialogConfirmedUnchangedKeepsTheDistance()
+        {
+            using (var dialog = new VXApp.DIALOGS.DistanceDialog(1.235m))
+            {
+                dialog.Show();
+                ((Button)dialog.Controls.Find("btnOk", true).Single()).PerformClick();
+                Assert.Equal(1.235m, dialog.Distance);
+            }
+        }
+
         /// <summary>Forms that need more than this test has to open (a running program, its project, global meta database, catalog, player or naming patterns).</summary>
         public static IEnumerable<object[]> NotOpenedHere => new[]
         {
