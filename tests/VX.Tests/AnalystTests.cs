@@ -86,6 +86,14 @@ namespace VX.Tests
             Assert.Equal("|70", rows.Last());
         }
 
+        /// <summary>A click on a column header of the report generator's field grid picks no field (and throws nothing).</summary>
+        [Fact]
+        public void A_click_on_a_column_header_of_the_report_generator_picks_no_field()
+        {
+            Assert.True(vx.Seen.ContainsKey("report header click"), string.Join(" | ", vx.Seen));
+            Assert.Equal("fields 0", vx.Seen["report header click"]);
+        }
+
         /// <summary>
         /// The inclination export of I-H1's measurement (1, 2, 1.5, 0.5 % at 0, 10, 20, 30 m): the inclination smoothed
         /// over each point and its neighbours (1.5, 1.5, 1.333, 1.0) and the altitude summed from it, 10 m a step

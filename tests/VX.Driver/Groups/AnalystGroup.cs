@@ -226,6 +226,14 @@ namespace VX.Tests
             Post(() => Call(Main, "ShowReportGeneratorDialog"));
             yield return ForDialog("ReportGeneratorDialog", 20);
             Form report = Dialog;
+            // a click on a column header of the section's fields picks no field
+            var sections = (DataGridView)Get(report, "dgvSection");
+            Post(() =>
+            {
+                Call(report, "dataGridView_CellMouseDown", sections, new DataGridViewCellMouseEventArgs(0, -1, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
+                Note("report header click", "fields " + ((IEnumerable)Get(report, "AllFields")).Cast<dynamic>().Count(f => f.IsFilled));
+            });
+            yield return null;
             foreach (var (grid, field) in new[] { ("dgvSection", "OBJ_Key"), ("dgvSection", "OBJ_Length"), ("dgvObservation", "OBS_OpCode"), ("dgvObservation", "OBS_Distance") })
             {
                 var view = (DataGridView)Get(report, grid);
