@@ -870,11 +870,16 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         /// </summary>
         private void grdWorkprocess_DeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
-            // As with workgroups, the current workprocess helper is flagged and the actual delete
-            // happens at save time.
+            // As with workgroups, the helper of the row being deleted is flagged and the actual
+            // delete happens at save time.
             if (e.Row != null && e.Row.DataBoundItem != null && e.Row.DataBoundItem is DataRowView)
             {
-                m_currentWorkprocessHelper.Delete = true;
+                WorkprocessHelper deletedHelper;
+                Guid? deletedKey = ((DataRowView)e.Row.DataBoundItem).Row.Field<Guid?>(COLUMN_PK);
+                if (deletedKey != null && m_workprocessHelpers.TryGetValue(deletedKey.Value, out deletedHelper))
+                {
+                    deletedHelper.Delete = true;
+                }
             }
         }
 
