@@ -10,6 +10,10 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                m_ToolTip.Dispose();
+            }
             base.Dispose(disposing);
         }
 
