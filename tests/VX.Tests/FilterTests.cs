@@ -36,11 +36,12 @@ namespace VX.Tests
             Assert.Equal("Ignore sections with no observations: H1|H2", vx.Seen["filter inspected only"]);
         }
 
-        /// <summary>The node list filtered on the node's name: S2 of S1, S2, S3.</summary>
+        /// <summary>The node list filtered on the node's name: S2 of S1, S2, S3; the filter dialog of the node window lists the default node filter.</summary>
         [Fact]
         public void A_user_filter_on_the_node_name_leaves_that_node()
         {
             Assert.True(vx.Seen.ContainsKey("filter nodes user filter"), string.Join(" | ", vx.Seen));
+            Assert.Equal("Default node", vx.Seen["filter list Node S2"]);
             Assert.Equal("OBJ_Key = S2", vx.Seen["filter condition Node S2"]);
             Assert.Equal("S2", vx.Seen["filter nodes user filter"]);
         }

@@ -102,6 +102,8 @@ namespace VX.Tests
             Post(() => Call(Main, "EditUserFilter"));
             yield return Until("the filter dialog", () => Window("VXFilterDialog")?.Visible == true, 20);
             Form dialog = Window("VXFilterDialog");
+            object listed = ((dynamic)Get(dialog, "comboUserFilters")).DataSource;
+            Note("filter list " + name, string.Join("|", ((listed as IEnumerable<object>) ?? new object[0]).Select(q => (string)Get(q, "Name"))));
             Post(() => Call(dialog, "btnNewQuery_Click", null, EventArgs.Empty));
             yield return ForDialog("VXFilterDialogNewFilterName", 20);
             Form naming = Dialog;
