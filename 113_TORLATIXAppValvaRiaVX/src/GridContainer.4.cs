@@ -409,9 +409,12 @@ namespace TORLATIX.App.ValvaRia.VX
 		///	</summary>
 		private void AddOrEditVerfahren(JOBPOS jobPos, JOBPOSCOST jobPosCost = null)
 		{
-			// This throws when no WORKPROC that is not deleted matches POS_WorkProc_REF, and also
-			// when that record's WP_Key is null.
-			var workProcName = WCProject.CurrentProject.UserDatabase.MetaDatabase.Entity.WORKPROC.FirstOrDefault(t => t.WP_Deleted == null && t.WP_PK == jobPos.POS_WorkProc_REF).WP_Key;
+			// This returns when no WORKPROC that is not deleted matches POS_WorkProc_REF, and
+			// throws when that record's WP_Key is null.
+			var workProc = WCProject.CurrentProject.UserDatabase.MetaDatabase.Entity.WORKPROC.FirstOrDefault(t => t.WP_Deleted == null && t.WP_PK == jobPos.POS_WorkProc_REF);
+			if (workProc == null)
+				return;
+			var workProcName = workProc.WP_Key;
 			// A view named after the work-process key is used when there is one. Otherwise the
 			// generic "detail_jobposcost" view is used.
 			var view = m_Template.Views.FirstOrDefault(v => v.Name == $"detail_rehab_{workProcName.ToLower()}");
