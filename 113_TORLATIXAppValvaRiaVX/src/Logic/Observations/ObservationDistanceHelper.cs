@@ -250,12 +250,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Observations
 
         private static ValidationResult ValidateDistanceForContinuousDefect(ValidationResult currentResult, IObservationObjectModel obsModel, IObservation modifiedObs, decimal distance, decimal oldDistance, string tpl_Key)
         {
-            // Observations of the same continuous defect share the code's suffix after its first
-            // character. Example: codes ending in "1" belong together.
+            // Observations of the same continuous defect share the code's number after its first
+            // character. Example: A1 and B1 belong together, B11 does not.
             var cdNumber = modifiedObs.OBS_CD_Code1.Substring(1);
             var relatedObs = obsModel.Observations
                 .Select(obsRowModel => obsRowModel.DataObject as IObservation)
-                .Where(obs => !string.IsNullOrWhiteSpace(obs.OBS_CD_Code1) && !obs.OBS_Deleted.HasValue && obs.OBS_CD_Code1.EndsWith(cdNumber))
+                .Where(obs => !string.IsNullOrWhiteSpace(obs.OBS_CD_Code1) && !obs.OBS_Deleted.HasValue && obs.OBS_CD_Code1.Substring(1) == cdNumber)
                 .OrderBy(obs => obs.OBS_SortOrder)
                 .ToList();
 
