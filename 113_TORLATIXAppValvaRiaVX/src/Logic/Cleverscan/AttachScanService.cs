@@ -179,9 +179,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             if (!string.IsNullOrWhiteSpace(node.OBJ_Shape_WKT))
             {
                 var shape = ShapeWKT.Parse(node.OBJ_Shape_WKT);
-                // A shape that does not parse is handled by the position check below; a deleted
-                // shape is still compared against the scan position before being replaced.
-                if (shape != null || shape.ShapeState == ShapeState.Deleted)
+                // A shape that does not parse is simply replaced below; a deleted shape is still
+                // compared against the scan position before being replaced.
+                if (shape != null)
                 {
                     var originPosition = shape.Points.First();
                     // An explicit false never overwrites an existing shape; positions closer than
@@ -530,7 +530,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
                 // directly, and with none a placeholder observation is created below.
                 if (customCss.Count > 1)
                 {
-                    var dialog = new AttachScanObservationCodeDialog(customCss.ToList());
+                    using var dialog = new AttachScanObservationCodeDialog(customCss.ToList());
                     var mainForm = Super.TheMainForm;
                     mainForm.Activate();
                     dialog.ShowDialog(mainForm);
@@ -612,8 +612,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             {
                 existingCsMedia = WCProject.CurrentProject.ObjectCreator.New<NODOBSMM>();
                 existingCsMedia.OMM_Type = "CSC";
-                // New media takes the highest existing sort order, or 1 when there is none.
-                existingCsMedia.OMM_SortOrder = observation.NODOBSMM.Max(media => media.OMM_SortOrder) ?? 1;
+                // New media takes the sort order after the highest existing one, or 1 when there is none.
+                existingCsMedia.OMM_SortOrder = (observation.NODOBSMM.Max(media => media.OMM_SortOrder) + 1) ?? 1;
                 // The timestamp digits are scaled down by 10^7, so the time is stored as a decimal
                 // with seconds as integer part and the fraction after the point.
                 existingCsMedia.OMM_SysData = Decimal.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfffffff")) / 10000000;
@@ -770,7 +770,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             var targetScanDirectory = Path.Combine(WCProject.CurrentProject.Directory.ModuleCleverScanPath, targetScanFolderName);
 
 
-            using (var fs = new FileStream(scanInfo.ZipFilePath, FileMode.Open))
+            using (var fs = new FileStream(scanInfo.ZipFilePath, FileMode.Open, FileAccess.Read))
             using (var archive = new ZipArchive(fs, ZipArchiveMode.Read))
             {
                 // Zip entry paths use '/' separators; the scan directory is the path without its
