@@ -801,9 +801,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             long size = 0;
             foreach (var entry in archive.Entries)
             {
-                // Prefix matching also counts entries from sibling folders whose names start with
-                // the same text.
-                if (entry.FullName.StartsWith(startPath) || entry.FullName.StartsWith(imagesPath))
+                // Matching is by whole folder, so "images/MH1" does not count entries under
+                // "images/MH10".
+                if (entry.FullName.StartsWith(startPath) || entry.FullName.StartsWith(imagesPath + "/"))
                 {
                     size += entry.Length;
                 }
