@@ -109,11 +109,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
             if (!System.IO.File.Exists(CoordinateSystemsFilePath))
                 return coordinateSystems;
 
-            OleDbConnection connection = new OleDbConnection($"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={CoordinateSystemsFilePath}");
+            using OleDbConnection connection = new OleDbConnection($"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={CoordinateSystemsFilePath}");
             try
             {
                 connection.Open();
-                var command = connection.CreateCommand();
+                using var command = connection.CreateCommand();
 
                 command.CommandText = "SELECT LIST_Item FROM Tabelle1 where LIST_Internal = @country";
                 // OLE DB uses positional parameters, so the name only labels the value; order must
