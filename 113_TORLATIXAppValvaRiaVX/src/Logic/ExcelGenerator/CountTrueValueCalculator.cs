@@ -21,9 +21,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ExcelGenerator
         public void AggregateCustomSummary(SummarySettings summarySettings, UltraGridRow row)
         {
             object value = row.GetCellValue(summarySettings.SourceColumn);
-            // Counts only cells whose text parses as true, case-insensitively. "1", "yes" and
-            // DBNull are not counted, and a null cell throws on ToString.
-            if(value is DBNull || !bool.TryParse(value.ToString(), out bool boolVal) || !boolVal)
+            // Counts only cells whose text parses as true, case-insensitively. "1", "yes", null
+            // and DBNull are not counted.
+            if(value == null || value is DBNull || !bool.TryParse(value.ToString(), out bool boolVal) || !boolVal)
             {
                 return;
             }
