@@ -45,5 +45,13 @@ namespace VX.Tests
             Assert.Equal("OBJ_Key = S2", vx.Seen["filter condition Node S2"]);
             Assert.Equal("S2", vx.Seen["filter nodes user filter"]);
         }
+
+        /// <summary>Clear node coordinates under a node filter that no node meets (S9): the three nodes keep theirs.</summary>
+        [Fact]
+        public void Clearing_node_coordinates_under_a_filter_meeting_no_node_clears_none()
+        {
+            Assert.True(vx.Seen.ContainsKey("filter nodes cleared coordinates"), string.Join(" | ", vx.Seen));
+            Assert.Equal("3", vx.Seen["filter nodes cleared coordinates"]);
+        }
     }
 }

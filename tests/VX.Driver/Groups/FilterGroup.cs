@@ -12,7 +12,8 @@ namespace VX.Tests
     /// (OBJ_Length) greater than 35 picked and typed into its grid, applied, saved (the user filters' file read back);
     /// the sections the list shows read back. Then the user filter's button (FILTER_APPLY_USER_FILTER) clicked off and
     /// on, and "show inspected only" (FILTER_SHOW_INSPECTED_ONLY, the quick filter of sections with observations); then in
-    /// the node window a user filter on the node's name (OBJ_Key = S2). The filters are cleared after.
+    /// the node window a user filter on the node's name (OBJ_Key = S2), then one no node meets (S9) under which the node
+    /// coordinates are cleared. The filters are cleared after.
     /// </summary>
     public sealed class FilterGroup : DriverGroup
     {
@@ -85,6 +86,21 @@ namespace VX.Tests
             yield return Until("the nodes filtered", () => Keys(nodes) != "S1|S2|S3", 20);
             Note("filter nodes user filter", Keys(nodes));
             Shot("filter-nodes");
+            // a filter no node meets, then the node coordinates cleared (asked first: Yes): the nodes keep theirs
+            ObjectDialogsGroup.Rows("UPDATE NODE SET OBJ_Shape_WKT = 'POINT (1 1)' WHERE OBJ_Shape_WKT IS NULL");
+            foreach (object step in UserFilter("Node S9", "OBJ_Key", "=", "S9")) yield return step;
+            yield return Until("no node listed", () => nodes.Rows.Count == 0, 20);
+            object uncleared = ((dynamic)Get(Get(Window("SectionForm"), "sectionsControl"), "Grid")).Rows[0].ListObject;
+            RunTool("ADMIN_CLEAR_NODE_COORDINATE");
+            yield return ForDialog("VXMessageBox", 20);
+            Dialog.DialogResult = DialogResult.Yes;
+            yield return ForDialog("VXMessageBox", 30);
+            Note("filter nodes cleared coordinates", ObjectDialogsGroup.Rows("SELECT count(*) FROM NODE WHERE OBJ_Shape_WKT IS NOT NULL"));
+            Dialog.DialogResult = DialogResult.OK;
+            foreach (object step in Refreshed(Get(Window("SectionForm"), "sectionsControl"), uncleared)) yield return step;
+            ObjectDialogsGroup.Rows("UPDATE NODE SET OBJ_Shape_WKT = NULL WHERE OBJ_Shape_WKT = 'POINT (1 1)'");
+            Post(() => Call(Main, "RunFunction_NodeEditor"));
+            yield return Until("the node window active", () => Main.ActiveMdiChild?.GetType().Name == "NodeForm", 10);
             Post(() =>
             {
                 ((dynamic)Tool("FILTER_APPLY_USER_FILTER")).Checked = false;
