@@ -117,15 +117,15 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
 
             item.Data.OBS_RateValue = null;
 
-            // The item is attached and inserted before validation. When validation fails, it is
-            // neither committed nor removed here.
-            currentInspection.SECOBS.Add(item.Data);
-            UserDB.Insert(item);
-
+            // The item is validated before it is attached and inserted, so an invalid one is not
+            // saved by a later commit.
             if (!Super.Validate_NEW_SECOBS(currentInspection, item.Data))
             {
                 return HandlerActionResult.Error;
             }
+
+            currentInspection.SECOBS.Add(item.Data);
+            UserDB.Insert(item);
 
             // A failed commit is reported through a notification and does not stop the macro.
             UserDB.Commit(true, false);
