@@ -39,7 +39,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                             ? @" string.IsNullOrEmpty(" + tableNameAs.ToLowerInvariant() + @"." + condition.Column + @") "
                             : @" !string.IsNullOrEmpty(" + tableNameAs.ToLowerInvariant() + @"." + condition.Column + @") ");
 
-                    sb.Append(condition_string);
+                    sb.Append(condition_string + condition.LogicOperatorLinq + @" ");
                 }
                 else
                 {
@@ -48,7 +48,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                             ? @" " + tableNameAs.ToLowerInvariant() + @"." + condition.Column + @" == null "
                             : @" " + tableNameAs.ToLowerInvariant() + @"." + condition.Column + @" != null ");
 
-                    sb.Append(condition_string);
+                    sb.Append(condition_string + condition.LogicOperatorLinq + @" ");
                 }
             }
             else if (string.IsNullOrEmpty(condition.Value) && !string.IsNullOrEmpty(condition.Operator))
