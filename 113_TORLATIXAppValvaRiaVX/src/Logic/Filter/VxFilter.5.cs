@@ -341,7 +341,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             {
                 queryBuilder.AppendFormat($" select {rootTable.ToLowerInvariant()})");
             }
-            return queryBuilder.ToString() + "@@@" + queryJobInvoice.ToString();
+            // An invoice name condition that is not the last one leaves its logic operator at the
+            // end of the job/invoice part, which stands alone in its own where clause.
+            return queryBuilder.ToString() + "@@@" + queryJobInvoice.ToString().Trim().TrimEnd('&', '|');
         }
 
         private VxFilterQueryData PrepareQueryData(string rootTable, VXFilterQueryDefinition vxQuery, bool filterEmptyValues)
