@@ -61,11 +61,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             }
 
             // The dialog is created even when no prompt is shown.
-            AddMwlAreaLossDialog prompt = new AddMwlAreaLossDialog();
+            using var prompt = new AddMwlAreaLossDialog();
             // Closing or cancelling the dialog adds nothing and returns Error.
             if (showPrompt && prompt.ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
-                prompt.Dispose();
                 return HandlerActionResult.Error;
             }
 
@@ -106,7 +105,6 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             item.Data.OBS_O1_Value = null;
             item.Data.OBS_O2_Value = null;
             item.Data.OBS_O3_Value = showPrompt ? prompt.AreaLoss : m_value.ToString();
-            prompt.Dispose();
             item.Data.OBS_JointAngle = null;
             item.Data.OBS_BendClkH = null;
             item.Data.OBS_U1_Value = null;
