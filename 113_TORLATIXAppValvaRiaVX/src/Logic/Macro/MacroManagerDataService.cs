@@ -82,6 +82,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro
                         // The icons folder must exist first; ApplyButtonClicked creates it via
                         // PrepareDirectoryStructure before this runs.
                         scaledImage.Save(destination);
+                        if (!ReferenceEquals(scaledImage, macro.Icon)) scaledImage.Dispose();
                         macro.IconPath = destinationFileName;
                     }
                 }
@@ -116,9 +117,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro
                 var newHeight = (int)(image.Height * ratio);
 
                 var newImage = new Bitmap(newWidth, newHeight);
-                Graphics
-                    .FromImage(newImage)
-                    .DrawImage(image, 0, 0, newWidth, newHeight);
+                using (var graphics = Graphics.FromImage(newImage))
+                {
+                    graphics.DrawImage(image, 0, 0, newWidth, newHeight);
+                }
 
                 return newImage;
             }
@@ -147,9 +149,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro
 
         public void ClearMacroConfigurationDirectoryFromIcons(List<MacroViewModel> viewModel)
         {
-            // Compared against full file paths, so only icons whose IconPath is currently a full
-            // path inside the icons folder are kept.
-            var vmIcons = viewModel.Select(f => f.IconPath).ToArray();
+            // Compared against full file paths; a bare file name is taken as relative to the icons
+            // folder, so icons referenced by either form inside the icons folder are kept.
+            var vmIcons = viewModel.Where(f => f.IconPath != null).Select(f => Path.Combine(_configDirectory, IconCatalogName, f.IconPath)).ToArray();
 
             foreach (var file in Directory.GetFiles(Path.Combine(_configDirectory, IconCatalogName)).Where(file => !vmIcons.Contains(file)))
             {
