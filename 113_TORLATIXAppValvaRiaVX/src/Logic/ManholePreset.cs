@@ -398,30 +398,35 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 			FillInPreset(rowModel, columns, InspectionValues, EXCLUDED_PROPERTIES_INSPECTION);
 		}
 
+		private static string EscapeXml(string text)
+		{
+			return System.Security.SecurityElement.Escape(text);
+		}
+
 		private string ConvertToXML()
 		{
 			string xml = "<preset>";
 
-			xml = xml + "<name>" + Name + "</name>";
+			xml = xml + "<name>" + EscapeXml(Name) + "</name>";
 			xml = xml + "<numinlets>" + NumberOfInlets.ToString() + "</numinlets>";
 			xml = xml + "<numoutlets>" + NumberOfOutlets.ToString() + "</numoutlets>";
-			xml = xml + "<surveyedby>" + SurveyedBy + "</surveyedby>";
-			xml = xml + "<certificatenumber>" + CertificateNumber + "</certificatenumber>";
-			xml = xml + "<sheetnumber>" + SheetNumber + "</sheetnumber>";
-			xml = xml + "<street>" + Street + "</street>";
-			xml = xml + "<city>" + City + "</city>";
-			xml = xml + "<mhuse>" + MHUse + "</mhuse>";
-			xml = xml + "<purpose>" + Purpose + "</purpose>";
-			xml = xml + "<locationcode>" + LocationCode + "</locationcode>";
-			xml = xml + "<accesstype>" + AccessType + "</accesstype>";
-			xml = xml + "<inspectionstatus>" + InspectionStatus + "</inspectionstatus>";
-			xml = xml + "<inspectionlevel>" + InspectionLevel + "</inspectionlevel>";
-			xml = xml + "<surfacetypeasphalt>" + SurfaceTypeAsphalt + "</surfacetypeasphalt>";
-			xml = xml + "<surfacetypeccollar>" + SurfaceTypeCCollar + "</surfacetypeccollar>";
-			xml = xml + "<surfacetypecpavement>" + SurfaceTypeCPavement + "</surfacetypecpavement>";
-			xml = xml + "<surfacetypegrassdirt>" + SurfaceTypeGrassDirt + "</surfacetypegrassdirt>";
-			xml = xml + "<surfacetypegravel>" + SurfaceTypeGravel + "</surfacetypegravel>";
-			xml = xml + "<surfacetypeother>" + SurfaceTypeOther + "</surfacetypeother>";
+			xml = xml + "<surveyedby>" + EscapeXml(SurveyedBy) + "</surveyedby>";
+			xml = xml + "<certificatenumber>" + EscapeXml(CertificateNumber) + "</certificatenumber>";
+			xml = xml + "<sheetnumber>" + EscapeXml(SheetNumber) + "</sheetnumber>";
+			xml = xml + "<street>" + EscapeXml(Street) + "</street>";
+			xml = xml + "<city>" + EscapeXml(City) + "</city>";
+			xml = xml + "<mhuse>" + EscapeXml(MHUse) + "</mhuse>";
+			xml = xml + "<purpose>" + EscapeXml(Purpose) + "</purpose>";
+			xml = xml + "<locationcode>" + EscapeXml(LocationCode) + "</locationcode>";
+			xml = xml + "<accesstype>" + EscapeXml(AccessType) + "</accesstype>";
+			xml = xml + "<inspectionstatus>" + EscapeXml(InspectionStatus) + "</inspectionstatus>";
+			xml = xml + "<inspectionlevel>" + EscapeXml(InspectionLevel) + "</inspectionlevel>";
+			xml = xml + "<surfacetypeasphalt>" + EscapeXml(SurfaceTypeAsphalt) + "</surfacetypeasphalt>";
+			xml = xml + "<surfacetypeccollar>" + EscapeXml(SurfaceTypeCCollar) + "</surfacetypeccollar>";
+			xml = xml + "<surfacetypecpavement>" + EscapeXml(SurfaceTypeCPavement) + "</surfacetypecpavement>";
+			xml = xml + "<surfacetypegrassdirt>" + EscapeXml(SurfaceTypeGrassDirt) + "</surfacetypegrassdirt>";
+			xml = xml + "<surfacetypegravel>" + EscapeXml(SurfaceTypeGravel) + "</surfacetypegravel>";
+			xml = xml + "<surfacetypeother>" + EscapeXml(SurfaceTypeOther) + "</surfacetypeother>";
 
 			xml += "<header>";
 			xml += "<fields>";
@@ -429,8 +434,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 			foreach (KeyValuePair<string, string> kvp in HeaderValues)
 			{
 				xml += "<field>";
-				xml = xml + "<name>" + kvp.Key + "</name>";
-				xml = xml + "<value>" + kvp.Value + "</value>";
+				xml = xml + "<name>" + EscapeXml(kvp.Key) + "</name>";
+				xml = xml + "<value>" + EscapeXml(kvp.Value) + "</value>";
 				xml += "</field>";
 			}
 
@@ -443,8 +448,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 			foreach (KeyValuePair<string, string> kvp in InspectionValues)
 			{
 				xml += "<field>";
-				xml = xml + "<name>" + kvp.Key + "</name>";
-				xml = xml + "<value>" + kvp.Value + "</value>";
+				xml = xml + "<name>" + EscapeXml(kvp.Key) + "</name>";
+				xml = xml + "<value>" + EscapeXml(kvp.Value) + "</value>";
 				xml += "</field>";
 			}
 
@@ -456,15 +461,15 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 			foreach (ManholePresetPart nop in _parts)
 			{
 				xml += "<part>";
-				xml = xml + "<name>" + nop.TypePart + "</name>";
+				xml = xml + "<name>" + EscapeXml(nop.TypePart) + "</name>";
 				xml = xml + "<sortorder>" + nop.SortOrder.ToString() + "</sortorder>";
 				xml += "<fields>";
 
 				foreach (KeyValuePair<string, string> kvp in nop.Values)
 				{
 					xml += "<field>";
-					xml = xml + "<name>" + kvp.Key + "</name>";
-					xml = xml + "<value>" + kvp.Value + "</value>";
+					xml = xml + "<name>" + EscapeXml(kvp.Key) + "</name>";
+					xml = xml + "<value>" + EscapeXml(kvp.Value) + "</value>";
 					xml += "</field>";
 				}
 
@@ -479,15 +484,15 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 			foreach (ManholePresetEntry noe in _entries)
 			{
 				xml += "<entry>";
-				xml = xml + "<name>" + noe.TypeEntry + "</name>";
+				xml = xml + "<name>" + EscapeXml(noe.TypeEntry) + "</name>";
 				xml = xml + "<sortorder>" + noe.SortOrder.ToString() + "</sortorder>";
 				xml += "<fields>";
 
 				foreach (KeyValuePair<string, string> kvp in noe.Values)
 				{
 					xml += "<field>";
-					xml = xml + "<name>" + kvp.Key + "</name>";
-					xml = xml + "<value>" + kvp.Value + "</value>";
+					xml = xml + "<name>" + EscapeXml(kvp.Key) + "</name>";
+					xml = xml + "<value>" + EscapeXml(kvp.Value) + "</value>";
 					xml += "</field>";
 				}
 
@@ -628,28 +633,29 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
 		public static void WriteToPresetsFile(IEnumerable<ManholePreset> presets)
 		{
-			// CreateText truncates the file before the XML is built. A file left empty is treated
-			// on the next read as missing and replaced by the blank preset.
+			// CreateText truncates the file only after the XML is built and parsed. A file left
+			// empty is treated on the next read as missing and replaced by the blank preset.
+			string xml = "<xml>";
+			xml += "<nodewizard>";
+			xml += "<presets>";
+
+			foreach (var preset in presets)
+			{
+				xml += preset.ConvertToXML();
+			}
+
+			xml += "</presets>";
+			xml += "</nodewizard>";
+			xml += "</xml>";
+
+			XmlDocument xmlDoc = new XmlDocument();
+
+			// Parsing the built string before saving makes malformed content throw here,
+			// instead of being written and failing on the next read.
+			xmlDoc.LoadXml(xml);
+
 			using (System.IO.StreamWriter stWriter = System.IO.File.CreateText(PresetFilePath()))
 			{
-				string xml = "<xml>";
-				xml += "<nodewizard>";
-				xml += "<presets>";
-
-				foreach (var preset in presets)
-				{
-					xml += preset.ConvertToXML();
-				}
-
-				xml += "</presets>";
-				xml += "</nodewizard>";
-				xml += "</xml>";
-
-				XmlDocument xmlDoc = new XmlDocument();
-
-				// Parsing the built string before saving makes malformed content throw here,
-				// instead of being written and failing on the next read.
-				xmlDoc.LoadXml(xml);
 				xmlDoc.Save(stWriter);
 			}
 		}
