@@ -89,7 +89,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Measurements
         /// <returns>True if the measurement was started.</returns>
         public Boolean Start()
         {
-            if (_disposed)
+            if (_disposed || (_isSimulation && _type == "INC" && _simulationFileReader == null))
             {
                 return false;
             }
@@ -120,7 +120,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Measurements
 
             _dbContext.SECMES.AddObject(_measurement);
             // The header row is saved at once so the points saved later can refer to it.
-            _dbContext.SaveChanges(false);
+            _dbContext.SaveChanges();
 
             _updateTimer.Enabled = true;
             return true;
@@ -211,6 +211,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Measurements
                 {
                     _updateTimer.Enabled = false;
                 }
+                _simulationFileReader?.Dispose();
+                _simulationFileReader = null;
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.msgTypeFatalError, clsCore.enmClassTypes.ctModuleClass, nameof(Measurement), nameof(OpenSimulationFile), "[" + GetName() + "]Error while opening simulation data file:\n" + ex.Message);
                 Interrupted?.Invoke(this, null);
             }
@@ -268,11 +270,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Measurements
         {
             if (_isSimulation)
             {
-                ReadNextSimulatedValues();
-                // Both flags are forced true even after a failed read, which has already stopped
+                // Both flags start true; a failed read clears them and has already stopped
                 // the timer.
                 _distReadSuccess = true;
                 _valueReadSuccess = true;
+                ReadNextSimulatedValues();
             }
             else
             {
@@ -305,6 +307,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Measurements
             }
             catch (Exception ex)
             {
+                _valueReadSuccess = false;
                 _updateTimer.Enabled = false;
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.msgTypeFatalError, clsCore.enmClassTypes.ctModuleClass, nameof(Measurement), nameof(ReadNextSimulatedValues), "[" + GetName() + "]Error while reading simulation points:\n" + ex.Message);
                 Interrupted?.Invoke(this, null);
@@ -358,7 +361,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Measurements
             };
 
             _dbContext.SECMP.AddObject(sECMP);
-            _dbContext.SaveChanges(false);
+            _dbContext.SaveChanges();
 
             _previousDistance = _currentDistance;
             _previousValue = _currentValue;
