@@ -70,7 +70,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.NamedPipe
                 {
                     // The offset of 8 skips "/select" plus the single separator that follows it;
                     // surrounding spaces and quotes are then trimmed off the id.
-                    selectId = file.Substring(file.IndexOf("/select") + 8).Trim(' ', '"');
+                    selectId = file.Substring(Math.Min(file.IndexOf("/select") + 8, file.Length)).Trim(' ', '"');
                     if (file.IndexOf("/select") == 0)
                     {
                         file = "";
