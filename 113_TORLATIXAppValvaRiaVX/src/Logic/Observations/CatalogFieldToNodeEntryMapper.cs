@@ -62,9 +62,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Observations
             {
                 string mappingsFile = Path.Combine(VXRootPathsProvider.DocumentsRootPath, "ValvaRiaVX", "Config", MAPPINGS_FILE_NAME);
                 _logger.Warning("Missing file " + mappingsFile);
-                // Returning here leaves _template and _mapping null, so GetValuesForSection and
-                // any depth lookup would fail on this instance; GetValuesForNodeEntry alone
-                // returns an empty result.
+                // Returning here leaves _template and _mapping null, so any depth lookup would
+                // fail on this instance; GetValuesForNodeEntry and GetValuesForSection return an
+                // empty result.
                 return;
             }
 
@@ -128,7 +128,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Observations
                     // The op code is always cut into a substring when OpCodeValue sets a prefix;
                     // other fields fall back to the code only when their own value is null or
                     // blank.
-                    if (row.ObservationField == "OBS_OpCode" || value == null || string.IsNullOrWhiteSpace(value as string))
+                    if (row.ObservationField == "OBS_OpCode" || value == null || (value is string && string.IsNullOrWhiteSpace((string)value)))
                     {
                         if (!string.IsNullOrWhiteSpace(row.OpCodeValue?.StartsWith))
                         {
@@ -197,7 +197,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Observations
         {
             Dictionary<string, object> result = new Dictionary<string, object>();
 
-            // No null check on _mapping here, unlike GetValuesForNodeEntry.
+            if (_mapping?.Mappings == null)
+            {
+                return result;
+            }
+
             foreach (CatalogFiledToNodeEntryMappingRow row in _mapping.Mappings)
             {
                 if(row.MapOnlyForEntryType != null && row.MapOnlyForEntryType != noeType)
