@@ -82,6 +82,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.OnOpenProjectValidation
             //selectedPatternName
             var node = root.SelectSingleNode("SelectedPatternName");
 
+            if (node == null)
+            {
+                node = root.AppendChild(document.CreateElement("SelectedPatternName"));
+            }
+
             if (node.InnerText != selectedPatternName)
             {
                 node.InnerText = selectedPatternName;
@@ -90,6 +95,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.OnOpenProjectValidation
 
             //TriggerAfterLateralAutocreation
             node = root.SelectSingleNode("TriggerAfterLateralAutocreation");
+
+            if (node == null)
+            {
+                node = root.AppendChild(document.CreateElement("TriggerAfterLateralAutocreation"));
+            }
 
             if (node.InnerText != "True")
             {
