@@ -333,9 +333,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 }
             });
 
-            // Lines that weren't set join as empty fields, and only the trailing separators are
-            // trimmed, so gaps in the middle keep their positions.
-            return string.Join("|", output).TrimEnd('|');
+            // Lines that weren't set join as an empty label/value pair, and only the trailing
+            // separators are trimmed, so gaps in the middle keep their positions.
+            return string.Join("|", output.Select(o => o ?? "|")).TrimEnd('|');
         }
 
         /// <summary>
@@ -532,7 +532,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                             {
                                 value = WCProject.CurrentProject.GetDisplayValue(templateColumn ?? PrepareColumn(field), template, WCProject.CurrentProject.ThisProject, dbContext, false);
                             }
-                            else if (!string.IsNullOrEmpty(materialChange) && virtualFieldUpper == "OBJ_MATERIAL")
+                            else if (template != null && !string.IsNullOrEmpty(materialChange) && virtualFieldUpper == "OBJ_MATERIAL")
                             {
                                 value = template.GetTextForValue(templateColumn, materialChange);
                                 // If the section template doesn't translate the code, the text
@@ -544,7 +544,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                                     value = template.GetTextForValue(templateColumn, materialChange);
                                 }
                             }
-                            else if (!string.IsNullOrEmpty(shapeChange) && virtualFieldUpper == "OBJ_SHAPE")
+                            else if (template != null && !string.IsNullOrEmpty(shapeChange) && virtualFieldUpper == "OBJ_SHAPE")
                             {
                                 value = template.GetTextForValue(templateColumn, shapeChange);
 
@@ -554,7 +554,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                                     value = template.GetTextForValue(templateColumn, shapeChange);
                                 }
                             }
-                            else if (!string.IsNullOrEmpty(dimChange) && (virtualFieldUpper == "OBJ_SIZE1"))
+                            else if (template != null && !string.IsNullOrEmpty(dimChange) && (virtualFieldUpper == "OBJ_SIZE1"))
                             {
                                 value = template.GetTextForValue(templateColumn, dimChange);
                                 if (value == Convert.ToString(dimChange))
