@@ -133,8 +133,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
         static string? GetContent(XmlElement eleRoot, string nodeName)
         {
-            // Cast fails if the element has non-element children such as comments or text.
-            var ele = eleRoot.ChildNodes.Cast<XmlElement>().FirstOrDefault(t => t.GetAttribute("key") == nodeName);
+            // Non-element children such as comments or text are skipped.
+            var ele = eleRoot.ChildNodes.OfType<XmlElement>().FirstOrDefault(t => t.GetAttribute("key") == nodeName);
 
             var strContent = ele?.InnerText;
 
