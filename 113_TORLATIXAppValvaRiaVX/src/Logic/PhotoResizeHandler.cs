@@ -104,8 +104,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 _progressBarDialog.SetProgressThreadSafe(++processedItems * 100 / ProgressBarMaxCount);
                 return;
             }
-            // The bitmap is fully decoded before the read stream closes, so the same path can be
-            // overwritten by Save below.
+            // The file is fully read into memory before the read stream closes, so the same path
+            // can be overwritten by Save below.
             using (Image orgImage = GetGraphicsFromOriginalImage(filePath))
             {
 
@@ -148,8 +148,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
             // FileShare.Read lets other readers keep the photo open while it is decoded.
             using (Stream stream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
+                // The image keeps the in-memory copy open for its whole lifetime.
+                var memory = new MemoryStream();
+                stream.CopyTo(memory);
+                memory.Position = 0;
                 // The second argument validates the image data while it loads.
-                return Image.FromStream(stream, true);
+                return Image.FromStream(memory, true);
             }
         }
         private int CalculateItemsCountForProgressBar()
@@ -210,7 +214,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
         private bool _disposed;
 
         /// <summary>
-        /// Only drops the dialog reference and does not dispose it. Repeat calls do nothing.
+        /// Disposes the dialog and the encoder parameters. Repeat calls do nothing.
         /// </summary>
         public void Dispose()
         {
@@ -218,6 +222,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 return;
 
             _disposed = true;
+            _progressBarDialog?.Dispose();
+            _encoderParameters?.Dispose();
             _progressBarDialog = null;
         }
 
