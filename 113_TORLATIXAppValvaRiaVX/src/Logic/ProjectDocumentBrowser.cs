@@ -84,6 +84,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
         try
         {
           var directory = new DirectoryInfo(itemPath);
+          bool itemExists = directory.Exists;
           if (directory.Exists)
           {
             // A recursive delete removes the folder together with all of its contents.
@@ -92,13 +93,15 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
           var file = new FileInfo(itemPath);
           if (file.Exists)
           {
+            itemExists = true;
             file.Delete();
           }
           var db = WCProject.CurrentProject.UserDatabase;
           // The document record is looked up by both the item name and its full path.
           db.Delete((BaseObjects)db.FindDocuByNameAndPath(itemName, itemPath));
 
-          _logger.Warning("Selected item to be deleted does not exist: {0}.", new object[] { itemPath });
+          if (!itemExists)
+            _logger.Warning("Selected item to be deleted does not exist: {0}.", new object[] { itemPath });
         }
         catch (IOException e)
         {
@@ -156,7 +159,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
         Extension = info.Extension,
         FullPath = info.FullName,
         ItemType = FileSystemItemType.File,
-        ItemTypeToDisplay = Translation.Txt(CLASS_NAME, "ItemTypeDirectory", "File"),
+        ItemTypeToDisplay = Translation.Txt(CLASS_NAME, "ItemTypeFile", "File"),
         LastModifiedDate = info.LastWriteTime.ToString(),
         Size = info.Length.ToSizeString()
       };
