@@ -96,7 +96,7 @@ public class ProjectListService
 	{
 		// Replace default group
 		var defaultGroup = ProjectGroups.Where(f => f.IsDefault)
-		                                .OrderBy(f => f.GroupName == DefaultProjectGroupKey)
+		                                .OrderByDescending(f => f.GroupName == DefaultProjectGroupKey)
 		                                .FirstOrDefault();
 
 		if (defaultGroup == null)
