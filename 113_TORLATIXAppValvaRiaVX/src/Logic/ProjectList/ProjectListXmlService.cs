@@ -37,10 +37,10 @@ public class ProjectListXmlService
 
 	public void SaveUserProjectList(List<GroupBundle> projectGroups, string userName)
 	{
-		// Only this user's groups are replaced; ownerless groups are kept and the new list is
-		// appended, so a saved group with an empty owner can appear twice.
+		// Only this user's groups are replaced; ownerless groups are shared and kept, so a group
+		// that is also stored without an owner is not appended again for this user.
 		Bundles.Groups.RemoveAll(f => f.Owner == userName);
-		Bundles.Groups.AddRange(projectGroups);
+		Bundles.Groups.AddRange(projectGroups.Where(g => !Bundles.Groups.Any(f => String.IsNullOrEmpty(f.Owner) && f.Name == g.Name)));
 		var settings = new XmlWriterSettings { Indent = true };
 		serializationProvider.SerializeModelToFile(Bundles, ConfigPath, settings);
 	}
