@@ -205,7 +205,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
         {
             if (!this.LogicalOperator.HasValue)
             {
-                return $"{this.FieldName} {GetBrackets(OpenBracketCount, '(')}{this.ConditionOperator} {GetSqlFieldValue()}{GetBrackets(CloseBracketCount, ')')}";
+                return $"{GetBrackets(OpenBracketCount, '(')}{this.FieldName} {this.ConditionOperator} {GetSqlFieldValue()}{GetBrackets(CloseBracketCount, ')')}";
             }
 
             return $" {this.LogicalOperator} {GetBrackets(OpenBracketCount, '(')}{this.FieldName} {this.ConditionOperator} {GetSqlFieldValue()}{GetBrackets(CloseBracketCount, ')')}";
@@ -217,11 +217,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
             {
                 case TemplateColumnDataType.Integer:
                     {
-                        return FieldValue;
+                        return !string.IsNullOrEmpty(SqlFieldValue) ? SqlFieldValue : FieldValue;
                     }
                 case TemplateColumnDataType.Decimal:
                     {
-                        return FieldValue;
+                        return !string.IsNullOrEmpty(SqlFieldValue) ? SqlFieldValue : FieldValue;
                     }
                 case TemplateColumnDataType.Boolean:
                     {
