@@ -234,9 +234,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
         }
 
         /// <summary>
-        /// For any result other than Ok and InconsistentBrackets, the text comes from the enum
-        /// name, for example " No matching TooManyOpeningBrackets bracket found". The local bracket
-        /// text is never returned.
+        /// For any result other than Ok and InconsistentBrackets, the text names the unmatched
+        /// bracket, for example " No matching opening bracket found".
         /// </summary>
         private string GetBracketError(EBracketResult bracketsReasult)
         {
@@ -253,7 +252,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
                     return " Brackets are inconsistent";
             }
             if (bracketsReasult != EBracketResult.Ok)
-                return String.Format(" No matching {0} bracket found", bracketsReasult);
+                return String.Format(" No matching {0} found", bracket);
             return bracket;
         }
 
@@ -326,8 +325,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
 
         /// <summary>
         /// Tries each word in array order at startIndex and returns the index of the first match,
-        /// or -1. startIndex moves past the match only on success. A mismatch still moves on in the
-        /// word, so a word whose last character matches can count as found. Order longer operators
+        /// or -1. startIndex moves past the match only on success. A mismatch stops that word and
+        /// the next one is tried. Order longer operators
         /// first, for example "&gt;=" before "&gt;".
         /// </summary>
         private int ContainsWords(string[] words, string containingString, ref int startIndex)
@@ -350,24 +349,24 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
                         else
                         {
                             currentIndex = startIndex;
-                            wordIndex++;
                             wordFound = false;
+                            break;
                         }
                     }
-                    if (wordFound)
+                    if (wordFound && wordIndex == words[i].Length)
                     {
                         startIndex = currentIndex;
                         return i;
                     }
+                    currentIndex = startIndex;
                 }
             }
             return -1;
         }
 
         /// <summary>
-        /// retVal reflects only the last character compared, so the word counts as found when its
-        /// final character matches the text. conStrIndex moves forward on each character that
-        /// matches.
+        /// The word counts as found only when all its characters match the text. On a mismatch
+        /// conStrIndex returns to where it started.
         /// </summary>
         private bool ContainsWord(string word, string containingString, ref int conStrIndex)
         {
@@ -375,6 +374,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
             if (word.Length > containingString.Length)
                 return retVal;
             int wordIndex = 0;
+            int startIndex = conStrIndex;
             while (word.Length > wordIndex && containingString.Length > conStrIndex)
             {
                 if (word[wordIndex] == containingString[conStrIndex])
@@ -385,11 +385,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
                 }
                 else
                 {
-                    wordIndex++;
-                    retVal = false;
+                    conStrIndex = startIndex;
+                    return false;
                 }
             }
-            return retVal;
+            return retVal && wordIndex == word.Length;
         }
 
         /// <summary>
@@ -511,9 +511,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
         {
             if (String.IsNullOrWhiteSpace(conStr))
             {
-                // Empty or whitespace-only text replaces ElseActivities with an empty list,
-                // whatever the type is.
-                queryObject.ElseActivities = new List<RehabQueryActivity>();
+                // Empty or whitespace-only text replaces the list of the given type with an
+                // empty list.
+                if (type == QueryComponentType.THEN)
+                    queryObject.ThenActivities = new List<RehabQueryActivity>();
+                else
+                    queryObject.ElseActivities = new List<RehabQueryActivity>();
                 return;
             }
             var activityFields = _activityFields.Select(t => t.Text1).ToArray();
