@@ -748,6 +748,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 			// Tables with no rows are skipped, so no empty CSV file is written for them.
 			var preparedDataTable = GetPreparedDataTable(inclObservation, inclStatistics, inclObservationMedia, columnsToSort, columnsToPrint, xmlPath).Where(x => x.Value.Rows.Count > 0);
 
+			bool bIsSuccessful = true;
 			try
 			{
 				foreach (var pair in preparedDataTable)
@@ -766,6 +767,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 			}
 			catch (Exception ex)
 			{
+				bIsSuccessful = false;
 				_logger.Error("Report could not be generated");
 				_logger.Exception(ex);
 			}
@@ -774,6 +776,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
 			Directory.Delete(Path.GetDirectoryName(xmlPath), true);
 			LoadingBoxGateway.Close(false);
+			if (!bIsSuccessful)
+			{
+				return false;
+			}
 			VXMessageBox.Show(Msg(CLASS_NAME, "reportCsvExportMessage", "CSV files were exported correctly to\n{0}", directoryPath), "ValvaRia VX", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			Process.Start(@"explorer.exe", directoryPath);
 			_logger.Info("Report generated in location: " + directoryPath);
@@ -1272,9 +1278,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
 			CreateSingleElement(nodeTable, "PK", "OBJ_PK");
 			CreateElements(fieldControls.Where(f => f.FieldType == FieldType.Node || f.FieldType == FieldType.Placeholder).ToList(), nodeTable);
-			// Node-to-inspection joins use INS_Section_FK, the same foreign key name that sections
-			// use.
-			CreateSingleJoinElement(nodeTable, "NODINSP", "nodinsp", "node.OBJ_PK", "INS_Section_FK");
+			// Node-to-inspection joins use INS_Node_FK, the node foreign key of the inspection table.
+			CreateSingleJoinElement(nodeTable, "NODINSP", "nodinsp", "node.OBJ_PK", "INS_Node_FK");
 			CreateSingleJoinElement(nodeTable, BaseObjects<NodePart, NODPART>.TABLE_NAME, BaseObjects<NodePart, NODPART>.TABLE_NAME.ToLowerInvariant(), "node.OBJ_PK", "NOP_Node_FK");
 			CreateSingleJoinElement(nodeTable, BaseObjects<NodeEntry, NODENTRY>.TABLE_NAME, BaseObjects<NodeEntry, NODENTRY>.TABLE_NAME.ToLowerInvariant(), "node.OBJ_PK", "NOE_Node_FK");
 
