@@ -853,9 +853,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
             var current = inspection.INS_InspectedLength;
             // The stored length only ever grows: a shorter span from the observations never
-            // overwrites it. When current is null the lifted comparison is false, so a null length
-            // is never filled in here.
-            if (length > current)
+            // overwrites it. A null length is filled in when the observations give a span.
+            if (length > (current ?? 0))
             {
                 inspection.INS_InspectedLength = length;
             }
@@ -925,7 +924,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
             if (_disposed)
                 return;
             _disposed = true;
-            // Dropping the reference does not dispose the dialog itself.
+            // The dialog is disposed before the reference is dropped.
+            _progressBarDialog?.Dispose();
             _progressBarDialog = null;
         }
     }
