@@ -100,10 +100,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon {
 					// Set variables
 					WCProject currentProject = WCProject.CurrentProject;
 
-					// The "detail_s" view is assumed to exist in the section template;
-					// FirstOrDefault returns null otherwise and the Columns access throws inside
-					// the click handler.
-					bool showSortOrderInGrid = TemplateCatalogProvider.GetWCTemplate(currentProject.CurrentTemplateSection.Id()).Views.FirstOrDefault(x => x.Name == "detail_s").Columns.Any(x => x.BoundProperty.PropertyName == "OBJ_SortOrder");
+					// The "detail_s" view may be missing from the section template;
+					// FirstOrDefault then returns null and the sort order column counts as absent.
+					bool showSortOrderInGrid = TemplateCatalogProvider.GetWCTemplate(currentProject.CurrentTemplateSection.Id()).Views.FirstOrDefault(x => x.Name == "detail_s")?.Columns.Any(x => x.BoundProperty.PropertyName == "OBJ_SortOrder") ?? false;
 
 					pluginModel.ProjectAutonaming = currentProject.AutonamingAutoNameFormat;
 					pluginModel.CurrentUserDatabase = currentProject.UserDatabase;
