@@ -21,7 +21,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
             // The texts are passed as lambdas rather than strings, so translation is deferred to
             // the group and tool code.
             RibbonGroup group = tab.NewGroup("MANAGE", () => Translation.Txt(CLASS_NAME, "RibbonTabWorkOrderManage", "Manage"));
-            tool = CreateMenuTool<ButtonTool>(manager, "WORKORDER_MANAGE", () => Translation.Txt(CLASS_NAME, "RibbonTabWorkOrderManage", "Manage Work Orders"));
+            tool = CreateMenuTool<ButtonTool>(manager, "WORKORDER_MANAGE", () => Translation.Txt(CLASS_NAME, "RibbonTabWorkOrderManageWorkOrders", "Manage Work Orders"));
             // Each button carries its own licence flag, so the flags must be kept in step with the
             // commands these tool keys trigger.
             tool.SetLicense((int)global::TORLATIX.Net.Enums.Modules.WorkOrder);
