@@ -59,10 +59,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                     var itemRowsCount = 0;
                     // ExecuteReader is used for the UPDATE only to read RecordsAffected, which is
                     // filled in once the reader has been consumed and disposed.
-                    using (var reader = cmd.ExecuteReader())
+                    DbDataReader reader;
+                    using (reader = cmd.ExecuteReader())
                     {
-                        itemRowsCount += reader.RecordsAffected;
                     }
+                    itemRowsCount += reader.RecordsAffected;
 
                     affectedRowsCount += itemRowsCount;
                     // Progress is reported per item, e.g. 12 rows updated for one item gives a
@@ -125,13 +126,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                         return dateTime;
                     }
 
-                    return Convert.ChangeType(parameterValue, dbColumnType);
+                    return Convert.ChangeType(parameterValue, underlyingType);
                 }
 
                 return Convert.ChangeType(parameterValue, templateColumnType);
             }
             catch (FormatException) { }
             catch (InvalidCastException) { }
+            catch (OverflowException) { }
 
             return parameterValue;
         }
@@ -324,7 +326,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                     conn.Open();
                 }
 
-                var cmd = conn.CreateCommand();
+                using var cmd = conn.CreateCommand();
                 dbAction(cmd, replacement);
             }
             finally
@@ -350,9 +352,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                     var isSectionAndNode = item.SearchFieldColumn.TableName == "SECTION" || item.SearchFieldColumn.TableName == "NODE";
 
                     cmd.CommandText = $"SELECT {(isSectionAndNode ? "OBJ_PK" : "count(*)")} FROM {item.SearchFieldColumn.TableName} {BuildWhereClause(item, "search_value")}";
-                    // Unlike the update, this always adds search_value, even when the WHERE clause
-                    // does not reference it.
-                    AddParameter(cmd, "search_value", item.SearchValueString, item.SearchFieldColumn);
+                    // As in the update, search_value is added only when the WHERE clause
+                    // references it.
+                    if (cmd.CommandText.Contains(BuildParameterName("search_value")))
+                    {
+                        AddParameter(cmd, "search_value", item.SearchValueString, item.SearchFieldColumn);
+                    }
 
                     using (var reader = cmd.ExecuteReader())
                     {
