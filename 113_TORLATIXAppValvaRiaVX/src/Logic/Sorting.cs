@@ -83,9 +83,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                     return;
             }        
 
-            // The relation is looked up with the column name as given, before it is shortened
-            // below; a missing mapping aborts the whole sort.
-            TORLATIX.ValvaRia.Template.ReverseCompatibilityHelper.TableRelation relation = TORLATIX.ValvaRia.Template.ReverseCompatibilityHelper.GetTableRelation(sorting.TableName, sorting.Column);
+            // The relation is looked up with the reference column; a missing mapping aborts the
+            // whole sort.
+            TORLATIX.ValvaRia.Template.ReverseCompatibilityHelper.TableRelation relation = TORLATIX.ValvaRia.Template.ReverseCompatibilityHelper.GetTableRelation(sorting.TableName, sorting.RefColumn);
             if (relation == null)
             {
                 throw new Exception("Missing mapping to column " + sorting.RefColumn);
@@ -130,8 +130,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
             {
                 int pos = 1;
                 // The join with SECINSP is built only when a sort key comes from inspection data.
-                // Sections without any inspection drop out of the inner join and keep their old
-                // sort order.
+                // Sections without any inspection drop out of the inner join and are placed after
+                // the sorted ones, in their previous order.
                 if (orderBy.Any(t => (t.RefTableName ?? t.TableName) == nameof(context.SECINSP)))
                 {
                     IOrderedEnumerable<SectionSortItem> extendedOrder = null;
@@ -190,6 +190,17 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                             guids.Add(item.MainObject.OBJ_PK);
                         }
                     }
+                    foreach (SECTION sec in context.SECTION.Where(s => (isLateral ? s.OBJ_Type == "LAT" : s.OBJ_Type != "LAT") && s.OBJ_Deleted == null).OrderBy(s => s.OBJ_SortOrder).ToList())
+                    {
+                        if (!guids.Contains(sec.OBJ_PK))
+                        {
+                            if (sec.OBJ_SortOrder != pos)
+                            {
+                                sec.OBJ_SortOrder = pos;
+                            }
+                            pos++;
+                        }
+                    }
                 }
                 else
                 {
@@ -218,8 +229,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
             WCProject.CurrentProject.UserDatabase.ExecuteAction((context) =>
             {
                 int pos = 1;
-                // Nodes without any NODINSP row are left out by the inner join and keep their old
-                // sort order.
+                // Nodes without any NODINSP row are left out by the inner join and are placed after
+                // the sorted ones, in their previous order.
                 if (orderBy.Any(t => (t.RefTableName ?? t.TableName) == nameof(context.NODINSP)))
                 {
                     IOrderedEnumerable<NodeSortItem> extendedOrder = null;
@@ -266,6 +277,17 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                             }
                             pos++;
                             guids.Add(item.MainObject.OBJ_PK);
+                        }
+                    }
+                    foreach (NODE nod in context.NODE.Where(s => s.OBJ_Deleted == null).OrderBy(s => s.OBJ_SortOrder).ToList())
+                    {
+                        if (!guids.Contains(nod.OBJ_PK))
+                        {
+                            if (nod.OBJ_SortOrder != pos)
+                            {
+                                nod.OBJ_SortOrder = pos;
+                            }
+                            pos++;
                         }
                     }
                 }
