@@ -35,7 +35,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization
 		/// </summary>
 		public static void UpdateNodeEntryAndSection(WCUSEREntities userDbContext, NODOBS observation, bool isNewObservation)
 		{
-			if (observation?.V_OBS_LateralType == null && observation?.OBS_CodeTypeFlags == null)
+			if (observation?.V_OBS_LateralType == null)
 				return;
 
 			var lateralType = (CodeTypeFlag)observation.V_OBS_LateralType.Value;
@@ -142,7 +142,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization
 		{
 			// This only acts when the entry is in the Deleted set of changes. The observation then
 			// loses its link to the entry.
-			if (entry == null || !changes.UserDBObjects[System.Data.Entity.EntityState.Deleted].Contains(entry))
+			if (entry == null || !changes.UserDBObjects.TryGetValue(System.Data.Entity.EntityState.Deleted, out var deleted) || !deleted.Contains(entry))
 				return;
 
 			var observation =
@@ -352,8 +352,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization
 							else
 								userDbContext.NODE.AddObject(newNode);
 						}
-						sectionValues[valueToUpdate.Key] = id;
 					}
+					sectionValues[valueToUpdate.Key] = id;
 				}
 			}
 		}
