@@ -14,11 +14,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
 		public int Compare(object x, object y)
 		{
-			// Null cells, or cells with no value, compare as equal, so they stay wherever the sort
-			// happens to leave them.
+			// Null cells, or cells with no value, compare as equal to each other and sort before
+			// cells that hold a value.
 			if (x == null || y == null)
 			{
-				return 0;
+				return x == null ? (y == null ? 0 : -1) : 1;
 			}
 
 			var c1 = (UltraGridCell)x;
@@ -28,13 +28,13 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 			var s1 = GetCellStringValue(c1);
 			if (s1 == null)
 			{
-				return 0;
+				return GetCellStringValue(c2) == null ? 0 : -1;
 			}
 
 			var s2 = GetCellStringValue(c2);
 			if (s2 == null)
 			{
-				return 0;
+				return 1;
 			}
 
 			// Delegate to the consolidated AlphanumComparatorFast algorithm for strings
