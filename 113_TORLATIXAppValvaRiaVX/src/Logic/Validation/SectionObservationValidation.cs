@@ -213,7 +213,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Validation
                 return (true);
             }
 
-            if (HasValidDistance(catHelper, allObs, secObs) == true)
+            if (HasValidDistance(catHelper, allObs, secObs, isLacp) == true)
             {
                 return (true);
             }
@@ -256,7 +256,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Validation
 
             // These counts compare the stored codes as they are, without trimming or uppercasing.
             int startCodeCount = allObs.Count(obs => startCodes.Contains(obs.OBS_OpCode));
-            int waterLevelCodeCount = allObs.Count(item => item.OBS_OpCode.StartsWith(waterLevelCodePrefix));
+            int waterLevelCodeCount = allObs.Count(item => item.OBS_OpCode != null && item.OBS_OpCode.StartsWith(waterLevelCodePrefix));
 
             // A start code needs distance 0 only when at most one start code is in the list. For
             // example, a single start code at 12.5 fails, while a second one passes at any
@@ -337,7 +337,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Validation
                 {
                     // The end is the greatest distance among access points and MSA. An end of 0 or
                     // no distance disables the check.
-                    decimal? endDistance = allObs.Where(f => f.OBS_OpCode.StartsWith("A") || f.OBS_OpCode.Equals("MSA")).Max(f => f.OBS_Distance);
+                    decimal? endDistance = allObs.Where(f => f.OBS_Deleted == null && f.OBS_OpCode != null && (f.OBS_OpCode.StartsWith("A") || f.OBS_OpCode.Equals("MSA"))).Max(f => f.OBS_Distance);
                     if (endDistance.HasValue && endDistance > 0)
                     {
                         if (secObs.OBS_Distance > endDistance)
