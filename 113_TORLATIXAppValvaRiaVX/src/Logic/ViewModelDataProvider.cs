@@ -156,10 +156,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 {
                     context.Attach(entity);
                     context.MarkDeleted(entity);
-                    // The count is overwritten, not added to, so only the count from the last
-                    // deletion's save is returned. For three deletions saving 1 row each, the
-                    // result is 1 and not 3.
-                    entriesRemoved = context.SaveAndSendMessages();
+                    // The counts from each deletion's save are added together. For three
+                    // deletions saving 1 row each, the result is 3.
+                    entriesRemoved += context.SaveAndSendMessages();
                 });
             }
 
