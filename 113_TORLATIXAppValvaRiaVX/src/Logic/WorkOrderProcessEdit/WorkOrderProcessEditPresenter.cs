@@ -75,14 +75,18 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.WorkOrderProcessEdit
                 var data = item.Value;
 
                 // A table with no rows writes nothing, and any file already stored for that type
-                // stays as it was.
+                // is removed.
                 if (data.Rows.Count == 0)
+                {
+                    File.Delete(strOutputLCTPath);
                     continue;
+                }
 
-                // After this call the in-memory table keeps the bound names as its column names.
+                // The table carries the bound names while writing and gets the header texts back afterwards.
                 SwitchColumnName(data);
 
                 data.WriteXml(strOutputLCTPath);
+                SwitchColumnName(data);
             }
 
             return true;
@@ -157,6 +161,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.WorkOrderProcessEdit
 
         public void DeleteProtocolsFromCurrentDataTable(DataGridViewSelectedRowCollection selectedRows)
         {
+            var rowsToRemove = new List<DataRow>();
             for (int i = selectedRows.Count - 1; i >= 0; i--)
             {
                 int rowIndex = selectedRows[i].Index;
@@ -166,8 +171,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.WorkOrderProcessEdit
                 if (rowIndex > (m_currentTypeProtocols.Rows.Count - 1))
                     continue;
 
-                m_currentTypeProtocols.Rows.RemoveAt(rowIndex);
+                rowsToRemove.Add(m_currentTypeProtocols.Rows[rowIndex]);
             }
+
+            foreach (var row in rowsToRemove)
+                m_currentTypeProtocols.Rows.Remove(row);
         }
 
         public void DeleteLastProtocol()
