@@ -43,7 +43,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.WorkOrderProcessEdit
                 return null;
 
             var items = m_project.CurrentTemplateSection.Views.FirstOrDefault(view => view.Id == progViewPK)
-                                                 .Columns.Select(col => col.ToUserColumn(m_project.CurrentTemplateSection));
+                                                 ?.Columns.Select(col => col.ToUserColumn(m_project.CurrentTemplateSection));
+
+            if (items == null)
+                return null;
 
             List<DataGridViewColumn> colCollection = new List<DataGridViewColumn>();
 
