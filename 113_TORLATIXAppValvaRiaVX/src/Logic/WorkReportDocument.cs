@@ -68,6 +68,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
             {
                 return jobPos;
             }
+            if (jobPos == null && tableName != "PROJECT") return null;
             if (tableName == "SECTION")
             {
                 return CurrentProject.UserDatabase.ExecuteFunc(ctx =>
