@@ -74,7 +74,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 GetProjectRootPath = () => TORLATIXCommon.Application.Environment.ProjectRoot,
                 CommandCloseProject = () => RunFunction_ProjectClose(false),
                 CommandOpenProject = (string f) => RunFunction_OpenProjectSQLCEVX(f),
-                GetActiveFormCode = () => WCProject.CurrentProject.ActiveSecLatNod,
+                GetActiveFormCode = () => WCProject.CurrentProject?.ActiveSecLatNod,
                 CommandProjectRefresh = () => RunFunction_ProjectRefresh(),
                 GetUserDatabaseContext = () => WCProject.CurrentProject?.UserDatabase,
 
@@ -167,7 +167,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // Both tools must exist in the ribbon as combo boxes; the handlers are attached while
             // the filter may still be initializing.
             var filterComboBox = tlbrManager.Tools["FILTER_QUICK_FILTER"] as ComboBoxTool;
-            filterComboBox.ToolValueChanged += (sender, e) => { UpdateFilterOptions(); };
+            filterComboBox.ToolValueChanged += (sender, e) => { UpdateFilterOptions(true); };
 
             var filterOptionsComboBox = tlbrManager.Tools["FILTER_QUICK_FILTER_OPTIONS"] as ComboBoxTool;
             filterOptionsComboBox.ToolValueChanged += (sender, e) => { UpdateFilterQueryValues(); };
