@@ -55,7 +55,7 @@ namespace TORLATIX.App.ValvaRia.VX
 						{
 							VXFilterQueryCondition condition = definition.Conditions.First();
 							List<string> selectedValues = new List<string>();
-							foreach (ValueListItem item in selectedOption.ValueList.ValueListItems)
+							foreach (ValueListItem item in filterOption.ValueList.ValueListItems)
 							{
 								if (item.CheckState == CheckState.Checked)
 								{
