@@ -261,7 +261,7 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             using (var saveFileDialog = new SaveFileDialog())
             {
-                saveFileDialog.Title = Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "SaveFileDialogBackupCreate", "Choose excel file destination path");
+                saveFileDialog.Title = Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "SaveFileDialogInclinationExport", "Choose excel file destination path");
                 saveFileDialog.CheckPathExists = true;
                 saveFileDialog.Filter = "Excel file|*.xlsx";
                 saveFileDialog.DefaultExt = "xlsx";
@@ -428,9 +428,15 @@ namespace TORLATIX.App.ValvaRia.VX
             }).ContinueWith(ancestor =>
             {
                 progressBox.Close();
+                if (ancestor.IsFaulted)
+                {
+                    VXMessageBox.Show(ancestor.Exception.GetBaseException().Message, TORLATIXCommon.Application.Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }, TaskScheduler.FromCurrentSynchronizationContext());
             // Blocks here until the continuation or the cancel button closes the box.
             progressBox.ShowDialog();
+            progressBox.Dispose();
+            cancelTokenSource.Dispose();
         }
 
         private void ApplyCustomGrouping()
@@ -485,6 +491,8 @@ namespace TORLATIX.App.ValvaRia.VX
                     state.Checked = true;
                 }
             }
+
+            customGroupingForm.Dispose();
         }
 
         /// <summary>
