@@ -438,6 +438,9 @@ namespace TORLATIX.App.ValvaRia.VX
                         sysDb.Entity.SaveChanges();
                         sysDb.Dispose();
                         environment.SystemDatabase = new TORLATIX.ValvaRia.Database.SystemDatabase(new DataConnector(environment.SystemConnector, "WCSYS", true), false);
+                        environment.SystemDatabase.OnError += OnDatabaseError;
+                        environment.SystemDatabase.OnDeleted += OnDatabaseDeleted;
+                        TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.GlobalConfig = environment.SystemDatabase;
                     }
 
                     // The connection name is recorded even when nothing changed, so each
