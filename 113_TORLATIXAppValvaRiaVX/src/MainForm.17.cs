@@ -115,7 +115,7 @@ namespace TORLATIX.App.ValvaRia.VX
         public void RefreshProjectsList()
         {
             //Ignore if a refresh task is already running
-            if (refreshListTask != null)
+            if (refreshListTask != null && !refreshListTask.IsCompleted)
             {
                 return;
             }
@@ -348,9 +348,9 @@ namespace TORLATIX.App.ValvaRia.VX
                 }
 
 
-                if (File.Exists(sourceSqlCoFileName))
+                if (convertOk && File.Exists(sourceSqlCoFileName))
                     File.Delete(sourceSqlCoFileName);
-                if (File.Exists(ProjPath))
+                if (convertOk && File.Exists(ProjPath))
                     File.Delete(ProjPath);
 
                 return convertOk ? destTempSQLiteName : null;
@@ -413,8 +413,10 @@ namespace TORLATIX.App.ValvaRia.VX
             // Returns true both when the key is missing and when the registry cannot be read.
             try
             {
-                var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\ValvaRia.VX");
-                return key is null;
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\ValvaRia.VX"))
+                {
+                    return key is null;
+                }
             }
             catch
             {
