@@ -64,7 +64,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     break;
 
                 case DefinitionKey.DataEvaluation:
-                    UWControls.SelectedTab = UWControls.Tabs.FirstOrDefault(m => m.TabPage.Name == "transferTabPage");
+                    UWControls.SelectedTab = UWControls.Tabs.FirstOrDefault(m => m.TabPage.Name == "dataEvaluationTabPage");
                     break;
 
                 case DefinitionKey.Visualize:
