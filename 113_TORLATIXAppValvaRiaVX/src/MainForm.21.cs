@@ -1290,7 +1290,7 @@ namespace TORLATIX.App.ValvaRia.VX
 							// file's folder.
 							var exportPanel = new InclinationExportPanel(Path.GetDirectoryName(path));
 							VXMessageBox.Show(exportPanel, Core.Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm",
-								"IncExpToExcFinished", "Export finished. Files are located in: {0}", Environment.NewLine, path));
+								"IncExpToExcFinished", "Export finished. Files are located in: {0}", path));
 						});
 					}
 
