@@ -403,7 +403,8 @@ namespace TORLATIX.App.ValvaRia.VX
                         }
                         if (metaExists)
                         {
-                            CheckForUpdate.CheckForUpdateWCMETA(new DataConnector(miInfoMeta), this);
+                            using (var dcMetaCheck = new DataConnector(miInfoMeta))
+                                CheckForUpdate.CheckForUpdateWCMETA(dcMetaCheck, this);
                             var tmpMeta = new DataConnector(new DataConnector(miInfoMeta), "WCMETA", true);
                             // If the upgraded meta file cannot be opened, the meta database held
                             // by the user database is used, and its connection info is the one
@@ -415,6 +416,7 @@ namespace TORLATIX.App.ValvaRia.VX
                             }
                             else
                             {
+                                tmpMeta.Connector.Dispose();
                                 metaDbConverted = userDbConverted.MetaDatabase;
                                 miInfoMeta = metaDbConverted.Connector.InformationEx;
                             }
@@ -499,6 +501,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             CheckForUpdate.CheckForUpdateWCUSER(dcUser, this, out _);
             CheckForUpdate.CheckForUpdateWCMETA(dcMeta, this);
+            dcMeta.Dispose();
 
             // Only the user database is checked for broken foreign keys.
             FixDatabaseForeignKeysErrorsRecursively(dcUser.Connection);
@@ -522,6 +525,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     WCUSER.Entity.SaveChanges(false);
                 }
             }
+            dcUser.Dispose();
 
             if (projectPk != null)
             {
