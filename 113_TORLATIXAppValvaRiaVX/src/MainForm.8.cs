@@ -87,21 +87,6 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (WCProject.CurrentProject != null)
-            {
-                RunFunction_ProjectClose(false);
-            }
-
-            NamedPipeProcessor.StopServer();
-
-            TORLATIX.App.ValvaRia.VX.LOGIC.Monitoring.VXMonitoringGateway.TearDown();
-
-            if (Settings.Default.StayAwake)
-            {
-                StayAwake.Stop();
-            }
-            clsScreenSettingsHelper.SaveScreenSettings(this, TORLATIXCommon.Application.Environment.ScreenSettingsPath);
-
             // Declining keeps the application open and skips the rest of the shutdown.
             if(UploadManager.Instance.UploadProcessInProgress || DownloadManager.Instance.DownloadProcessInProgress)
             {
@@ -140,6 +125,21 @@ namespace TORLATIX.App.ValvaRia.VX
                     return;
                 }
             }
+
+            if (WCProject.CurrentProject != null)
+            {
+                RunFunction_ProjectClose(false);
+            }
+
+            NamedPipeProcessor.StopServer();
+
+            TORLATIX.App.ValvaRia.VX.LOGIC.Monitoring.VXMonitoringGateway.TearDown();
+
+            if (Settings.Default.StayAwake)
+            {
+                StayAwake.Stop();
+            }
+            clsScreenSettingsHelper.SaveScreenSettings(this, TORLATIXCommon.Application.Environment.ScreenSettingsPath);
 
             // Nothing below cancels the close, so the window is hidden before the teardown runs
             // instead of staying on screen.
@@ -324,15 +324,16 @@ namespace TORLATIX.App.ValvaRia.VX
             }
             else
             {
-                // An existing handler is reused as is, so EnterpriseLoginHandlerLoggedIn is
-                // attached only to a handler created here.
+                // An existing handler is reused; EnterpriseLoginHandlerLoggedIn is attached once
+                // to whichever handler is used.
                 if (webLoginHandler == null)
                 {
                     webLoginHandler = new WebLoginHandler();
-                    webLoginHandler.LoggedIn += this.EnterpriseLoginHandlerLoggedIn;
                     webLoginHandler.LoginTimeOut += WebLoginHandler_LoginTimeOut;
 
                 }
+                webLoginHandler.LoggedIn -= this.EnterpriseLoginHandlerLoggedIn;
+                webLoginHandler.LoggedIn += this.EnterpriseLoginHandlerLoggedIn;
                 webLoginHandler.ExecuteBrowserWebLogin(false);
             }
         }
@@ -639,7 +640,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 UpdateFilterDialog();
             }
 
-            switch (tabDocument.ActiveTab.Key)
+            switch (tabDocument.ActiveTab?.Key)
             {
                 case "SECTION":
                     if (m_SectionsViewerModeFirstLoad)
