@@ -251,7 +251,12 @@ namespace TORLATIX.App.ValvaRia.VX
                 //create connection to temp directory for USERDB
                 connection = new DataConnector(userDBConnectionInfo.DatabaseType, tempProjectPath, userDBConnectionInfo.DatabaseName, userDBConnectionInfo.UserName, userDBConnectionInfo.Password, userDBConnectionInfo.IntegratedSecurity, userDBConnectionInfo.Encrypted, userDBConnectionInfo.Options);
                 if (!this.EnsureThatConnectionWorking(connection))
+                {
+                    this.tlbrModules.Enabled = true;
+                    this.tlbrModules.NavigationPaneExpandedState = Infragistics.Win.UltraWinExplorerBar.NavigationPaneExpandedState.Expanded;
+                    Cursor.Current = Cursors.Default;
                     return false;
+                }
 
                 userDatabaseReadOnly = new TORLATIX.ValvaRia.Database.UserDatabase(new DataConnector(connection, "WCUSER", true), false);
                 userDatabaseReadOnly.Entity.USRCOL.Where(x => x.COL_Deleted == null);
