@@ -219,6 +219,11 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             //Infragistics does not initialize itself all components before the switch
             //so we gonna wait until the switching animation is finished
+            if (m_TimerActivateModuleValvaRia != null)
+            {
+                m_TimerActivateModuleValvaRia.Stop();
+                m_TimerActivateModuleValvaRia.Dispose();
+            }
             m_TimerActivateModuleValvaRia = new System.Windows.Forms.Timer();
             // The special mode travels to the tick in Tag because each call creates a new timer.
             m_TimerActivateModuleValvaRia.Tag = specialMode;
