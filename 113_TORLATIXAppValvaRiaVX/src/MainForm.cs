@@ -626,7 +626,7 @@ namespace TORLATIX.App.ValvaRia.VX {
 
                 // The active tab decides the item type. Any other tab key leaves the result at
                 // None, so no query builder opens and nothing is refreshed.
-                switch (tabDocument.ActiveTab.Key) {
+                switch (tabDocument.ActiveTab?.Key) {
                 case "SECTION":
                     using (RehabWorkOrderQueryBuilder queryBuilder = new RehabWorkOrderQueryBuilder(
                         WCProject.CurrentProject, SewerItemType.Section, catalog)) {
