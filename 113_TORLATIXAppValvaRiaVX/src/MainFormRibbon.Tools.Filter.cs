@@ -28,10 +28,11 @@ public partial class MainForm : Form, IMainForm
         {
             // With no project open, any selection is cleared. The message appears only while
             // events are not suppressed, so programmatic resets stay silent.
-            if (filterComboBox.SelectedItem != null && !m_suppressFilterEvents)
+            if (filterComboBox.SelectedItem != null)
             {
                 filterComboBox.SelectedItem = null;
-                VXMessageBox.Show(Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm", "RibbonTabToolsGroupFilterNoPojectMessage", "Please open project first"));
+                if (!m_suppressFilterEvents)
+                    VXMessageBox.Show(Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm", "RibbonTabToolsGroupFilterNoPojectMessage", "Please open project first"));
             }
 
             return;
