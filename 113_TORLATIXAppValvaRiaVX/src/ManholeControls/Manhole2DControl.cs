@@ -59,6 +59,8 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
         /// </summary>
         public Manhole2DControl()
         {
+            InitializeComponent();
+
             // ResizeRedraw repaints the whole control on resize. Double buffering avoids flicker,
             // because every paint redraws the full plan.
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
@@ -384,7 +386,9 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
                 Name = row.Field<string>("SM_Key"),
                 LengthType = row.Field<string>("SM_LengthType"),
             };
-            wo.SetDrawColor(row.Field<int>("SM_Color"));
+            // A method without a colour keeps the work order's default colour.
+            if (!row.IsNull("SM_Color"))
+                wo.SetDrawColor(row.Field<int>("SM_Color"));
             wo.SetLength(CoreLib.DataField(row.Field<decimal?>("SM_DefaultLength")));
 
             return wo;
@@ -408,6 +412,10 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
         private void VisualPipe_DragOver(object sender, DragEventArgs e)
         {
             if (!this._currentManholeKey.HasValue)
+                return;
+
+            var row = (DataRow)e.Data.GetData(typeof(System.Data.DataRow));
+            if (row == null || row.Table.TableName != "SINGLEMETHOD")
                 return;
 
             // The built work order is discarded here. The call only reads the dragged row fields.
