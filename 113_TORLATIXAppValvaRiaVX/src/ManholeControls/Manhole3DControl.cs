@@ -197,7 +197,9 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
             _nodeModel.NodeEntryChanged += OnNodeEntrySelectedChange;
             _nodeModel.NodePartChanged += OnNodePartSelectedChange;
             
+            VisibleChanged -= Manhole3DControl_VisibleChanged;
             VisibleChanged += Manhole3DControl_VisibleChanged;
+            Messaging.NewMessage -= Messaging_NewMessage;
             Messaging.NewMessage += Messaging_NewMessage;
         }
         
@@ -504,7 +506,7 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
             {
                 _graphNode = null;
                 RemoveAllEntities();
-                _viewport.Invalidate();
+                _viewport?.Invalidate();
                 return;
             }
             _graphNode = DataProvider.PrepareGraphNode(_nodeModel.CurrentNode, _nodeModel.InspectionId);
@@ -683,9 +685,9 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
             int bigClockPosition = (int)Math.Ceiling(aliquant);
             int smallClockPosition = (int)Math.Floor(aliquant);
             // The first clockPeriodSwitch connections use the big step and the rest use the small
-            // step. Example: n = 5 gives a switch of 7, so all five use step 3 (0, 3, 6, 9, 12).
+            // step. Example: n = 5 gives a switch of 2, so the positions are 0, 3, 6, 8, 10.
             // When n >= 12 the switch is n + 1, so every connection uses the big step of 1.
-            int clockPeriodSwitch = 12 - inOutLets > 0 ? 12 - inOutLets : inOutLets + 1;
+            int clockPeriodSwitch = 12 - inOutLets > 0 ? 12 - inOutLets * smallClockPosition : inOutLets + 1;
 
             var drawEntriesFromBottom = _nodeModel.AreNodeEntriesPositionsFromBottom;
             for (int i = 0; i < inOutLets; i++)
@@ -913,7 +915,7 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
                         pipeCurve.Add(new Line(nearTermini, p3));
                         pipeCurve.Add(new Arc(pMid, p3, p1));
 
-                        Point3D lowerP2 = new Point3D(curveSwitch.X, curveSwitch.Y, p2.Z - offDir);
+                        Point3D lowerP2 = hasStraightSwitch ? new Point3D(curveSwitch.X, curveSwitch.Y, p2.Z - offDir) : null;
                         // The second bend is added only when it lies clearly (by 0.005) above the
                         // first one. Otherwise the arcs would overlap.
                         if (hasStraightSwitch && lowerP2.Z > p1.Z + 0.005)
@@ -1085,6 +1087,8 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
             }
             _eyeshotEntities.Clear();
             _eyeshotLabels.Clear();
+            _nodeInOutLets.Clear();
+            _nodeInOutLetSections.Clear();
         }
 
         /// <summary>
