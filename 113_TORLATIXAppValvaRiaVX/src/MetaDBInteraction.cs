@@ -124,19 +124,22 @@ namespace TORLATIX.App.ValvaRia.VX
             if (File.Exists(MetaDBUpdateRequestFilePath))
             {
                 var projectGuidList = new System.Collections.Generic.HashSet<Guid>();
-                foreach (var row in File.ReadAllLines(MetaDBUpdateRequestFilePath))
+                // The file is deleted on close even when it held no valid key, so a bad file does
+                // not come back on every call.
+                using (var stream = new FileStream(MetaDBUpdateRequestFilePath, FileMode.Open, FileAccess.Read, FileShare.None, 4096, FileOptions.DeleteOnClose))
+                using (var reader = new StreamReader(stream))
                 {
-                    if (Guid.TryParse(row, out var projectPk))
+                    string row;
+                    while ((row = reader.ReadLine()) != null)
                     {
-                        projectGuidList.Add(projectPk);
+                        if (Guid.TryParse(row, out var projectPk))
+                        {
+                            projectGuidList.Add(projectPk);
+                        }
                     }
                 }
 
                 projectPks = projectGuidList.ToArray();
-
-                // The file is deleted even when it held no valid key, so a bad file does not come
-                // back on every call.
-                RemoveMetaDBUpdateRequest();
 
                 return projectPks.Length > 0;
             }
