@@ -31,7 +31,7 @@ namespace TORLATIX.App.ValvaRia.VX.Models
             foreach (SearchAndReplaceItem item in Replacements)
             {
                 // Replacing a value with itself is skipped unless ReplaceAlways is set.
-                if (item.SearchValue != item.ReplaceValue || item.ReplaceAlways)
+                if (!Equals(item.SearchValue, item.ReplaceValue) || item.ReplaceAlways)
                 {
                     // Entries whose field is no longer a known column are left out silently. Two
                     // columns with the same bound name make this throw.
