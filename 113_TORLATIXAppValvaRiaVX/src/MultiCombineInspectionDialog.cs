@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
 using TORLATIX.Core.UI;
+using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
@@ -266,6 +267,10 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             cmdOk.Enabled = false;
             grdMain.Enabled = false;
+            cbShowMostRecentInspections.Enabled = false;
+            cbShowModified.Enabled = false;
+            cbAutoCalculateNewLength.Enabled = false;
+            cbMarkAbandonedInspectionsAsDeleted.Enabled = false;
             _breakCombineProcess = false;
             // This keeps the dialog open while the background merge runs, even though the OK
             // button carries DialogResult.OK.
@@ -283,8 +288,9 @@ namespace TORLATIX.App.ValvaRia.VX
             progressBar.Value = 0;
             progressBar.Maximum = inspectionsToMerge.Count;
             _combinedInspections = new List<SECINSP>();
+            Exception mergeError = null;
             // Merging runs off the UI thread against the shared context, and saving happens
-            // afterwards on the UI thread. An exception stops the loop but is only logged, so the
+            // afterwards on the UI thread. An exception stops the loop and is reported, but the
             // pairs already merged are still saved below.
             Task.Factory.StartNew(() =>
             {
@@ -331,6 +337,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 }
                 catch (Exception ex)
                 {
+                    mergeError = ex;
                     _logger.Exception(ex, "Error during merging of abandoned inspections");
                 }
             }
@@ -354,14 +361,23 @@ namespace TORLATIX.App.ValvaRia.VX
                 {
                     Super.MainVideoContainer.IsVideoPromptEnabled = true;
                 }
-                // After a cancel, the merges done so far are already saved. The list is reloaded
-                // so those sections drop out, and the dialog stays open.
+                if (mergeError != null)
+                {
+                    VXMessageBox.Show(this, Translation.Txt(CLASS_NAME, "MergeFailed", "Error during merging of abandoned inspections"), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    _breakCombineProcess = true;
+                }
+                // After a cancel or a failed merge, the merges done so far are already saved. The
+                // list is reloaded so those sections drop out, and the dialog stays open.
                 if (_breakCombineProcess)
                 {
                     FindInspectionsToMerge();
                     RefreshShownData();
                     cmdOk.Enabled = true;
                     grdMain.Enabled = true;
+                    cbShowMostRecentInspections.Enabled = true;
+                    cbShowModified.Enabled = true;
+                    cbAutoCalculateNewLength.Enabled = true;
+                    cbMarkAbandonedInspectionsAsDeleted.Enabled = true;
                     progressBar.Visible = false;
                     return;
                 }
