@@ -31,9 +31,9 @@ namespace TORLATIX.App.ValvaRia.VX
         /// </summary>
         public string StartUpSettings
         {
-            // Has to be set before InitializeResources runs to take effect; the constructor calls
-            // that method, so a value set afterwards is not used at start-up.
-            set { m_startUpSettings = value; }
+            // The constructor has already loaded the default set, so setting a value reloads the
+            // editor with the chosen set.
+            set { m_startUpSettings = value; InitializeResources(); }
             get { return m_startUpSettings; }
         }
         private void InitializeResources()
