@@ -771,8 +771,8 @@ namespace TORLATIX.App.ValvaRia.VX
                         /// Save back to XML file at source
                         Cursor.Current = Cursors.WaitCursor;
                         // m_lastLoadedXML starts as the catalog folder and changes only after a
-                        // successful import from the Import menu. A recent-list load does not
-                        // change it.
+                        // successful import from the Import menu or a successful recent-list
+                        // load.
                         String targetFolder = m_lastLoadedXML;
                         String schemafile = Path.Combine(TORLATIXCommon.Application.Environment.SchemaPath, "WCMETA.xsd");
                         // Version 4 is the same version the export dialog assigns to its WCMETA
@@ -1194,9 +1194,11 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void menuItemHelpAbout_Click(object sender, EventArgs e)
         {
-            // This dialog is not disposed after it closes, unlike the other dialogs in this form.
-            RehabEditorAbout dlg = new RehabEditorAbout(Translation.Txt(CLASS_NAME, "TxtHelpAbout", "Work order method editor - About"));
-            dlg.ShowDialog();
+            // This dialog is disposed after it closes, like the other dialogs in this form.
+            using (RehabEditorAbout dlg = new RehabEditorAbout(Translation.Txt(CLASS_NAME, "TxtHelpAbout", "Work order method editor - About")))
+            {
+                dlg.ShowDialog();
+            }
         }
 
         #endregion
@@ -1313,6 +1315,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     importCatalogDefinition.ReadXml(filePath, XmlReadMode.Auto);
                     if (catalogEditor.ImportCatalog(importCatalogDefinition, false, filePath))
                     {
+                        m_lastLoadedXML = Path.GetDirectoryName(filePath);
                         Cursor.Current = Cursors.Default;
                         VXMessageBox.Show(
                             Translation.Msg(CLASS_NAME, "MsgFileLoadOK", "Catalog successfully loaded!"),
