@@ -377,7 +377,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
             foreach(ParamControlEventHandlers paramControlEventHandlers in m_ParamControlsEH) {
                 paramControlEventHandlers.RemoveEventHandlers();
             }
-            foreach (Control c in panelParameter.Controls) {
+            foreach (Control c in panelParameter.Controls.Cast<Control>().ToList()) {
                 c.Dispose();
             }
             panelParameter.Controls.Clear();
@@ -1650,9 +1650,10 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
                         ComboBox mandatoryComboBox = control as ComboBox;
                         if (mandatoryComboBox.SelectedItem != null) {
                             if (mandatoryComboBox.SelectedItem is ObsParamListItem) {
-                                // A Key is compared with Guid.Empty through Equals, so this is
-                                // only true when Key really is a Guid.
-                                if ((mandatoryComboBox.SelectedItem as ObsParamListItem).Key.Equals(Guid.Empty)) {
+                                // An empty Key, or one holding the text of Guid.Empty, marks the
+                                // empty item.
+                                string selectedKey = (mandatoryComboBox.SelectedItem as ObsParamListItem).Key;
+                                if (string.IsNullOrEmpty(selectedKey) || selectedKey.Equals(Guid.Empty.ToString())) {
                                     ok = false;
                                 }
                             }
@@ -2384,7 +2385,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
                     obs.OBS_BendClkH = storedField.GetValueDecimal;
                     break;
                 case "#LATERALTYPE#":
-                    if (isNode) {
+                    if (!isNode) {
                         break;
                     }
                     ((NODOBS)obs).V_OBS_LateralType = (int?)storedField.GetValue();
