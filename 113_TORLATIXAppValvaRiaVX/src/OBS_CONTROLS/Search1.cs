@@ -289,7 +289,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
                 if (i > dataGridList.Rows.Count - 1)
                     i = 0;
                 dataGridList.Rows[i].Selected = true;
-                if (i < dataGridList.FirstDisplayedScrollingRowIndex || i > (dataGridList.FirstDisplayedScrollingRowIndex + dataGridList.DisplayedRowCount(false)))
+                if (i < dataGridList.FirstDisplayedScrollingRowIndex || i >= (dataGridList.FirstDisplayedScrollingRowIndex + dataGridList.DisplayedRowCount(false)))
                     dataGridList.FirstDisplayedScrollingRowIndex = i;
                 e.SuppressKeyPress = true;
                 e.Handled = true;
