@@ -74,7 +74,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
         public virtual Control GuiControl { get; set; }
 
         public virtual string GetValueString => (string)GetValue();
-        public virtual bool GetValueBool => (bool)GetValue();
+        public virtual bool GetValueBool => Convert.ToBoolean(GetValue());
                                            
         public virtual int? GetValueInt
         {
