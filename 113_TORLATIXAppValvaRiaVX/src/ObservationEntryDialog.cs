@@ -523,7 +523,10 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // Return and Space open the code of the selected row, like a click. The key press
                 // is suppressed.
-                datagridMarkRow(dataGrid, dataGrid.SelectedCells[0].RowIndex);
+                if (dataGrid.SelectedCells.Count > 0)
+                {
+                    datagridMarkRow(dataGrid, dataGrid.SelectedCells[0].RowIndex);
+                }
                 e.SuppressKeyPress = true;
                 return;
             }
@@ -531,7 +534,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // Up on the first row wraps to the last row, and Down on the last row wraps to the
                 // first. Cell 1 is used because column 0 is the divider on grids that have one.
-                if (dataGrid.CurrentCell.RowIndex == 0)
+                if (dataGrid.CurrentCell != null && dataGrid.CurrentCell.RowIndex == 0)
                 {
                     dataGrid.CurrentCell = dataGrid.Rows[dataGrid.Rows.Count - 1].Cells[1];
                     e.SuppressKeyPress = true;
@@ -540,7 +543,7 @@ namespace TORLATIX.App.ValvaRia.VX
             }
             if (e.KeyCode.Equals(Keys.Down))
             {
-                if (dataGrid.CurrentCell.RowIndex == dataGrid.Rows.Count - 1)
+                if (dataGrid.CurrentCell != null && dataGrid.CurrentCell.RowIndex == dataGrid.Rows.Count - 1)
                 {
                     dataGrid.CurrentCell = dataGrid.Rows[0].Cells[1];
                     e.SuppressKeyPress = true;
@@ -617,6 +620,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 {
                     components.Dispose();
                 }
+                m_profileFont?.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -952,8 +956,16 @@ namespace TORLATIX.App.ValvaRia.VX
         private async void buttonSaveAndAdd_Click(object sender, EventArgs e)
         {
             // Forces the dialog to stay open after this save.
+            var keepOpen = _keepObsDialogOpenOnSave;
             _keepObsDialogOpenOnSave = true;
-            await m_ObsControl.Save();
+            try
+            {
+                await m_ObsControl.Save();
+            }
+            finally
+            {
+                _keepObsDialogOpenOnSave = keepOpen;
+            }
         }
         private void buttonCancel1_Click(object sender, EventArgs e)
         {
@@ -1739,7 +1751,7 @@ namespace TORLATIX.App.ValvaRia.VX
         private void CopyWaterLevelFromPreviousObservations(SECOBS obs)
         {
             decimal? waterLevel = null;
-            foreach (var prevObs in obs.SECINSP.SECOBS.OrderBy(x => x.OBS_Distance).ThenBy(x => x.OBS_SortOrder))
+            foreach (var prevObs in obs.SECINSP.SECOBS.Where(x => x.OBS_Deleted == null).OrderBy(x => x.OBS_Distance).ThenBy(x => x.OBS_SortOrder))
             {
                 if (prevObs.OBS_Distance > obs.OBS_Distance)
                 {
@@ -2278,7 +2290,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // Invariant culture, so Q1 must use '.' as the decimal separator. Any other text
                 // throws FormatException.
-                part.NOP_Size1 = Convert.ToDecimal(obs.OBS_Q1_Value, CultureInfo.InvariantCulture);
+                part.NOP_Size1 = decimal.Parse(obs.OBS_Q1_Value, NumberStyles.Number & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
                 needExtraSave = true;
             }
 
