@@ -53,6 +53,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
             // the hit test.
             Point client = PointToClient(new Point(dragevent.X, dragevent.Y));
             CheckHighLightRegion(client.X, client.Y, hl => HighLightDropTargetRegion(hl));
+            base.OnDragOver(dragevent);
         }
 
         protected virtual void HighLightRegion(WCHighLightRegion hl)
@@ -107,8 +108,10 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
                 }
                 else
                 {
-                    // Leaving all regions turns the tooltip off; the last position is kept.
+                    // Leaving all regions turns the tooltip off; the last position is cleared.
                     toolTip.Active = false;
+                    prevMouseMoveX = -1;
+                    prevMouseMoveY = -1;
                 }
             }
         }
