@@ -22,6 +22,8 @@ ShapeRectangle = new Rectangle(0, 0, image.Width, image.Height);
 IsClickable = false;
 IsDropTarget = true;
 Visible = true;
+if (g != null)
+	SetNumberOfMethods(numMethods, g);
 }
 public void SetNumberOfMethods(int num, Graphics g)
 {
