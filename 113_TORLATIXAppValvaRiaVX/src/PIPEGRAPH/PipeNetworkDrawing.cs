@@ -2,6 +2,7 @@ using TORLATIX.App.ValvaRia.VX.PIPEGRAPH.GraphShapes;
 using TORLATIX.App.ValvaRia.VX.SpecialModules;
 using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
+using TORLATIX.Core.Logs;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.CommonBase;
@@ -28,6 +29,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
     public class PipeNetworkDrawing : Graph2DControl
     {
         private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.PIPEGRAPH.PipeNetworkDrawing";
+        private static readonly ILogger _logger = Logger.Get<PipeNetworkDrawing>(VXComponent.Graph);
 
         private Size          m_DrawSize;        // size of area to draw on
         private float         m_PixelsPerUnit;   // number of pixels per m
@@ -103,6 +105,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
 
         private Bitmap m_flowAgainst;
         private Bitmap m_flowIn;
+        private Bitmap m_flowSymbol;
         private Image _flowUnknown;
         private int m_paddingRight = 0;
 
@@ -257,8 +260,8 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
         private bool _isDisposed_PipeNetworkDrawing;
 
         /// <summary>
-        /// Only resources created in the constructor are disposed here. The bitmaps loaded in
-        /// InitResources stay undisposed.
+        /// Resources created in the constructor and the current flow symbol are disposed here. The
+        /// bitmaps loaded in InitResources stay undisposed.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -275,6 +278,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
                 m_sliderPen.Dispose();
                 m_font.Dispose();
                 m_fontBold.Dispose();
+                m_flowSymbol?.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -605,12 +609,14 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
                 g.DrawRectangle(Pens.Black, sliderRectangle);
             }
             g.DrawLine(m_sliderPen, m_distanceSliderSize, m_distanceSliderY, ClientRectangle.Width - m_paddingRight, m_distanceSliderY);
-            var stringFormat = new StringFormat();
-            stringFormat.Alignment = StringAlignment.Far;
-            stringFormat.LineAlignment = StringAlignment.Far;
-            g.DrawString(m_distanceSliderDistance.ToString("#,##0.00"), m_font, m_sliderBrush,
-                         ClientRectangle.Width - 3 - m_paddingRight,
-                         m_distanceSliderY, stringFormat);
+            using (var stringFormat = new StringFormat())
+            {
+                stringFormat.Alignment = StringAlignment.Far;
+                stringFormat.LineAlignment = StringAlignment.Far;
+                g.DrawString(m_distanceSliderDistance.ToString("#,##0.00"), m_font, m_sliderBrush,
+                             ClientRectangle.Width - 3 - m_paddingRight,
+                             m_distanceSliderY, stringFormat);
+            }
         }
 
         public void UpdateSectionGeneralMethodsInfo(int numSectionGeneralMethods)
@@ -726,7 +732,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
             }
 
             var dragEvent = new DragEventArgs(null, 0, PointToScreen(new Point(e.X, e.Y)).X, PointToScreen(new Point(e.X, e.Y)).Y, DragDropEffects.None, DragDropEffects.None);
-            if (m_isMovingWorkOrder)
+            if (m_isMovingWorkOrder && !m_isSelectWorkOrder)
             {            
                 OnDragOver(dragEvent);
                 // Leaving the control while dragging removes the preview. Releasing the button
@@ -839,7 +845,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
                     workOrder.ShowDistanceOnLabel = false;
                     AddWorkOrder(workOrder, true, PointToScreen(new Point(e.X, e.Y)));
                 }
-                else if (m_workOrder_Move_Size != null)
+                else if (m_workOrder_Move_Size != null && !m_isSelectWorkOrder)
                 {
                     VisualPipe.NotiFyWorkOrderPanel_Delete(m_workOrder_Move_Size.JobPos);
                 }
@@ -1120,7 +1126,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
         public void UpdateLinearGraphShapes()
         {
             // This guard stops reentrant rebuilds when a shape callback calls back in. Any
-            // exception during the rebuild is swallowed, and the flag is always reset.
+            // exception during the rebuild is logged, and the flag is always reset.
             if (_in_UpdateLinearGraphShapes)
             {
                 return;
@@ -1133,8 +1139,9 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
                 CollectHighLightRegions();
                 Invalidate();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger.Exception(ex, "Error while building the pipe graph shapes");
                 
             }
             finally
@@ -1701,9 +1708,9 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
                     centerX += m_DrawSize.Width / 2;
                     break;
                 case DrawSettings.Align.Right:
-                    // For right alignment the right padding is subtracted a second time, from half
-                    // the draw width.
-                    centerX += m_DrawSize.Width / 2 - Settings.PaddingRight - Settings.ManholeSize / 2f;
+                    // For right alignment the centre sits half a manhole left of the draw width's
+                    // right edge.
+                    centerX += m_DrawSize.Width - Settings.ManholeSize / 2f;
                     break;
             }
             m_CenterX = (int)centerX;
@@ -2018,7 +2025,9 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
                                                                               );
 
             var symbolName = PipeGraphHelper.GetSymbolFilename(PipeGraphHelper.GetWaterFlowSymbolNumber(sectionDatabase, inspection));
+            m_flowSymbol?.Dispose();
             var flowSymbol = GetResourceBitmap("Symbol", symbolName);
+            m_flowSymbol = flowSymbol;
             var flowShape = new ImageShape(flowSymbol);
             int scale = 18;
             // The flow symbol is scaled to 18 px wide and keeps its aspect ratio. Example: a 36x72
@@ -2156,9 +2165,13 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
             foreach (var segment in section.Segments)
             {
                 distance += segment.Length;
-                var yPos = distance * m_PixelsPerUnit;
+                var yPos = (distance - m_drawLengthStart) * m_PixelsPerUnit;
+                if (yPos < 0)
+                {
+                    continue;
+                }
                 // Segment marks that would fall at or past the pipe end are not drawn. Marks are
-                // counted from distance 0, not from the clipped draw start.
+                // counted from the clipped draw start.
                 if ((int) yPos >= drawLength)
                 {
                     break;
