@@ -246,24 +246,26 @@ namespace TORLATIX.App.ValvaRia.VX.PROJECTGRAPH
             // Hides the link controls until a check proves the link reachable. The false second
             // argument keeps the stored link in the database.
             SetWebLinkStatus(false, false);
+            string linkText = webLink.Text;
+            WCProject checkedProject = m_WCProject;
             Task.Run(() =>
             {
                 TimeSpan timeout = TimeSpan.FromSeconds(5);
                 // Text without a scheme counts as an invalid link and is cleared from the
                 // database. A null text gives null here rather than false, so it goes on to the
                 // request.
-                if (webLink.Text?.Contains("://") == false)
+                if (linkText?.Contains("://") == false)
                 {
-                    SetWebLinkStatus(false, true);
+                    SetWebLinkStatusIfCurrent(linkText, checkedProject, false, true);
                     return;
                 }
 
-                string weblink = webLink.Text ?? "";
+                string weblink = linkText ?? "";
 
                 try
                 {
                     // Need analyze path and construct for  web/root/app/project
-                    if (Uri.TryCreate(webLink.Text, UriKind.Absolute, out Uri uri))
+                    if (Uri.TryCreate(linkText, UriKind.Absolute, out Uri uri))
                     {
                         weblink = uri.GetLeftPart(UriPartial.Authority) + "/#/app/" + uri.AbsolutePath.Replace("Project", "guest-project");
                     }
@@ -282,14 +284,14 @@ namespace TORLATIX.App.ValvaRia.VX.PROJECTGRAPH
 
                         // Only a 200 response shows the link, and only a 404 removes it from the
                         // database. Any other status just hides the controls.
-                        SetWebLinkStatus(response.Result.StatusCode == HttpStatusCode.OK,
+                        SetWebLinkStatusIfCurrent(linkText, checkedProject, response.Result.StatusCode == HttpStatusCode.OK,
                             response.Result.StatusCode == HttpStatusCode.NotFound);
                     }
                     else
                     {
                         _logger.Warning($"{weblink} endpoint did not respond in {timeout.TotalSeconds} seconds");
                         cts.Cancel();
-                        SetWebLinkStatus(false, false);
+                        SetWebLinkStatusIfCurrent(linkText, checkedProject, false, false);
                     }
                 }
                 catch (AggregateException ex)
@@ -299,7 +301,21 @@ namespace TORLATIX.App.ValvaRia.VX.PROJECTGRAPH
                         _logger.Exception(_, $"{weblink} endpoint thrown an exception");
                     }
 
-                    SetWebLinkStatus(false, false);
+                    SetWebLinkStatusIfCurrent(linkText, checkedProject, false, false);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Applies a check result only while the control still shows the checked link and project.
+        /// </summary>
+        private void SetWebLinkStatusIfCurrent(string linkText, WCProject project, bool success, bool shouldRemoveEntryInDb)
+        {
+            this.InvokeIf(() =>
+            {
+                if (m_WCProject == project && webLink.Text == linkText)
+                {
+                    SetWebLinkStatus(success, shouldRemoveEntryInDb);
                 }
             });
         }
