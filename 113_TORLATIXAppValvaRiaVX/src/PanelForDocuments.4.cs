@@ -68,7 +68,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         Icon ico = Icon.ExtractAssociatedIcon(fileName);
                         // An associated icon equal to the Windows logo counts as "no real
                         // association", so the shipped unknown-document icon is shown instead.
-                        if (ico != SystemIcons.WinLogo)
+                        if (!IsSameIcon(ico, SystemIcons.WinLogo))
                         {
                             thumbnail = ico.ToBitmap();
                         }
@@ -307,6 +307,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // Documents get 28 px more height for the caption docked under the icon.
                 urssPanel.Size = new Size(panelSize + shadowSize, panelSize + shadowSize + textSize);
+                docItem.PanelTopic.Height += textSize;
                 tlbrManager.SetContextMenuUltra(urssPanel, "CONTEXTMENU_Document");
                 Label lblCaption = new Label
                 {
@@ -522,6 +523,11 @@ namespace TORLATIX.App.ValvaRia.VX
                     suffix += Directory.GetFiles(destinationDirectory, $"{onlyFileName}_*{extension}", SearchOption.TopDirectoryOnly).Length; 
                     if (suffix > 0)
                     {
+                        while (File.Exists(Path.Combine(destinationDirectory, $"{onlyFileName}_{suffix}{extension}")))
+                        {
+                            suffix++;
+                        }
+
                         destinationFileName = $"{onlyFileName}_{suffix}{extension}";
                     }
                 }
@@ -529,7 +535,10 @@ namespace TORLATIX.App.ValvaRia.VX
 
             var destinationFilePath = Path.Combine(destinationDirectory, destinationFileName);
 
-            CopyFileTo(sourceFile, destinationFilePath);
+            if (!CopyFileTo(sourceFile, destinationFilePath))
+            {
+                return null;
+            }
 
             return new SelectExternalMediaFileForDocumentsResult
             {
@@ -633,6 +642,31 @@ namespace TORLATIX.App.ValvaRia.VX
         }
 
         private Image GetImageFromFile(string file) => CoreLib.ImageFromFileNonIndexed(file);
+
+        private static bool IsSameIcon(Icon first, Icon second)
+        {
+            using (Bitmap a = first.ToBitmap())
+            using (Bitmap b = second.ToBitmap())
+            {
+                if (a.Size != b.Size)
+                {
+                    return false;
+                }
+
+                for (int x = 0; x < a.Width; x++)
+                {
+                    for (int y = 0; y < a.Height; y++)
+                    {
+                        if (a.GetPixel(x, y).ToArgb() != b.GetPixel(x, y).ToArgb())
+                        {
+                            return false;
+                        }
+                    }
+                }
+
+                return true;
+            }
+        }
 
         private bool IsPanelForSection()
         {
@@ -805,22 +839,28 @@ namespace TORLATIX.App.ValvaRia.VX
                 Control control = sender as Control;
                 control.BackColor = Color.FromKnownColor(KnownColor.Highlight);
 
+                var scrollCancelationToken = new CancellationTokenSource();
+                _scrollCancelationToken = scrollCancelationToken;
                 try
                 {
                     // The scroll waits _getControlIntoViewDelay. If DragLeave cancels the wait
                     // first, the method returns without scrolling.
-                    _scrollCancelationToken = new CancellationTokenSource();
-                    await Task.Delay(_getControlIntoViewDelay, _scrollCancelationToken.Token);
-                    if (_scrollCancelationToken != null)
+                    await Task.Delay(_getControlIntoViewDelay, scrollCancelationToken.Token);
+                    if (_scrollCancelationToken == scrollCancelationToken)
                     {
-                        _scrollCancelationToken.Dispose();
                         _scrollCancelationToken = null;
                     }
+
+                    scrollCancelationToken.Dispose();
                 }
                 catch (TaskCanceledException)
                 {
-                    _scrollCancelationToken.Dispose();
-                    _scrollCancelationToken = null;
+                    if (_scrollCancelationToken == scrollCancelationToken)
+                    {
+                        _scrollCancelationToken = null;
+                    }
+
+                    scrollCancelationToken.Dispose();
 
                     return;
                 }
