@@ -231,12 +231,12 @@ namespace TORLATIX.App.ValvaRia.VX
 
         /// <summary>
         /// The tooltip manager is replaced instead of cleared so tooltips registered for the
-        /// removed panels go away with it; the new one is created on this control's container.
+        /// removed panels go away with it; the new one is created on this control's components container.
         /// </summary>
         public void ClearAllTabs()
         {
             _tooltipManager.Dispose();
-            _tooltipManager = new UltraToolTipManager(this.Container);
+            _tooltipManager = new UltraToolTipManager(components);
 
             foreach (var entry in _documentTabToPanel.Keys)
                 ClearTab(entry);
@@ -252,7 +252,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             // Only direct Panel children are unregistered and disposed; any other control types
             // are removed by Clear below without being disposed.
-            foreach (var control in panel.Controls.OfType<System.Windows.Forms.Panel>())
+            foreach (var control in panel.Controls.OfType<System.Windows.Forms.Panel>().ToList())
             {
                 // Unregister events
                 UnregisterFromImagePanelEvents(control);
