@@ -395,22 +395,22 @@ namespace TORLATIX.App.ValvaRia.VX
             buttonTool43});
             popupMenuTool68.SharedPropsInternal.Caption = "CONTEXTMENU_PRJ_PHOTO_SORT";
             popupMenuTool68.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
-            buttonTool37,
-            buttonTool40,
-            this.sortModeStateButtonTool});
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("CONTEXTMENU_PRJ_PHOTO_SORT_MoveUp"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("CONTEXTMENU_PRJ_PHOTO_SORT_MoveDown"),
+            new Infragistics.Win.UltraWinToolbars.StateButtonTool("CONTEXTMENU_PRJ_PHOTO_SORT_SortMode")});
             popupMenuTool69.SharedPropsInternal.Caption = "CONTEXTMENU_PRJ_PHOTO_MULTI";
             popupMenuTool69.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             this.selectAllstateButtonTool,
-            buttonTool48,
-            buttonTool49,
-            buttonTool50,
-            this.multiSelectStateButtonTool});
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("CONTEXTMENU_PRJ_PHOTO_Delete"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("CONTEXTMENU_PRJ_PHOTO_RotateLeft"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("CONTEXTMENU_PRJ_PHOTO_RotateRight"),
+            new Infragistics.Win.UltraWinToolbars.StateButtonTool("CONTEXTMENU_PRJ_PHOTO_SORT_MultiAction")});
             popupMenuTool70.SharedPropsInternal.Caption = "CONTEXTMENU_PRJ_PHOTO_MULTI_LIST";
             popupMenuTool70.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
-            buttonTool48,
-            buttonTool49,
-            buttonTool50,
-            this.multiSelectStateButtonTool});
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("CONTEXTMENU_PRJ_PHOTO_Delete"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("CONTEXTMENU_PRJ_PHOTO_RotateLeft"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("CONTEXTMENU_PRJ_PHOTO_RotateRight"),
+            new Infragistics.Win.UltraWinToolbars.StateButtonTool("CONTEXTMENU_PRJ_PHOTO_SORT_MultiAction")});
             appearance7.Image = global::TORLATIX.App.ValvaRia.VX.Properties.Resources.delete_document;
             buttonTool63.SharedPropsInternal.AppearancesSmall.Appearance = appearance7;
             buttonTool63.SharedPropsInternal.Caption = "Delete document";
