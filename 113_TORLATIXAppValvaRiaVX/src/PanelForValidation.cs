@@ -371,7 +371,7 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             ResetValidationResult();
 
-            if ((m_validationDef == null) && (IsValidationFileAvailable() == false))
+            if (m_validationDef == null)
             {
                 // Error: No validation file selected.
 
@@ -464,22 +464,6 @@ namespace TORLATIX.App.ValvaRia.VX
             ShowView();
         }
 
-        // Check validation file for given inspection (or global for the whole project)
-        private bool IsValidationFileAvailable()
-        {
-            // Validation filename based on current tab catalog key + JobPos active or inactive
-            string validationFile = GetValidationFile(IsJobPosOnly);
-
-            // No explicit file: Check default
-            if (!File.Exists(validationFile))
-            {
-                // When no catalog-specific file exists, default.xml in the same folder is checked
-                // instead.
-                validationFile = Path.Combine(TORLATIXCommon.Application.Environment.DataRoot, @"Common\DataValidator", "default.xml");
-            }
-            return File.Exists(validationFile);
-        }
-
         private void SaveSelectedValidationFile(string validationFileName)
         {
             // While the list is being rebuilt, binding resets change the selection. This return
@@ -535,35 +519,41 @@ namespace TORLATIX.App.ValvaRia.VX
         private void RunValidationInternal(bool useFilter)
         {
             ResetValidationResult();
+            if (m_validationDef == null) return;
 
             LoadingBoxGateway.Show(WCProject.MainForm, Translation.Txt(CLASS_NAME, "panelForValidationValidating", "Validating..."));
             Cursor.Current = Cursors.WaitCursor;
             this.Enabled = false;
 
-            var formModelSect = _formModel as SectionModel;
-            bool isSection = formModelSect != null && !formModelSect.IsLateral;
-            bool isLateral = formModelSect != null && formModelSect.IsLateral;
-            bool isNode = _formModel is NodeModel;
-            System.Data.Common.DbConnection connection = WCProject.CurrentProject.UserDatabase.Connector.Connector.Connection;
-            System.Data.Common.DbConnection connectionMeta = WCProject.CurrentProject.UserDatabase.MetaDatabase.Connector.Connector.Connection;
-            // A null filter list means every object is validated.
-            IEnumerable<Guid> filteredObjPks = useFilter ? AssetForm.CurrentMainObjectIds() : null;
-            var ds = m_validationDef.DataFromDbConnection(connection, isSection, isLateral, isNode, InspPk, connectionMeta, IsJobPosOnly, filteredObjPks, true, false);
-            SetValidationResult(m_validationDef, isSection, isLateral, isNode, ds);
-
-            // When a specific, non-empty inspection is shown, all rows are expanded so its
-            // failures are visible at once.
-            if (InspPk.HasValue)
+            try
             {
-                if (InspPk.Value != Guid.Empty && !chkToggleExpandAll.Checked)
+                var formModelSect = _formModel as SectionModel;
+                bool isSection = formModelSect != null && !formModelSect.IsLateral;
+                bool isLateral = formModelSect != null && formModelSect.IsLateral;
+                bool isNode = _formModel is NodeModel;
+                System.Data.Common.DbConnection connection = WCProject.CurrentProject.UserDatabase.Connector.Connector.Connection;
+                System.Data.Common.DbConnection connectionMeta = WCProject.CurrentProject.UserDatabase.MetaDatabase.Connector.Connector.Connection;
+                // A null filter list means every object is validated.
+                IEnumerable<Guid> filteredObjPks = useFilter ? AssetForm.CurrentMainObjectIds() : null;
+                var ds = m_validationDef.DataFromDbConnection(connection, isSection, isLateral, isNode, InspPk, connectionMeta, IsJobPosOnly, filteredObjPks, true, false);
+                SetValidationResult(m_validationDef, isSection, isLateral, isNode, ds);
+
+                // When a specific, non-empty inspection is shown, all rows are expanded so its
+                // failures are visible at once.
+                if (InspPk.HasValue)
                 {
-                    chkToggleExpandAll.Checked = true;
+                    if (InspPk.Value != Guid.Empty && !chkToggleExpandAll.Checked)
+                    {
+                        chkToggleExpandAll.Checked = true;
+                    }
                 }
             }
-
-            this.Enabled = true;
-            Cursor.Current = Cursors.Default;
-            LoadingBoxGateway.Close();
+            finally
+            {
+                this.Enabled = true;
+                Cursor.Current = Cursors.Default;
+                LoadingBoxGateway.Close();
+            }
         }
 
         internal string GetValidationFile(bool jobPosOnly)
