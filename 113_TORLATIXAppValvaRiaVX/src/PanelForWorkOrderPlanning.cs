@@ -333,9 +333,10 @@ namespace TORLATIX.App.ValvaRia.VX
         /// </summary>
         void CheckAndUpdateWithRehabCatalogAdditionalItems()
         {
-            if (TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Any(t => t.POS_Type == "T02"))
+            var jobPk = m_currentJob?.JOB_PK;
+            if (TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Any(t => t.POS_Type == "T02" && t.POS_Job_FK == jobPk && t.POS_Deleted == null))
             {
-                List<TORLATIX.ValvaRia.Data.EF.JOBPOS> parentPositions = TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Where(t => t.POS_Type == "T02").ToList();
+                List<TORLATIX.ValvaRia.Data.EF.JOBPOS> parentPositions = TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Where(t => t.POS_Type == "T02" && t.POS_Job_FK == jobPk && t.POS_Deleted == null).ToList();
 
                 foreach (DataRow row in m_catalogDS.Tables["METHODGROUP"].Rows)
                 {
@@ -369,7 +370,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     }
                 }
 
-                List<TORLATIX.ValvaRia.Data.EF.JOBPOS> skippedPositions = TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Where(t => t.POS_Type == "T09").OrderBy(t => t.POS_SortOrder ?? 0).ToList();
+                List<TORLATIX.ValvaRia.Data.EF.JOBPOS> skippedPositions = TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Where(t => t.POS_Type == "T09" && t.POS_Job_FK == jobPk && t.POS_Deleted == null).OrderBy(t => t.POS_SortOrder ?? 0).ToList();
                 // Numbers and sort orders continue from the current maxima and start at 1 when
                 // none exist.
                 int posNumber = skippedPositions.Max(t => t.POS_Number) ?? 0;
@@ -384,7 +385,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         newPosition.POS_JobVariant_FK = m_currentJobVariant.JV_PK;
                         newPosition.POS_Type = "T09";
                         newPosition.POS_Level = 3;
-                        newPosition.POS_Position = (skippedPositions.Where(t => !string.IsNullOrEmpty(t.POS_Position)).Max(t => int.Parse(t.POS_Position)) + 1).ToString("00000");
+                        newPosition.POS_Position = (skippedPositions.Where(t => !string.IsNullOrEmpty(t.POS_Position)).Select(t => int.Parse(t.POS_Position)).DefaultIfEmpty(0).Max() + 1).ToString("00000");
                         newPosition.POS_ItemNo = itemNo;
                         newPosition.POS_Text1 = row.Field<string>("SM_Key");
                         newPosition.POS_Text2 = row.Field<string>("SM_Text2");
@@ -514,7 +515,7 @@ namespace TORLATIX.App.ValvaRia.VX
             DataTable singleMSX = m_catalogDS.Tables["MGSMX"];
             // Maps item numbers of planned positions to their position numbers. DistinctBy keeps
             // one position per item number, so ToDictionary does not fail on duplicates.
-            Dictionary<string, int?> posItemNo = TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Where(t => t.POS_Number != null && t.POS_Deleted == null).DistinctBy(t => t.POS_ItemNo).ToDictionary(t => t.POS_ItemNo, t => t.POS_Number);
+            Dictionary<string, int?> posItemNo = TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Where(t => t.POS_Number != null && t.POS_Deleted == null && t.POS_ItemNo != null).DistinctBy(t => t.POS_ItemNo).ToDictionary(t => t.POS_ItemNo, t => t.POS_Number);
 
             foreach (RehabMETHODGROUP rehabGrp in m_methodGroups.Values)
             {
@@ -1080,8 +1081,10 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void cmdManageBasics_Click(object sender, EventArgs e)
         {
-            DIALOGS.WorkOrderBasicsDialog dlg = new DIALOGS.WorkOrderBasicsDialog();
-            dlg.ShowDialog();
+            using (DIALOGS.WorkOrderBasicsDialog dlg = new DIALOGS.WorkOrderBasicsDialog())
+            {
+                dlg.ShowDialog();
+            }
         }
 
         private void cboRehabCatalog_Enter(object sender, EventArgs e)
@@ -1307,6 +1310,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // The node is looked up at the menu's screen location, that is, where the context menu
             // opened.
             Infragistics.Win.UltraWinTree.UltraTreeNode rightClickedNode = treMain.GetNodeFromPoint(treMain.PointToClient(contextMenuStrip2.TopLevelControl.Location));
+            if (rightClickedNode == null) return;
 
             RehabMETHODGROUP mg = null;
             DataRow sm = null;
