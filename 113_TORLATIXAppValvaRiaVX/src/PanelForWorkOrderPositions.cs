@@ -1129,11 +1129,13 @@ namespace TORLATIX.App.ValvaRia.VX
 		private void SetStatusColorWorkReport(UltraGridCell cell)
 		{
 			cell.Appearance.BackColor = Color.Empty;
-			// Looks up the position by the row's ListIndex, so the grid's row order must match
-			// m_currentJobPositions; this holds while the grid is bound to the array built in
-			// ReloadCurrentData, and breaks if the grid shows the job general list or rows are
-			// sorted apart from the list.
-			JOBPOS jOBPOS = m_currentJobPositions[cell.Row.ListIndex];
+			// Takes the position bound to the row itself, so it matches whichever list the grid
+			// currently shows.
+			JOBPOS jOBPOS = cell.Row.ListObject as JOBPOS;
+			if (jOBPOS == null)
+			{
+				return;
+			}
 			if (jOBPOS.V_POS_IsInstallProtocolRequested)
 			{
 				cell.Appearance.BackColor = Color.Wheat;
