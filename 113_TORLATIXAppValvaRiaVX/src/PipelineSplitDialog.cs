@@ -85,6 +85,8 @@ namespace TORLATIX.App.ValvaRia.VX
                 m_newNode.OBJ_Key = txtNameNewNode.Text.Trim();
 
                 m_newSection.OBJ_Key = txtNameSec2.Text.Trim();
+
+                m_splitSection.OBJ_Key = txtNameSec1.Text.Trim();
             }
 
             // This reads the original to node before the next line points the split section at the
@@ -101,6 +103,8 @@ namespace TORLATIX.App.ValvaRia.VX
 
             if (txtLengthSec2.Value > 0)
                 m_newSection.OBJ_Length = txtLengthSec2.Value;
+
+            SetWKTPointToNode(m_newNode);
 
             // The objects are saved first so autonaming sees them in the database. The second save
             // then stores any names autonaming changed.
@@ -212,8 +216,8 @@ namespace TORLATIX.App.ValvaRia.VX
                 Point3D PointFrom = m_FromNodeWKT.GetCentroid().Value;
                 Point3D PointTo = m_ToNodeWKT.GetCentroid().Value;
                 // This reads txtDistance when Split calls it, before Form_Shown fills in the
-                // inspection length. Nothing else in this class calls it, so later distance edits
-                // don't move the point.
+                // inspection length. cmdOk_Click calls it again, so the point follows the final
+                // distance.
                 double dblDistance = Convert.ToDouble(txtDistance.Value);
 
                 double X1 = PointTo.X;
@@ -391,8 +395,11 @@ namespace TORLATIX.App.ValvaRia.VX
             float w = g.VisibleClipBounds.Width - 2;
             float h = g.VisibleClipBounds.Height - 2;
 
-            g.DrawLine(new Pen(Color.Gray, 3), h / 2, (float)(h * 0.3), w - h / 2, (float)(h * 0.3));
-            g.DrawLine(new Pen(Color.Gray, 3), h / 2, (float)(h * 0.7), w - h / 2, (float)(h * 0.7));
+            using (Pen pen = new Pen(Color.Gray, 3))
+            {
+                g.DrawLine(pen, h / 2, (float)(h * 0.3), w - h / 2, (float)(h * 0.3));
+                g.DrawLine(pen, h / 2, (float)(h * 0.7), w - h / 2, (float)(h * 0.7));
+            }
 
             ManholeShape shape = new ManholeShape() { ShapeRectangle = new Rectangle(0, 0, (int)h, (int)h) };
             shape.Draw(g);
