@@ -159,8 +159,13 @@ namespace TORLATIX.App.ValvaRia.VX
 					// briefly.
 					if (e.End)
 					{
-						// If a previous end timer is still pending, it is replaced here without
-						// being disposed.
+						// If a previous end timer is still pending, it is stopped and disposed
+						// before being replaced.
+						if (m_TimerEndProgress != null)
+						{
+							m_TimerEndProgress.Stop();
+							m_TimerEndProgress.Dispose();
+						}
 						m_TimerEndProgress = new System.Windows.Forms.Timer();
 						m_TimerEndProgress.Interval = 500;
 						m_TimerEndProgress.Tick += TimerEndProgress_Tick;
