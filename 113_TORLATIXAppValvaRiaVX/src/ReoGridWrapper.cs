@@ -135,9 +135,10 @@ namespace TORLATIX.App.ValvaRia.VX
 
                 List<int> customFormatIds = _excelCustomFormats.SelectMany(t => t.StyleIds).Distinct().ToList();
 
-                // This assumes the first worksheet is stored as sheet1.xml and that the entry
-                // exists.
-                var sheet1Entry = archive.Entries.FirstOrDefault(t => t.FullName.Equals("xl/worksheets/sheet1.xml", StringComparison.OrdinalIgnoreCase));
+                // The first worksheet is found through the workbook's relationships; without such
+                // an entry no cells are recorded.
+                var sheet1Entry = FindFirstSheetEntry(archive);
+                if (sheet1Entry != null)
                 using (var stream = sheet1Entry.Open())
                 {
                     XmlDocument doc = new XmlDocument();
@@ -147,22 +148,26 @@ namespace TORLATIX.App.ValvaRia.VX
                     {
                         if (xmlnode is XmlElement rootElement && rootElement.LocalName == "sheetData")
                         {
-                            // The row and column positions count only the elements that are
-                            // present, not their "r" references. In a sparse sheet, where empty
-                            // rows or cells are left out, these positions differ from the real
-                            // grid coordinates that CustomNumFormat compares against.
+                            // The row and column positions are taken from the "r" references, so
+                            // they match the real grid coordinates that CustomNumFormat compares
+                            // against even in a sparse sheet. Without a reference the element
+                            // position is counted.
                             int rowIndex = -1;
                             foreach (XmlNode node in rootElement.ChildNodes)
                             {
                                 if (node is XmlElement row && row.LocalName == "row")
                                 {
                                     rowIndex++;
+                                    if (int.TryParse(row.GetAttribute("r"), out int rowRef))
+                                        rowIndex = rowRef - 1;
                                     int colIndex = -1;
                                     foreach (XmlNode colNode in row.ChildNodes)
                                     {
                                         if (colNode is XmlElement cell && cell.LocalName == "c")
                                         {
                                             colIndex++;
+                                            if (!string.IsNullOrEmpty(cell.GetAttribute("r")))
+                                                colIndex = new CellPosition(cell.GetAttribute("r")).Col;
                                             int styleIndex;
                                             if (int.TryParse(cell.GetAttribute("s"), out styleIndex) && customFormatIds.Contains(styleIndex))
                                             {
@@ -183,6 +188,34 @@ namespace TORLATIX.App.ValvaRia.VX
                 }
 
             }
+        }
+
+        private static ZipArchiveEntry FindFirstSheetEntry(ZipArchive archive)
+        {
+            string target = "xl/worksheets/sheet1.xml";
+            var workbookEntry = archive.Entries.FirstOrDefault(t => t.FullName.Equals("xl/workbook.xml", StringComparison.OrdinalIgnoreCase));
+            var relsEntry = archive.Entries.FirstOrDefault(t => t.FullName.Equals("xl/_rels/workbook.xml.rels", StringComparison.OrdinalIgnoreCase));
+            if (workbookEntry != null && relsEntry != null)
+            {
+                XmlDocument workbook = new XmlDocument();
+                workbook.XmlResolver = null;
+                using (var stream = workbookEntry.Open())
+                    workbook.Load(stream);
+                XmlDocument rels = new XmlDocument();
+                rels.XmlResolver = null;
+                using (var stream = relsEntry.Open())
+                    rels.Load(stream);
+
+                var sheet = workbook.GetElementsByTagName("*").OfType<XmlElement>().FirstOrDefault(t => t.LocalName == "sheet");
+                var relId = sheet?.Attributes.OfType<XmlAttribute>().FirstOrDefault(t => t.LocalName == "id")?.Value;
+                var rel = rels.GetElementsByTagName("*").OfType<XmlElement>().FirstOrDefault(t => t.LocalName == "Relationship" && t.GetAttribute("Id") == relId);
+                if (rel != null)
+                {
+                    string relTarget = rel.GetAttribute("Target");
+                    target = relTarget.StartsWith("/") ? relTarget.TrimStart('/') : "xl/" + relTarget;
+                }
+            }
+            return archive.Entries.FirstOrDefault(t => t.FullName.Equals(target, StringComparison.OrdinalIgnoreCase));
         }
 
         private class ExcelCustomFormat
@@ -469,8 +502,8 @@ namespace TORLATIX.App.ValvaRia.VX
         private void OnWorksheetAfterCellEdit(object sender, CellAfterEditEventArgs e)
         {
             // The sheet is recalculated first so functions see current values. A RANGE check that
-            // fails puts the cell's old data back in place of the edit. Any other non-null result
-            // replaces the entered value.
+            // fails puts the cell's old data back in place of the edit. A true result keeps the
+            // entered value. Any other non-null result replaces the entered value.
             e.Cell.Worksheet.Recalculate();
 
             foreach (ReogridFunction function in _functions.Where(t => t.Cell == e.Cell))
@@ -483,6 +516,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         e.NewData = e.Cell.Data;
                         continue;
                     }
+                    continue;
                 }
                 if (newData != null)
                     e.NewData = newData;

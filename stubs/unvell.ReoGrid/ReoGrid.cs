@@ -39,6 +39,19 @@ namespace unvell.ReoGrid
         public int Cols { get; }
     }
 
+    /// <summary>A cell's position, from its address ("B3": row 2, column 1).</summary>
+    public struct CellPosition
+    {
+        public CellPosition(string address)
+        {
+            Worksheet.FromAddress(address, out int row, out int col);
+            Row = row; Col = col;
+        }
+
+        public int Row { get; }
+        public int Col { get; }
+    }
+
     /// <summary>A column of a worksheet.</summary>
     public class Column
     {
