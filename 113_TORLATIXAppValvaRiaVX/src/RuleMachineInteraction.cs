@@ -47,6 +47,10 @@ namespace TORLATIX.App.ValvaRia.VX
                     catch (Exception ex)
                     {
                     }
+                    finally
+                    {
+                        p.Dispose();
+                    }
                 }
             }
         }
