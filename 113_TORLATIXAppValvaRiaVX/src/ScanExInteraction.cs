@@ -279,7 +279,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // Refresh.
             FormBase.ActiveForm?.ResetCachedValuesDataGrids();
             FormBase.RefreshDataGridsOnCurrentForm();
-            ((IObservationObjectModel)FormBase.ActiveForm.Model)?.GetObservations();
+            ((IObservationObjectModel)FormBase.ActiveForm?.Model)?.GetObservations();
 
             Unlock();
             m_currentGraphic.Reset();
@@ -354,12 +354,16 @@ namespace TORLATIX.App.ValvaRia.VX
                 // Edit observation.
                 Lock(m_currentGraphic.ValvaRiaID);
                 var observationToAdd = WCProject.CurrentProject.FindObjectByPk(m_currentGraphic.ValvaRiaID) as IObservation;
-                // Detach runs before the null check, on whatever FindObjectByPk returned,
-                // including null or a non-IObservation that the cast turned into null.
-                WCProject.CurrentProject.UserDatabase.Entity.Detach(observationToAdd);
+                // Detach runs only on an observation that was found; otherwise the lock is
+                // released again.
                 if (observationToAdd != null)
                 {
+                    WCProject.CurrentProject.UserDatabase.Entity.Detach(observationToAdd);
                     ObservationWindowService.Instance.EditObservation(observationToAdd);
+                }
+                else
+                {
+                    Unlock();
                 }
             }
             else
@@ -515,9 +519,9 @@ namespace TORLATIX.App.ValvaRia.VX
                         Lock(m_currentGraphic.ValvaRiaID);
                         FormBase.ActiveForm.DeleteObservation(m_currentGraphic.ValvaRiaID);
                     }
-                    catch
+                    catch (Exception e)
                     {
-                        // Ignored.
+                        VXMessageBox.Show(Txt(CLASS_NAME, "DeleteObservation_Failed", "The observation could not be deleted") + ": " + e.Message, TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     Unlock();
                     break;
@@ -702,13 +706,13 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             // Send lock form with same ID.
             SendToScanExplorer("OBSERVATIONISCLOSED", m_currentGraphic.Id.ToString(), m_currentGraphic.ValvaRiaID.ToString());
+            m_currentGraphic.IsLocked = false;
             // Id -1 means the graphic was reset or never loaded, so there is no position to
             // restore.
             if (m_currentGraphic != null && m_currentGraphic.Id != -1)
             {
                 SetPosition((float)m_currentGraphic.Distance, (float)m_currentGraphic.ClockPosition, -1);
             }
-            m_currentGraphic.IsLocked = false;
         }
         #endregion
 
@@ -934,15 +938,14 @@ namespace TORLATIX.App.ValvaRia.VX
                 return;
             }
 
-            // m_isLoading stays true until LOADED arrives. On the locked path below it is never
-            // cleared here, which blocks later loads.
-            m_isLoading = true;
-
             if (m_currentGraphic.IsLocked)
             {
                 // Do nothing when uploaded observichin is open in ValvaRia.
                 return;
             }
+
+            // m_isLoading stays true until LOADED arrives.
+            m_isLoading = true;
             ProcessScan(observationMedia);
         }
         private static void ProcessScan(TORLATIX.ValvaRia.LOGIC.ObservationMedia observationMedia)
