@@ -1282,8 +1282,8 @@ namespace TORLATIX.App.ValvaRia.VX
             base.Activate3DMeasurementPanel();
             // The shared 3D controls are taken from whatever parent they had and moved onto this
             // form's panels.
-            measurement3DControl?.Parent?.Controls.Remove(measurement3DPanel);
-            measurement3DManagerControl?.Parent?.Controls.Remove(measurement3DManagerPanel);
+            measurement3DControl?.Parent?.Controls.Remove(measurement3DControl);
+            measurement3DManagerControl?.Parent?.Controls.Remove(measurement3DManagerControl);
             if (measurement3DControl != null) measurement3DPanel.Controls.Add(measurement3DControl);
             if (measurement3DManagerControl != null) measurement3DManagerPanel.Controls.Add(measurement3DManagerControl);
         }
