@@ -34,13 +34,13 @@ namespace TORLATIX.App.ValvaRia.VX {
 		}
 
 		private void ChangeDropDownWidth (object sender, EventArgs e) {
-			// Every item must be an ObsParamListItem, or the cast throws while the width is
-			// computed.
-			IEnumerable<OBS_CONTROLS.ObsParamListItem> items = this.Items.Cast<OBS_CONTROLS.ObsParamListItem>();
+			// ObsParamListItem entries are measured by their caption, any other item by its
+			// display text.
+			IEnumerable<object> items = this.Items.Cast<object>();
 			// With no items the popup falls back to 150 pixels.
 			this.DropDownWidth =
 				items.Count() > 0 ?
-					items.Max( item => TextRenderer.MeasureText( item.Caption, this.Font ).Width ) :
+					items.Max( item => TextRenderer.MeasureText( item is OBS_CONTROLS.ObsParamListItem ? ((OBS_CONTROLS.ObsParamListItem)item).Caption : this.GetItemText( item ), this.Font ).Width ) :
 					150;
 		}
 
