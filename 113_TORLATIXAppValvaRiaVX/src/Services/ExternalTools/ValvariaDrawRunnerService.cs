@@ -58,7 +58,7 @@ namespace TORLATIX.App.ValvaRia.VX.Services.ExternalTools
             // containing a space would split into extra arguments.
             machineToolProcessStartInfo.Arguments = string.Join(" ", new string[] { "startedFromVx", ValvaRiaCommon.Application.Environment.CurrentLicense.KeyId, TORLATIX.Net.Net.CurrentLicensingSystem.ToString() });
 
-            Process.Start(machineToolProcessStartInfo);
+            using (Process.Start(machineToolProcessStartInfo)) { }
         }
 
         private void AddSelectedObjectToDrawIni(WCProject project, clsConfiguration valvariaDrawIni)
