@@ -167,8 +167,9 @@ public partial class SettingsDialog : DialogBase
 				if (line.StartsWith("Layer="))
 				{
 					string layerValue = line.Split(new char[1] { '=' }, 2)[1];
-					// Throws if the layer value has no ';', because IndexOf returns -1.
-					value = layerValue.Substring(0, layerValue.IndexOf(";"));
+					// Without a ';' the whole layer value is kept.
+					int semicolonIndex = layerValue.IndexOf(";");
+					value = semicolonIndex < 0 ? layerValue : layerValue.Substring(0, semicolonIndex);
 					break;
 				}
 			}
@@ -469,7 +470,7 @@ public partial class SettingsDialog : DialogBase
 	{
 		try
 		{
-			SpeechSynthesizer speechSynthesizer = new SpeechSynthesizer();
+			using SpeechSynthesizer speechSynthesizer = new SpeechSynthesizer();
 			List<VoiceInfo> source = speechSynthesizer.GetInstalledVoices().Select((InstalledVoice d) => d.VoiceInfo).ToList();
 			setSpeech_UseVoice.Items.Clear();
 			foreach (VoiceInfo item in source)
