@@ -471,8 +471,8 @@ namespace TORLATIX.App.ValvaRia.VX
                     var selectedCfgFile = new TORLATIX.ValvaRia.SimpleXmlConfig(importFile);
                     if (selectedCfgFile.IsCorrect)
                     {
-                        // Takes the file name after the last backslash, for example "Layout.xml".
-                        string settingName = importFile.Substring(importFile.LastIndexOf("\\") + 1);
+                        // Takes the file name without its extension and adds ".xml", for example "Layout.xml".
+                        string settingName = System.IO.Path.GetFileNameWithoutExtension(importFile) + ".xml";
                         String osdConfigPath = System.IO.Path.Combine(TORLATIXCommon.Application.Environment.ConfigPath, "OSD");
 
                         if (System.IO.File.Exists(System.IO.Path.Combine(osdConfigPath, settingName)))
