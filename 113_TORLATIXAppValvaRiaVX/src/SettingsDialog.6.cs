@@ -365,11 +365,13 @@ namespace TORLATIX.App.ValvaRia.VX
                     // A selection is required, and the item text is used as the voice name. An
                     // unknown voice or a missing audio device throws, and the catch ignores it.
                     string voice = setSpeech_UseVoice.Items[setSpeech_UseVoice.SelectedIndex].ToString();
-                    System.Speech.Synthesis.SpeechSynthesizer speechEngine = new System.Speech.Synthesis.SpeechSynthesizer();
-                    speechEngine.SetOutputToDefaultAudioDevice();
-                    speechEngine.Rate = -2;
-                    speechEngine.SelectVoice(setSpeech_UseVoice.Items[setSpeech_UseVoice.SelectedIndex].ToString());
-                    speechEngine.Speak("You will hear observation texts in Valvaria VX spoken with " + voice);
+                    using (System.Speech.Synthesis.SpeechSynthesizer speechEngine = new System.Speech.Synthesis.SpeechSynthesizer())
+                    {
+                        speechEngine.SetOutputToDefaultAudioDevice();
+                        speechEngine.Rate = -2;
+                        speechEngine.SelectVoice(setSpeech_UseVoice.Items[setSpeech_UseVoice.SelectedIndex].ToString());
+                        speechEngine.Speak("You will hear observation texts in Valvaria VX spoken with " + voice);
+                    }
                 }
                 catch (Exception)
                 {
