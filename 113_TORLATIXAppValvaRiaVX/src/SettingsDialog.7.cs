@@ -240,11 +240,11 @@ namespace TORLATIX.App.ValvaRia.VX
 			if (args.Operation == MultiCellOperation.Paste && ultraGrid.Selected.Rows.Count > 0)
 			{
 				// Pasted rows run downward from the first selected row. Pasting 3 rows with row 4
-				// selected unlocks Field in rows 4, 5 and 6. If the paste runs past the last row,
-				// the Rows index throws.
+				// selected unlocks Field in rows 4, 5 and 6. Rows past the last row are not
+				// unlocked.
 				int index = ultraGrid.Selected.Rows[0].Index;
 				// set cells in selection range to editable
-				for (int i = 0; i < args.Cells.RowCount; i++)
+				for (int i = 0; i < args.Cells.RowCount && index + i < ultraGrid.Rows.Count; i++)
 					ultraGrid.Rows[index + i].Cells["Field"].Activation = Activation.AllowEdit;
 			}
 		}
@@ -290,8 +290,9 @@ namespace TORLATIX.App.ValvaRia.VX
 				// selection collection.
 				foreach (UltraGridRow selectedRow in draggedRows)
 				{
-					// The drag payload is the grid's own selection, so only rows from this grid
-					// are expected here.
+					// Only rows from this grid can be moved here; rows from another grid are skipped.
+					if (selectedRow.Band.Layout.Grid != ultraGrid)
+						continue;
 					ultraGrid.Rows.Move(selectedRow, index);
 				}
 				// recalculate line numbers
