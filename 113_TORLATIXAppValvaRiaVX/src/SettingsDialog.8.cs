@@ -67,6 +67,8 @@ namespace TORLATIX.App.ValvaRia.VX
                 VXMessageBox.Show(Msg(CLASS_NAME, nameof(cmdAddNetworkDevice_Click) + "_InvalidName", "This is not a valid computer name"), Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
+            if (strNetworkDevice.StartsWith(@"\\"))
+                strNetworkDevice = strNetworkDevice.Substring(2);
             // The user can cancel before any DNS lookup is made.
             if (VXMessageBox.Show(Txt(CLASS_NAME, nameof(cmdAddNetworkDevice_Click) + "_TestMachineName", "Checking if the machine \"{0}\" is valid and accessible...", strNetworkDevice), Application.Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
                 return;
@@ -80,13 +82,13 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 bool okay = false;
                 // Throws when the name cannot be resolved, which jumps to the catch block and lets
-                // the user decide whether to add the name anyway. Note that strNetworkDevice may
-                // still carry a leading "\\" here, since only the regex check strips it.
+                // the user decide whether to add the name anyway. Any leading "\\" has already
+                // been removed from strNetworkDevice.
                 hostEntry = Dns.GetHostEntry(strNetworkDevice);
                 // The entry is added as soon as resolution succeeds, before the reachability
                 // heuristic below, so both the "okay" and the "not clear" outcomes end with the
                 // machine in the list. The key and caption get a "\\" prefix; a name typed with
-                // "\\" therefore ends up with a doubled prefix.
+                // "\\" had it removed above, so the prefix is not doubled.
                 lstDrives.Items.Add(new NetworkDrive { Key = @"\\" + strNetworkDevice, Caption = @"\\" + strNetworkDevice }, true);
                 string strAddressList = "";
                 if (hostEntry.AddressList.Length > 0)
