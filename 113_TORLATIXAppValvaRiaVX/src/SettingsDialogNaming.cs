@@ -164,7 +164,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     m_updateMatrix.OnLoad = true;
                     // The editors work on this list itself and not on a copy. Edits change
                     // m_naming at once and are saved only by OK through SetNaming.
-                    m_compositions = m_naming.Composition.Values.First();
+                    m_compositions = m_naming.Composition[m_namingName];
                     ShowList();
                     List<AdvancedItem> li = new List<AdvancedItem>(new AdvancedItem[] {
                         new AdvancedItem(new string[]{"TEXT"}, "TEXT"),
@@ -362,7 +362,10 @@ namespace TORLATIX.App.ValvaRia.VX
         /// </summary>
         protected override void bottomPanel_ButtonOK_Click(object sender, EventArgs e)
         {
-            m_convention.SetNaming(m_naming);
+            if (m_convention != null)
+            {
+                m_convention.SetNaming(m_naming);
+            }
             DialogResult = DialogResult.OK;
         }
 
@@ -503,6 +506,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 if (listComposition.Items.Count > 0)
                 {
                     listComposition.SelectedIndex = 0;
+                    listComposition_SelectedIndexChanged(listComposition, null);
                 }
             }
         }
