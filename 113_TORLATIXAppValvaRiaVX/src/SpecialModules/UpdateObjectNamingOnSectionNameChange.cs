@@ -82,6 +82,10 @@ public class UpdateObjectNamingOnSectionNameChange
             }
 
             SECTION lateral = lateralSectionsQueryData.FirstOrDefault(t => t.OBJ_PK == observation.OBS_LateralSection_REF.Value);
+            if (lateral == null)
+            {
+                continue;
+            }
             NODE? lateralFromNode = lateral.OBJ_FromNode_REF.HasValue ? lateralNodesQueryData.FirstOrDefault(t => t.OBJ_PK == lateral.OBJ_FromNode_REF.Value) : null;
             NODE? lateralToNode = lateral.OBJ_ToNode_REF.HasValue ? lateralNodesQueryData.FirstOrDefault(t => t.OBJ_PK == lateral.OBJ_ToNode_REF.Value) : null;
             // A new key set per observation, so keys are not shared across laterals.
