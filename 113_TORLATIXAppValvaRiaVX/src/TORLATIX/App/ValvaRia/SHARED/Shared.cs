@@ -779,17 +779,22 @@ namespace TORLATIX.App.ValvaRia.SHARED
             if (logger.OpenWriter(logFile, true)) logger.WriteProgramInfo(null);
             
 
-            DataExchangeHandlerFactory handlerFactory = new DataExchangeHandlerFactory();
-            DataExchangeContext exchangeContext = handlerFactory.GetImportContext("COPY_PROJECT", context);
-            IDataExchangeHandler request = handlerFactory.GetImportHandler("COPY_PROJECT");
+            try
+            {
+                DataExchangeHandlerFactory handlerFactory = new DataExchangeHandlerFactory();
+                DataExchangeContext exchangeContext = handlerFactory.GetImportContext("COPY_PROJECT", context);
+                IDataExchangeHandler request = handlerFactory.GetImportHandler("COPY_PROJECT");
 
-            request.EstimateRequest(exchangeContext);
+                request.EstimateRequest(exchangeContext);
 
-            exchangeContext.Logger = new DataExchangeLogger(logger);
+                exchangeContext.Logger = new DataExchangeLogger(logger);
 
-            request.HandleRequest(exchangeContext);
-
-            logger.Close();
+                request.HandleRequest(exchangeContext);
+            }
+            finally
+            {
+                logger.Close();
+            }
         }
 
         private static void OnExport(object sender, string table, System.Data.Entity.Core.Objects.DataClasses.EntityObject obj)
