@@ -91,6 +91,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.AutoCreateLateral
             radioBtn2d.CheckedChanged -= RadioBtn2d_CheckedChanged;
             radioBtnDownstream.CheckedChanged -= RadioBtnDownstream_CheckedChanged;
             radioBtnUpstream.CheckedChanged -= RadioBtnUpstream_CheckedChanged;
+            radioBtnUseConnType.CheckedChanged -= RadioBtnUseConnType_CheckedChanged;
         }
 
         private void ShowTooltip(object sender, EventArgs e)
@@ -138,7 +139,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.AutoCreateLateral
 
         private void ManageToolTip(Point location, string text)
         {
-            // InvokeShowTooltip is also reached from the delayed task, so this may run off the UI
+            // InvokeShowTooltip is public, so this may run off the UI
             // thread.
             if (m_currentTooltipControl != null && m_currentTooltipControl.InvokeRequired)
             {
@@ -261,17 +262,18 @@ namespace TORLATIX.App.ValvaRia.VX.UI.AutoCreateLateral
                     // detected from the group box. The m_toolTipTask null check allows only one
                     // pending 250 ms delay at a time. If InvokeHideTooltip cancels the token
                     // first, the continuation sees a canceled status and shows nothing.
-                    m_toolTipTask = Task.Delay(250, m_toolTipCancellationToken.Token).ContinueWith((task) =>
+                    var token = m_toolTipCancellationToken.Token;
+                    m_toolTipTask = Task.Delay(250, token).ContinueWith((task) =>
                     {
                         // Only a delay that completed without cancellation shows the tooltip.
-                        if (task.Status == TaskStatus.RanToCompletion)
+                        if (task.Status == TaskStatus.RanToCompletion && !token.IsCancellationRequested)
                         {
-                            // This continuation runs on a thread-pool thread, which is why
-                            // ManageToolTip marshals onto the control's UI thread.
+                            // This continuation runs on the UI thread, so the shared field is
+                            // only touched there.
                             m_currentTooltipControl = currentControl;
                             InvokeShowTooltip(e.Location);
                         }
-                    });
+                    }, TaskScheduler.FromCurrentSynchronizationContext());
                 }
             }
             else
@@ -379,7 +381,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.AutoCreateLateral
 
             // The checkbox is enabled whenever a named pattern is selected, and disabled when the
             // name is empty or missing.
-            if (string.IsNullOrEmpty(SelectedPattern?.Name) && chkExecuteAfterLateralAutoCreation.Enabled)
+            if (string.IsNullOrEmpty(SelectedPattern?.Name))
             {
                 chkExecuteAfterLateralAutoCreation.Enabled = false;
             }
@@ -446,6 +448,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.AutoCreateLateral
             // FirstOrDefault returns null and nothing is selected.
             AutoCreateConnectionsViewModel.AvailablePatterns.Remove(SelectedPattern);
             RefreshNamingPatternsComboBox(AutoCreateConnectionsViewModel.AvailablePatterns.FirstOrDefault());
+            SetEditFields(SelectedPattern);
+            chkExecuteAfterLateralAutoCreation.Enabled = !string.IsNullOrEmpty(SelectedPattern?.Name);
             m_presenter.SavePluginSettings();
         }
 
@@ -488,7 +492,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.AutoCreateLateral
                     showViewAfterSave = false;
                 }
             }
-            else if (CurrentEditMode == EditMode.New)
+            else if (CurrentEditMode == EditMode.New || (CurrentEditMode == EditMode.Edit && m_currentEditPattern == null))
             {
                 patternExisting = new NamingPatternModel()
                 {
