@@ -109,13 +109,18 @@ namespace TORLATIX.App.ValvaRia.VX.UI.AutoCreateLateral
         private void buttonRemoveCondition_Click(object sender, EventArgs e)
         {
             Parent?.Controls.Remove(this);
-            // Disposing with false skips the components container, so anything it holds is not
-            // released by this call.
-            this.Dispose(false);
+            // Disposing releases the components container, the tooltips and the child controls of
+            // this row.
+            this.Dispose();
         }
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                _toolTip.Dispose();
+                _buttonToolTip.Dispose();
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
