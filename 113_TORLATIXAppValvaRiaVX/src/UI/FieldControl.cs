@@ -192,7 +192,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI
             FieldType = FieldType.None;
             DataType = Template.TemplateColumnDataType.Unknown;
             // set the tool-tip text.
-            toolTip.Show(string.Empty, Label);
+            toolTip.SetToolTip(Label, string.Empty);
         }
 
         #endregion
