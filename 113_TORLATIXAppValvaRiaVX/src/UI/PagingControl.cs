@@ -75,6 +75,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI
             _clickDelayTimer.Interval = 200;
             _clickDelayTimer.Enabled = false;
             _clickDelayTimer.Tick += OnClickDelayTick;
+            Disposed += (sender, e) => _clickDelayTimer.Dispose();
         }
 
         private void AttachHandlers()
