@@ -96,7 +96,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI
             // load current photo
             PhotoAssistent.LoadPhoto(FilePath);
 
-            Point currentPoint = PointToScreen(Location);
+            Point currentPoint = PointToScreen(Point.Empty);
             // The tool window is placed to the left of the host, overlapping it by 5 px. If that
             // would go past the left screen edge, it moves to the right side instead.
             Point newPoint = new Point(currentPoint.X - ToolWindow.Width + 5, currentPoint.Y);
