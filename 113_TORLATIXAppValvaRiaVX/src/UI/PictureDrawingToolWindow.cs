@@ -138,6 +138,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI
 			if (el != null)
 			{
                 var selectedValue = el.SelectedItem;
+                if (selectedValue == null) { return; }
                 CurrentFont = new Font(
 					new FontFamily((string) selectedValue.DataValue),
 					CurrentFont.Size,
@@ -254,11 +255,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI
 			float currentFontSize = TORLATIXCommon.Application.Configuration.GetFirstFloat("[Setting]",
 				PictureDrawingToolFontSizeSettings, 72);
 
-			// Fonts built later in this class pass no unit, so the first size change replaces the
-			// Pixel unit with the Font default.
-			CurrentFont = new Font(new FontFamily(currentFontPicker), currentFontSize, FontStyle.Regular, GraphicsUnit.Pixel);
-			// This raises cbxFontSize_TextChanged, which rebuilds CurrentFont in the default unit
-			// and drops the Pixel unit set just above.
+			// Fonts built in this class pass no unit, so they all use the Font default unit.
+			CurrentFont = new Font(new FontFamily(currentFontPicker), currentFontSize, FontStyle.Regular);
+			// When the text differs, this raises cbxFontSize_TextChanged, which rebuilds CurrentFont
+			// in the same default unit.
 			this.cbxFontSize.Text = currentFontSize.ToString(CultureInfo.InvariantCulture);
 			
 			this.fontPicker.Font = new Font(CurrentFont.FontFamily, 12, FontStyle.Regular, GraphicsUnit.Pixel);
