@@ -24,10 +24,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI
 				// Reading the bytes into memory first means the file is not held open by the
 				// image; GDI+ would otherwise keep a file-based image's file locked for the
 				// image's lifetime.
-				using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(m_filePath)))
-				{
-					currentPhotoPictureBox.Image = Image.FromStream(ms);
-				}
+				// The stream must stay open for the image's lifetime, so it is not disposed here.
+				MemoryStream ms = new MemoryStream(File.ReadAllBytes(m_filePath));
+				currentPhotoPictureBox.Image = Image.FromStream(ms);
 			}
         }
 
@@ -37,6 +36,17 @@ namespace TORLATIX.App.ValvaRia.VX.UI
 			btnSave.Text         = Translation.Txt(CLASS_NAME, "PicturePreview_Save_Text", "Save");
 			btnCancel.Text       = Translation.Txt(CLASS_NAME, "PicturePreview_Cancel_Text", "Cancel");
 			previewGroupBox.Text = Translation.Txt(CLASS_NAME, "PicturePreview_previewGroupBox_Text", "Preview");
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            Image image = currentPhotoPictureBox.Image;
+            if (image != null)
+            {
+                currentPhotoPictureBox.Image = null;
+                image.Dispose();
+            }
         }
 	}
 }
