@@ -283,8 +283,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Extensions
                             context.NODE
                                 .Where(nodePredicate)
                                 .Select(node => node.OBJ_AssetNumber)
-                                .OrderBy(assetNumber => assetNumber)
                                 .Distinct()
+                                .OrderBy(assetNumber => assetNumber)
                                 .ToList()
                                 .Select(assetNumber => new KeyValuePair<String, String>(assetNumber, assetNumber))
                                 .ToList());
@@ -294,8 +294,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Extensions
                         context.NODE
                             .Where(nodePredicate)
                             .Select(node => node.OBJ_AssetNumber)
-                            .OrderBy(assetNumber => assetNumber)
                             .Distinct()
+                            .OrderBy(assetNumber => assetNumber)
                             .Take(itemsToDisplay + 1)
                             .ToList()
                             .Select(assetNumber => new KeyValuePair<String, String>(assetNumber, assetNumber))
@@ -323,9 +323,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Extensions
                         context.NODE
                             .Where(nodePredicate)
                             .Select(node => node.OBJ_Group)
-                            .OrderBy(group => group)
                             .Distinct()
-                            .Take(itemsToDisplay + 1)
+                            .OrderBy(group => group)
+                            .Take(itemsToDisplay == -1 ? Int32.MaxValue : itemsToDisplay + 1)
                             .ToList()
                             .Select(group => new KeyValuePair<String, String>(group, group))
                             .ToList());
@@ -352,9 +352,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Extensions
                         context.NODE
                             .Where(nodePredicate)
                             .Select(node => node.OBJ_GroupNo)
-                            .OrderBy(groupNo => groupNo)
                             .Distinct()
-                            .Take(itemsToDisplay + 1)
+                            .OrderBy(groupNo => groupNo)
+                            .Take(itemsToDisplay == -1 ? Int32.MaxValue : itemsToDisplay + 1)
                             .ToList()
                             .Select(groupNo => new KeyValuePair<String, String>(groupNo, groupNo))
                             .ToList());
