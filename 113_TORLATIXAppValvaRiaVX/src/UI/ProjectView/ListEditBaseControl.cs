@@ -391,6 +391,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
           UISettings.SetKeyEventAsHandled(e, true);
           break;
         case UISettings.RegisteredKeyActions.Delete:
+          if (!this.objectList.ActionPanel["ACTION_DEL"].Enabled)
+            return;
           OnDeleteClick();
           UISettings.SetKeyEventAsHandled(e, true);
           break;
