@@ -175,7 +175,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
 		private void NavigateTo(UltraGrid mainObjectsGrid, UltraGridAction navigationAction)
 		{
 			// Navigation works from the first selected row. With no selection nothing happens.
-			var selectedRowId = (mainObjectsGrid.Selected.Rows.Count > 0) ? new int?(mainObjectsGrid.Selected.Rows[0].Index) : null;
+			var selectedRowId = (mainObjectsGrid.Selected.Rows.Count > 0) ? new int?(Array.IndexOf(mainObjectsGrid.Rows.GetFilteredInNonGroupByRows(), mainObjectsGrid.Selected.Rows[0])) : null;
 
 			if (!selectedRowId.HasValue)
 			{
