@@ -446,6 +446,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
                         value = Convert.ChangeType(value, underlyingNullableType);
                     }
                 }
+                else if (propertyType == typeof(Guid))
+                {
+                    Guid.TryParse(value?.ToString() ?? "", out var guid);
+                    value = guid;
+                }
                 else
                 {
                     value = Convert.ChangeType(value, propertyType);
