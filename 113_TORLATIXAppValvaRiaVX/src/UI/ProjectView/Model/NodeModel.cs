@@ -626,9 +626,13 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
                     break;
 
                 case Messages.ObservationRemoved:
-                    // Removing the current observation leaves ObservationId pointing at the
-                    // removed ID, because no other row is selected here.
+                    // Removing the current observation falls back to the first remaining
+                    // observation, or empty.
                     this.Observations.Remove(obs.GetId());
+                    if (obs.OBS_PK == this.ObservationId)
+                    {
+                        this.ObservationId = this.Observations.Count > 0 ? this.Observations[0].Id : Guid.Empty;
+                    }
                     break;
 
                 case Messages.ObservationInserted:
@@ -1101,8 +1105,12 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
 
             }).ContinueWith((ancestor) =>
             {
-                // Result rethrows a fault from the background load, and the loading box is then
-                // not closed.
+                // Result rethrows a fault from the background load. The loading box is closed
+                // before that happens.
+                if (ancestor.IsFaulted)
+                {
+                    LoadingBoxGateway.Close(false);
+                }
                 this.Nodes.ReplaceWith(ancestor.Result);
                 UpdatePageCountAfterLoadingNodes(updatePageCount, newPageCount);
             }, TaskScheduler.FromCurrentSynchronizationContext());
