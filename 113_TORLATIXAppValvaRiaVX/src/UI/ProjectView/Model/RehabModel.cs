@@ -133,6 +133,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
 					if (JobPosCosts.Any(posCostRow => posCostRow.Id == positionCost.COST_PK))
 					{
 						JobPosCosts.Update(positionCost);
+						RefreshCurrentJobPosCost();
 					}
 					else
 					{
