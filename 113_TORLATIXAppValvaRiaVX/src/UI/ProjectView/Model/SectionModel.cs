@@ -244,10 +244,14 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
                 // the first load.
                 bool pageSizeChanged = (PageCount != 0 && newPageSize != PageSize);
 
-                if (pageSizeChanged)
+                if (newPageSize != PageSize)
                 {
                     PageSize = newPageSize;
                     _dataProvider.SetPageSize(newPageSize);
+                }
+
+                if (pageSizeChanged)
+                {
                     UpdatePageCount();
                     GetSectionsAsync();
                 }
@@ -256,9 +260,14 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
             }
 
             // All messages below need the changed entity as the first argument; a message without
-            // arguments has nothing more to handle.
+            // arguments only reports changes pending from a finished bulk.
             if (args.Count() == 0)
             {
+                if (_receivingBatchMessage == false && _dataChangedInBatchMessage)
+                {
+                    _dataChangedInBatchMessage = false;
+                    SectionDataChanged?.Invoke(this, new EventArgs());
+                }
                 return;
             }
 
@@ -416,21 +425,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
                     }
                     break;
                 case Messages.SectionDeleted:
-                    // A deletion message of this model's kind puts the row back in the list when
-                    // the page has room and the row is not already there; on a full page only the
-                    // page count is refreshed.
-                    if (Sections.Count < PageSize)
-                    {
-                        var sectionRowModel = GetSectionRowModel(section);
-                        if (Sections.Contains(sectionRowModel) == false)
-                        {
-                            Sections.Insert(sectionRowModel);
-                        }
-                    }
-                    else
-                    {
-                        UpdatePageCount();
-                    }
+                    // A deletion message of this model's kind removes the row from the list and
+                    // refreshes the page count.
+                    Sections.RemoveAll(section.OBJ_PK);
+                    UpdatePageCount();
                     break;
             }
         }
@@ -501,19 +499,16 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
 
         private void HandleNodeChange(NODE node)
         {
-            // Only the first row that uses the node is updated, and only on the matching end;
-            // other rows with the same node keep their old values.
+            // Every row that uses the node is updated on each matching end.
             foreach (var row in Sections)
             {
                 if (row.FromNodeId == node.OBJ_PK)
                 {
                     row.SetNodes(node, null);
-                    break;
                 }
                 if (row.ToNodeId == node.OBJ_PK)
                 {
                     row.SetNodes(null, node);
-                    break;
                 }
             }
         }
