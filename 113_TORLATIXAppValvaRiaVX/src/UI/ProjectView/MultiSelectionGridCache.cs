@@ -26,14 +26,18 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
         }
 
         /// <summary>
-        /// Call before leaving a page. A page whose selection is empty is not stored, so an earlier
-        /// selection cached for it stays.
+        /// Call before leaving a page. A page whose selection is empty is not stored, and an earlier
+        /// selection cached for it is removed.
         /// </summary>
         public void CacheCurrentPageSelections()
         {
             if (_grid.IsMultipleActionMode() && _grid.IsAnyMultipleSelection())
             {
                 _cache[_pages.CurrentPage] = new HashSet<T>(_grid.GetMultipleSelected<T>());
+            }
+            else if (_grid.IsMultipleActionMode())
+            {
+                _cache.Remove(_pages.CurrentPage);
             }
         }
 
