@@ -517,6 +517,13 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
 
         private void ClearTree()
         {
+            foreach (NodeWizardRowModel rowModel in _allWizardRowModels)
+            {
+                rowModel.DetachTemplateChanged();
+            }
+
+            _allWizardRowModels.Clear();
+
             RemoveChildren(treeDataView.GetNodeByKey("NODINSP"));
             RemoveChildren(treeDataView.GetNodeByKey("NODPART"));
             RemoveChildren(treeDataView.GetNodeByKey("NODENTRY"));
@@ -1158,7 +1165,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             // part sections never get one. So the insert position is either the end of the list or
             // one before the placeholder. That keeps the placeholder as the last child, which
             // RemoveChildren, DeleteAllNodeParts and DeleteTreeNode all rely on.
-            if (!CanAddNewRecords || (_isMACP && parentNode.Key == "NODPART"))
+            if (parentNode.Nodes.Count == 0 || !parentNode.Nodes[parentNode.Nodes.Count - 1].Key.EndsWith(ADD_NODE))
             {
                 insertPos = parentNode.Nodes.Count;
             }
