@@ -609,9 +609,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
 
             _dontDelaySelection = false;
 
-            // This assumes a row is still selected after the wizard closes. SelectedNode is null
-            // otherwise.
-            SelectedNode.InvalidateLastInspectionDate();
+            // A row may no longer be selected after the wizard closes. SelectedNode is null
+            // then, and nothing is invalidated.
+            SelectedNode?.InvalidateLastInspectionDate();
         }
 
         protected override void OnCreateClick()
@@ -664,9 +664,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             .Run(() => LoadData(nodeIds, _dataLoadingTokenSource.Token), _dataLoadingTokenSource.Token)
             .ContinueWith(ancestor =>
             {
-                // The continuation also runs when the task was cancelled or has failed. Result
-                // then throws instead of returning the empty data.
-                UpdateGridWithLoadedData(ancestor.Result);
+                // The continuation also runs when the task was cancelled or has failed. The grid
+                // is then updated with empty data.
+                UpdateGridWithLoadedData(ancestor.Exception == null && !ancestor.IsCanceled ? ancestor.Result : new NodeLoadedData());
             }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
@@ -824,10 +824,12 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
         {
             if (SelectedNode == null) return;
 
-            var inspection = SelectedNode.GetCurrentInspectionRowModel().DataObject as NODINSP;
+            var inspectionRow = SelectedNode.GetCurrentInspectionRowModel();
 
-            // The new-inspection dialog starts from the node's current inspection, so the node
-            // must have one.
+            // The new-inspection dialog starts from the node's current saved inspection, so
+            // nothing is done when the node has none (the row model is then a new, unsaved one).
+            if (inspectionRow.IsNew) return;
+            var inspection = inspectionRow.DataObject as NODINSP;
             using (NewInspectionDialog newInspDialog = new NewInspectionDialog(inspection.INS_PK, SelectedNode.Id, ObjectType.Node))
             {
                 WCProject.CurrentProject.UserDatabase.ExecuteAction((context) =>
@@ -1208,6 +1210,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
                 {
                     _model.GridListFontChanged -= OnGridListFontChanged;
                     _model.Nodes.ListChanged -= OnNodesListChanged;
+                    _model.Inspections.ListChanged -= OnInspectionsListChanged;
                     _model.BaseObjectChanged -= OnNodeChanged;
                     _model.InspectionChanged -= OnInspectionChanged;
                     _model.PageCountChanged -= OnPageCountChanged;
