@@ -117,7 +117,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
                     ? Grid.Rows.GetFilteredInNonGroupByRows().FirstOrDefault()
                     : null;
                 _model.NodeEntryId = firstRow != null ? ((NodeEntryRowModel)firstRow.ListObject).Id : Guid.Empty;
-                Grid.ActiveRowScrollRegion.Scroll(RowScrollAction.LastRow);
+                if (firstRow != null)
+                    Grid.ActiveRowScrollRegion.ScrollRowIntoView(firstRow);
             }
         }
 
