@@ -262,7 +262,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
 					}
 
 					// Update the section
-					if (_entryTypes.TryGetValue(column.BoundColumn, out string nodeEntryType) && nodeEntryType == _nodeEntry.NOE_Type)
+					if (_section != null && _entryTypes.TryGetValue(column.BoundColumn, out string nodeEntryType) && nodeEntryType == _nodeEntry.NOE_Type)
 					{
 						if (column.BoundColumn == "V_NOE_FlowFrom")
 						{
@@ -451,6 +451,12 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
 
 		private void SetNodeValue(GridColumnInfo column, object value)
 		{
+			if (!IsVirtualNodeColumn(column.BoundColumn))
+			{
+				SetVirtualRefNodeValue(column, value);
+				return;
+			}
+
 			var nodeId = GetNodeRefId(column);
 
 			if (nodeId == null || nodeId == Guid.Empty)
