@@ -1059,7 +1059,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
 
             if (Grid.ActiveCell.StyleResolved == Infragistics.Win.UltraWinGrid.ColumnStyle.EditButton && columnInfo.ControlType == BaseInputType.LogoPicker)
             {
-                Grid.ActiveCell.Value = OpenFilePicker(columnInfo);
+                string fileName = OpenFilePicker(columnInfo);
+                if (!string.IsNullOrEmpty(fileName))
+                    Grid.ActiveCell.Value = fileName;
             }
 
             // Cells that are already being edited or cannot be edited move down; the next cell
@@ -1292,9 +1294,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
                 {
                     _logger.Error($"Edit template for \"{GetObject()?.DataObject?.GetType().Name}\" has a condition specified, trying to test the value of {condition.BoundProperty.ObjectName}.{condition.BoundProperty.PropertyName}, but that value can't be found");
                     // A condition whose value cannot be found in the grid, the data object or
-                    // through the external handler counts as fulfilled, so the action still
-                    // applies and only an error is logged.
-                    return true;
+                    // through the external handler counts as fulfilled; only an error is logged
+                    // and the remaining conditions are still checked.
+                    continue;
                 }
 
                 if (!condition.IsFulfilled(value))
