@@ -81,14 +81,14 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
             var positionKey = DataObject.GetType() == typeof(SECOBS) ? "OBS_Distance" : "OBS_Depth";
             var dLPosition = ((decimal?)((EntityObject)DataObject).GetValue(positionKey)) ?? 0;
             // A missing or unparsable recording time becomes the current time, which is read
-            // separately for each side, so two such rows can compare unequal and the order is not
-            // stable between calls.
+            // once per comparison, so two such rows tie on that key.
+            var now = DateTime.Now;
             if (!DateTime.TryParse(((EntityObject)DataObject).GetValue("OBS_TimeCtr")?.ToString(), out var dLDateTime))
-                dLDateTime = DateTime.Now;
+                dLDateTime = now;
             var dLDisplayPosition = (int?)((EntityObject)DataObject).GetValue("OBS_SortOrder") ?? 0;
             var oLPosition = ((decimal?)((EntityObject)other.DataObject).GetValue(positionKey)) ?? 0;
             if (!DateTime.TryParse(((EntityObject)other.DataObject).GetValue("OBS_TimeCtr")?.ToString(), out var oLDateTime))
-                oLDateTime = DateTime.Now;
+                oLDateTime = now;
             var oLDisplayPosition = (int?)((EntityObject)other.DataObject).GetValue("OBS_SortOrder") ?? 0;
             // Orders by position first, then recording time, then display order; any value that is
             // null or fails to parse falls back to the same default on both sides, so such rows
