@@ -269,7 +269,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
 
         /// <summary>
         /// The async void handler. _disableScanHandler drops repeat double-clicks while a scan is
-        /// being opened. If the call throws, the flag stays set.
+        /// being opened. The flag is cleared again even if the call throws.
         /// </summary>
         private async void OnDoubleClickCell(object sender, DoubleClickCellEventArgs e)
         {
@@ -302,9 +302,18 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
                     if (_disableScanHandler)
                         break;
                     _disableScanHandler = true;
-                    var scanType = GetScanType(row);
-                    await HandleScanClick(observation, scanType != TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Enums.ScanType.None, e.Cell.Column.Key);
-                    _disableScanHandler = false;
+                    try
+                    {
+                        var scanType = GetScanType(row);
+                        var hasScan = columnName == DCObservation.V_OBS_CleverScan
+                            ? (bool)observation.GetValue(DCObservation.V_OBS_CleverScan)
+                            : scanType != TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Enums.ScanType.None;
+                        await HandleScanClick(observation, hasScan, e.Cell.Column.Key);
+                    }
+                    finally
+                    {
+                        _disableScanHandler = false;
+                    }
                     break;
                 case DCObservation.V_OBS_Picture1:
                     HandlePictureClick(e.Cell.Column.Key, observation, (bool)value, "PI1");
