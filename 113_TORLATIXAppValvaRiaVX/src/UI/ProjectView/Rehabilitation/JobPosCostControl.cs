@@ -94,10 +94,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Rehabilitation
 
             // A new cost line needs a job position to belong to, so adding stays disabled while no
             // position is selected.
-            objectList.ActionPanel["ACTION_ADD"].Enabled = CanEdit && _model.JobPosId != Guid.Empty;
-            objectList.ActionPanel["ACTION_EDIT"].Enabled = CanEdit;
-            objectList.ActionPanel["ACTION_DEL"].Enabled = CanEdit;
-            objectList.ActionPanel["ACTION_MULTIPLE"].Enabled = CanEdit;
+            var canEdit = CanEdit;
+            objectList.ActionPanel["ACTION_ADD"].Enabled = canEdit && _model.JobPosId != Guid.Empty;
+            objectList.ActionPanel["ACTION_EDIT"].Enabled = canEdit;
+            objectList.ActionPanel["ACTION_DEL"].Enabled = canEdit;
+            objectList.ActionPanel["ACTION_MULTIPLE"].Enabled = canEdit;
         }
 
         protected override void OnEditClick()
