@@ -84,7 +84,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
 
             // Shown only when the record is not editable and the current user's level is 9.
             flipInspectionDirection.Visible = !CanEdit && TORLATIXCommon.Application.CurrentUser.UserLevel == 9;
-            flipInspectionDirection.Enabled = _flipCommand.CanExecute(null);
+            flipInspectionDirection.Enabled = flipInspectionDirection.Visible && _flipCommand.CanExecute(null);
             // Save stays enabled for a read-only record when a flip can run, so the flip can be
             // saved.
             ActionPanel["ACTION_SAVE"].Enabled = CanEdit || flipInspectionDirection.Enabled;
