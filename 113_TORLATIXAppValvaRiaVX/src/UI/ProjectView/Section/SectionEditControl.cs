@@ -239,7 +239,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
 
     private void OnSelectedInspectionChanged(object sender, AfterSelectChangeEventArgs e)
     {
+      if (inspectionsList.Grid.Selected.Rows.Count == 0)
+        return;
       SecInspRowModel inspectionRowModel = inspectionsList.Grid.Selected.Rows[0].ListObject as SecInspRowModel;
+      if (inspectionRowModel == null)
+        return;
       // The model's current inspection is set only when it changes, so selecting the same row
       // again does not reassign it.
       if (_model.InspectionId != inspectionRowModel.Id) {
@@ -881,16 +885,17 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
         foreach (var modifiedInspection in inspectionRows) {
             SECINSP insp = (SECINSP)modifiedInspection.DataObject;
             // Read before SaveChanges, since a saved row may no longer report itself as new.
-            hasAnyNewInspection = hasAnyNewInspection || modifiedInspection.IsNew;
+            bool isNewInspection = modifiedInspection.IsNew;
+            hasAnyNewInspection = hasAnyNewInspection || isNewInspection;
             modifiedInspection.Merge();
             // Autonaming runs after Merge so that it works on the merged data object.
             PerformInspectionAutoNaming(section, insp);
 
             
             modifiedInspection.SaveChanges();
-            // Here IsNew is read after SaveChanges, unlike the flag that feeds
+            // The new state read before SaveChanges is used here, like the flag that feeds
             // hasAnyNewInspection.
-            SendNotifications(section, insp, isNewSection, modifiedInspection.IsNew);
+            SendNotifications(section, insp, isNewSection, isNewInspection);
         }
     }
 
