@@ -335,7 +335,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
             CurrentProject.UserDatabase.ExecuteAction(context =>
             {
                 string type = IsLateral ? "LAT" : "SEC";
-                if (context.SECTION.Where(sec => sec.OBJ_Deleted == null && sec.OBJ_Type == type).Count() < _model.PageSize) // COUNT QUERY
+                if (context.SECTION.Where(sec => sec.OBJ_Deleted == null && sec.OBJ_Type == type).Count() <= _model.PageSize) // COUNT QUERY
                 {
                     EnableDragDrop();
                 }
@@ -639,18 +639,22 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
 
             _dataLoadingTokenSource?.Cancel();
             _dataLoadingTokenSource = new CancellationTokenSource();
+            var token = _dataLoadingTokenSource.Token;
 
             Task.Run(() =>
             {
                 LoadingBoxGateway.Show(Super.TheMainForm);
-                return LoadData(sectionNodesIds, _dataLoadingTokenSource.Token);
-            }, _dataLoadingTokenSource.Token)
+                return LoadData(sectionNodesIds, token);
+            }, token)
             .ContinueWith((ancestor =>
             {
-                // Reads ancestor.Result without checking for cancellation. LoadData returns an
-                // empty result when the token is already cancelled, so rows then get zero counts
-                // rather than stale ones.
-                UpdateGridWithLoadedData(ancestor.Result);
+                // A task cancelled before it started has no result, so the grid is left as it is.
+                // LoadData returns an empty result when the token is cancelled during the load,
+                // so rows then get zero counts rather than stale ones.
+                if (!ancestor.IsCanceled)
+                {
+                    UpdateGridWithLoadedData(ancestor.Result);
+                }
 
                 Close();
                 ValidationHelper.StartBackgroundValidation();
