@@ -368,6 +368,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.SectionLateral
         {
             if (lateralsCount > 0)
             {
+                this.ConnectedLateralsGrid.Visible = true;
+                this.connectedLabel.Visible = true;
+                this.connectedPanel.Visible = true;
                 // Row height comes from the first grid row, so every row is assumed equally tall.
                 // Example: 3 laterals with rows of 20 px, a column header of 20 px and a band
                 // header of 18 px give 3*20 + 20 + 18 = 98 px. With no grid rows yet the per-row
