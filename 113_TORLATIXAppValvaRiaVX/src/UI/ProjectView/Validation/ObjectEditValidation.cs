@@ -85,8 +85,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Validation
         #region private methods
 
         /// <summary>
-        /// The list is never cleared here, so each call through ChangeObject appends to the names
-        /// already collected. A null object adds nothing.
+        /// The list is never cleared here; ChangeObject clears it before calling this method.
+        /// A null object adds nothing.
         /// </summary>
         private void SetRequiredFields()
         {
@@ -145,12 +145,12 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Validation
 
 
         /// <summary>
-        /// Required fields from the previous object stay in the list, because SetRequiredFields
-        /// only adds.
+        /// Required fields from the previous object are cleared before the new ones are added.
         /// </summary>
         public void ChangeObject(EditModelBase validatedObject)
         {
             _validatedObject = validatedObject;
+            _objectRequiredFields.Clear();
             SetRequiredFields();
         }
 
@@ -788,6 +788,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Validation
                     if (!clearOpen.HasValue)
                     {
                         Result.AddValidationError("Frame Clear Open diameter is required");
+                        valid = false;
                     }
                 }
             }
