@@ -33,8 +33,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel
         protected JOB _job;
 
         /// <summary>
-        /// Cached participant ids found through the job, by type "CLI", "CON" and "MAN". Once set
-        /// they are never reloaded, so a job change does not refresh them.
+        /// Cached participant ids found through the job, by type "CLI", "CON" and "MAN". They are
+        /// cleared when the job changes or participant links are recalculated, and then reloaded.
         /// </summary>
         protected Guid? _jobOrProjectClientId;
         protected Guid? _jobOrProjectContractorId;
@@ -175,8 +175,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel
             foreach (var kvp in _autoCreatedJobFields)
             {
                 // Every value is appended followed by a comma, and the trailing comma is trimmed
-                // afterwards. Values "A" and "B" give key "A,B". A null value throws here.
-                key += kvp.Value.ToString() + ",";
+                // afterwards. Values "A" and "B" give key "A,B". A null value gives an empty part.
+                key += (kvp.Value?.ToString() ?? "") + ",";
                 _autoCreatedJob.SetValue(kvp.Key, kvp.Value);
             }
 
@@ -297,9 +297,14 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel
 
             // With no job, the list of links is empty, so only additions are possible, and those
             // are made for a null job.
-            List<JOBPX> jobPXs = _job != null
-                ? _dataProvider.GetJobPX(_job.JOB_PK)
+            JOB job = AutoCreateJobOnEdit && _autoCreatedJob != null ? _autoCreatedJob : _job;
+            List<JOBPX> jobPXs = job != null
+                ? _dataProvider.GetJobPX(job.JOB_PK)
                 : new List<JOBPX>();
+
+            _jobOrProjectClientId = null;
+            _jobOrProjectContractorId = null;
+            _jobOrProjectManagerId = null;
 
             object obj;
 
@@ -310,7 +315,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel
 
                 if (jpx == null && participant != null)
                 {
-                    jpx = WCProject.CurrentProject.ObjectCreator.NewJobPx(_job, participant, "CLI");
+                    jpx = WCProject.CurrentProject.ObjectCreator.NewJobPx(job, participant, "CLI");
                     changes.UserDBObjects[EntityState.Added].Add(jpx);
                 }
                 else if (jpx != null && participant == null)
@@ -331,7 +336,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel
 
                 if (jpx == null && participant != null)
                 {
-                    jpx = WCProject.CurrentProject.ObjectCreator.NewJobPx(_job, participant, "CON");
+                    jpx = WCProject.CurrentProject.ObjectCreator.NewJobPx(job, participant, "CON");
                     changes.UserDBObjects[EntityState.Added].Add(jpx);
                 }
                 else if (jpx != null && participant == null)
@@ -352,7 +357,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel
 
                 if (jpx == null && participant != null)
                 {
-                    jpx = WCProject.CurrentProject.ObjectCreator.NewJobPx(_job, participant, "MAN");
+                    jpx = WCProject.CurrentProject.ObjectCreator.NewJobPx(job, participant, "MAN");
                     changes.UserDBObjects[EntityState.Added].Add(jpx);
                 }
                 else if (jpx != null && participant == null)
@@ -761,6 +766,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel
             else if (column.Reference == "INS_Job_FK" && id != _job?.JOB_PK)
             {
                 _job = objRef != null ? (JOB)objRef.Object : _dataProvider.GetJob(id);
+                _jobOrProjectClientId = null;
+                _jobOrProjectContractorId = null;
+                _jobOrProjectManagerId = null;
             }
             else if (IsVirtualParticipantColumn(column))
             {
