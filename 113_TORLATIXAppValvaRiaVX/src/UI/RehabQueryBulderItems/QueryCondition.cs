@@ -59,6 +59,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems
         /// </summary>
         private void QueryCondition_OnHandleDestroyed(object sender, EventArgs e)
         {
+            if (RecreatingHandle)
+            {
+                return;
+            }
             this.HandleDestroyed -= QueryCondition_OnHandleDestroyed;
             fieldComboBox.SelectedIndexChanged -= FieldComboBox_SelectedIndexChanged;
             operatorComboBox.SelectedIndexChanged -= OperatorComboBox_SelectedIndexChanged;
@@ -210,7 +214,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems
                 valueAutoCompleteControl.ValueMember = "Key";
                 valueAutoCompleteControl.DisplayMember = "Value";
                 valueAutoCompleteControl.Items.AddRange(_valueList.Keys.ToArray());
-                valueAutoCompleteControl.SelectedIndex = 0;
+                if (valueAutoCompleteControl.Items.Count > 0)
+                {
+                    valueAutoCompleteControl.SelectedIndex = 0;
+                }
             }
             else
             {
@@ -350,9 +357,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems
             return new RehabQueryCondition(
                 GetLogicalOperator(),
                 GetMyIndex(),
-                fieldItem.FieldName,
-                fieldItem.FieldCaption,
-                fieldItem.FieldType,
+                fieldItem?.FieldName,
+                fieldItem?.FieldCaption,
+                fieldItem?.FieldType ?? default(TemplateColumnDataType),
                 conditionOperator,
                 GetFieldValue(conditionOperator),
                 QueryComponentType.IF, _valueList, _openBracketCount, _closeBracketCount);
