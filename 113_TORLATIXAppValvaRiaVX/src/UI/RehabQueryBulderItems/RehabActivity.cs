@@ -43,8 +43,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems
             comboBox1.ValueMember = "Text1";
             comboBox1.DisplayMember = "Text1";
             comboBox1.Items.AddRange(items);
-            // Subscribing here rather than in the constructor means a second call adds a second
-            // handler and each selection change then fires OnQueryChanged twice.
+            // Subscribing here rather than in the constructor means a second call would add a
+            // second handler, so any earlier one is removed first.
+            comboBox1.SelectedIndexChanged -= comboBox1_SelectedIndexChanged;
             comboBox1.SelectedIndexChanged += comboBox1_SelectedIndexChanged;
             // Selecting index 0 fires the handler at once, so OnQueryChanged sees the first field
             // right away; an empty items array makes this throw.
