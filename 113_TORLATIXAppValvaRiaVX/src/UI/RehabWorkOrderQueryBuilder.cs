@@ -282,7 +282,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI
         private void CmdOk_Click(object sender, EventArgs e)
         {
             // Nothing is saved and the dialog stays open while any error is shown.
-            if (ValidateQuery())
+            if (ValidateQuery() && rehabCatalogCombo.SelectedIndex > -1)
             {
                 var queryObject = new RehabWorkOrderQueries();
                 queryObject.RunOnAllObjects = forAllSectionsCheckBox.Checked;
@@ -493,9 +493,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI
                 // the fields and the saved query.
                 rehabCatalogCombo.SelectedIndex = _catalogHeaders.FindIndex(h => h.Pk == header.Pk);
             }
-            else
+            else if (_catalogHeaders.Count > 0)
             {
-                // Throws when there are no catalogs.
+                // Selects the first catalog when there is one.
                 rehabCatalogCombo.SelectedIndex = 0;
             }
         }
@@ -812,9 +812,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI
             string detailsName = (_queryBuilderType == SewerItemType.Node ? "detail_n" : "detail_s");
             string statisticsNameName = (_queryBuilderType == SewerItemType.Node ? "grid_n_statistics" : "grid_s_statistics");
             var view = template.Views.FirstOrDefault(v => v.Name == detailsName);
-            // Returns null when the template has no detail view. Callers that call ToArray on the
-            // result will then throw.
-            if (view == null) return null;
+            // Returns no fields when the template has no detail view.
+            if (view == null) return Enumerable.Empty<QueryConditionField>();
             var detailViewQueryFields = view.Columns.Select(v => 
                 new QueryConditionField
                 {
