@@ -29,9 +29,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Spirallo
         {
             if (parameter is MeasurementRowViewModel measurement)
             {
-                // A null MeasurementFile is not caught here; the empty check comes later in
+                // A null MeasurementFile yields false here; the empty check comes later in
                 // Execute.
-                return File.Exists(Path.Combine(spiralloFolderPath, measurement.MeasurementFile));
+                return measurement.MeasurementFile != null && File.Exists(Path.Combine(spiralloFolderPath, measurement.MeasurementFile));
             }
             else
             {
@@ -63,7 +63,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Spirallo
                         }
                         // Both arguments are quoted so paths with spaces reach the viewer as
                         // single arguments.
-                        Process.Start(processPath, "\""+ Path.Combine(spiralloFolderPath, measurement.MeasurementFile) + "\" \"" + targetConfigFile + "\"");
+                        Process.Start(processPath, "\""+ Path.Combine(spiralloFolderPath, measurement.MeasurementFile) + "\" \"" + targetConfigFile + "\"")?.Dispose();
                     }
                     catch (Exception ex)
                     {
