@@ -214,8 +214,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI
                         // readable.
                         using (var fs = new FileStream(url, FileMode.Open))
                         {
-                            Bitmap bmp = new Bitmap(fs);
-                            image = (Bitmap)bmp.Clone();
+                            using (Bitmap bmp = new Bitmap(fs))
+                            {
+                                image = (Bitmap)bmp.Clone();
+                            }
                         }
 
                         // The preview and the live panel each get their own clone, so disposing
@@ -225,6 +227,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI
                         pbBackgroundImage.Update();
 
                         mainForm.BackgroundImage = (Image)image.Clone();
+                        image.Dispose();
                         mainForm.Refresh();
                         mainForm.Update();
 
@@ -239,14 +242,17 @@ namespace TORLATIX.App.ValvaRia.VX.UI
                         Image imageBitmap;
                         using (var fs = new FileStream(url, FileMode.Open))
                         {
-                            Bitmap bmp = new Bitmap(fs);
-                            imageBitmap = (Bitmap)bmp.Clone();
+                            using (Bitmap bmp = new Bitmap(fs))
+                            {
+                                imageBitmap = (Bitmap)bmp.Clone();
+                            }
                         }
                         pbVideoControlImage.Image = (Image)imageBitmap.Clone();
                         pbVideoControlImage.Refresh();
                         pbVideoControlImage.Update();
 
                         picPhotoVideo.BackgroundImage = (Image)imageBitmap.Clone();
+                        imageBitmap.Dispose();
                         picPhotoVideo.Refresh();
                         picPhotoVideo.Update();
 
