@@ -93,6 +93,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
 
             // A new playback object is created on every Init. The dispatcher is rebuilt so that it
             // targets the new object.
+            if (_player != null)
+                _player.ExecuteFunction(clsVideoPlayback.enmVPFuncID.Destroy);
             _player = new clsVideoPlayback(); // make sure it's done
             _videoDispatcher = new VideoSetPositionDispatcher(_player, this);
 
@@ -286,7 +288,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
                 case clsVideoPlayback.enmVPGraphState.VPGraphStatePlaying:
                     // The player reports only "playing", so the direction comes from the rate's
                     // sign. Note that PlaybackRate returns an absolute value.
-                    if (PlaybackRate < 0)
+                    if (_player.GetValue(clsVideoPlayback.enmVPFuncID.GetVPLiveStreamPlaybackRate) is double rate && rate < 0)
                         return VideoState.PlayingBackwards;
 
                     return VideoState.Playing;
@@ -550,8 +552,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
             if (_pictureBox != null)
                 UnregisterFromPictureBoxEvents(_pictureBox);;
 
-            var playerType = player.CurrentPlayerType;
-            var isPictureBoxVisible = _pictureBox.Visible;
+            var playerType = player?.CurrentPlayerType;
+            var isPictureBoxVisible = _pictureBox != null && _pictureBox.Visible;
 
             // Elecard teardown with a hidden picture box runs on a worker task. Every other case
             // destroys the player synchronously.
@@ -564,7 +566,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
             }
             else
             {
-                player.ExecuteFunction(clsVideoPlayback.enmVPFuncID.Destroy);
+                player?.ExecuteFunction(clsVideoPlayback.enmVPFuncID.Destroy);
             }
 
             _videoPositionEventSource.VideoPositionChanged -= OnVideoPositionChanged;
