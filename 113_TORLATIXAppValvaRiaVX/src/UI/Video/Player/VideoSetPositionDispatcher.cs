@@ -65,6 +65,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
             }
 
             bool hasPositionToSet = true;
+            Action actionToRun = null;
             // The loop keeps taking the latest request until it finds none, and clears the busy
             // flag in that same lock, so a request stored after that point starts a new worker.
             await Task.Factory.StartNew(() =>
@@ -80,6 +81,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
                         {
                             hasPositionToSet = false;
                             isSetVideoPositionExecuting = false;
+                            actionToRun = _scheduledAction;
+                            _scheduledAction = null;
                         }
                     }
 
@@ -91,8 +94,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
                 }
             });
             // Runs after the worker finishes, on the context the caller awaited from.
-            _scheduledAction?.Invoke();
-            _scheduledAction = null;
+            actionToRun?.Invoke();
         }
 
         /// <summary>
