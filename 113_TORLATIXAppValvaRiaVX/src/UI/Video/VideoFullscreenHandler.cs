@@ -200,7 +200,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video
         private void HideFullscreenLabel()
         {
             if(_fullscreenLabel != null)
+            {
                 _videoContainerPanel.Controls.Remove(_fullscreenLabel);
+                _fullscreenLabel.Dispose();
+                _fullscreenLabel = null;
+            }
         }
 
         private void SetButtonTooltip(string text)
