@@ -130,7 +130,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.VideoRecording
             }
             // The format gives one decimal and at least one integer digit, for example 12.345
             // shows as 12.3 MB and 0.04 as 0.0 MB.
-            RecordedFileSize = recorder.IsRecordingFileSizeAvailable ? _recorder.RecordingFileSize.ToString("####0.0") + " MB" : "------";
+            RecordedFileSize = recorder.IsRecordingFileSizeAvailable ? recorder.RecordingFileSize.ToString("####0.0") + " MB" : "------";
             // Shows hours, minutes and seconds; days are not shown, so 25 hours shows as 01:00:00.
             RecordedLength = recorder.RecordingTime.ToString("hh\\:mm\\:ss");
         }
