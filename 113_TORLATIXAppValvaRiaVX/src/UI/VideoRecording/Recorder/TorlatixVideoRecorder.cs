@@ -243,7 +243,13 @@ internal class TorlatixVideoRecorder : IVideoRecorder
     {
         if (_pictureBox.Handle != renderingControl.Handle)
         {
+            UnregisterFromPictureBoxEvents(_pictureBox);
+            _pictureBox.Resize -= _pictureBox_Resize;
+            _pictureBox.Move -= _pictureBox_Move;
             _pictureBox = renderingControl;
+            RegisterForPictureBoxEvents(_pictureBox);
+            _pictureBox.Resize += _pictureBox_Resize;
+            _pictureBox.Move += _pictureBox_Move;
             _vcr.Init(renderingControl.Handle);
         }
     }
@@ -363,6 +369,8 @@ internal class TorlatixVideoRecorder : IVideoRecorder
         }
         _vcr = null;
         UnregisterFromPictureBoxEvents(_pictureBox);
+        _pictureBox.Resize -= _pictureBox_Resize;
+        _pictureBox.Move -= _pictureBox_Move;
     }
 
     /// <summary>
