@@ -154,6 +154,8 @@ internal class VideoRecordingFullscreenHandler : IDisposable
         if (_fullscreenLabel != null)
         {
             _videoContainerPanel.Controls.Remove(_fullscreenLabel);
+            _fullscreenLabel.Dispose();
+            _fullscreenLabel = null;
         }
     }
 
