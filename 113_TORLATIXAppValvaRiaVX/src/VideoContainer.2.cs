@@ -89,6 +89,10 @@ namespace TORLATIX.App.ValvaRia.VX
 				if (!player.Init(picVideoPlayback, default, path))
 				{
 					TORLATIX.Core.ProgressNotification.ProgressSimple(this, 1, string.Format("I'm having troubles initializing the Elecard video player. Please check your installation", videoFile));
+					_player.VideoStateChanged -= OnVideoStateChanged;
+					_player.VideoPositionChanged -= OnVideoPositionChanged;
+					_player = null;
+					player.Dispose();
 					return false;
 				}
 
@@ -269,8 +273,10 @@ namespace TORLATIX.App.ValvaRia.VX
 			{
 				cmdPlaybackPlayReverse.Enabled = false;
 			}
-
-			cmdPlaybackPlayReverse.Enabled = videoControlStates.IsControlEnabled(VideoControlType.PlayReverse);
+			else
+			{
+				cmdPlaybackPlayReverse.Enabled = videoControlStates.IsControlEnabled(VideoControlType.PlayReverse);
+			}
 		}
 
 		private void BeginInvoke(Action action)
