@@ -253,7 +253,7 @@ namespace TORLATIX.App.ValvaRia.VX
           cmdNonePrevPhoto.Enabled = true;
         }
 
-        if (m_PhotoListCurrentIndex < m_PhotoList.Count - 1)
+        if (m_PhotoListCurrentIndex >= 0 && m_PhotoListCurrentIndex < m_PhotoList.Count - 1)
         {
           cmdNoneNextPhoto.Enabled = true;
         }
@@ -355,14 +355,16 @@ namespace TORLATIX.App.ValvaRia.VX
         return;
       }
 
-      // The control stays disabled while the device starts. Any early return below leaves it
-      // disabled and the cursor waiting.
+      // The control stays disabled while the device starts. Every path below enables it again
+      // and resets the cursor.
       Enabled = false;
       Cursor.Current = Cursors.WaitCursor;
 
       // A recorder is reused if one exists; it is created only when missing.
       if (_recorder == null && !InitializeLiveVideo())
       {
+        Cursor.Current = Cursors.Default;
+        Enabled = true;
         return;
       }
 
@@ -460,9 +462,8 @@ namespace TORLATIX.App.ValvaRia.VX
     // For AI report generation, to show the recording time (or the video time from the video start) 
     public VideoFrame GetLiveFrameAndRecordtime()
     {
-        // Both methods dereference _recorder before checking the mode, so they need a recorder
-        // even outside live video.
-        if (_recorder.IsRecording && this._currentMode.Equals(ContainerMode.LiveVideo))
+        // Both methods return an empty result when no recorder exists.
+        if (_recorder != null && _recorder.IsRecording && this._currentMode.Equals(ContainerMode.LiveVideo))
             return new VideoFrame { Frame = this._recorder.GetFrame(), Time = this._recorder.RecordingTime };
 
         return null;
@@ -470,7 +471,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
     public TimeSpan GetRecordingTime()
     {
-      if (_recorder.IsRecording && this._currentMode.Equals(ContainerMode.LiveVideo))
+      if (_recorder != null && _recorder.IsRecording && this._currentMode.Equals(ContainerMode.LiveVideo))
         return _recorder.RecordingTime; 
       
       return new TimeSpan(0);
