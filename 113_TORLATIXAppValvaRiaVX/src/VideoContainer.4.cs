@@ -1003,6 +1003,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			foreach (PhotoAssistentElementHost editControl in Controls.OfType<PhotoAssistentElementHost>())
 			{
 				Controls.Remove(editControl);
+				editControl.Dispose();
 			}
 		}
 
