@@ -54,8 +54,11 @@ namespace TORLATIX.App.ValvaRia.VX
 
                 // Set the printing landscape and alignment
                 doc.DefaultPageSettings.Landscape = true;
-                marginBounds.Y = (int)(doc.DefaultPageSettings.PrintableArea.Width - marginBounds.Height) / 2;
-                marginBounds.X = (int)(doc.DefaultPageSettings.PrintableArea.Height - marginBounds.Width) / 2;
+                var printableArea = args.PageSettings.PrintableArea;
+                float pageWidth = args.PageSettings.Landscape ? printableArea.Height : printableArea.Width;
+                float pageHeight = args.PageSettings.Landscape ? printableArea.Width : printableArea.Height;
+                marginBounds.Y = (int)(pageHeight - marginBounds.Height) / 2;
+                marginBounds.X = (int)(pageWidth - marginBounds.Width) / 2;
 
                 // Draw the image with the calculated dimensions
                 graphics.DrawImage(image, marginBounds);
