@@ -147,9 +147,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
             // A shared file is skipped when a project file has the same name regardless of case,
             // so the project copy replaces it.
             fileInfos.AddRange(dirInfo.GetFiles("Rehab_*.xml").Where((t) => !fileNames.Contains(t.Name.ToUpperInvariant())));
-            // A shared name that fits both patterns, such as "Rehab_X_Rehab.xml", passes both
-            // filters and is added twice.
-            fileInfos.AddRange(dirInfo.GetFiles("*_Rehab.xml").Where((t) => !fileNames.Contains(t.Name.ToUpperInvariant())));
+            // A shared name that fits both patterns, such as "Rehab_X_Rehab.xml", is added only
+            // once.
+            fileInfos.AddRange(dirInfo.GetFiles("*_Rehab.xml").Where((t) => !fileNames.Contains(t.Name.ToUpperInvariant()) && !fileInfos.Any((f) => f.FullName == t.FullName)));
 
             foreach (FileInfo fileInfo in fileInfos)
             {
