@@ -543,7 +543,11 @@ namespace TORLATIX.App.ValvaRia.VX
             Image clone = null;
             using (var fs = File.Open(strFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
-                clone = Image.FromStream(fs, true);
+                // The image keeps the in-memory copy open for its whole lifetime.
+                var memory = new MemoryStream();
+                fs.CopyTo(memory);
+                memory.Position = 0;
+                clone = Image.FromStream(memory, true);
                 fs.Close();
             }
 
