@@ -26,5 +26,17 @@ namespace VXForms.Tests
 
             Assert.Equal(new[] { "OBJ_Size1|=|300" }, query.IfCondition.Select(c => c.FieldName + "|" + c.ConditionOperator + "|" + c.FieldValue));
         }
+
+        /// <summary>
+        /// A first condition in brackets gives the SQL condition the query runs (its conditions' parts joined, as
+        /// RehabLogicQueriesProvider joins them) with the bracket before the field.
+        /// </summary>
+        [Fact]
+        public void A_first_condition_in_brackets_gives_its_bracket_before_the_field_in_sql()
+        {
+            var query = Parser().Parse("IF ((OBJ_Size1 >= 300)\n\tOR OBJ_Length > 35)\nTHEN\n{\n\tADD SHL\n}\nELSE\n{\n\tADD CIPP\n}\n");
+
+            Assert.Equal("(OBJ_Size1 >= 300) OR OBJ_Length > 35", string.Concat(query.IfCondition.Select(c => c.GetSqlPart())));
+        }
     }
 }
