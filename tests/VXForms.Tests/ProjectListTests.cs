@@ -2,12 +2,17 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
+using TORLATIX.App.ValvaRia.VX.LOGIC.ProjectList;
 using TORLATIX.App.ValvaRia.VX;
 using TORLATIX.Data;
+using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.UniDataProvider;
 using TORLATIX.UniDataProvider.Schema;
 using TORLATIX.UniDataProvider.UniDbTypeMapping;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.LOGIC.ProjectList;
 using Xunit;
 
 namespace VXForms.Tests
@@ -65,6 +70,31 @@ namespace VXForms.Tests
                 Assert.Equal(DialogResult.OK, manager.DialogResult);
                 Assert.Equal(mainStreet, manager.CurrentProjectGuid);
             }
+        }
+
+        /// <summary>
+        /// The project groups (ProjectListService, ProjectsList.xml in the config folder): a user's new groups are saved
+        /// beside the shared default group stored without an owner, which stays listed once for that user and for others.
+        /// </summary>
+        [Fact]
+        public void A_users_saved_groups_keep_the_shared_default_group_once()
+        {
+            var env = new TORLATIXCommon.Environment();
+            env.SetDataRoot(Path.Combine(Path.GetTempPath(), "vxgroups-" + Guid.NewGuid().ToString("N")));
+            env.SetConfigPath("Config");
+            TORLATIXCommon.Application.Environment = env;
+            var shared = new ProjectBundles();
+            shared.Groups.Add(new GroupBundle("Unassigned", "", true, new Guid[0]));
+            new XmlSerializationProvider<ProjectBundles>().SerializeModelToFile(shared, Path.Combine(env.ConfigPath, "ProjectsList.xml"), new XmlWriterSettings { Indent = true });
+
+            var groups = new ProjectListService();
+            groups.GetUserGroupsAndProjects(new PROJDIR[0], "anna");
+            groups.CreateGroup("Harbour");
+            groups.CreateGroup("Main Street");
+
+            var stored = new ProjectListXmlService();
+            Assert.Equal(new[] { "Unassigned", "Harbour", "Main Street" }, stored.GetGroupsWithProjectsForUser("anna").Select(g => g.Name));
+            Assert.Equal(new[] { "Unassigned" }, stored.GetGroupsWithProjectsForUser("ben").Select(g => g.Name));
         }
     }
 }
