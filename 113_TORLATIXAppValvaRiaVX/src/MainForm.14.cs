@@ -745,7 +745,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // These literal values must match the quick filter combo entries. Other tabs leave
                 // the combo unchanged.
-                switch (tabDocument.ActiveTab.Key)
+                switch (tabDocument.ActiveTab?.Key)
                 {
                     case "SECTION":
                         quickFilterCombo.Value = "Ignore sections with no observations";
