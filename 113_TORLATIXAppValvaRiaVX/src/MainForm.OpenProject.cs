@@ -281,7 +281,12 @@ namespace TORLATIX.App.ValvaRia.VX
                     connectionForInfo = new DataConnector(userDBConnectionInfo.DatabaseType, userDBConnectionInfo.DataSource, userDBConnectionInfo.DatabaseName, userDBConnectionInfo.UserName, userDBConnectionInfo.Password, userDBConnectionInfo.IntegratedSecurity, userDBConnectionInfo.Encrypted, userDBConnectionInfo.Options);
                 }
                 if (!this.EnsureThatConnectionWorking(connectionForInfo))
+                {
+                    this.tlbrModules.Enabled = true;
+                    this.tlbrModules.NavigationPaneExpandedState = Infragistics.Win.UltraWinExplorerBar.NavigationPaneExpandedState.Expanded;
+                    Cursor.Current = Cursors.Default;
                     return false;
+                }
 
                 userDatabaseReadOnly = new TORLATIX.ValvaRia.Database.UserDatabase(new DataConnector(connectionForInfo, "WCUSER", true), false);
                 userDatabaseReadOnly.Entity.USRCOL.Where(x => x.COL_Deleted == null);
