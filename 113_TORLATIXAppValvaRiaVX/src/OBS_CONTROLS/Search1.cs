@@ -278,7 +278,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
                 dataGridList.Rows[i].Selected = true;
                 // Scroll only when the new row lies outside the visible range, so the list does
                 // not jump on every keystroke.
-                if (i < dataGridList.FirstDisplayedScrollingRowIndex || i > (dataGridList.FirstDisplayedScrollingRowIndex + dataGridList.DisplayedRowCount(false)))
+                if (i < dataGridList.FirstDisplayedScrollingRowIndex || i >= (dataGridList.FirstDisplayedScrollingRowIndex + dataGridList.DisplayedRowCount(false)))
                     dataGridList.FirstDisplayedScrollingRowIndex = i;
                 e.SuppressKeyPress = true;
                 e.Handled = true;
