@@ -1089,6 +1089,7 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
             _eyeshotLabels.Clear();
             _nodeInOutLets.Clear();
             _nodeInOutLetSections.Clear();
+            _nodePartsMeshes.Clear();
         }
 
         /// <summary>
