@@ -289,7 +289,10 @@ namespace TORLATIX.App.ValvaRia.VX
                     destination = Path.Combine(GetMediaProjectPath(_model.BaseObject, type), destination);
 
                     //copy
-                    CopyFileTo(source, destination);
+                    if (!CopyFileTo(source, destination))
+                    {
+                        continue;
+                    }
 
                     //add to database
                     WCProject.CurrentProject.SaveNewVideo((EntityObject) observation, destination, type);
@@ -336,7 +339,10 @@ namespace TORLATIX.App.ValvaRia.VX
                     destination = Path.Combine(GetMediaProjectPath(_model.BaseObject, type), destination);
 
                     //copy
-                    CopyFileTo(source, destination);
+                    if (!CopyFileTo(source, destination))
+                    {
+                        continue;
+                    }
 
                     //add to database
                     WCProject.CurrentProject.SaveNewPhoto((EntityObject) observation, destination, type);
