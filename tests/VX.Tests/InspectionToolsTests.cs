@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using Xunit;
 
 namespace VX.Tests
@@ -32,6 +34,17 @@ namespace VX.Tests
             // 50 m from the upper node is past H2's 40 m: the rest is 0; at 15 m the rest is 25
             Assert.Equal("50: 50+0 15: 15+25 node S2a section H3", vx.Seen["pipeline split dialog"]);
             Assert.Equal("H1:S1>S2:30|H2:S2>S2a:15|H3:S2a>S3:25 nodes S1|S2|S2a|S3 inspections H1:I-H1|H2:I-H2|H3:-", vx.Seen["pipeline split"]);
+        }
+
+        [Fact]
+        public void The_new_manhole_lies_at_the_split_distance()
+        {
+            // 15 m from S2 (1030 2000 99) along the line to S3 (1070 2000 98), sqrt(40 * 40 + 1) m away
+            var point = vx.Seen["split manhole"].Substring(vx.Seen["split manhole"].IndexOf('(') + 1).TrimEnd(')').Split(' ');
+            double along = 15 / Math.Sqrt(40 * 40 + 1);
+            Assert.Equal(1030 + 40 * along, double.Parse(point[0], CultureInfo.InvariantCulture), 6);
+            Assert.Equal(2000, double.Parse(point[1], CultureInfo.InvariantCulture), 6);
+            Assert.Equal(99 - along, double.Parse(point[2], CultureInfo.InvariantCulture), 6);
         }
     }
 }

@@ -8,7 +8,8 @@ namespace VX.Tests
     /// Issue 19, job 5 (the rest): the inspection direction flipped in the section window's editor (its inspection's
     /// flip action, FlipInspectionCommand, then save) on H2's inspection, flipped back; then H2 split by a new manhole
     /// (PIPELINESPLIT's case: PipelineSplitDialog), read back from the project database. Its input: I-H2 inspected
-    /// downstream (direction 1), written first. It leaves the split in the project (a node and a section more).
+    /// downstream (direction 1) and the places of H2's manholes S2 and S3, written first. It leaves the split in the project
+    /// (a node and a section more).
     /// </summary>
     public sealed class InspectionToolsGroup : DriverGroup
     {
@@ -17,6 +18,8 @@ namespace VX.Tests
         public override IEnumerable<object> Steps()
         {
             ObjectDialogsGroup.Rows("UPDATE SECINSP SET INS_InspectionDir = 1 WHERE INS_Key = 'I-H2'");
+            // H2's manholes S2 and S3, between which the new manhole of the split is placed
+            ObjectDialogsGroup.Rows("UPDATE NODE SET OBJ_Shape_WKT = CASE OBJ_Key WHEN 'S2' THEN 'POINT Z (1030 2000 99)' ELSE 'POINT Z (1070 2000 98)' END WHERE OBJ_Key IN ('S2', 'S3')");
             foreach (object step in OpenProject()) yield return step;
             yield return Until("the section window", () => Window("SectionForm") != null, 30);
             Form sections = Window("SectionForm");
@@ -87,6 +90,7 @@ namespace VX.Tests
             Note("pipeline split", ObjectDialogsGroup.Rows("SELECT s.OBJ_Key || ':' || f.OBJ_Key || '>' || t.OBJ_Key || ':' || s.OBJ_Length FROM SECTION s JOIN NODE f ON f.OBJ_PK = s.OBJ_FromNode_REF JOIN NODE t ON t.OBJ_PK = s.OBJ_ToNode_REF WHERE s.OBJ_Type = 'SEC' AND s.OBJ_Deleted IS NULL ORDER BY s.OBJ_Key")
                 + " nodes " + ObjectDialogsGroup.Rows("SELECT OBJ_Key FROM NODE WHERE OBJ_Deleted IS NULL ORDER BY OBJ_Key")
                 + " inspections " + ObjectDialogsGroup.Rows("SELECT s.OBJ_Key || ':' || ifnull(i.INS_Key, '-') FROM SECINSP i JOIN SECTION s ON s.OBJ_PK = i.INS_Section_FK WHERE i.INS_Deleted IS NULL AND s.OBJ_Type = 'SEC' ORDER BY s.OBJ_Key"));
+            Note("split manhole", ObjectDialogsGroup.Rows("SELECT ifnull(OBJ_Shape_WKT, '') FROM NODE WHERE OBJ_Key = 'S2a' AND OBJ_Deleted IS NULL"));
         }
 
         /// <summary>The inspection editor's direction cell.</summary>
