@@ -20,6 +20,13 @@ namespace VX.Tests
         }
 
         [Fact]
+        public void A_copy_dropped_after_a_removed_one_keeps_the_existing_copies()
+        {
+            // inflow_2.txt removed: the fourth drop takes a free name, inflow_3.txt keeps its content
+            Assert.Equal("inflow.txt=inflow A|inflow_3.txt=inflow A|inflow_4.txt=inflow B", vx.Seen["document copies"]);
+        }
+
+        [Fact]
         public void The_document_browser_lists_the_documents_folder_and_the_viewer_keeps_its_editing_off()
         {
             // (the folder also holds what earlier groups of the start wrote there)

@@ -22,6 +22,33 @@ namespace VX.Tests
             foreach (object step in Documents(sections)) yield return step;
             foreach (object step in Browser()) yield return step;
             foreach (object step in MetaUpdate()) yield return step;
+            foreach (object step in Copies(sections)) yield return step;
+        }
+
+        /// <summary>
+        /// A file dropped on the section tab three times (inflow.txt, inflow_2.txt, inflow_3.txt), then inflow_2.txt
+        /// removed from the documents folder and the file, changed, dropped once more: the copies in the folder and their
+        /// contents.
+        /// </summary>
+        private IEnumerable<object> Copies(Form sections)
+        {
+            var panel = (Control)Get(sections, "panelForDocuments");
+            string file = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "inflow.txt");
+            const string count = "select count(*) from DOCU where DOC_Deleted is null";
+            string folder = null;
+            foreach (string text in new[] { "inflow A", "inflow A", "inflow A", "inflow B" })
+            {
+                if (text == "inflow B")
+                {
+                    folder = Path.GetDirectoryName(ObjectDialogsGroup.Rows("select DOC_FilePath from DOCU where DOC_FileName = 'inflow_2.txt'").Replace('\\', '/'));
+                    File.Delete(Path.Combine(folder, "inflow_2.txt"));
+                }
+                File.WriteAllText(file, text);
+                int before = int.Parse(ObjectDialogsGroup.Rows(count));
+                Post(() => Call(panel, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)));
+                yield return Until("the document added", () => int.Parse(ObjectDialogsGroup.Rows(count)) == before + 1, 20);
+            }
+            Note("document copies", string.Join("|", Directory.GetFiles(folder, "inflow*.txt").Select(f => Path.GetFileName(f) + "=" + File.ReadAllText(f)).OrderBy(f => f, StringComparer.Ordinal)));
         }
 
         /// <summary>
