@@ -209,6 +209,11 @@ namespace TORLATIX.App.ValvaRia.VX
 					_progressControl.Visible = true;
 				if (e.End)
 				{
+					if (m_TimerEndProgress != null)
+					{
+						m_TimerEndProgress.Stop();
+						m_TimerEndProgress.Dispose();
+					}
 					m_TimerEndProgress = new System.Windows.Forms.Timer();
 					m_TimerEndProgress.Interval = 500;
 					m_TimerEndProgress.Tick += TimerEndProgress_Tick;
@@ -254,6 +259,11 @@ namespace TORLATIX.App.ValvaRia.VX
 					_progressControl.Visible = true;
 				if (e.End)
 				{
+					if (m_TimerEndProgress != null)
+					{
+						m_TimerEndProgress.Stop();
+						m_TimerEndProgress.Dispose();
+					}
 					m_TimerEndProgress = new System.Windows.Forms.Timer();
 					m_TimerEndProgress.Interval = 500;
 					m_TimerEndProgress.Tick += TimerEndProgress_Tick;
