@@ -1328,10 +1328,10 @@ namespace TORLATIX.App.ValvaRia.VX
         protected override void Activate3DMeasurementPanel()
         {
             base.Activate3DMeasurementPanel();
-            // The panels are detached from the previous parent of the shared controls before the
-            // controls are added here. Each control can then be hosted by only one form at a time.
-            measurement3DControl?.Parent?.Controls.Remove(measurement3DPanel);
-            measurement3DManagerControl?.Parent?.Controls.Remove(measurement3DManagerPanel);
+            // The shared controls are detached from their previous parent before they are added
+            // here. Each control can then be hosted by only one form at a time.
+            measurement3DControl?.Parent?.Controls.Remove(measurement3DControl);
+            measurement3DManagerControl?.Parent?.Controls.Remove(measurement3DManagerControl);
             if (Measurement3DControl.Instance != null)
             {
                 measurement3DPanel.Controls.Add(Measurement3DControl.Instance);
