@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using unvell.ReoGrid;
+using Xunit;
+using VXApp = TORLATIX.App.ValvaRia.VX;
+
+namespace VXForms.Tests
+{
+    /// <summary>The work report's sheet (ReoGridWrapper, as WorkReportEditorDialog loads a work process's template): its cells.</summary>
+    public class WorkReportSheetTests
+    {
+        /// <summary>Issue 83: an edit of a cell that a function fills (VALVARIA) was replaced by the function check's True.</summary>
+        [Fact]
+        public void An_edit_of_a_filled_cell_keeps_the_typed_value()
+        {
+            string file = Template(book => book.AddWorksheet("Report").Cell("B2").Value = "{VALVARIA(\"SECTION\", \"OBJ_Key\")}");
+            using (var control = new ReoGridControl())
+            {
+                var wrapper = new VXApp.ReoGridWrapper(control, file);
+                wrapper.ExecuteFunction += function => new VXApp.ReoGridWrapper.ReogridFunctionReturnValue { Data = "H1" };
+                Assert.True(wrapper.TryLoadFile(file, out Exception exception), exception?.Message);
+                Worksheet sheet = control.CurrentWorksheet;
+                Assert.Equal("H1", sheet.Cells["B2"].Data);
+                sheet.EditCell(sheet.Cells["B2"], "H1a");
+                Assert.Equal("H1a", sheet.Cells["B2"].Data);
+            }
+        }
+
+        private static string Template(Action<ClosedXML.Excel.XLWorkbook> fill)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "workreport-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            using (var book = new ClosedXML.Excel.XLWorkbook())
+            {
+                fill(book);
+                book.SaveAs(file);
+            }
+            return file;
+        }
+    }
+}
