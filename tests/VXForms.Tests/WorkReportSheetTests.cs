@@ -26,6 +26,28 @@ namespace VXForms.Tests
             }
         }
 
+        /// <summary>Issue 83: a template whose first sheet is not stored as sheet1.xml (its first sheet deleted) threw on opening.</summary>
+        [Fact]
+        public void A_template_whose_first_sheet_was_deleted_opens()
+        {
+            string file = Template(book =>
+            {
+                book.AddWorksheet("Old");
+                book.AddWorksheet("Report").Cell("A1").Value = "Section";
+            });
+            using (var book = new ClosedXML.Excel.XLWorkbook(file))
+            {
+                book.Worksheet("Old").Delete();
+                book.Save();
+            }
+            using (var control = new ReoGridControl())
+            {
+                var wrapper = new VXApp.ReoGridWrapper(control, file);
+                Assert.True(wrapper.TryLoadFile(file, out Exception exception), exception?.Message);
+                Assert.Equal("Section", control.CurrentWorksheet.Cells["A1"].Data);
+            }
+        }
+
         private static string Template(Action<ClosedXML.Excel.XLWorkbook> fill)
         {
             string file = Path.Combine(Path.GetTempPath(), "workreport-" + Guid.NewGuid().ToString("N") + ".xlsx");
