@@ -466,7 +466,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             {
                 // This counts the whole table, not the current filter. It is checked once, when
                 // the grid is prepared.
-                if (context.NODE.Where(node => node.OBJ_Deleted == null).Count() < _model.PageSize)
+                if (context.NODE.Where(node => node.OBJ_Deleted == null).Count() <= _model.PageSize)
                 {
                     EnableDragDrop();
                 }
