@@ -659,9 +659,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
 
             _dataLoadingTokenSource?.Cancel();
             _dataLoadingTokenSource = new CancellationTokenSource();
+            var token = _dataLoadingTokenSource.Token;
 
             Task
-            .Run(() => LoadData(nodeIds, _dataLoadingTokenSource.Token), _dataLoadingTokenSource.Token)
+            .Run(() => LoadData(nodeIds, token), token)
             .ContinueWith(ancestor =>
             {
                 // The continuation also runs when the task was cancelled or has failed. The grid
