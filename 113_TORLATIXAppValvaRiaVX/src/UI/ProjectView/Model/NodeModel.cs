@@ -1132,6 +1132,12 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
 
             }).ContinueWith((ancestor) =>
             {
+                // A fault from the background load is rethrown by Result below, so the loading box
+                // is closed first.
+                if (ancestor.IsFaulted)
+                {
+                    LoadingBoxGateway.Close(false);
+                }
                 // Selections of the outgoing page must be cached before the rows are replaced, and
                 // restored only after the new rows exist.
                 selections.CacheCurrentPageSelections();
