@@ -560,6 +560,12 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
                 return _dataProvider.GetSections(IsLateral, page);
             }).ContinueWith((ancestor) =>
             {
+                // Result rethrows a fault from the background load, so the loading box is closed
+                // before that happens.
+                if (ancestor.IsFaulted)
+                {
+                    LoadingBoxGateway.Close();
+                }
                 Sections.ReplaceWith(ancestor.Result, false);
                 UpdatePageCountAfterLoadingSections();
             }, TaskScheduler.FromCurrentSynchronizationContext());
@@ -592,6 +598,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
                 return _dataProvider.GetSections(IsLateral, page);
             }).ContinueWith((ancestor) =>
             {
+                if (ancestor.IsFaulted)
+                {
+                    LoadingBoxGateway.Close();
+                }
                 // Selections on the outgoing page are cached before the rows are replaced, then
                 // restored against the new rows.
                 selections.CacheCurrentPageSelections();
