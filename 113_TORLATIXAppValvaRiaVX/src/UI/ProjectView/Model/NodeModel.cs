@@ -520,16 +520,17 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
         private void OnNewMessage(object sender, Messages message, params object[] args)
         {
             // The settings message is handled before the argument check because it carries no
-            // arguments. The nodes are reloaded from page 1 only if a page has already been loaded
-            // (PageCount not 0) and the configured size differs. The default is 500.
+            // arguments. A changed configured size is always stored; the nodes are reloaded from
+            // page 1 only if a page has already been loaded (PageCount not 0). The default is 500.
             if (message == Messages.ShowSettings)
             {
                 int pageSize = TORLATIXCommon.Application.Configuration.GetFirstSettingInt("GeneralSettings_GridPageSize", 500);
-                if (this.PageCount != 0 && pageSize != this.PageSize)
+                if (pageSize != this.PageSize)
                 {
                     this.PageSize = pageSize;
                     this._dataProvider.SetPageSize(pageSize);
-                    this.GetNodesAsync(1, true);
+                    if (this.PageCount != 0)
+                        this.GetNodesAsync(1, true);
                 }
                 this.SettingsSaved?.Invoke(this, new EventArgs());
                 return;
