@@ -968,7 +968,14 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
                 return;
             }
 
-            var insp = (this.SelectedSection.GetCurrentInspectionRowModel()).DataObject as SECINSP;
+            var inspectionRow = this.SelectedSection.GetCurrentInspectionRowModel();
+            // The dialog starts from a saved inspection; a section without one gets a new row model.
+            if (inspectionRow.IsNew)
+            {
+                return;
+            }
+
+            var insp = inspectionRow.DataObject as SECINSP;
             using (var newInspDialog = new NewInspectionDialog(insp.INS_PK, this.SelectedSection.Id, ObjectType.SectionOrLateral))
             {
                 CurrentProject.UserDatabase.ExecuteAction(context =>
