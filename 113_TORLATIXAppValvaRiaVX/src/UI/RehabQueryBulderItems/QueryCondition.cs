@@ -71,8 +71,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems
         }
 
         /// <summary>
-        /// Selecting index 0 raises FieldComboBox_SelectedIndexChanged, and an empty array makes
-        /// this assignment throw.
+        /// Selecting index 0 raises FieldComboBox_SelectedIndexChanged; an empty array leaves no
+        /// field selected.
         /// </summary>
         public void ResetFieldComboBoxItems(QueryConditionField[] items)
         {
@@ -80,7 +80,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems
             fieldComboBox.DisplayMember = nameof(QueryConditionField.ComboBoxDisplayMember);
             fieldComboBox.ValueMember = nameof(QueryConditionField.FieldName);
             fieldComboBox.Items.AddRange(items);
-            fieldComboBox.SelectedIndex = 0;
+            if (items.Length > 0)
+            {
+                fieldComboBox.SelectedIndex = 0;
+            }
         }
 
         /// <summary>
