@@ -56,6 +56,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems
         {
             // Handlers are removed when the handle goes away so the combo box stops raising query
             // changes for a destroyed row.
+            if (RecreatingHandle)
+            {
+                return;
+            }
             HandleDestroyed -= QueryCondition_OnHandleDestroyed;
             comboBox1.SelectedIndexChanged -= comboBox1_SelectedIndexChanged;
         }
