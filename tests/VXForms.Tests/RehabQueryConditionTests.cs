@@ -1,0 +1,30 @@
+using System.Reflection;
+using System.Windows.Forms;
+using TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog;
+using TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems;
+using Xunit;
+
+namespace VXForms.Tests
+{
+    /// <summary>A condition row of the rehab work order query builder (QueryCondition).</summary>
+    public class RehabQueryConditionTests
+    {
+        /// <summary>A value typed before any field is chosen is reported as a condition without a field.</summary>
+        [Fact]
+        public void A_value_typed_before_a_field_is_chosen_is_reported_without_a_field()
+        {
+            using (var row = new QueryCondition(true) { Tag = 0 })
+            {
+                RehabQueryCondition reported = null;
+                row.OnQueryChanged = args => reported = (RehabQueryCondition)args.RehabQueryPart;
+                var value = (Control)typeof(QueryCondition).GetField("valueAutoCompleteControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(row);
+
+                value.Text = "35";
+
+                Assert.NotNull(reported);
+                Assert.Null(reported.FieldName);
+                Assert.Equal(0, reported.SequenceNumber);
+            }
+        }
+    }
+}
