@@ -26,5 +26,18 @@ namespace VXForms.Tests
                 Assert.Equal(0, reported.SequenceNumber);
             }
         }
+
+        /// <summary>A template without condition fields leaves the row with no field chosen.</summary>
+        [Fact]
+        public void An_empty_field_list_leaves_no_field_chosen()
+        {
+            using (var row = new QueryCondition(true) { Tag = 0 })
+            {
+                row.ResetFieldComboBoxItems(new QueryConditionField[0]);
+
+                var field = (ComboBox)typeof(QueryCondition).GetField("fieldComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(row);
+                Assert.Equal(-1, field.SelectedIndex);
+            }
+        }
     }
 }
