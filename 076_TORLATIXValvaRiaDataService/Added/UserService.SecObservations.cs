@@ -1,4 +1,4 @@
-// The user service's operations between NewSecObservation3 (UserService.20.cs) and NewSecMes1 (UserService.21.cs),
+// The user service's operations between NewSecObservation3 (UserService.SectionInspections.cs) and NewSecMes1 (UserService.SectionMeasurements.cs),
 // which IUserService declares and no file of the service holds: written like their lateral counterparts.
 using System;
 using TORLATIX.ValvaRia.Business;
