@@ -10,7 +10,7 @@ using System.Threading;
 
 namespace TORLATIX.ValvaRia.Scoring
 {
-    // The class's COM attributes stand once, in Evaluator.4.cs.
+    // The class's COM attributes stand once, in Evaluator.MacpAndWsa.cs.
     public partial class Evaluator : IEvaluator
     {
         private const string SCORE_TYPE = "S";

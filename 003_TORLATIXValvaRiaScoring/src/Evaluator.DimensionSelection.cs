@@ -1,4 +1,4 @@
-// Moved out of Evaluator.7.cs (left out of the build, see the project's "Left out" group).
+// Moved out of Evaluator.CustomRatings.cs (left out of the build, see the project's "Left out" group).
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
