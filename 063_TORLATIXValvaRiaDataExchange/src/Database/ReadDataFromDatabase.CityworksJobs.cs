@@ -32,64 +32,64 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
       {
         // Document records are read in full, not just the ones linked to the selected inspections;
         // only deleted rows are skipped.
-        IQueryable<DOCU> source = userDatabase.Entity.DOCU.Where(docu => docu.DOC_Deleted == null);
-        DataTable table = source.Select(docu => new
+        IQueryable<DOCU> docus = userDatabase.Entity.DOCU.Where(docu => docu.DOC_Deleted == null);
+        DataTable docuTable = docus.Select(docu => new
         {
           docu = docu
         }).CopyEntityObjectToDataTable();
-        table.TableName = "DOCU";
-        dataSet.Tables.Add(table);
+        docuTable.TableName = "DOCU";
+        dataSet.Tables.Add(docuTable);
         // DOCUX, PROJECTPX, USRTRASH and USRVER have no deleted-flag filter, so every row of these
         // tables is exported.
         ObjectSet<DOCUX> docuxSet = userDatabase.Entity.DOCUX;
-        DataTable table1 = docuxSet.Select(docux => new
+        DataTable docuxTable = docuxSet.Select(docux => new
         {
           docux = docux
         }).CopyEntityObjectToDataTable();
         // Table names are upper-cased so they match the names used elsewhere in the data set, such
         // as "DOCU" and "SECSTAT".
-        table1.TableName = "docux".ToUpperInvariant();
-        dataSet.Tables.Add(table1);
+        docuxTable.TableName = "docux".ToUpperInvariant();
+        dataSet.Tables.Add(docuxTable);
         // A null job key stays in the array; it never matches JOB_PK or JPX_Job_FK, so inspections
         // without a job add no job rows.
         Guid?[] Job_Keys = sectionList.AsEnumerable().Select(r => r.Field<Guid?>("INS_Job_FK")).ToArray();
         Guid[] SecINSP_Keys = sectionList.AsEnumerable().Select(r => r.Field<Guid>("INS_PK")).ToArray();
-        IQueryable<PROJECT> source1 = userDatabase.Entity.PROJECT.Where(project => project.PRJ_Deleted == null);
-        DataTable table2 = source1.Select(project => new
+        IQueryable<PROJECT> projects = userDatabase.Entity.PROJECT.Where(project => project.PRJ_Deleted == null);
+        DataTable projectTable = projects.Select(project => new
         {
           project = project
         }).CopyEntityObjectToDataTable();
-        table2.TableName = "project".ToUpperInvariant();
-        dataSet.Tables.Add(table2);
+        projectTable.TableName = "project".ToUpperInvariant();
+        dataSet.Tables.Add(projectTable);
         ObjectSet<PROJECTPX> projectpxSet = userDatabase.Entity.PROJECTPX;
-        DataTable table3 = projectpxSet.Select(projectpx => new
+        DataTable projectPxTable = projectpxSet.Select(projectpx => new
         {
           projectpx = projectpx
         }).CopyEntityObjectToDataTable();
-        table3.TableName = "projectpx".ToUpperInvariant();
-        dataSet.Tables.Add(table3);
-        IQueryable<JOB> source2 = userDatabase.Entity.JOB.Where(job => Job_Keys.Contains((Guid?) job.JOB_PK) && job.JOB_Deleted == null);
-        DataTable table4 = source2.Select(job => new { job = job }).CopyEntityObjectToDataTable();
-        table4.TableName = "job".ToUpperInvariant();
-        dataSet.Tables.Add(table4);
-        IQueryable<JOBPX> source3 = userDatabase.Entity.JOBPX.Where(jobpx => Job_Keys.Contains((Guid?) jobpx.JPX_Job_FK));
-        DataTable table5 = source3.Select(jobpx => new
+        projectPxTable.TableName = "projectpx".ToUpperInvariant();
+        dataSet.Tables.Add(projectPxTable);
+        IQueryable<JOB> jobs = userDatabase.Entity.JOB.Where(job => Job_Keys.Contains((Guid?) job.JOB_PK) && job.JOB_Deleted == null);
+        DataTable jobTable = jobs.Select(job => new { job = job }).CopyEntityObjectToDataTable();
+        jobTable.TableName = "job".ToUpperInvariant();
+        dataSet.Tables.Add(jobTable);
+        IQueryable<JOBPX> jobParticipants = userDatabase.Entity.JOBPX.Where(jobpx => Job_Keys.Contains((Guid?) jobpx.JPX_Job_FK));
+        DataTable jobPxTable = jobParticipants.Select(jobpx => new
         {
           jobpx = jobpx
         }).CopyEntityObjectToDataTable();
-        table5.TableName = "jobpx".ToUpperInvariant();
-        dataSet.Tables.Add(table5);
+        jobPxTable.TableName = "jobpx".ToUpperInvariant();
+        dataSet.Tables.Add(jobPxTable);
         // Selected inspections that have since been marked deleted are dropped here. Sections,
         // condition data and observations are joined to this filtered set, so they drop out as
         // well.
-        IQueryable<SECINSP> secInspTable1 = userDatabase.Entity.SECINSP.Where(x => SecINSP_Keys.Contains(x.INS_PK)).Where(secInspTable => secInspTable.INS_Deleted == null);
-        var secInspections = secInspTable1.Select(secInspTable => new
+        IQueryable<SECINSP> secInspQuery = userDatabase.Entity.SECINSP.Where(x => SecINSP_Keys.Contains(x.INS_PK)).Where(secInspTable => secInspTable.INS_Deleted == null);
+        var secInspections = secInspQuery.Select(secInspTable => new
         {
           secInspTable = secInspTable
         });
-        DataTable table6 = secInspections.CopyEntityObjectToDataTable();
-        table6.TableName = "secInsp".ToUpperInvariant();
-        dataSet.Tables.Add(table6);
+        DataTable secInspDataTable = secInspections.CopyEntityObjectToDataTable();
+        secInspDataTable.TableName = "secInsp".ToUpperInvariant();
+        dataSet.Tables.Add(secInspDataTable);
         var sections = from sectionTable in userDatabase.Entity.SECTION
                        join insp in secInspections on sectionTable.OBJ_PK equals insp.secInspTable.INS_Section_FK
                        where sectionTable.OBJ_Deleted == null
@@ -101,9 +101,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
         // Sections are pulled into memory and de-duplicated because the join yields one row per
         // inspection, so a section inspected twice would otherwise appear twice. Distinct compares
         // entity references, which works here because all rows come from one context.
-        DataTable table7 = sections.AsEnumerable().Select(x => x.sectionTable).Distinct().Select(identity => identity).CopyEntityObjectToDataTable();
-        table7.TableName = "section".ToUpperInvariant();
-        dataSet.Tables.Add(table7);
+        DataTable sectionDataTable = sections.AsEnumerable().Select(x => x.sectionTable).Distinct().Select(identity => identity).CopyEntityObjectToDataTable();
+        sectionDataTable.TableName = "section".ToUpperInvariant();
+        dataSet.Tables.Add(sectionDataTable);
         var secStats = from secStat in userDatabase.Entity.SECSTAT
                        join inspection in secInspections on secStat.STA_Inspection_FK equals inspection.secInspTable.INS_PK
                        where secStat.STA_Deleted == null
@@ -112,9 +112,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                        {
                          secStat = secStat
                        };
-        DataTable table8 = secStats.CopyEntityObjectToDataTable();
-        table8.TableName = "SECSTAT";
-        dataSet.Tables.Add(table8);
+        DataTable secStatTable = secStats.CopyEntityObjectToDataTable();
+        secStatTable.TableName = "SECSTAT";
+        dataSet.Tables.Add(secStatTable);
         // The ordering groups observations by inspection and then by distance along the pipe;
         // SortOrder only breaks ties at the same distance.
         var secObservations = from secobs in userDatabase.Entity.SECOBS
@@ -125,9 +125,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                               {
                                 secobs = secobs
                               };
-        DataTable table9 = secObservations.CopyEntityObjectToDataTable();
-        table9.TableName = "secobs".ToUpperInvariant();
-        dataSet.Tables.Add(table9);
+        DataTable secObsTable = secObservations.CopyEntityObjectToDataTable();
+        secObsTable.TableName = "secobs".ToUpperInvariant();
+        dataSet.Tables.Add(secObsTable);
         // Manholes are reached through the sections query, which already skips deleted sections,
         // so a node used only by a deleted section is not exported.
         IQueryable<NODE> fromNodes = from node in userDatabase.Entity.NODE
@@ -147,18 +147,18 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
         Guid[] nodePKList = allNodes.OrderBy(x => x.OBJ_PK).Select(x => x.OBJ_PK).ToArray();
         // An empty key list gives an empty NODE table, which is still added so later steps find
         // every expected table name.
-        DataTable table10 = userDatabase.Entity.NODE.Where(x => nodePKList.Contains(x.OBJ_PK)).Where(node => node.OBJ_Deleted == null).CopyEntityObjectToDataTable();
-        table10.TableName = "node".ToUpperInvariant();
-        dataSet.Tables.Add(table10);
+        DataTable nodeTable = userDatabase.Entity.NODE.Where(x => nodePKList.Contains(x.OBJ_PK)).Where(node => node.OBJ_Deleted == null).CopyEntityObjectToDataTable();
+        nodeTable.TableName = "node".ToUpperInvariant();
+        dataSet.Tables.Add(nodeTable);
         // Unlike section media, node media are not limited to the selected nodes; every
         // non-deleted row is exported.
         IQueryable<NODOBSMM> nodeMedia = userDatabase.Entity.NODOBSMM.Where(nodobsmm => nodobsmm.OMM_Deleted == null);
-        DataTable table11 = nodeMedia.Select(nodobsmm => new
+        DataTable nodObsMmTable = nodeMedia.Select(nodobsmm => new
         {
           nodobsmm = nodobsmm
         }).CopyEntityObjectToDataTable();
-        table11.TableName = "nodobsmm".ToUpperInvariant();
-        dataSet.Tables.Add(table11);
+        nodObsMmTable.TableName = "nodobsmm".ToUpperInvariant();
+        dataSet.Tables.Add(nodObsMmTable);
         // Observation media follow the filtered observation set, so media belonging to deleted
         // observations are left out even if the media record itself is not deleted.
         var secObservationMedia = from secobsmm in userDatabase.Entity.SECOBSMM
@@ -168,44 +168,44 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                                   {
                                     secobsmm = secobsmm
                                   };
-        DataTable table12 = secObservationMedia.CopyEntityObjectToDataTable();
-        table12.TableName = "secobsmm".ToUpperInvariant();
-        dataSet.Tables.Add(table12);
-        IQueryable<USRCOL> source4 = userDatabase.Entity.USRCOL.Where(usercol => usercol.COL_Deleted == null);
-        DataTable table13 = source4.Select(usercol => new
+        DataTable secObsMmTable = secObservationMedia.CopyEntityObjectToDataTable();
+        secObsMmTable.TableName = "secobsmm".ToUpperInvariant();
+        dataSet.Tables.Add(secObsMmTable);
+        IQueryable<USRCOL> userColumns = userDatabase.Entity.USRCOL.Where(usercol => usercol.COL_Deleted == null);
+        DataTable userColTable = userColumns.Select(usercol => new
         {
           usercol = usercol
         }).CopyEntityObjectToDataTable();
-        table13.TableName = "usercol".ToUpperInvariant();
-        dataSet.Tables.Add(table13);
-        IQueryable<USRLIST> source5 = userDatabase.Entity.USRLIST.Where(userlist => userlist.LIST_Deleted == null);
-        DataTable table14 = source5.Select(userlist => new
+        userColTable.TableName = "usercol".ToUpperInvariant();
+        dataSet.Tables.Add(userColTable);
+        IQueryable<USRLIST> userLists = userDatabase.Entity.USRLIST.Where(userlist => userlist.LIST_Deleted == null);
+        DataTable userListTable = userLists.Select(userlist => new
         {
           userlist = userlist
         }).CopyEntityObjectToDataTable();
-        table14.TableName = USER_LIST_TABLE_NAME;
-        dataSet.Tables.Add(table14);
+        userListTable.TableName = USER_LIST_TABLE_NAME;
+        dataSet.Tables.Add(userListTable);
         ObjectSet<USRTRASH> usrtrash = userDatabase.Entity.USRTRASH;
-        DataTable table15 = usrtrash.Select(usertrash => new
+        DataTable userTrashTable = usrtrash.Select(usertrash => new
         {
           usertrash = usertrash
         }).CopyEntityObjectToDataTable();
-        table15.TableName = "usertrash".ToUpperInvariant();
-        dataSet.Tables.Add(table15);
-        IQueryable<USRVAR> source6 = userDatabase.Entity.USRVAR.Where(uservar => uservar.VAR_Deleted == null);
-        DataTable table16 = source6.Select(uservar => new
+        userTrashTable.TableName = "usertrash".ToUpperInvariant();
+        dataSet.Tables.Add(userTrashTable);
+        IQueryable<USRVAR> userVariants = userDatabase.Entity.USRVAR.Where(uservar => uservar.VAR_Deleted == null);
+        DataTable userVarTable = userVariants.Select(uservar => new
         {
           uservar = uservar
         }).CopyEntityObjectToDataTable();
-        table16.TableName = "uservar".ToUpperInvariant();
-        dataSet.Tables.Add(table16);
+        userVarTable.TableName = "uservar".ToUpperInvariant();
+        dataSet.Tables.Add(userVarTable);
         ObjectSet<USRVER> usrver = userDatabase.Entity.USRVER;
-        DataTable table17 = usrver.Select(userver => new
+        DataTable userVerTable = usrver.Select(userver => new
         {
           userver = userver
         }).CopyEntityObjectToDataTable();
-        table17.TableName = "userver".ToUpperInvariant();
-        dataSet.Tables.Add(table17);
+        userVerTable.TableName = "userver".ToUpperInvariant();
+        dataSet.Tables.Add(userVerTable);
       }
       // Column pruning happens after disposal, because by then every table has been copied into
       // memory.
