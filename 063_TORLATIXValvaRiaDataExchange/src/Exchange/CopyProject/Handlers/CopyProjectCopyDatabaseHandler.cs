@@ -1106,9 +1106,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
                         case "NODINSP":
                             // For node inspections the statistics are added once for every child,
                             // and CopyNodeEx has already added them before this call.
-                            foreach (EntityObject item2 in item.Statistics)
+                            foreach (EntityObject statistic in item.Statistics)
                             {
-                                this.ChangeContext(destEntity: destEntity, srcEntity: srcEntity, tableName: "NODSTAT", entityObject: item2);
+                                this.ChangeContext(destEntity: destEntity, srcEntity: srcEntity, tableName: "NODSTAT", entityObject: statistic);
                             }
 
                             if (child.Parent is NODOBS)
