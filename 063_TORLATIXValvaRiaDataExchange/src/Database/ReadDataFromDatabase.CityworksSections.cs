@@ -182,10 +182,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 uservarSource.TableName = "USERVAR";
                 dataSet.Tables.Add(uservarSource);
 
-                DataTable uservarSource2 =
+                DataTable userverSource =
                     userDatabase.Entity.USRVER.Select(userver => new { userver }).CopyEntityObjectToDataTable();
-                uservarSource2.TableName = "USERVER";
-                dataSet.Tables.Add(uservarSource2);
+                userverSource.TableName = "USERVER";
+                dataSet.Tables.Add(userverSource);
             }
             // Runs after the context is disposed because it works only on the in-memory tables.
             m_dataSet = RemoveNotNecessaryColumns(dataSet);
