@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Database.Tests
 {
-    /// <summary>GAEB90.ImportText on a small GAEB90 file of fixed 80-column records (issue 69).</summary>
+    /// <summary>GAEB90.ImportText on a small GAEB90 file of fixed 80-column records.</summary>
     public class Gaeb90ImportTests
     {
         /// <summary>A record of 74 columns, each text at its column, then its line number.</summary>

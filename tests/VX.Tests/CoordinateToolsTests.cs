@@ -13,7 +13,7 @@ namespace VX.Tests
         public CoordinateToolsTests(ToolsRun vx) => this.vx = vx;
 
         /// <summary>
-        /// Issue 19, job 11: the nodes of a project in DHDN Gauss-Krüger zone 3 (EPSG 31467) changed to ETRS89 UTM zone
+        /// The nodes of a project in DHDN Gauss-Krüger zone 3 (EPSG 31467) changed to ETRS89 UTM zone
         /// 32N (EPSG 25832). The expected points are PROJ's (cs2cs 9.1, the same systems and DHDN's 7-parameter shift
         /// EPSG 1777: 598.1,73.7,418.2,0.202,0.045,-2.455,6.7): 3513000 5404000 -> 512919.143 5402278.220, 30 m apart
         /// in both; Z kept.
@@ -38,7 +38,7 @@ namespace VX.Tests
         }
 
         /// <summary>
-        /// Issue 19, job 11: Fit Nodes to Measurements. H1's measurement falls 2 m (98.5 to 96.5); from S2's invert
+        /// Fit Nodes to Measurements. H1's measurement falls 2 m (98.5 to 96.5); from S2's invert
         /// (cover 99, depth 2: 97) and S1's depth 1.5, S1's cover becomes 97 + 2 + 1.5 = 100.5. H2's falls 1.1 m, which
         /// gives S2 96 + 1.1 + 2 = 99.1: within 0.2 of its 99, so S2 keeps it. No invert is written (the tool's model
         /// carries no measured altitude).
@@ -51,7 +51,7 @@ namespace VX.Tests
         }
 
         /// <summary>
-        /// Issue 19, job 11: 3D Measurement v14 -> v15 recomputes the project's 3D shapes: H1 from S2's invert 97 to S1's
+        /// 3D Measurement v14 -> v15 recomputes the project's 3D shapes: H1 from S2's invert 97 to S1's
         /// 100.5 - 1.5 = 99 (H2 already lay on its inverts and is left), I-H1's observations on that line at their
         /// distances from S2 (0, 4.5 and 12.25 of its 30.0666 m: 1030 - 4.5 * 30 / 30.0666 = 1025.50997, Z 97 + 4.5 * 2 /
         /// 30.0666 = 97.29934) and the inspection from its last observation to its start.

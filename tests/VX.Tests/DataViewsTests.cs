@@ -3,7 +3,7 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>Issue 19, job 12: simple and custom grouping and the themed queries of the section list (the driver's DataViewsGroup).</summary>
+    /// <summary>Simple and custom grouping and the themed queries of the section list (the driver's DataViewsGroup).</summary>
     [Collection("Tools")]
     public class DataViewsTests
     {

@@ -18,7 +18,7 @@ using Xunit;
 namespace VX.Tests
 {
     /// <summary>
-    /// The command-line modes of VX started as installed (issue 21, job 10): /protouchEnvironmentFile, /tplgen and
+    /// The command-line modes of VX started as installed: /protouchEnvironmentFile, /tplgen and
     /// /catgen against the installed SQLite system database (and a catalog database beside it) write their files and
     /// end the process; no window opens.
     /// </summary>

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>Issue 19, job 12: the filters of the section and node lists (the driver's FilterGroup).</summary>
+    /// <summary>The filters of the section and node lists (the driver's FilterGroup).</summary>
     [Collection("Tools")]
     public class FilterTests
     {

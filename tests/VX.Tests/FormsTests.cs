@@ -3,7 +3,7 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>Issue 23's forms that need a running VX with a project (the driver's FormsGroup, in the start of the collection "Project").</summary>
+    /// <summary>The forms whose designer resources were written for this version that need a running VX with a project (the driver's FormsGroup, in the start of the collection "Project").</summary>
     [Collection("Project")]
     public class FormsTests
     {
@@ -20,8 +20,8 @@ namespace VX.Tests
         }
 
         /// <summary>
-        /// Issue 20, job 6 (in the ObjectDialogs group, after the Analyst group made the rehab catalog Rehab_TEST_USA_ENG with
-        /// CIPP/SHL under LIN): the section window's mass planning offers the current variant's catalog methods for
+        /// In the ObjectDialogs group, after the Analyst group made the rehab catalog Rehab_TEST_USA_ENG with
+        /// CIPP/SHL under LIN, the section window's mass planning offers the current variant's catalog methods for
         /// the codes of the sections' latest inspections.
         /// </summary>
         [Fact]

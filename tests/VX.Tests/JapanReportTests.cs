@@ -4,7 +4,7 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>Issue 24: 096's Japan report plug-in in VX, on its hook after a section is saved (the driver's JapanReportGroup, in the first start of SessionRun).</summary>
+    /// <summary>096's Japan report plug-in in VX, on its hook after a section is saved (the driver's JapanReportGroup, in the first start of SessionRun).</summary>
     [Collection("Session")]
     public class JapanReportTests
     {

@@ -11,7 +11,7 @@ namespace VX.Tests
         public ObjectDataTests(ProjectsRun vx) => this.vx = vx;
 
         /// <summary>
-        /// Issue 19, job 9: rounding to 3 digits, the sort order's gaps closed, a sort by length both ways, a material
+        /// Rounding to 3 digits, the sort order's gaps closed, a sort by length both ways, a material
         /// replaced (a replacement by the same value refused), and H1's material and shape copied into H2's empty fields
         /// (its key, nodes and length kept).
         /// </summary>
@@ -27,7 +27,7 @@ namespace VX.Tests
         }
 
         /// <summary>
-        /// Issue 19, job 11: the inverts from the nodes' cover levels (Z) and the depths (S1 97.5, H1 98.5/97, H2 96.8/95),
+        /// The inverts from the nodes' cover levels (Z) and the depths (S1 97.5, H1 98.5/97, H2 96.8/95),
         /// the lines' ends moved onto the nodes (to-node first, at the inverts' height), then every coordinate cleared.
         /// </summary>
         [Fact]

@@ -18,7 +18,7 @@ namespace VX.Tests
         }
 
         /// <summary>
-        /// Issue 19, job 7: the node wizard on S1 lists its part and entries (the refused licence adds none); its outlet
+        /// The node wizard on S1 lists its part and entries (the refused licence adds none); its outlet
         /// made an inlet at 3 o'clock is saved into the project database; S1 saved as a preset keeps its part and
         /// entries, and a preset without a name is asked for one.
         /// </summary>

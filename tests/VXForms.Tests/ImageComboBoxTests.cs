@@ -10,7 +10,7 @@ namespace VXForms.Tests
     /// <summary>The image combo box of the observation parameters (Obs1, JSWA node types): its drop-down width.</summary>
     public class ImageComboBoxTests
     {
-        /// <summary>Issue 83: the width was measured by casting every item to ObsParamListItem, so a font change threw an InvalidCastException.</summary>
+        /// <summary>The width was measured by casting every item to ObsParamListItem, so a font change threw an InvalidCastException.</summary>
         [Fact]
         public void A_font_change_measures_the_image_items()
         {

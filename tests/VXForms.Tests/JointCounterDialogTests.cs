@@ -8,7 +8,7 @@ namespace VXForms.Tests
     /// <summary>The joint counter dialog of the job wizard: the count the user types.</summary>
     public class JointCounterDialogTests
     {
-        /// <summary>Issue 81: a count typed past Int32.MaxValue ended the key handler with an OverflowException.</summary>
+        /// <summary>A count typed past Int32.MaxValue ended the key handler with an OverflowException.</summary>
         [Fact]
         public void A_typed_count_too_large_for_the_counter_keeps_the_last_count()
         {

@@ -19,7 +19,7 @@ namespace VXForms.Tests
 
         static SECOBS Obs(string code, decimal distance) => new SECOBS { OBS_OpCode = code, OBS_Distance = distance };
 
-        /// <summary>Issue 83: an observation still without a code, or a deleted access point, in an ended survey.</summary>
+        /// <summary>An observation still without a code, or a deleted access point, in an ended survey.</summary>
         [Fact]
         public void A_survey_ends_at_its_second_access_point_whatever_uncoded_or_deleted_observations_it_holds()
         {

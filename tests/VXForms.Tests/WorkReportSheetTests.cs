@@ -9,7 +9,7 @@ namespace VXForms.Tests
     /// <summary>The work report's sheet (ReoGridWrapper, as WorkReportEditorDialog loads a work process's template): its cells.</summary>
     public class WorkReportSheetTests
     {
-        /// <summary>Issue 83: an edit of a cell that a function fills (VALVARIA) was replaced by the function check's True.</summary>
+        /// <summary>An edit of a cell that a function fills (VALVARIA) was replaced by the function check's True.</summary>
         [Fact]
         public void An_edit_of_a_filled_cell_keeps_the_typed_value()
         {
@@ -26,7 +26,7 @@ namespace VXForms.Tests
             }
         }
 
-        /// <summary>Issue 83: a template whose first sheet is not stored as sheet1.xml (its first sheet deleted) threw on opening.</summary>
+        /// <summary>A template whose first sheet is not stored as sheet1.xml (its first sheet deleted) threw on opening.</summary>
         [Fact]
         public void A_template_whose_first_sheet_was_deleted_opens()
         {

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The ValvaRia Analyst, reporting and work order jobs (issue 20): scoring, reports, validation, the catalog editor,
+    /// The ValvaRia Analyst, reporting and work order jobs: scoring, reports, validation, the catalog editor,
     /// work orders, inclination. Their ribbon tabs are greyed by the refused licence: each job starts where ExecuteTool's
     /// handler for its tool key starts, or behind the handler's own licence check with the class it creates there.
     /// Each job runs on its own: one that throws or times out is noted ("error job"/"timeout job") and the next goes on.

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 20, auto scoring: the section window scores an inspection again when one of its observations is changed
+    /// Auto scoring: the section window scores an inspection again when one of its observations is changed
     /// (FormBase.DoAutoScoring -> AutoScoringCommon.DoAutoScoring), but only a completed, abandoned or combined one. On
     /// I-H2 (BCD, BAB, BDB): its crack edited in the observation window (not scored: no end code yet), the catalog's
     /// finish node (BCE, the end code) added at the section's end, the crack edited again (scored); read back from the

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The settings backup (issue 21, "Settings backup/restore"): the settings backup written to a file
+    /// The settings backup: the settings backup written to a file
     /// (MENU_BACKUP_CREATE_FILE with the file chosen: the handler its save dialog hands the file to), a setting changed,
     /// then the backup chosen for restore (MENU_BACKUP_RESTORE_FILE's handler, its group picker worked): VX writes the
     /// restore request that the next start applies (RestoredGroup reads the restored filter queries there).

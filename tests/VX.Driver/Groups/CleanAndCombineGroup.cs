@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 19, job 5: abandoned inspections combined, empty inspections cleaned, on H1 (30 m). The crew inspects H1 from
+    /// Abandoned inspections combined, empty inspections cleaned, on H1 (30 m). The crew inspects H1 from
     /// S1 (the list's new downstream inspection, direction 1) and abandons it at 10 m with the catalog's abandon code (SA,
     /// flag 1), then from S2 (new upstream inspection, direction 2) abandoned at 12 m, each entered in the observation
     /// window; COMBINEABANDONED's dialog joins them into one inspection of H1 (the abandoned two marked deleted). Then a

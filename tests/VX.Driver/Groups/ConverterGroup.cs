@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The data converter's two jobs (067, issue 35) in one start of the converter (tests/DX.Driver), through its start
+    /// The data converter's two jobs (067) in one start of the converter (tests/DX.Driver), through its start
     /// window's buttons: "Convert a ... database to a different data format" exports the run's project database P1
     /// (VX_PROJECT, chosen in the file dialog the button opens) to an exchange file, under each of its media options,
     /// then "Convert external data to a ... database" imports the file exported with its media as the new project P1imp.

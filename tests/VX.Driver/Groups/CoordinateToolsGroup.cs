@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The coordinate tools of issue 19, job 11 that need a coordinate system or a 3D measurement, each from its ribbon
+    /// The coordinate tools that need a coordinate system or a 3D measurement, each from its ribbon
     /// key's ExecuteTool case on the section window: the change of projection (the project in DHDN Gauss-Krüger zone 3,
     /// EPSG 31467, its nodes with coordinates there, changed to ETRS89 UTM zone 32N, EPSG 25832, picked in the
     /// dialog's list), the nodes' Z fitted to 3D measurements (SECMES rows of I-H1 and I-H2 as the measuring device

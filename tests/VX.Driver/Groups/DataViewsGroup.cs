@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 19, job 12 (grouping and themed queries), on the run's project with H1's material PVC (H2 has none): in the
+    /// Grouping and themed queries, on the run's project with H1's material PVC (H2 has none): in the
     /// section window, simple grouping (DATAVIEWS_SIMPLEGROUPING) and the list grouped by the material column as a drop
     /// of its header on the group-by box does; a group expanded by a click on it, and H1 selected by its id (its group
     /// expanded); simple grouping off. Then custom grouping through its form (DATAVIEWS_CUSTOMGROUPINGFORM: a column added,

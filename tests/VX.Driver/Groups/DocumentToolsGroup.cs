@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 19 job 13, the documents panel's add tool (DROPDOWN_MAIN_Add, its section tab's menu) on H1 of the section
+    /// The documents panel's add tool (DROPDOWN_MAIN_Add, its section tab's menu) on H1 of the section
     /// window: a file (made here) chosen in Mono's file dialog, copied into the project's documents folder and registered
     /// in DOCU for H1, read back; then its delete tool (CONTEXTMENU_Document_Delete) on that item, answered Yes.
     /// </summary>

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The documents of a project's objects and its meta database (issue 19, job 13): the section window's documents panel,
+    /// The documents of a project's objects and its meta database: the section window's documents panel,
     /// a file added to the selected section as a drop adds it, read back from the project database and the copied files;
     /// the project's document browser on that folder; the meta database update's request for the project.
     /// </summary>

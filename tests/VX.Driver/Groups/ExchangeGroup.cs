@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Copy, media distribution, export and transfer (issue 21, "Integrations and data exchange"); ImportGroup below imports the export.
+    /// Copy, media distribution, export and transfer; ImportGroup below imports the export.
     /// </summary>
     public class ExchangeGroup : DriverGroup
     {
@@ -222,7 +222,7 @@ namespace VX.Tests
     }
 
     /// <summary>
-    /// Import (issue 21) of the exchange file the Exchange group exported, as a new project (after the merge and the drone
+    /// Import of the exchange file the Exchange group exported, as a new project (after the merge and the drone
     /// import into the open project P1: VX lists a project by its id, and the imported project has P1's).
     /// </summary>
     public sealed class ImportGroup : ExchangeGroup
@@ -262,7 +262,7 @@ namespace VX.Tests
         }
     }
 
-    /// <summary>The download manager (issue 21, job 7), last in the Exchange start: it starts a program of its own.</summary>
+    /// <summary>The download manager, last in the Exchange start: it starts a program of its own.</summary>
     public sealed class DownloadGroup : ExchangeGroup
     {
         public override IEnumerable<object> Steps()

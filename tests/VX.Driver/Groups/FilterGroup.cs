@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 19, job 12 (filters), on the run's project: in the section window, a user filter made in the filter dialog
+    /// Filters, on the run's project: in the section window, a user filter made in the filter dialog
     /// (FILTER_EDIT_FILTER: EditUserFilter, VXFilterDialog): a new filter "Long sections", its condition length
     /// (OBJ_Length) greater than 35 picked and typed into its grid, applied, saved (the user filters' file read back);
     /// the sections the list shows read back. Then the user filter's button (FILTER_APPLY_USER_FILTER) clicked off and

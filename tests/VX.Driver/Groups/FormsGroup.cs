@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The forms whose designer resources were written for this version (issue 23's list) that need a running VX with
+    /// The forms whose designer resources were written for this version that need a running VX with
     /// an open project: each made as its callers make it, shown, and closed.
     /// </summary>
     public sealed class FormsGroup : DriverGroup

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 20, the work group export (WORKORDER_GROUPEXPORT's handler, RunFunction_WorkOrderGroupExport, ExportWizard):
+    /// The work group export (WORKORDER_GROUPEXPORT's handler, RunFunction_WorkOrderGroupExport, ExportWizard):
     /// a work group "Crew A" with its work process "CCTV" stored in the global meta database as the meta editor stores
     /// them (WORKGROUP, WORKPROC, their link WGWPX); job 01 made the main window's current work order job, so that the
     /// handler's synchronisation (WorkOrderBasicsDialog.SyncOnly) copies them into P1's meta database and links the job to

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 19, job 5 (the rest): the inspection direction flipped in the section window's editor (its inspection's
+    /// The inspection direction flipped in the section window's editor (its inspection's
     /// flip action, FlipInspectionCommand, then save) on H2's inspection, flipped back; then H2 split by a new manhole
     /// (PIPELINESPLIT's case: PipelineSplitDialog), read back from the project database. Its input: I-H2 inspected
     /// downstream (direction 1) and the places of H2's manholes S2 and S3, written first. It leaves the split in the project

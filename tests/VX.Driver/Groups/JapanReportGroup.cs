@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// 096's Japan report plug-in on its hook (issue 24): the project J1 on the JSWA template (VxRun installs the plug-in,
+    /// 096's Japan report plug-in on its hook: the project J1 on the JSWA template (VxRun installs the plug-in,
     /// its settings and the template) opened as a .db3 file; in the section window the section H1 chosen, edited and
     /// saved; the plug-in's dialog then takes the section's comment and its check list, and saves them. It opens the first
     /// project of its start (after Session's group): after another project was open, the section window's Edit acted on

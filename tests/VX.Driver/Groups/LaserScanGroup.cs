@@ -7,7 +7,7 @@ using System.Linq;
 namespace VX.Tests
 {
     /// <summary>
-    /// The laser scan (issue 22, SCAN_LASERS behind the gate: RunFunction_LaserScan) on a section of known size: H1 given
+    /// The laser scan (SCAN_LASERS behind the gate: RunFunction_LaserScan) on a section of known size: H1 given
     /// the size 299.6 mm, its first observation a clip (CLI) and a laser scan (LSC, registered by VX's SaveNewLaserScan as
     /// a scan with a full licence leaves it). VX writes the laser scan configuration (the video, the scan folder, the
     /// expected inner diameter, the manholes) and starts the laser scan program (stubs/TORLATIX.LaserScan.App), which

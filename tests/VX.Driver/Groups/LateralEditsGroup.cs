@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 19 job 4, laterals through the lateral window (LSForm) on L3, a lateral of H1 written into P1.db3 as VX keeps
+    /// Laterals through the lateral window (LSForm) on L3, a lateral of H1 written into P1.db3 as VX keeps
     /// laterals (a section of type LAT on its main section): the list's edit, its length typed into the editor's row, the
     /// editor's save; then the list's delete, answered Yes, and the list read after it. Save and delete are off under the refused licence in the
     /// read-only project: each is begun with the handler its action runs. The lateral's rows are taken out again after.

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 20, the laterals' scoring (STATISTICS_RATING, begun behind RunFunction_Scoring's licence check with
+    /// The laterals' scoring (STATISTICS_RATING, begun behind RunFunction_Scoring's licence check with
     /// RatingDialog): a lateral L4 of H1 written into P1.db3 as VX keeps laterals (a section of type LAT on its main
     /// section) with its inspection I-L4 on the installed lateral catalog (WRC_MSCC-5_UK_ENG_LAT) and three observations
     /// (BCD, BAB, BDB); job 01 names that catalog as its lateral catalog. The wizard's "Rescore laterals" alone; its grades

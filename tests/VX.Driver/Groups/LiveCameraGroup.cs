@@ -10,7 +10,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Live video on a camera device (issue 22) on the run's project: the RTSP camera (the gstreamer RTSP grabber, its
+    /// Live video on a camera device on the run's project: the RTSP camera (the gstreamer RTSP grabber, its
     /// library the stand-in stubs/gstreamer_RTSP with its test picture) named in the recorder settings on this machine
     /// and chosen as the live video device; behind the live video and recording licence checks (ShowLiveVideo and Record
     /// ask for the VX base key) the video panel's recorder starts on it and records. A photo taken from the live video

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Media tools, macros and the map on the run's project (issue jobs photo tools, macros, GIS map), run first in
+    /// Media tools, macros and the map on the run's project, run first in
     /// the start of the Session group: the map's example program receives the project and selects a section in VX,
     /// H1's photo is resized, a macro made in the macro manager adds a start observation.
     /// </summary>

@@ -7,7 +7,7 @@ using TORLATIX.Data;
 namespace VX.Tests
 {
     /// <summary>
-    /// Project merge (issue 21, DATAEXCHANGE_MERGER with Ctrl, greyed by the licence: the handler its case calls,
+    /// Project merge (DATAEXCHANGE_MERGER with Ctrl, greyed by the licence: the handler its case calls,
     /// RunFunction_MergeProjects): a field copy of P1 that came back with a new section H3 and its inspection is merged
     /// into P1, the open project, through the merge wizard, which runs the merger program without its window. Drone import
     /// (DRONE_IMPORT) of a flight package into the open project.

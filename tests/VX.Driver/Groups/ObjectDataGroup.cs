@@ -5,9 +5,9 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The bulk tools on the run's project's data (issue 19, job 9), each from its ribbon key's ExecuteTool case on the
+    /// The bulk tools on the run's project's data, each from its ribbon key's ExecuteTool case on the
     /// section window: round measurement values, reset sort order, sort, search and replace, copy values from the previous
-    /// object; then the coordinate and level tools (job 11): invert levels, snap pipes to nodes, clear all coordinates.
+    /// object; then the coordinate and level tools: invert levels, snap pipes to nodes, clear all coordinates.
     /// The input is written into the project database first (measurements with more digits, sort orders with gaps, a
     /// material and shape of H1, cover levels, depths and lines); the results are read back from it. It leaves H1 before
     /// H2, the lengths as they were and no coordinates.
@@ -97,7 +97,7 @@ namespace VX.Tests
             Note("transfer data", ObjectDialogsGroup.Rows("SELECT OBJ_Key || ':' || ifnull(OBJ_Material, '') || ',' || ifnull(OBJ_Shape, '') || ',' || OBJ_Length FROM SECTION WHERE OBJ_Type = 'SEC' ORDER BY OBJ_Key"));
             yield return Until("the transfer dialog closed", () => !transfer.Visible, 10);
 
-            // coordinates and levels (job 11): the nodes with their cover levels (Z) and S1 its depth, the sections with
+            // coordinates and levels: the nodes with their cover levels (Z) and S1 its depth, the sections with
             // their depths at both ends and a line that misses the nodes by a metre
             ObjectDialogsGroup.Rows("UPDATE NODE SET OBJ_Shape_WKT = 'POINT Z (' || (1000 + 30 * (substr(OBJ_Key, 2) - 1)) || ' 2000 ' || (101 - substr(OBJ_Key, 2)) || ')', OBJ_DepthToInvert = CASE OBJ_Key WHEN 'S1' THEN @p0 END", 2.5);
             ObjectDialogsGroup.Rows("UPDATE SECTION SET OBJ_FromNodeDepth = @p0, OBJ_ToNodeDepth = @p1, OBJ_Shape_WKT = @p2 WHERE OBJ_Key = 'H1'", 1.5, 2, "LINESTRING (1001 2001, 1029 1999)");

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The dialogs of a project's objects (issue 19, jobs 5, 6 and 13): a new inspection of a section and its move, the
+    /// The dialogs of a project's objects: a new inspection of a section and its move, the
     /// observation window's entry and delete dialogs and the global meta data editor, each opened where the section
     /// window's command or the ribbon tool's handler opens it; what they saved is read back from the project database.
     /// </summary>
@@ -31,7 +31,7 @@ namespace VX.Tests
         }
 
         /// <summary>
-        /// Issue 20, job 6: mass planning from the section window's work order module (PanelForWorkOrderPlanning). The
+        /// Mass planning from the section window's work order module (PanelForWorkOrderPlanning). The
         /// user shows its pane and enters its rehab catalog list: the current work order variant's catalog (Rehab_TEST_USA_ENG,
         /// made in the rehab catalog editor by the Analyst group before) is picked; Massplanning opens
         /// WorkOrderMassplanningDialog with the catalog's method groups for the observation codes of the sections'

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 19 job 4, the rest: the section editor's next and previous (the editor's navigation actions) on H1 and H2, the
+    /// The section editor's next and previous (the editor's navigation actions) on H1 and H2, the
     /// section shown read from the editor and the window's model; the lateral window (its tab), its list and editor.
     /// </summary>
     public sealed class ObjectNavigationGroup : DriverGroup

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Tools on a project's objects (issue jobs "Projects and object data"): the manhole symbols.
+    /// Tools on a project's objects: the manhole symbols.
     /// </summary>
     public sealed class ObjectToolsGroup : DriverGroup
     {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The section, lateral and node windows' list and edit commands (issue job 4) on the run's project, as the viewer
+    /// The section, lateral and node windows' list and edit commands on the run's project, as the viewer
     /// licence leaves them: the section list's edit, the editor's navigation, validation panel and cancel, the section's
     /// history, the copy dialog; the node window with its entries' and parts' lists. What the refused licence blocks
     /// (new, delete, save) is noted as the window shows it, and not run.

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 19 job 13, project participants in the global meta data editor (MAIN_GLOBALMETA's handler,
+    /// Project participants in the global meta data editor (MAIN_GLOBALMETA's handler,
     /// RunFunction_GlobalMetaEditor): one list per participant type of the installed template's PARTTYPE (Participants.xml);
     /// in the contractors' list a new participant is entered (name, city, country) and saved, read back from the global
     /// meta database; in the editor opened again it is edited (the city) and saved, assigned to P1's default job (JOBPX,

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The pipe graph (issue 19, job 8) of the section window (VisualPipe, its PipeNetworkDrawing) on the run's project:
+    /// The pipe graph of the section window (VisualPipe, its PipeNetworkDrawing) on the run's project:
     /// its pane shown, H2 and then H1 selected in the list, what it drew read from its own lists (the observations'
     /// labels with their distances and places, the pipe's shapes); a click on H1's crack label selects that observation
     /// in the window's observation list.

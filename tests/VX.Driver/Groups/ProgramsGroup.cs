@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The programs VX starts (issue 22 job 4), in the Session start after the Media group, on the section window it
+    /// The programs VX starts, in the Session start after the Media group, on the section window it
     /// left: the sonar viewer finds no data before a recording; the sonar recorder (068, its window over the device
     /// layer) refuses a second start, finds no sonar unit, and on closing records its folder on the observation
     /// (media SON), which the viewer then finds; Spirallo's window lists the active inspection's time-of-flight

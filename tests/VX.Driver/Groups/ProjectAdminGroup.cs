@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The project's administration (issue jobs "Projects and object data"), in a start of its own (it closes and reopens
+    /// The project's administration, in a start of its own (it closes and reopens
     /// the project): the run's project database backed up and restored, Manage projects listing and opening it after
     /// Close project, Refresh project and Refresh list.
     /// </summary>

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 19 job 8, the project window (RunFunction_ProjectEditor, ProjectForm): its project graph (VisualProject) and its
+    /// The project window (RunFunction_ProjectEditor, ProjectForm): its project graph (VisualProject) and its
     /// documents panel, in the panel's project mode (the project's pictures).
     /// </summary>
     public sealed class ProjectWindowGroup : DriverGroup

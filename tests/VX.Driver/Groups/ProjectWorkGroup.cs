@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Work on projects (issue jobs "Projects and object data"), on the run's project P1 open from the Projects group: a
+    /// Work on projects, on the run's project P1 open from the Projects group: a
     /// new project P2 made by the new project wizard on the installed template, then P1 handed back to the running VX by
     /// the file loader (/shell its project file), its template changed and the project reopened on it. P1 is open at the end.
     /// </summary>

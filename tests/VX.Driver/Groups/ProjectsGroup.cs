@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace VX.Tests
 {
-    /// <summary>Projects and object data (issue jobs "Projects and object data"): the project made for the run, opened as a .db3 file.</summary>
+    /// <summary>Projects and object data: the project made for the run, opened as a .db3 file.</summary>
     public sealed class ProjectsGroup : DriverGroup
     {
         public override IEnumerable<object> Steps()

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Rehab planning in the section window's work order panes (issue 20, job 6), on the run's project: a rehab catalog
+    /// Rehab planning in the section window's work order panes, on the run's project: a rehab catalog
     /// of the project (Module/Rehab/Rehab_RQ.xml: CIPP 120 and SHL 85.5 a metre) and a rehab job WO3 whose variant V1
     /// names it, made the main window's current work order job (the project is read-only under the refused licence,
     /// so the group stores them as the planning stores them). A position added by hand to H1 and its costs, its

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Media renaming from the ribbon on the run's project (issue job 3), in the second start of the Session chain: the
+    /// Media renaming from the ribbon on the run's project, in the second start of the Session chain: the
     /// renaming pattern the first start chose on the settings dialog's media renaming page ("Object key", SessionGroup)
     /// is read again, and the sections' media renamed from the ribbon: H1's photo is named by its section's key.
     /// </summary>

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 22, job 4: CleverScan's scans attached to the run's project's nodes. A scan attached as CleverScan hands it
+    /// CleverScan's scans attached to the run's project's nodes. A scan attached as CleverScan hands it
     /// over (ATTACH_SCAN, in the JSON protocol CleverScan selects at its start, received where VX's message queue hands
     /// CleverScan's messages on: CleverscanInteraction.MsgFromCleverScan -> AttachScanService) on node S1, the node window
     /// open on it; then the bulk import (EXT_CS_SCANNER_BULKLOAD -> CleverScanBulkImportForm) of a folder of two scans,

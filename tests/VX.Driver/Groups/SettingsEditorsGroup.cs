@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 20, job 3: the contractor settings editor (MAIN_CONTRACTORSETTINGS -> NewContractorSettingsEditor) and the
+    /// The contractor settings editor (MAIN_CONTRACTORSETTINGS -> NewContractorSettingsEditor) and the
     /// Miraculix mapping editor (MAIN_MIRACULIXEDITOR -> MiraculixEditorView), both left enabled by the viewer licence and
     /// clicked. Contractor settings: the start-up set (Backups/ContractorSettings.xml) given a description, a wrong
     /// (relative) target refused, a backup target typed, a file of the run's added; Tools, Backup saves the set and copies

@@ -9,7 +9,7 @@ using NetTopologySuite.IO.Esri;
 namespace VX.Tests
 {
     /// <summary>
-    /// Shape file import as a new project (issue 21, DATAEXCHANGE_IMPORT_SHAPE's case: NewProjectFromShapeFilesWizard): a
+    /// Shape file import as a new project (DATAEXCHANGE_IMPORT_SHAPE's case: NewProjectFromShapeFilesWizard): a
     /// shape file of two pipes and a mapping of its PIPE_REF field to the section key, the settings page (UK, the
     /// installed standard), the mapping page (the file, its mapping, the project name), the target and the summary.
     /// </summary>

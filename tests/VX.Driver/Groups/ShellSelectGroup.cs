@@ -7,7 +7,7 @@ namespace VX.Tests
     /// <summary>
     /// The file loader (026) as the shell starts it with a project file and an object to select, VX running
     /// (`/shell &lt;file&gt; /select=&lt;key&gt;`): VX opens the project SHP1 (the Shape group's) and makes the section SH2
-    /// its section window's current section (issue 19, job 2).
+    /// its section window's current section.
     /// </summary>
     public sealed class ShellSelectGroup : DriverGroup
     {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 22: the sonar viewer's analysis (TORLATIX.SonarScan). A recorded folder of two sweeps, written as the sonar
+    /// The sonar viewer's analysis (TORLATIX.SonarScan). A recorded folder of two sweeps, written as the sonar
     /// recorder writes them: at 2.5 m a pipe whose lower part is filled with debris up to its centre line's half radius
     /// (a circular segment of 19.55 % of the cross-section), at 3 m a clean pipe. The viewer's window (068 frmSonar in
     /// viewer mode, as the sonar viewer opens it on an observation's sonar folder) shows the first, then the next; the

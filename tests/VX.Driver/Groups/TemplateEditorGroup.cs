@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Issue 20, the template editor (MAIN_TEMPLATES: RunFunction_TemplateEditor, a template document with its editor):
+    /// The template editor (MAIN_TEMPLATES: RunFunction_TemplateEditor, a template document with its editor):
     /// the installed catalog chosen in the document's tree imports its templates (the installed Sewer.xml and its
     /// lanes-for-drains variant) into the system database; the template chosen in the editor, a column's width changed and
     /// saved; the document closed and opened again: the width read back from the editor and from the system database,

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Live video through the device layer (issue job 1) on the run's project (last in its start): the OSD simulator's Virtual OSD (121,
+    /// Live video through the device layer on the run's project (last in its start): the OSD simulator's Virtual OSD (121,
     /// installed beside VX) started and chosen as the OSD device on the settings dialog, the software OSD renderer offered as
     /// live video device, an OSD overlay configuration made the active one; behind the licence's live video gate the video
     /// panel's recorder runs on it, the section chosen shows its project bar on the Virtual OSD, and the distance the

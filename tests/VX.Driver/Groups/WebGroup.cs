@@ -12,7 +12,7 @@ using System.Text.RegularExpressions;
 namespace VX.Tests
 {
     /// <summary>
-    /// Web projects (issue 21, DATAEXCHANGE_MANAGEWEBPROJECTS, which the viewer licence leaves on) against the web
+    /// Web projects (DATAEXCHANGE_MANAGEWEBPROJECTS, which the viewer licence leaves on) against the web
     /// platform's stand-in (stubs/ValvaRiaWeb, VX_WEB) on the port the installed web settings name: a user of a company
     /// whose web projects are the open project P1 and one more; the click starts the browser sign-in, the driver is the
     /// browser (a forged token first, which VX refuses, then the user's token), and the manager VX opens lists them;

@@ -8,7 +8,7 @@ using System.Xml.Linq;
 namespace VX.Tests
 {
     /// <summary>
-    /// Work orders, part 1 (issue 20, job 6), on the run's project: the GAEB import (WORKORDER_GAEBIMPORT, begun with
+    /// Work orders, part 1, on the run's project: the GAEB import (WORKORDER_GAEBIMPORT, begun with
     /// the handler ExecuteTool calls, RunFunction_WorkOrderGAEBImport: the tool is hidden under the refused licence) of a
     /// small GAEB90 file the group writes (one LV, two positions with quantity, unit and price), through
     /// WorkOrderMiniEditor and WorkOrderImportWizard into the open project; a second import is refused. What it stores it

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// The work order tools beyond the work orders window (issue 20), on the run's project: the job overview
+    /// The work order tools beyond the work orders window, on the run's project: the job overview
     /// (WORKORDER_JOBOVERVIEW), the invoice management (WORKORDER_CREATEINVOICE), the job assignment check
     /// (DDMS_JOB_CHECKER), each begun where ExecuteTool's handler begins, and the work order upload (WORKORDER_TRANSFER,
     /// begun behind its handler's licence check). The project is read-only under the refused
