@@ -298,7 +298,7 @@ namespace TORLATIX.MiraRio
         internal static int JalbelorPictureDelay = 0;
         #endregion Private and public consts
 
-        #region declaration of internal events (their delegates stand in ValvaRiaCOMM.9.cs)
+        #region declaration of internal events (their delegates stand in ValvaRiaCOMM.EnumsAndEvents.cs)
 
         public event SomethingHappenedEvent SomethingHappened;
 
