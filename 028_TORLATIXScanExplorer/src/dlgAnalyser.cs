@@ -947,17 +947,17 @@ namespace TORLATIX.ScanExplorer
 			chkInsertLaterals.Checked = (frmBase.SE.AnalyserSettings.bInsertLaterals & m_iNumLaterals > 0);
 			grpJoints.Enabled = (m_iNumJoints > 0);
 			grpLaterals.Enabled = (m_iNumLaterals > 0);
-			int num = 0;
+			int maxProbability = 0;
 			checked
 			{
 				// checked makes the multiplications below throw OverflowException instead of
 				// wrapping around.
-				int num2 = m_iLateralProbCnt.Length - 1;
-				int num3 = 0;
+				int lastIndex = m_iLateralProbCnt.Length - 1;
+				int index = 0;
 				while (true)
 				{
-					int num4 = num3;
-					int num5 = num2;
+					int num4 = index;
+					int num5 = lastIndex;
 					if (num4 > num5)
 					{
 						break;
@@ -966,28 +966,28 @@ namespace TORLATIX.ScanExplorer
 					// brackets, e.g. step 10, i = 3, count 4 gives "30% (4)". The item index is
 					// later turned back into a percentage, so items must stay in array order with
 					// none skipped.
-					cboProbabilty.Items.Add(Conversions.ToString(num3 * m_iProbStep) + "% (" + m_iLateralProbCnt[num3].ToString() + ")");
+					cboProbabilty.Items.Add(Conversions.ToString(index * m_iProbStep) + "% (" + m_iLateralProbCnt[index].ToString() + ")");
 					// Tracks the highest probability level that has at least one lateral
 					// candidate.
-					if (m_iLateralProbCnt[num3] != 0 && num3 * m_iProbStep > num)
+					if (m_iLateralProbCnt[index] != 0 && index * m_iProbStep > maxProbability)
 					{
-						num = num3 * m_iProbStep;
+						maxProbability = index * m_iProbStep;
 					}
-					num3++;
+					index++;
 				}
 				// If no lateral was found at or above the stored minimum, the selection drops to
 				// the highest level that has any candidates, so the dialog never opens on a level
 				// listing zero. Example: step 10, counts {5, 3, 0, 0}, stored minimum 30, gives
-				// num = 10 and index 1 ("10% (3)"). With all counts zero, num stays 0 and index 0
+				// maxProbability = 10 and index 1 ("10% (3)"). With all counts zero, maxProbability stays 0 and index 0
 				// is chosen.
-				if (num < frmBase.SE.AnalyserSettings.iMinLateralProbabilty)
+				if (maxProbability < frmBase.SE.AnalyserSettings.iMinLateralProbabilty)
 				{
-					cboProbabilty.SelectedIndex = num / m_iProbStep;
+					cboProbabilty.SelectedIndex = maxProbability / m_iProbStep;
 				}
 				else
 				{
 					// Integer division rounds an off-step stored minimum down, so 25 with step 10
-					// selects index 2 (20%). Since num is at most (Length - 1) * step, this index
+					// selects index 2 (20%). Since maxProbability is at most (Length - 1) * step, this index
 					// stays within the list whenever the stored value is not negative.
 					cboProbabilty.SelectedIndex = frmBase.SE.AnalyserSettings.iMinLateralProbabilty / m_iProbStep;
 				}
@@ -1058,29 +1058,29 @@ namespace TORLATIX.ScanExplorer
 			// The graphic type is found by comparing the combo text with the hidden str labels,
 			// the same texts used to fill the combos. If nothing matches, for example because
 			// OnLoad selected no item, the stored type is left unchanged.
-			string text = cboGraphicJoints.Text;
-			if (Operators.CompareString(text, strRectangle.Text, TextCompare: false) == 0)
+			string jointGraphic = cboGraphicJoints.Text;
+			if (Operators.CompareString(jointGraphic, strRectangle.Text, TextCompare: false) == 0)
 			{
 				frmBase.SE.AnalyserSettings.eGraphicJoint = enmGraphicTool.Rect;
 			}
-			else if (Operators.CompareString(text, strEllipse.Text, TextCompare: false) == 0)
+			else if (Operators.CompareString(jointGraphic, strEllipse.Text, TextCompare: false) == 0)
 			{
 				frmBase.SE.AnalyserSettings.eGraphicJoint = enmGraphicTool.Ellipse;
 			}
-			else if (Operators.CompareString(text, strMeasure3D.Text, TextCompare: false) == 0)
+			else if (Operators.CompareString(jointGraphic, strMeasure3D.Text, TextCompare: false) == 0)
 			{
 				frmBase.SE.AnalyserSettings.eGraphicJoint = enmGraphicTool.Measure3D;
 			}
-			string text2 = cboGraphicLaterals.Text;
-			if (Operators.CompareString(text2, strRectangle.Text, TextCompare: false) == 0)
+			string lateralGraphic = cboGraphicLaterals.Text;
+			if (Operators.CompareString(lateralGraphic, strRectangle.Text, TextCompare: false) == 0)
 			{
 				frmBase.SE.AnalyserSettings.eGraphicLateral = enmGraphicTool.Rect;
 			}
-			else if (Operators.CompareString(text2, strEllipse.Text, TextCompare: false) == 0)
+			else if (Operators.CompareString(lateralGraphic, strEllipse.Text, TextCompare: false) == 0)
 			{
 				frmBase.SE.AnalyserSettings.eGraphicLateral = enmGraphicTool.Ellipse;
 			}
-			else if (Operators.CompareString(text2, strMeasure3D.Text, TextCompare: false) == 0)
+			else if (Operators.CompareString(lateralGraphic, strMeasure3D.Text, TextCompare: false) == 0)
 			{
 				frmBase.SE.AnalyserSettings.eGraphicLateral = enmGraphicTool.Measure3D;
 			}
