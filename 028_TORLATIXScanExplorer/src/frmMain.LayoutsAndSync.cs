@@ -322,18 +322,18 @@ namespace TORLATIX.ScanExplorer
         /// </summary>
         private bool AllOpenWindowsAreVisible(ref clsWndLayout wl)
         {
-            bool flag = clsMaWin.RectangleIsVisibleOnScreens(wl.main);
-            bool flag2 = clsMaWin.RectangleIsVisibleOnScreens(wl.overview);
-            bool flag3 = clsMaWin.RectangleIsVisibleOnScreens(wl.frontview);
-            bool flag4 = clsMaWin.RectangleIsVisibleOnScreens(wl.sectview);
-            bool flag5 = clsMaWin.RectangleIsVisibleOnScreens(wl.panoview);
-            bool flag6 = clsMaWin.RectangleIsVisibleOnScreens(wl.d3dview);
-            bool flag7 = flag && (flag2 || !wl.overviewWasOpen) && (flag3 || !wl.frontviewWasOpen) && (flag4 || !wl.sectviewWasOpen) && (flag5 || !wl.panoviewWasOpen) && (flag6 || !wl.d3dviewWasOpen);
-            if (!flag7)
+            bool mainVisible = clsMaWin.RectangleIsVisibleOnScreens(wl.main);
+            bool overviewVisible = clsMaWin.RectangleIsVisibleOnScreens(wl.overview);
+            bool frontviewVisible = clsMaWin.RectangleIsVisibleOnScreens(wl.frontview);
+            bool sectviewVisible = clsMaWin.RectangleIsVisibleOnScreens(wl.sectview);
+            bool panoviewVisible = clsMaWin.RectangleIsVisibleOnScreens(wl.panoview);
+            bool d3dviewVisible = clsMaWin.RectangleIsVisibleOnScreens(wl.d3dview);
+            bool allVisible = mainVisible && (overviewVisible || !wl.overviewWasOpen) && (frontviewVisible || !wl.frontviewWasOpen) && (sectviewVisible || !wl.sectviewWasOpen) && (panoviewVisible || !wl.panoviewWasOpen) && (d3dviewVisible || !wl.d3dviewWasOpen);
+            if (!allVisible)
             {
                 MessageBox.Show(this, strNotAllWindowsAreVisible.Text, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            return flag7;
+            return allVisible;
         }
 
         internal void ApplyToolTipTranslation()
