@@ -510,30 +510,30 @@ namespace TORLATIX.ScanExplorer
 				}
 				else if (StringType.StrCmp(e.Tool.Key, SCANEXPLORER_DOCUMENTATION_KEY_BTN, false) == 0)
 				{
-					string text2;
+					string pdfFileName;
 					switch (frmBase.SE.Language)
 					{
 						case TORLATIX.Core.clsTranslation.enmLanguages.GERMANY:
 						case TORLATIX.Core.clsTranslation.enmLanguages.BELGIUM_GE:
 						case TORLATIX.Core.clsTranslation.enmLanguages.SUISSE_GE:
 						case TORLATIX.Core.clsTranslation.enmLanguages.AUSTRIA:
-							text2 = "\\ValvaRiaScanExplorer_de.pdf";
+							pdfFileName = "\\ValvaRiaScanExplorer_de.pdf";
 							break;
 						default:
-							text2 = "\\ValvaRiaScanExplorer_en.pdf";
+							pdfFileName = "\\ValvaRiaScanExplorer_en.pdf";
 							break;
 					}
 					
-					FileInfo fileInfo = new FileInfo(frmBase.SE.AppPathSE + text2);
+					FileInfo fileInfo = new FileInfo(frmBase.SE.AppPathSE + pdfFileName);
 					if (fileInfo.Exists)
 					{
 						DirectoryInfo directoryInfo = new DirectoryInfo(frmBase.SE.AppPathSE);
 						// The bundled PDF reader is looked for in a ValvaRiaPDFReader folder next to
 						// the application folder, inside its parent directory.
-						string text3 = directoryInfo.Parent.FullName + "\\ValvaRiaPDFReader\\ValvaRiaPDFReader.exe";
-						if (File.Exists(text3))
+						string pdfReaderPath = directoryInfo.Parent.FullName + "\\ValvaRiaPDFReader\\ValvaRiaPDFReader.exe";
+						if (File.Exists(pdfReaderPath))
 						{
-							ProcessStartInfo processStartInfo = new ProcessStartInfo(text3);
+							ProcessStartInfo processStartInfo = new ProcessStartInfo(pdfReaderPath);
 							// The language is passed as the numeric enum value, not as its name.
 							processStartInfo.Arguments = "|PDFVIEWER| LANGUAGE=\"" + Conversions.ToString((int)frmBase.SE.Language) + "\"  PATH=\"" + fileInfo.FullName + "\"";
 							processStartInfo.WindowStyle = ProcessWindowStyle.Maximized;
