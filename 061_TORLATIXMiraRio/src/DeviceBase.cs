@@ -1000,8 +1000,8 @@ namespace TORLATIX.MiraRio
         protected void WriteCharsetNative()
         {
             string text;
-            byte[] text2 = new byte[16];      // for SBCS
-            byte[] text3 = new byte[32];      // for DBCS, one zero byte inserted for each character
+            byte[] singleByteRow = new byte[16];      // for SBCS
+            byte[] doubleByteRow = new byte[32];      // for DBCS, one zero byte inserted for each character
 
             m_ClearScreenTimer = 0;
             ExecuteFunction(Functions.ClearScreen, 0, 0, 0, null);
@@ -1020,12 +1020,12 @@ namespace TORLATIX.MiraRio
                 {   // characters
                     if (m_encoding.IsSingleByte)
                     {
-                        text2[k] = (byte)((i * 16) + (k));
+                        singleByteRow[k] = (byte)((i * 16) + (k));
                     }
                     else
                     {
-                        text3[k * 2] = (byte)((i * 16) + (k));
-                        text3[k * 2 + 1] = 0;
+                        doubleByteRow[k * 2] = (byte)((i * 16) + (k));
+                        doubleByteRow[k * 2 + 1] = 0;
                     }
                 }
             }
