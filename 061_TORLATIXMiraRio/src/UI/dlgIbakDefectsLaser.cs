@@ -562,45 +562,45 @@ namespace TORLATIX.MiraRio.UI
                     // must be refilled before each call or the offset is taken twice. With
                     // CamConst3 = 305 a pan of 90° becomes 90 - 90 - 30.5 = -30.5°.
                     MeasuringValues[i, 1] = MeasuringValues[i, 1] - 90.0 - CamConst3 / 10.0;
-                    double num = 0.017453292519943295 * MeasuringValues[i, 1];
-                    double num2 = 0.017453292519943295 * (MeasuringValues[i, 0] - 90.0);
+                    double panRad = 0.017453292519943295 * MeasuringValues[i, 1];
+                    double rotationRad = 0.017453292519943295 * (MeasuringValues[i, 0] - 90.0);
                     // Lift is taken relative to the centred lift. Example: pipe 100 mm, lift 25 mm
-                    // above centre, rotation 180° gives num2 = 90° and d = 25 / 50 = 0.5.
-                    double d = (MeasuringValues[i, 2] - HubCenter) * Math.Sin(num2) / (PipeDia / 2.0);
+                    // above centre, rotation 180° gives rotationRad = 90° and d = 25 / 50 = 0.5.
+                    double d = (MeasuringValues[i, 2] - HubCenter) * Math.Sin(rotationRad) / (PipeDia / 2.0);
                     // This equals asin(d) by the half-angle identity, e.g. d = 0.5 gives 30°. d
                     // must lie within [-1, 1]; outside it the square root is NaN and so is the
                     // size.
-                    double num3 = 2.0 * Math.Atan(d / (1.0 + Math.Sqrt(1.0 - Math.Pow(d, 2.0))));
-                    double d2 = Math.PI - num2 - num3;
-                    double num4;
+                    double liftAngle = 2.0 * Math.Atan(d / (1.0 + Math.Sqrt(1.0 - Math.Pow(d, 2.0))));
+                    double d2 = Math.PI - rotationRad - liftAngle;
+                    double wallDistance;
                     // Guards the division above. Sin is exactly zero when rotation is 90°, and the
                     // distance then falls back to radius minus lift.
-                    if (Math.Sin(num2) == 0.0)
+                    if (Math.Sin(rotationRad) == 0.0)
                     {
-                        if (Math.Abs(num2) < 1.0)
+                        if (Math.Abs(rotationRad) < 1.0)
                         {
-                            num4 = PipeDia / 2.0 - MeasuringValues[i, 2];
+                            wallDistance = PipeDia / 2.0 - MeasuringValues[i, 2];
                         }
                         else
                         {
-                            num4 = PipeDia / 2.0 + MeasuringValues[i, 2];
+                            wallDistance = PipeDia / 2.0 + MeasuringValues[i, 2];
                         }
                     }
                     else
                     {
                         // Law of sines in the triangle of pipe centre, camera and wall point: the
-                        // side facing angle d2 relates to the radius facing num2.
-                        num4 = Math.Sin(d2) / Math.Sin(num2) * PipeDia / 2.0;
+                        // side facing angle d2 relates to the radius facing rotationRad.
+                        wallDistance = Math.Sin(d2) / Math.Sin(rotationRad) * PipeDia / 2.0;
                     }
                     // Flipping the sign for a negative adjusted pan gives the same axial distance
-                    // on either side. Pan +30° and -30° both give num4 / 0.577.
+                    // on either side. Pan +30° and -30° both give wallDistance / 0.577.
                     if (MeasuringValues[i, 1] > 0.0)
                     {
-                        array3[i] = num4 / Math.Tan(num);
+                        array3[i] = wallDistance / Math.Tan(panRad);
                     }
                     else
                     {
-                        array3[i] = (0.0 - num4) / Math.Tan(num);
+                        array3[i] = (0.0 - wallDistance) / Math.Tan(panRad);
                     }
                 }
                 // Hypotenuse of the arc between the two rotations and the axial gap. Pipe 100 mm,
@@ -611,62 +611,62 @@ namespace TORLATIX.MiraRio.UI
             }
             // Object mode: the first sighting only yields an axial distance, and the second
             // sighting turns it into a height.
-            int num5 = 0;
+            int firstRow = 0;
             MeasuringValues[0, 1] = MeasuringValues[0, 1] - 90.0 - CamConst3 / 10.0;
-            double num6 = 0.017453292519943295 * MeasuringValues[0, 1];
-            double num7 = 0.017453292519943295 * (MeasuringValues[0, 0] - 90.0);
-            double d3 = (MeasuringValues[0, 2] - HubCenter) * Math.Sin(num7) / (PipeDia / 2.0);
-            double num8 = 2.0 * Math.Atan(d3 / (1.0 + Math.Sqrt(1.0 - Math.Pow(d3, 2.0))));
-            double d4 = Math.PI - num7 - num8;
-            double num9;
-            if (Math.Sin(num7) == 0.0)
+            double firstPanRad = 0.017453292519943295 * MeasuringValues[0, 1];
+            double firstRotationRad = 0.017453292519943295 * (MeasuringValues[0, 0] - 90.0);
+            double d3 = (MeasuringValues[0, 2] - HubCenter) * Math.Sin(firstRotationRad) / (PipeDia / 2.0);
+            double firstLiftAngle = 2.0 * Math.Atan(d3 / (1.0 + Math.Sqrt(1.0 - Math.Pow(d3, 2.0))));
+            double d4 = Math.PI - firstRotationRad - firstLiftAngle;
+            double distance;
+            if (Math.Sin(firstRotationRad) == 0.0)
             {
-                if (Math.Abs(num7) < 1.0)
+                if (Math.Abs(firstRotationRad) < 1.0)
                 {
-                    num9 = PipeDia / 2.0 - MeasuringValues[num5, 2];
+                    distance = PipeDia / 2.0 - MeasuringValues[firstRow, 2];
                 }
                 else
                 {
-                    num9 = PipeDia / 2.0 + MeasuringValues[num5, 2];
+                    distance = PipeDia / 2.0 + MeasuringValues[firstRow, 2];
                 }
             }
             else
             {
-                num9 = Math.Sin(d4) / Math.Sin(num7) * PipeDia / 2.0;
+                distance = Math.Sin(d4) / Math.Sin(firstRotationRad) * PipeDia / 2.0;
             }
             if (MeasuringValues[0, 1] > 0.0)
             {
-                array3[0] = num9 / Math.Tan(num6);
+                array3[0] = distance / Math.Tan(firstPanRad);
             }
             else
             {
-                array3[0] = (0.0 - num9) / Math.Tan(num6);
+                array3[0] = (0.0 - distance) / Math.Tan(firstPanRad);
             }
             MeasuringValues[1, 1] = MeasuringValues[1, 1] - 90.0 - CamConst3 / 10.0;
-            double num10 = 0.017453292519943295 * MeasuringValues[1, 1];
-            double num11 = 0.017453292519943295 * (MeasuringValues[1, 0] - 90.0);
-            double d5 = (MeasuringValues[1, 2] - HubCenter) * Math.Sin(num11) / (PipeDia / 2.0);
-            double num12 = 2.0 * Math.Atan(d5 / (1.0 + Math.Sqrt(1.0 - Math.Pow(d5, 2.0))));
-            double d6 = Math.PI - num11 - num12;
+            double secondPanRad = 0.017453292519943295 * MeasuringValues[1, 1];
+            double secondRotationRad = 0.017453292519943295 * (MeasuringValues[1, 0] - 90.0);
+            double d5 = (MeasuringValues[1, 2] - HubCenter) * Math.Sin(secondRotationRad) / (PipeDia / 2.0);
+            double secondLiftAngle = 2.0 * Math.Atan(d5 / (1.0 + Math.Sqrt(1.0 - Math.Pow(d5, 2.0))));
+            double d6 = Math.PI - secondRotationRad - secondLiftAngle;
             // The axial distance of the first sighting is reused with the second pan angle, so
             // both sightings must aim at the same axial position.
-            num9 = array3[0] * Math.Tan(num10);
+            distance = array3[0] * Math.Tan(secondPanRad);
             if (Math.Sin(d6) == 0.0)
             {
                 if (Math.Abs(d6) < 1.0)
                 {
-                    SizeObject = num9 + MeasuringValues[1, 2];
+                    SizeObject = distance + MeasuringValues[1, 2];
                 }
                 else
                 {
-                    SizeObject = num9 - MeasuringValues[1, 2];
+                    SizeObject = distance - MeasuringValues[1, 2];
                 }
             }
             else
             {
                 // The result is half the diameter minus the law-of-sines distance from the second
                 // sighting.
-                SizeObject = PipeDia / 2.0 - Math.Sin(num11) / Math.Sin(d6) * num9;
+                SizeObject = PipeDia / 2.0 - Math.Sin(secondRotationRad) / Math.Sin(d6) * distance;
             }
             return true;
         }
