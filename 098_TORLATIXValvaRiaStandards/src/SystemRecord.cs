@@ -48,7 +48,7 @@ namespace TORLATIX.ValvaRia.Standards
                 string str = id.ToUpperInvariant();
                 if (str != null)
                 {
-                    int num;
+                    int keyNumber;
                     // The map is built once, on the first read, and then shared by every
                     // SystemRecord.
                     if (s_getKeyMap == null)
@@ -80,9 +80,9 @@ namespace TORLATIX.ValvaRia.Standards
                     }
                     // The number found here selects the switch case below. Every number in the map
                     // must have a case, or the lookup falls through and returns null.
-                    if (s_getKeyMap.TryGetValue(str, out num))
+                    if (s_getKeyMap.TryGetValue(str, out keyNumber))
                     {
-                        switch (num)
+                        switch (keyNumber)
                         {
                             case 0:
                             case 1:
@@ -152,7 +152,7 @@ namespace TORLATIX.ValvaRia.Standards
                 string str = id.ToUpperInvariant();
                 if (str != null)
                 {
-                    int num3;
+                    int keyNumber;
                     if (s_setKeyMap == null)
                     {
                         // This map mirrors the getter's map key for key and number for number.
@@ -181,9 +181,9 @@ namespace TORLATIX.ValvaRia.Standards
                         s_setKeyMap = dictionary;
                     }
                     // An unknown key is ignored without any error, and no field changes.
-                    if (s_setKeyMap.TryGetValue(str, out num3))
+                    if (s_setKeyMap.TryGetValue(str, out keyNumber))
                     {
-                        switch (num3)
+                        switch (keyNumber)
                         {
                             case 0:
                             case 1:
