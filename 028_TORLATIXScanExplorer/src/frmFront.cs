@@ -1259,14 +1259,14 @@ namespace TORLATIX.ScanExplorer
             clsInspection.SelectedGraphic = graphic;
             SE.Translator.Translate(dlgProp);
             bool isInValvaRia = m_oInsp.SelectedGraphic.IsInValvaRia;
-            string text = "";
+            string msg = "";
             if (dlgProp.ShowDialog() == DialogResult.OK)
             {
                 m_oInsp.SelectedGraphic = dlgProp.graphic;
                 SE.FrmM1.SaveEnabled = true;
                 if (m_oInsp.SelectedGraphic.IsInValvaRia)
                 {
-                    text = ((!isInValvaRia) ? "CREATED" : "CHANGED");
+                    msg = ((!isInValvaRia) ? "CREATED" : "CHANGED");
                     m_oInsp.ObservationGraphic = m_oInsp.SelectedGraphic;
                 }
                 else if (isInValvaRia)
@@ -1274,15 +1274,15 @@ namespace TORLATIX.ScanExplorer
                     switch (MessageBox.Show(SE.FrmM1.strMsgDelete.Text, SE.AppTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
                     {
                         case DialogResult.Yes:
-                            text = "DELETEOBSERVATION";
+                            msg = "DELETEOBSERVATION";
                             break;
 
                         case DialogResult.No:
-                            text = "DELETED";
+                            msg = "DELETED";
                             break;
 
                         case DialogResult.Cancel:
-                            text = "";
+                            msg = "";
                             break;
                     }
                 }
@@ -1292,11 +1292,11 @@ namespace TORLATIX.ScanExplorer
             SE.SyncForms(this, true, true);
             // The string is captured before the selection is cleared, since it is built from the
             // selected graphic.
-            string text2 = m_oInsp.SelectedGraphic.ValvaRiaString();
+            string parms = m_oInsp.SelectedGraphic.ValvaRiaString();
             m_oInsp.SelectedGraphic = null;
-            if (Operators.CompareString(text, "", false) != 0)
+            if (Operators.CompareString(msg, "", false) != 0)
             {
-                SendMsgToValvaRia(text, text2);
+                SendMsgToValvaRia(msg, parms);
             }
         }
 
@@ -1377,7 +1377,7 @@ namespace TORLATIX.ScanExplorer
 
             Graphics graphics = e.Graphics;
             sSSPos sSSPos = m_oInsp.Pos;
-            double num = 0.0;
+            double rotationDeg = 0.0;
             if (m_oInsp.SelectedGraphic != null)
             {
                 // The red position marker follows the selected graphic's frontview offset. The
@@ -1408,7 +1408,7 @@ namespace TORLATIX.ScanExplorer
                 // May rebuild the stitcher and recompute geometry if the image size changed. It
                 // must run before m_oDstRc/m_oSrcRc are used.
                 UpdatePanoImgResolution(fVImage);
-                num = m_oInsp[m_iFVindex];
+                rotationDeg = m_oInsp[m_iFVindex];
                 graphics.SmoothingMode = SmoothingMode.None;
                 graphics.FillRectangle(Brushes.White, m_oRc);
                 // The rotation is applied inside a container so it affects only the image. The
@@ -1418,7 +1418,7 @@ namespace TORLATIX.ScanExplorer
                 {
                     PointF point = new PointF((float)((double)m_oRc.Width * 0.5), (float)((double)m_oRc.Height * 0.5));
                     Matrix transform = graphics.Transform;
-                    transform.RotateAt((float)num, point);
+                    transform.RotateAt((float)rotationDeg, point);
                     graphics.Transform = transform;
                 }
 
@@ -1454,49 +1454,49 @@ namespace TORLATIX.ScanExplorer
                     // Ring laser: draws the image centre and a line from the outer wall radius to
                     // the inner radius, at the position's angle and the opposite angle. The end
                     // point is the one on the outer wall.
-                    double num2 = 1.0 / m_oInsp.FactorRY;
+                    double inverseFactorRY = 1.0 / m_oInsp.FactorRY;
                     PointF pointF = m_oInsp.FV[m_iFVindex].radCenterTL;
-                    pointF.X = (float)((double)pointF.X * (m_fImgScale * num2));
+                    pointF.X = (float)((double)pointF.X * (m_fImgScale * inverseFactorRY));
                     pointF.Y = (float)((double)pointF.Y * m_fImgScale);
                     pointF.X += m_oDstRc.X;
                     pointF.Y += m_oDstRc.Y;
                     sSSPos pos = m_oInsp.Pos;
                     double num3 = pos.AngleRAD;
-                    double num4 = Math.Cos(num3);
-                    double num5 = Math.Sin(num3);
+                    double cosAngle = Math.Cos(num3);
+                    double sinAngle = Math.Sin(num3);
                     pos = m_oInsp.Pos;
-                    double num6 = modGlobal.ClockH2AngleRAD(pos.ClockH + 6f);
-                    double num7 = Math.Cos(num6);
-                    double num8 = Math.Sin(num6);
+                    double oppositeAngleRad = modGlobal.ClockH2AngleRAD(pos.ClockH + 6f);
+                    double cosOpposite = Math.Cos(oppositeAngleRad);
+                    double sinOpposite = Math.Sin(oppositeAngleRad);
                     double radOutMM = 0.0;
                     double radInMM = 0.0;
                     m_oInsp.GetRadiiMMAtSSPos(m_oInsp.Pos, ref radOutMM, ref radInMM);
-                    double num9;
-                    double num10;
+                    double radOutPX;
+                    double radInPX;
                     // With no 200 mm calibration, the radii are converted with the field-of-view
                     // height per image pixel instead.
                     if ((double)m_oInsp.Dia200MMPX != 0.0)
                     {
-                        num9 = RingLaserMMtoPX(radOutMM) * num2;
-                        num10 = RingLaserMMtoPX(radInMM) * num2;
+                        radOutPX = RingLaserMMtoPX(radOutMM) * inverseFactorRY;
+                        radInPX = RingLaserMMtoPX(radInMM) * inverseFactorRY;
                     }
                     else
                     {
                         num3 = (double)m_oInsp.FovYHeightMM / (double)m_iImgHeight;
-                        num9 = radOutMM / num3;
-                        num10 = radInMM / num3;
+                        radOutPX = radOutMM / num3;
+                        radInPX = radInMM / num3;
                     }
 
-                    float num11 = (float)((double)pointF.X + num9 * num4 * m_fImgScale);
-                    float num12 = (float)((double)pointF.Y - num9 * num5 * m_fImgScale);
-                    float num13 = (float)((double)pointF.X + num10 * num7 * m_fImgScale);
-                    float num14 = (float)((double)pointF.Y - num10 * num8 * m_fImgScale);
+                    float outerX = (float)((double)pointF.X + radOutPX * cosAngle * m_fImgScale);
+                    float outerY = (float)((double)pointF.Y - radOutPX * sinAngle * m_fImgScale);
+                    float innerX = (float)((double)pointF.X + radInPX * cosOpposite * m_fImgScale);
+                    float innerY = (float)((double)pointF.Y - radInPX * sinOpposite * m_fImgScale);
                     graphics.SmoothingMode = SmoothingMode.AntiAlias;
                     m_oRedPen1.Width = 2f;
                     graphics.DrawEllipse(Pens.White, pointF.X - 3f, pointF.Y - 3f, 6f, 6f);
-                    graphics.DrawLine(m_oRedPen1, num11, num12, num13, num14);
+                    graphics.DrawLine(m_oRedPen1, outerX, outerY, innerX, innerY);
                     graphics.SmoothingMode = SmoothingMode.AntiAlias;
-                    graphics.DrawEllipse(m_oRedPen1, num11 - m_iRadiusPos, num12 - m_iRadiusPos, m_iRadiusPos + m_iRadiusPos, m_iRadiusPos + m_iRadiusPos);
+                    graphics.DrawEllipse(m_oRedPen1, outerX - m_iRadiusPos, outerY - m_iRadiusPos, m_iRadiusPos + m_iRadiusPos, m_iRadiusPos + m_iRadiusPos);
                 }
                 else if (m_oInsp.ScanApp != enmScanApp.enmSESCoil)
                 {
@@ -1519,7 +1519,7 @@ namespace TORLATIX.ScanExplorer
                                     clsGraphic drawGraphic = clsGraphic;
                                     // When the image itself is rotated, the graphics are given
                                     // angle 0; otherwise they get the frame's roll angle.
-                                    PointF[][] v = WndPosFromSSPos(ref m_oInsp, ref clsGraphic, m_iFVdistMM, m_oInsp.FV[m_iFVindex].offCenter.Y, m_oRc, m_fImgScale, m_iInterpolMM, Conversions.ToDouble(Interaction.IIf(m_bRotateFV, 0, num)));
+                                    PointF[][] v = WndPosFromSSPos(ref m_oInsp, ref clsGraphic, m_iFVdistMM, m_oInsp.FV[m_iFVindex].offCenter.Y, m_oRc, m_fImgScale, m_iInterpolMM, Conversions.ToDouble(Interaction.IIf(m_bRotateFV, 0, rotationDeg)));
                                     drawGraphic.DrawInFV(ref v, ref graphicsContainer, ref graphics, m_iFVdistMM, m_oRc, false, true);
                                 }
                                 else
@@ -1542,7 +1542,7 @@ namespace TORLATIX.ScanExplorer
                     // White mask ring (see CalcFVGeometry) hides everything outside the lens
                     // circle, including graphic lines.
                     graphics.DrawEllipse(m_oWhitePenT, m_oEllipseRc2);
-                    PointF point2 = WndPosFromSSPos(ref m_oInsp, sSSPos, m_iFVdistMM, m_oInsp.FV[m_iFVindex].offCenter.Y, m_oRc, m_fImgScale, enmDrawingMode.enmFixPosition, Conversions.ToDouble(Interaction.IIf(m_bRotateFV, 0, num)));
+                    PointF point2 = WndPosFromSSPos(ref m_oInsp, sSSPos, m_iFVdistMM, m_oInsp.FV[m_iFVindex].offCenter.Y, m_oRc, m_fImgScale, enmDrawingMode.enmFixPosition, Conversions.ToDouble(Interaction.IIf(m_bRotateFV, 0, rotationDeg)));
                     m_oRedPen1.Width = 2f;
                     graphics.SmoothingMode = SmoothingMode.AntiAlias;
                     graphics.DrawEllipse(m_oRedPen1, point2.X - m_iRadiusPos, point2.Y - m_iRadiusPos, m_iRadiusPos + m_iRadiusPos, m_iRadiusPos + m_iRadiusPos);
@@ -1551,16 +1551,16 @@ namespace TORLATIX.ScanExplorer
                     // auto-scroll is off.
                     if (m_oMain.AutoSpeedMM == 0)
                     {
-                        int num33 = 0;
+                        int clockHour = 0;
                         do
                         {
                             // The loop reuses sSSPos, which has the offset applied, changing only
                             // the hour.
-                            sSSPos.ClockH = num33;
-                            m_oClockP[num33] = WndPosFromSSPos(ref m_oInsp, sSSPos, m_iFVdistMM, m_oInsp.FV[m_iFVindex].offCenter.Y, m_oRc, m_fImgScale, enmDrawingMode.enmFixPosition);
-                            num33 = checked(num33 + 1);
+                            sSSPos.ClockH = clockHour;
+                            m_oClockP[clockHour] = WndPosFromSSPos(ref m_oInsp, sSSPos, m_iFVdistMM, m_oInsp.FV[m_iFVindex].offCenter.Y, m_oRc, m_fImgScale, enmDrawingMode.enmFixPosition);
+                            clockHour = checked(clockHour + 1);
                         }
-                        while (num33 <= 11);
+                        while (clockHour <= 11);
                         graphics.DrawClosedCurve(m_oRedPen1, m_oClockP);
                     }
                 }
@@ -1570,12 +1570,12 @@ namespace TORLATIX.ScanExplorer
                 m_sCaption = strBackView.Text;
                 Image bVImage2 = m_oInsp.GetBVImage(m_iFVindex);
                 GraphicsContainer graphicsContainer2 = graphics.BeginContainer();
-                num = m_oInsp.get_RotationBVDeg(m_iFVindex);
+                rotationDeg = m_oInsp.get_RotationBVDeg(m_iFVindex);
                 if (m_bRotateFV)
                 {
                     PointF point3 = new PointF((float)((double)m_oRc.Width * 0.5), (float)((double)m_oRc.Height * 0.5));
                     Matrix transform2 = graphics.Transform;
-                    transform2.RotateAt((float)num, point3);
+                    transform2.RotateAt((float)rotationDeg, point3);
                     graphics.Transform = transform2;
                 }
 
@@ -1608,7 +1608,7 @@ namespace TORLATIX.ScanExplorer
                                 & (double)clsGraphic2.Min.X < (double)(checked(m_iFVdistMM + 100)))
                             {
                                 clsGraphic drawGraphic2 = clsGraphic2;
-                                PointF[][] v2 = WndPosFromSSPos(ref m_oInsp, ref clsGraphic2, m_iFVdistMM, m_oInsp.FV[m_iFVindex].offCenter.Y, m_oRc, m_fImgScale, m_iInterpolMM, 0.0 - Conversions.ToDouble(Interaction.IIf(m_bRotateFV, 0, num)));
+                                PointF[][] v2 = WndPosFromSSPos(ref m_oInsp, ref clsGraphic2, m_iFVdistMM, m_oInsp.FV[m_iFVindex].offCenter.Y, m_oRc, m_fImgScale, m_iInterpolMM, 0.0 - Conversions.ToDouble(Interaction.IIf(m_bRotateFV, 0, rotationDeg)));
                                 drawGraphic2.DrawInFV(ref v2, ref graphicsContainer2, ref graphics, m_iFVdistMM, m_oRc, true, true);
                             }
                         }
@@ -1706,14 +1706,14 @@ namespace TORLATIX.ScanExplorer
                 if (m_oMain.AutoSpeedMM == 0)
                 {
                     PointF[] array = new PointF[12];
-                    int num59 = 0;
+                    int clockHour = 0;
                     do
                     {
-                        sSSPos.ClockH = num59;
-                        array[num59] = WndPosFromSSPos(ref m_oInsp, sSSPos, m_iFVdistMM, m_oInsp.FV[m_iFVindex].offCenter.Y, m_oRc, m_fImgScale, enmDrawingMode.enmFixPosition);
-                        num59 = checked(num59 + 1);
+                        sSSPos.ClockH = clockHour;
+                        array[clockHour] = WndPosFromSSPos(ref m_oInsp, sSSPos, m_iFVdistMM, m_oInsp.FV[m_iFVindex].offCenter.Y, m_oRc, m_fImgScale, enmDrawingMode.enmFixPosition);
+                        clockHour = checked(clockHour + 1);
                     }
-                    while (num59 <= 11);
+                    while (clockHour <= 11);
                     graphics.DrawClosedCurve(m_oRedPen1, array);
                 }
 
@@ -1909,7 +1909,7 @@ namespace TORLATIX.ScanExplorer
                     return;
                 }
 
-                bool flag = false;
+                bool graphicHit = false;
                 // A cross cursor means a graphic is being drawn; the menu offers finish/delete.
                 if (Cursor == Cursors.Cross)
                 {
@@ -1924,14 +1924,14 @@ namespace TORLATIX.ScanExplorer
                     while (enumerator.MoveNext())
                     {
                         clsGraphic clsGraphic = (clsGraphic)enumerator.Current;
-                        bool num = clsGraphic.IsHitInFV(e.X, e.Y);
-                        bool flag2 = clsGraphic == m_oInsp.SelectedGraphic;
+                        bool bodyHit = clsGraphic.IsHitInFV(e.X, e.Y);
+                        bool isSelected = clsGraphic == m_oInsp.SelectedGraphic;
                         int selectedPoint = m_oInsp.SelectedPoint;
-                        bool flag3 = clsGraphic.PointIsHitInFV(e.X, e.Y, ref selectedPoint);
+                        bool pointHit = clsGraphic.PointIsHitInFV(e.X, e.Y, ref selectedPoint);
                         m_oInsp.SelectedPoint = selectedPoint;
                         // A graphic counts as hit if its body is hit, or if it is already selected
                         // and one of its points is hit. The first match in list order wins.
-                        if (!(num | (flag2 & flag3)))
+                        if (!(bodyHit | (isSelected & pointHit)))
                         {
                             continue;
                         }
@@ -1955,7 +1955,7 @@ namespace TORLATIX.ScanExplorer
                             }
                         }
 
-                        flag = true;
+                        graphicHit = true;
                         break;
                     }
                 }
@@ -1967,7 +1967,7 @@ namespace TORLATIX.ScanExplorer
                     }
                 }
 
-                if (flag)
+                if (graphicHit)
                 {
                     SE.SyncForms(this, true, true);
                     return;
@@ -2498,29 +2498,29 @@ namespace TORLATIX.ScanExplorer
             }
 
             videoTimer.Stop();
-            int num = m_oInsp.Pos.DistMM;
+            int distMM = m_oInsp.Pos.DistMM;
             if (m_oInsp.SelectedGraphic != null)
             {
-                num = checked(num + m_oInsp.SelectedGraphic.FVOffsetMM);
+                distMM = checked(distMM + m_oInsp.SelectedGraphic.FVOffsetMM);
             }
 
-            if (m_iLastVideoDistMM != num)
+            if (m_iLastVideoDistMM != distMM)
             {
-                double num2 = m_oInsp.VideoDistToTime(num);
-                ElecardSetPosition(num2);
-                double num3 = m_fVideoDuration;
-                if (num3 > 0.0)
+                double videoSec = m_oInsp.VideoDistToTime(distMM);
+                ElecardSetPosition(videoSec);
+                double durationSec = m_fVideoDuration;
+                if (durationSec > 0.0)
                 {
                     // The fraction is clamped to 0..1 so positions outside the video cannot push
                     // the scrollbar past its range.
-                    videoScrollbar.Value = checked((int)Math.Round(Math.Max(0.0, Math.Min(1.0, num2 / num3)) * (double)videoScrollbar.Maximum));
+                    videoScrollbar.Value = checked((int)Math.Round(Math.Max(0.0, Math.Min(1.0, videoSec / durationSec)) * (double)videoScrollbar.Maximum));
                 }
                 else
                 {
                     videoScrollbar.Value = 0;
                 }
 
-                m_iLastVideoDistMM = num;
+                m_iLastVideoDistMM = distMM;
             }
 
             SetStatusBar();
@@ -2685,9 +2685,9 @@ namespace TORLATIX.ScanExplorer
             // the image scale. Y is also divided by FactorRY so a stretched view maps back onto a
             // round pipe.
             PointF pointF = new PointF((float)(((double)x - (double)m_oRc.Width * 0.5) / m_fImgScale), (float)(((double)m_oRc.Height * 0.5 - (double)y) / (double)m_oInsp.FactorRY / m_fImgScale));
-            double num = Math.Sqrt(Math.Pow(pointF.X, 2.0) + Math.Pow(pointF.Y, 2.0));
-            double num5;
-            double num3;
+            double radiusPx = Math.Sqrt(Math.Pow(pointF.X, 2.0) + Math.Pow(pointF.Y, 2.0));
+            double angleRad;
+            double wallX;
             double z;
             double radiusPxToOutRim;
             if (m_eCurrentView == enmFrontViewType.enmFVTotal)
@@ -2695,25 +2695,25 @@ namespace TORLATIX.ScanExplorer
                 // Total view: shifts the centred point by PanoViewRadius into stitched-image pixel
                 // coordinates. Anything outside PanoWidth x PanoHeight is rejected before
                 // TransformPoint is called.
-                float num2 = pointF.X + m_oMain.cPanoFX.PanoViewRadius;
-                float num4 = pointF.Y + m_oMain.cPanoFX.PanoViewRadius;
-                if (num2 < 0f | num2 >= (float)m_oMain.cPanoFX.PanoWidth | num4 < 0f | num4 >= (float)m_oMain.cPanoFX.PanoHeight)
+                float panoX = pointF.X + m_oMain.cPanoFX.PanoViewRadius;
+                float panoZ = pointF.Y + m_oMain.cPanoFX.PanoViewRadius;
+                if (panoX < 0f | panoX >= (float)m_oMain.cPanoFX.PanoWidth | panoZ < 0f | panoZ >= (float)m_oMain.cPanoFX.PanoHeight)
                 {
                     return false;
                 }
 
                 // TransformPoint applies the current phi and theta rotation and fills in a third
                 // component (destY). The three values become a direction vector in camera space.
-                m_oMain.cPanoFX.TransformPoint(ref num2, ref destY, ref num4, m_fPanoPhi, m_fPanoTheta);
-                num = Math.Sqrt(Math.Pow(num2, 2.0) + Math.Pow(num4, 2.0));
+                m_oMain.cPanoFX.TransformPoint(ref panoX, ref destY, ref panoZ, m_fPanoPhi, m_fPanoTheta);
+                radiusPx = Math.Sqrt(Math.Pow(panoX, 2.0) + Math.Pow(panoZ, 2.0));
                 // Rescales that direction so its X/Z length equals sSSPos.maxRadiusMM, putting the
                 // point on the pipe wall. radiusPxToOutRim then holds the matching distance along
                 // the pipe axis.
-                double num6 = (double)sSSPos.maxRadiusMM / num;
-                num3 = (double)num2 * num6;
-                radiusPxToOutRim = (double)destY * num6;
-                z = (double)num4 * num6;
-                num5 = Math.Atan2(z, num3);
+                double wallScale = (double)sSSPos.maxRadiusMM / radiusPx;
+                wallX = (double)panoX * wallScale;
+                radiusPxToOutRim = (double)destY * wallScale;
+                z = (double)panoZ * wallScale;
+                angleRad = Math.Atan2(z, wallX);
             }
             else
             {
@@ -2724,41 +2724,41 @@ namespace TORLATIX.ScanExplorer
                     pointF.X *= -1f;
                 }
 
-                num5 = Math.Atan2(pointF.Y, pointF.X);
+                angleRad = Math.Atan2(pointF.Y, pointF.X);
                 // The correction is in degrees; 0.017453292519943295 is pi/180.
-                num5 += 0.017453292519943295 * rotAngleDeg;
-                double num7 = Math.Tan(num5);
+                angleRad += 0.017453292519943295 * rotAngleDeg;
+                double tanAngle = Math.Tan(angleRad);
                 // Intersects the view direction with a pipe wall of radius maxRadiusMM whose
                 // centre is shifted by offCenterYMM. A negative discriminant means the ray never
                 // reaches the wall, so the click is rejected.
-                double num8 = Math.Pow(num7, 2.0) * Math.Pow(sSSPos.maxRadiusMM, 2.0) + Math.Pow(sSSPos.maxRadiusMM, 2.0) - Math.Pow(offCenterYMM, 2.0);
-                if (num8 < 0.0)
+                double discriminant = Math.Pow(tanAngle, 2.0) * Math.Pow(sSSPos.maxRadiusMM, 2.0) + Math.Pow(sSSPos.maxRadiusMM, 2.0) - Math.Pow(offCenterYMM, 2.0);
+                if (discriminant < 0.0)
                 {
                     return false;
                 }
 
-                double y3 = Math.Sqrt(num8);
+                double y3 = Math.Sqrt(discriminant);
                 // Picks the root on the correct side of the camera. Angles in (-pi/2, pi/2) use
                 // the positive root, all others the negative one. Without this split, clicks on
                 // the left half would snap to the opposite wall.
-                num5 = ((!(num5 > -1.5707963267948966) || !(num5 < 1.5707963267948966)) ? Math.Atan2(0.0 - y3 * num7 - offCenterYMM, num7 * offCenterYMM - y3) : Math.Atan2(y3 * num7 - offCenterYMM, num7 * offCenterYMM + y3));
+                angleRad = ((!(angleRad > -1.5707963267948966) || !(angleRad < 1.5707963267948966)) ? Math.Atan2(0.0 - y3 * tanAngle - offCenterYMM, tanAngle * offCenterYMM - y3) : Math.Atan2(y3 * tanAngle - offCenterYMM, tanAngle * offCenterYMM + y3));
                 // Converts the pixel radius to the ray's angle from the axis with the inspection's
                 // cubic lens polynomial. WndPosFromSSPos uses the same polynomial in the forward
                 // direction.
-                double num9 = clsFV.RadiusPxToViewAngleRAD(num, m_oInsp.PolyX3, m_oInsp.PolyX2, m_oInsp.PolyX, m_oInsp.PolyC);
+                double viewAngleRad = clsFV.RadiusPxToViewAngleRAD(radiusPx, m_oInsp.PolyX3, m_oInsp.PolyX2, m_oInsp.PolyX, m_oInsp.PolyC);
                 // ViewAngle is a full opening angle in degrees, so half of it in radians is the
                 // limit. Pixels beyond it lie outside the lens image.
-                if (num9 > m_oInsp.ViewAngle * 0.017453292519943295 * 0.5)
+                if (viewAngleRad > m_oInsp.ViewAngle * 0.017453292519943295 * 0.5)
                 {
                     return false;
                 }
 
-                num3 = Math.Cos(num5) * (double)sSSPos.maxRadiusMM;
-                z = Math.Sin(num5) * (double)sSSPos.maxRadiusMM + offCenterYMM;
+                wallX = Math.Cos(angleRad) * (double)sSSPos.maxRadiusMM;
+                z = Math.Sin(angleRad) * (double)sSSPos.maxRadiusMM + offCenterYMM;
                 // Axial distance = radial distance of the wall point / tan(angle from axis). A
                 // pixel at the exact centre gives tan(0) = 0, so the result is infinite; this is
                 // handled below.
-                radiusPxToOutRim = Math.Sqrt(num3 * num3 + z * z) / Math.Tan(num9);
+                radiusPxToOutRim = Math.Sqrt(wallX * wallX + z * z) / Math.Tan(viewAngleRad);
             }
 
             // In the back view, points lie behind the camera, so the axial distance is negated.
@@ -2786,7 +2786,7 @@ namespace TORLATIX.ScanExplorer
             // Maps the math angle (0 = right, counter-clockwise) to clock hours with 12 at the
             // top. Example: angle 0 gives (21 - 6) % 12 = 3, and angle pi/2 gives (21 - 9) % 12 =
             // 0, shown as 12 o'clock.
-            posSS.ClockH = (float)((21.0 - (num5 + Math.PI) * 6.0 / Math.PI) % 12.0);
+            posSS.ClockH = (float)((21.0 - (angleRad + Math.PI) * 6.0 / Math.PI) % 12.0);
             if (m_oInsp.SelectedGraphic == null)
             {
                 posSS.RadiusMM = sSSPos.maxRadiusMM;
@@ -2825,13 +2825,14 @@ namespace TORLATIX.ScanExplorer
                     else
                     {
                         // Recovers the radius from where the click falls in front of or behind the
-                        // graphic's own distance: radius = max - max / (num11 / num10 + 1).
-                        // Example: num11 equal to num10 gives max - max/2, which is half of
-                        // maxRadiusMM.
-                        int num10 = checked((int)Math.Round((double)m_iFVdistMM + radiusPxToOutRim - m_oInsp.ZInit) - m_oInsp.SelectedGraphic.DistMM);
-                        double num11 = m_oInsp.ZInit + (double)m_oInsp.SelectedGraphic.DistMM - (double)m_iFVdistMM;
-                        int num12 = checked(sSSPos.maxRadiusMM - (int)Math.Round((double)sSSPos.maxRadiusMM / (num11 / (double)num10 + 1.0)));
-                        posSS.RadiusMM = num12;
+                        // graphic's own distance:
+                        // radius = max - max / (graphicOffsetMM / clickOffsetMM + 1).
+                        // Example: graphicOffsetMM equal to clickOffsetMM gives max - max/2, which
+                        // is half of maxRadiusMM.
+                        int clickOffsetMM = checked((int)Math.Round((double)m_iFVdistMM + radiusPxToOutRim - m_oInsp.ZInit) - m_oInsp.SelectedGraphic.DistMM);
+                        double graphicOffsetMM = m_oInsp.ZInit + (double)m_oInsp.SelectedGraphic.DistMM - (double)m_iFVdistMM;
+                        int radiusMM = checked(sSSPos.maxRadiusMM - (int)Math.Round((double)sSSPos.maxRadiusMM / (graphicOffsetMM / (double)clickOffsetMM + 1.0)));
+                        posSS.RadiusMM = radiusMM;
                     }
 
                     // Flattened graphics stay on their own distance; only their radius follows the
@@ -2862,30 +2863,30 @@ namespace TORLATIX.ScanExplorer
         {
             PointF result = default(PointF);
             // CamTwist is in degrees and is added to the final screen angle.
-            double num = insp.CamTwist * 0.017453292519943295;
-            double num2 = 0.017453292519943295 * pos.GetDegrees() + 0.017453292519943295 * rotAngleDeg;
-            double num3 = Math.Cos(num2) * (double)sSSPos.maxRadiusMM;
-            double num4 = Math.Sin(num2) * (double)sSSPos.maxRadiusMM + offCenterYMM;
-            double num5 = 0.0;
+            double twistRad = insp.CamTwist * 0.017453292519943295;
+            double angleRad = 0.017453292519943295 * pos.GetDegrees() + 0.017453292519943295 * rotAngleDeg;
+            double x = Math.Cos(angleRad) * (double)sSSPos.maxRadiusMM;
+            double y = Math.Sin(angleRad) * (double)sSSPos.maxRadiusMM + offCenterYMM;
+            double z = 0.0;
             // fvOffsetMM lets a selected graphic be drawn shifted along the pipe without changing
             // its stored distance.
-            int num6 = checked(pos.DistMM + fvOffsetMM);
+            int distMM = checked(pos.DistMM + fvOffsetMM);
             if (m_eCurrentView == enmFrontViewType.enmFVFront)
             {
                 // Front view: positive offsets lie ahead of the camera. ZInit is the axial
                 // distance from the camera to the image's reference distance.
-                num5 = (double)num6 - fvImgDistMM + insp.ZInit;
+                z = (double)distMM - fvImgDistMM + insp.ZInit;
             }
             else if (m_eCurrentView == enmFrontViewType.enmFVBack)
             {
                 // Back view measures in the opposite direction along the axis.
-                num5 = fvImgDistMM - (double)num6 - insp.ZInit;
+                z = fvImgDistMM - (double)distMM - insp.ZInit;
             }
             else if (m_eCurrentView == enmFrontViewType.enmFVTotal)
             {
                 // Total view uses the camera height over tan(StartScanAngle) as its axial
                 // reference instead of ZInit.
-                num5 = fvImgDistMM - (double)num6 - (double)insp.CamHeight / Math.Tan(0.017453292519943295 * insp.StartScanAngle);
+                z = fvImgDistMM - (double)distMM - (double)insp.CamHeight / Math.Tan(0.017453292519943295 * insp.StartScanAngle);
             }
 
             if (drawingMode == enmDrawingMode.enmFlattened)
@@ -2893,51 +2894,51 @@ namespace TORLATIX.ScanExplorer
                 // Flattened graphics scale the axial offset by wall radius over point radius, so
                 // points nearer the axis appear further down the pipe. A radius of 0 uses
                 // double.MaxValue to avoid dividing by zero.
-                num5 *= Conversions.ToDouble(Interaction.IIf(pos.RadiusMM == 0, double.MaxValue, ((double)sSSPos.maxRadiusMM + offCenterYMM) / (double)pos.RadiusMM));
+                z *= Conversions.ToDouble(Interaction.IIf(pos.RadiusMM == 0, double.MaxValue, ((double)sSSPos.maxRadiusMM + offCenterYMM) / (double)pos.RadiusMM));
             }
 
-            double num7 = Math.Sqrt(num3 * num3 + num4 * num4 + num5 * num5);
+            double length = Math.Sqrt(x * x + y * y + z * z);
             // Stitched panorama only: normalises the vector, swaps Y and Z so the rotation runs
             // about the right axes, rotates by phi (yaw) and then -theta (pitch), and swaps back.
             // This matches the rotation the stitcher applies to the image.
             if (insp.ScanApp == enmScanApp.enmSESPano & m_eCurrentView == enmFrontViewType.enmFVTotal)
             {
-                num3 /= num7;
-                num4 /= num7;
-                num5 /= num7;
-                num7 = 1.0;
-                double num8 = num5;
-                num5 = num4;
-                num4 = num8;
-                double num9 = Math.Cos(m_fPanoPhi);
-                double num10 = Math.Sin(m_fPanoPhi);
-                double num11 = Math.Sin(0.0 - m_fPanoTheta);
-                double num12 = Math.Cos(0.0 - m_fPanoTheta);
-                double num13 = num9 * num3 - num10 * num4;
-                double num14 = num10 * num3 + num9 * num4;
-                double num15 = num5;
-                num3 = num13;
-                num4 = num12 * num14 - num11 * num15;
-                num5 = num11 * num14 + num12 * num15;
-                num8 = num5;
-                num5 = num4;
-                num4 = num8;
+                x /= length;
+                y /= length;
+                z /= length;
+                length = 1.0;
+                double swap = z;
+                z = y;
+                y = swap;
+                double cosPhi = Math.Cos(m_fPanoPhi);
+                double sinPhi = Math.Sin(m_fPanoPhi);
+                double sinTheta = Math.Sin(0.0 - m_fPanoTheta);
+                double cosTheta = Math.Cos(0.0 - m_fPanoTheta);
+                double yawX = cosPhi * x - sinPhi * y;
+                double yawY = sinPhi * x + cosPhi * y;
+                double yawZ = z;
+                x = yawX;
+                y = cosTheta * yawY - sinTheta * yawZ;
+                z = sinTheta * yawY + cosTheta * yawZ;
+                swap = z;
+                z = y;
+                y = swap;
             }
 
-            // Angle between the ray and the pipe axis. num7 is 1 in the panorama branch after
+            // Angle between the ray and the pipe axis. length is 1 in the panorama branch after
             // normalising.
-            double num16 = Math.Acos(num5 / num7);
-            double num17 = Math.Atan2(num4, num3) + num;
-            double num18 = num16 * num16;
-            double num19 = num16 * num18;
+            double axisAngle = Math.Acos(z / length);
+            double screenAngle = Math.Atan2(y, x) + twistRad;
+            double axisAngleSquared = axisAngle * axisAngle;
+            double axisAngleCubed = axisAngle * axisAngleSquared;
             // Cubic lens polynomial: image radius in pixels from the angle. It must stay the
             // inverse of RadiusPxToViewAngleRAD used in WndPosToSSPos, or clicks and drawings will
             // not line up.
-            double num20 = insp.PolyX3 * num19 + insp.PolyX2 * num18 + insp.PolyX * num16 + insp.PolyC;
-            result.X = (float)(num20 * Math.Cos(num17) * imgScale);
+            double radiusPx = insp.PolyX3 * axisAngleCubed + insp.PolyX2 * axisAngleSquared + insp.PolyX * axisAngle + insp.PolyC;
+            result.X = (float)(radiusPx * Math.Cos(screenAngle) * imgScale);
             // FactorRY stretches Y in the same way the view ellipse is stretched in
             // CalcFVGeometry.
-            result.Y = (float)(num20 * Math.Sin(num17) * (double)insp.FactorRY * imgScale);
+            result.Y = (float)(radiusPx * Math.Sin(screenAngle) * (double)insp.FactorRY * imgScale);
             // Back and total views are mirrored, matching the X flip in WndPosToSSPos.
             if (m_eCurrentView == enmFrontViewType.enmFVBack | m_eCurrentView == enmFrontViewType.enmFVTotal)
             {
@@ -3482,15 +3483,15 @@ namespace TORLATIX.ScanExplorer
                     {
                         // Ring laser: the source width is corrected by 1/FactorRY so the picture
                         // keeps its proportions on screen.
-                        double num = 1.0 / m_oInsp.FactorRY;
-                        double num2 = (double)m_oSrcRc.Width * num;
+                        double inverseFactorRY = 1.0 / m_oInsp.FactorRY;
+                        double srcWidth = (double)m_oSrcRc.Width * inverseFactorRY;
                         // The fit scale is the smaller of the height and width ratios, so the
                         // image fits without cropping. m_ImgScaleForTitle keeps this value for the
                         // caption percentage.
-                        m_ImgScaleForTitle = Math.Min((double)m_oRc.Height / (double)m_oSrcRc.Height, (double)m_oRc.Width / num2);
-                        m_fImgScale = UpdateScaleBaseOnImagePixels(m_ImgScaleForTitle, num2);
+                        m_ImgScaleForTitle = Math.Min((double)m_oRc.Height / (double)m_oSrcRc.Height, (double)m_oRc.Width / srcWidth);
+                        m_fImgScale = UpdateScaleBaseOnImagePixels(m_ImgScaleForTitle, srcWidth);
                         // Centres the scaled image, leaving equal margins on both sides.
-                        m_oDstRc = new Rectangle((int)Math.Round(((double)m_oRc.Width - m_fImgScale * num2) * 0.5), (int)Math.Round(((double)m_oRc.Height - m_fImgScale * (double)m_oSrcRc.Height) * 0.5), (int)Math.Round(m_fImgScale * num2), (int)Math.Round(m_fImgScale * (double)m_oSrcRc.Height));
+                        m_oDstRc = new Rectangle((int)Math.Round(((double)m_oRc.Width - m_fImgScale * srcWidth) * 0.5), (int)Math.Round(((double)m_oRc.Height - m_fImgScale * (double)m_oSrcRc.Height) * 0.5), (int)Math.Round(m_fImgScale * srcWidth), (int)Math.Round(m_fImgScale * (double)m_oSrcRc.Height));
                     }
                     else
                     {
@@ -3556,59 +3557,59 @@ namespace TORLATIX.ScanExplorer
         /// </summary>
         private double RingLaserMMtoPX(double radMM)
         {
-            double num = m_oInsp.Dia200MMPX * 0.5;
-            double num2 = m_oInsp.Dia300MMPX * 0.5;
-            double num3 = m_oInsp.Dia400MMPX * 0.5;
-            double num4 = m_oInsp.Dia500MMPX * 0.5;
-            double num5 = m_oInsp.Dia600MMPX * 0.5;
-            if (num2 == 0.0)
+            double rad100PX = m_oInsp.Dia200MMPX * 0.5;
+            double rad150PX = m_oInsp.Dia300MMPX * 0.5;
+            double rad200PX = m_oInsp.Dia400MMPX * 0.5;
+            double rad250PX = m_oInsp.Dia500MMPX * 0.5;
+            double rad300PX = m_oInsp.Dia600MMPX * 0.5;
+            if (rad150PX == 0.0)
             {
-                num2 = num / 100.0 * 150.0;
+                rad150PX = rad100PX / 100.0 * 150.0;
             }
 
-            if (num3 == 0.0)
+            if (rad200PX == 0.0)
             {
-                num3 = num2 / 150.0 * 200.0;
+                rad200PX = rad150PX / 150.0 * 200.0;
             }
 
-            if (num4 == 0.0)
+            if (rad250PX == 0.0)
             {
-                num4 = num3 / 200.0 * 250.0;
+                rad250PX = rad200PX / 200.0 * 250.0;
             }
 
-            if (num5 == 0.0)
+            if (rad300PX == 0.0)
             {
-                num5 = num4 / 250.0 * 300.0;
+                rad300PX = rad250PX / 250.0 * 300.0;
             }
 
             double result;
             if (radMM <= 100.0)
             {
-                result = num / 100.0 * radMM;
+                result = rad100PX / 100.0 * radMM;
             }
             else if (radMM <= 150.0)
             {
-                double num6 = 1.0 - (150.0 - radMM) / 50.0;
-                result = num + num6 * 50.0;
+                double bandFraction = 1.0 - (150.0 - radMM) / 50.0;
+                result = rad100PX + bandFraction * 50.0;
             }
             else if (radMM <= 200.0)
             {
-                double num7 = 1.0 - (200.0 - radMM) / 50.0;
-                result = num2 + num7 * 50.0;
+                double bandFraction = 1.0 - (200.0 - radMM) / 50.0;
+                result = rad150PX + bandFraction * 50.0;
             }
             else if (radMM <= 250.0)
             {
-                double num8 = 1.0 - (250.0 - radMM) / 50.0;
-                result = num3 + num8 * 50.0;
+                double bandFraction = 1.0 - (250.0 - radMM) / 50.0;
+                result = rad200PX + bandFraction * 50.0;
             }
             else if (radMM <= 300.0)
             {
-                double num9 = 1.0 - (300.0 - radMM) / 50.0;
-                result = num4 + num9 * 50.0;
+                double bandFraction = 1.0 - (300.0 - radMM) / 50.0;
+                result = rad250PX + bandFraction * 50.0;
             }
             else
             {
-                result = num5 / 300.0 * radMM;
+                result = rad300PX / 300.0 * radMM;
             }
 
             return result;
