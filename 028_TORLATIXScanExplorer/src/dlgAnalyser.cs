@@ -978,8 +978,8 @@ namespace TORLATIX.ScanExplorer
 				// If no lateral was found at or above the stored minimum, the selection drops to
 				// the highest level that has any candidates, so the dialog never opens on a level
 				// listing zero. Example: step 10, counts {5, 3, 0, 0}, stored minimum 30, gives
-				// maxProbability = 10 and index 1 ("10% (3)"). With all counts zero, maxProbability stays 0 and index 0
-				// is chosen.
+				// maxProbability = 10 and index 1 ("10% (3)"). With all counts zero, maxProbability
+				// stays 0 and index 0 is chosen.
 				if (maxProbability < frmBase.SE.AnalyserSettings.iMinLateralProbabilty)
 				{
 					cboProbabilty.SelectedIndex = maxProbability / m_iProbStep;
