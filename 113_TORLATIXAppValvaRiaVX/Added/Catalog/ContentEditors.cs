@@ -1,5 +1,5 @@
 // The document window's content editors (declared nowhere; written from their callers: VX's Document window
-// (500.Document.cs) hosts a BaseContentEditor, a TemplateContentEditor for template documents, and
+// (Document.cs) hosts a BaseContentEditor, a TemplateContentEditor for template documents, and
 // APIValidationCaller validates the template editor's current template).
 using System;
 using System.Collections.Generic;
