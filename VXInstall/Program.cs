@@ -68,7 +68,7 @@ namespace VXInstall
                 args.Length > 2 ? int.Parse(args[2]) : 5702,
                 args.Length > 3 ? args[3] : Path.Combine(root, "113_TORLATIXAppValvaRiaVX", "bin", "Debug", "net48"),
                 Path.Combine(root, "CalveFen.Rpc.Server", "bin", "Debug", "net10.0"));
-            // the plug-ins VX loads from its program root's Plugins folder (MainForm.5.cs): each plug-in folder's build
+            // the plug-ins VX loads from its program root's Plugins folder (MainForm.Initialization.cs): each plug-in folder's build
             string plugins = Path.Combine(dir, "TORLATIX", "Plugins");
             Directory.CreateDirectory(plugins);
             foreach (string output in Directory.GetDirectories(root, "*_Plugin*").Select(f => Path.Combine(f, "bin", "Debug", "net48")).Where(Directory.Exists))

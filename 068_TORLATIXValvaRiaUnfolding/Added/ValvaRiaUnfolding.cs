@@ -1,6 +1,6 @@
 // Stand-in: the unfolding scans of VX's main window (DigiSewer, Panoramo, RPP) and the Rausch 3D viewer and scanner
 // are run by the camera makers' own programs, which are not on this machine. This class keeps the calls VX makes
-// (MainForm.4/.15) and says in the log that the program is not there; it unfolds nothing.
+// (MainForm.AnalysisAndRepair/.ReportingAndLogin) and says in the log that the program is not there; it unfolds nothing.
 using System;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data.EF;

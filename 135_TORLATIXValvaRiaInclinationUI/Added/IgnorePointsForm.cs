@@ -7,7 +7,7 @@ using TORLATIX.Core.UI.MessageDialogs;
 namespace TORLATIX.ValvaRia.Inclination.UI
 {
     /// <summary>
-    /// VX's "ignore length" inclination tool (MainForm.21, INCLINATION_IGNORE_LENGTH): the readings
+    /// VX's "ignore length" inclination tool (MainForm.ExecuteTool, INCLINATION_IGNORE_LENGTH): the readings
     /// of the first metres of the inclination measurements of the sections the section window
     /// shows are ignored, or the ignored readings shown again.
     /// </summary>

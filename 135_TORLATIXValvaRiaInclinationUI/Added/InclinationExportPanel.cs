@@ -5,7 +5,7 @@ using TORLATIX.Core;
 namespace TORLATIX.ValvaRia.Inclination.UI
 {
     /// <summary>
-    /// The panel of VX's inclination export (MainForm.21): the folder the export wrote its files to,
+    /// The panel of VX's inclination export (MainForm.ExecuteTool): the folder the export wrote its files to,
     /// as a link that opens it.
     /// </summary>
     public class InclinationExportPanel : Panel

@@ -8,7 +8,7 @@ using ZedGraph;
 namespace TORLATIX.ValvaRia.Inclination.UI
 {
     /// <summary>
-    /// The inclination window of a section inspection (VX's inclination tool, MainForm.3): the
+    /// The inclination window of a section inspection (VX's inclination tool, MainForm.ModuleLaunchers): the
     /// altitude and inclination curves of the inspection's inclination measurement, with the
     /// display options the caller restores before and stores after the dialog.
     /// </summary>

@@ -1,5 +1,5 @@
 // Part of the missing TORLATIX.ValvaRia.MediaDistribution assembly, written from its callers (see Entities/ShowInfoFlags.cs);
-// in the namespace its caller imports (113 MainForm.3.cs: TORLATIX.ValvaRia.APPS.MediaDistribution).
+// in the namespace its caller imports (113 MainForm.ModuleLaunchers.cs: TORLATIX.ValvaRia.APPS.MediaDistribution).
 using System;
 using System.Drawing;
 using System.IO;

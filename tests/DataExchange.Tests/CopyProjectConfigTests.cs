@@ -19,7 +19,7 @@ namespace DataExchange.Tests
             }
         }
 
-        // The copy's filter as VX's media distribution and merger set it (113 MainForm.2/.3): no filter or no
+        // The copy's filter as VX's media distribution and merger set it (113 MainForm.EditorsAndMerge/.ModuleLaunchers): no filter or no
         // provider gives an empty definition, never null; otherwise the provider builds it for the asked kinds.
         [Fact]
         public void SetFilter_EmptyDefinitionWithoutFilterOrProvider_ProviderOtherwise()

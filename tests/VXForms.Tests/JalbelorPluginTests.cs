@@ -8,7 +8,7 @@ namespace VXForms.Tests
 {
     public class JalbelorPluginTests
     {
-        // The plug-in is found as VX finds it: its dll in a Plugins folder the host scans (MainForm.5).
+        // The plug-in is found as VX finds it: its dll in a Plugins folder the host scans (MainForm.Initialization).
         static JalbelorPluginTests()
         {
             var folder = Path.Combine(Path.GetTempPath(), "VXPlugins" + Guid.NewGuid().ToString("N"));

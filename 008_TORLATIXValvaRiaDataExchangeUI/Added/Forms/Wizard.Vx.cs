@@ -10,7 +10,7 @@ using TORLATIX.ValvaRia.DataValidator.BelleRen;
 namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 {
     /// <summary>
-    /// What ValvaRia VX hands the wizard and reads back (MainForm.3/.18/.21): the external merger that
+    /// What ValvaRia VX hands the wizard and reads back (MainForm.ModuleLaunchers/.NewProjectMenu/.ExecuteTool): the external merger that
     /// merges an import into an existing project, the validation run before an export and its
     /// results (ActiveProjectModified, which VX reads too, is in Wizard.ExportContext).
     /// </summary>

@@ -10,7 +10,7 @@ using TORLATIX.ValvaRia.CommonBase.Helpers;
 namespace TORLATIX.ValvaRia.UI
 {
     /// <summary>
-    /// The manhole symbols editor of the ribbon's tools tab (MainForm.15 ShowManholeSymbolsDialog):
+    /// The manhole symbols editor of the ribbon's tools tab (MainForm.ReportingAndLogin ShowManholeSymbolsDialog):
     /// the symbols the graphs draw for nodes, each an image with the node names or types it stands
     /// for (one condition a line, * as wildcard). OK writes the user's symbol list through
     /// <see cref="ManholeSymbolStore.SaveSettings"/>; a removed default symbol is kept there as removed.

@@ -7,7 +7,7 @@ namespace ValvaRia.Core.Models.WCSYS_TYPE
 {
     /// <summary>
     /// The object types template (Common\Templates\WCSYS_TYPE.xml) VX brings the system database's
-    /// TYPE table in line with at sign-in (MainForm.16), and the connections it has already done so
+    /// TYPE table in line with at sign-in (MainForm.LogoutAndLicensing), and the connections it has already done so
     /// for; kept as XML.
     /// </summary>
     public class TypeContext

@@ -12,7 +12,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Common
         Section = 1,
         Lateral = 2,
         Node = 4,
-        // The whole filtered project, as VX's media distribution asks for it (113 MainForm.3.cs:176).
+        // The whole filtered project, as VX's media distribution asks for it (113 MainForm.ModuleLaunchers.cs:176).
         FilterProject = Section | Lateral | Node
     }
 }

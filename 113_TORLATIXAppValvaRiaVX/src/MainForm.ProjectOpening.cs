@@ -33,7 +33,7 @@ namespace TORLATIX.App.ValvaRia.VX
     public partial class MainForm: Form, IMainForm
     {
         // The fields, constants and IsInclinationAvailable this part uses are declared in
-        // MainForm.cs, MainForm.5.cs and MainForm.7.cs.
+        // MainForm.cs, MainForm.Initialization.cs and MainForm.RibbonEnabling.cs.
 
 
         private void OnInspectionChanged(object sender, Guid e)
