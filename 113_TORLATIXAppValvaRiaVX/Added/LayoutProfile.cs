@@ -1,5 +1,5 @@
 // ValvaRia VX's window layout profiles, written from their callers (MainForm.RibbonEnabling/.FilterOptions/.ToolEventsAndBackup/.ExecuteTool/.Partial, FormBase.DockingAndSelection,
-// GridContainer.9, GlobalMetaForm, ObservationEntryDialog, the ribbon): named profiles the user picks in the
+// GridContainer.DataSource, GlobalMetaForm, ObservationEntryDialog, the ribbon): named profiles the user picks in the
 // WINDOWS_DOCK_USEPROFILE combo, each with its font, kept in the program's configuration (section [Profile], one key
 // a profile). The profile in use is the one Super.CurrentProfile names; a locked profile can be neither saved over
 // nor deleted.

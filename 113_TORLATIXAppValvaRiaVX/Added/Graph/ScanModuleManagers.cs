@@ -1,6 +1,6 @@
 using System.IO;
 
-// Where an attached scan goes in the project's module folders (GridContainer.15's media import):
+// Where an attached scan goes in the project's module folders (GridContainer.ExternalMediaFiles's media import):
 // the import copies the picked scan there and stores the returned path as the attachment.
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.ScanEx
