@@ -1,5 +1,5 @@
 // The observation catalog editor's small dialogs (declared nowhere; written from their callers in
-// ObservationCatalogEditor.8/.10/.11.cs): editing a rating's code mask or formulas, restoring a deleted record
+// ObservationCatalogEditor.TabsAndToolbars/.LogAndTrash/.SearchAndMeta.cs): editing a rating's code mask or formulas, restoring a deleted record
 // from the trash, and confirming a code type that other catalogs use with another meaning.
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 // The rehabilitation catalog editor's settings, state and small helpers (its fields are declared in
 // RehabCatalogEditor.cs and RehabCatalogEditor.New.cs, the members that read and set them in no file); written
-// like the observation catalog editor's own (ObservationCatalogEditor.10.cs, .Import.cs) from the callers in
+// like the observation catalog editor's own (ObservationCatalogEditor.LogAndTrash.cs, .Import.cs) from the callers in
 // NewRehabEditor and the editor's parts.
 using System;
 using System.Data;
