@@ -1,5 +1,5 @@
 // Names the rehabilitation catalog editor reads a CatalogColumn's bits with (declared nowhere; written from
-// RehabCatalogEditor.3.cs): the visibility bit of an editable field and the kinds of value an input shows.
+// RehabCatalogEditor.MethodViews.cs): the visibility bit of an editable field and the kinds of value an input shows.
 using TORLATIX.ValvaRia.CONTENT_EDITORS;
 
 namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS

@@ -1,4 +1,4 @@
-// The rehabilitation catalog editor's drag and drop (its handlers are wired in RehabCatalogEditor.2.Designer.cs
+// The rehabilitation catalog editor's drag and drop (its handlers are wired in RehabCatalogEditor.Controls.Designer.cs
 // and unwired in RehabCatalogEditor.Designer.cs, written in no file): op codes dragged from the op code list onto
 // a method are assigned to it (AddOpCodes), onto the trash unassigned (DelOpCodes); a single method dragged
 // onto a method group is copied or moved there (menu Copy / Move), onto the trash removed from its group.
