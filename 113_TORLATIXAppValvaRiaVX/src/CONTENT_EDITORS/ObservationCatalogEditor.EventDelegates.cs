@@ -17,7 +17,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
     /// <summary>
     /// Raised while the observation catalog loads, with a status text and a progress value.
     /// </summary>
-    public delegate void ObservationCatalogEditor_OnUpdateProgress(object sender, String text1, int value);
+    public delegate void ObservationCatalogEditor_OnUpdateProgress(object sender, String statusText, int value);
 
     /// <summary>
     /// Tells listeners whether the observation catalog finished loading.
