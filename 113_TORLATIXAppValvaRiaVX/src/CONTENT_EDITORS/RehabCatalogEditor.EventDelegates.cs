@@ -33,7 +33,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
     /// Raised while the rehab catalog loads, with a status text and a progress value for the
     /// caller's progress display.
     /// </summary>
-    public delegate void RehabCatalogEditor_OnUpdateProgress(object sender, String text1, int value);
+    public delegate void RehabCatalogEditor_OnUpdateProgress(object sender, String statusText, int value);
 
     /// <summary>
     /// Tells listeners whether the rehab catalog finished loading; a false value means the editor
