@@ -1369,9 +1369,9 @@ namespace TORLATIX.App.ValvaRia.VX
         /// processes queued clicks, so handlers can run again while an operation is still in
         /// progress.
         /// </summary>
-        private void OnUpdateProgress(object sender, string text1, int value)
+        private void OnUpdateProgress(object sender, string statusText, int value)
         {
-            statusText1.Text = text1;
+            statusText1.Text = statusText;
 
             if (value < 0)
             {
