@@ -1208,9 +1208,9 @@ namespace TORLATIX.App.ValvaRia.VX
         /// Progress callback from the catalog editor. A negative value hides the bar. Values from 0
         /// to 100 are shown, and values above 100 keep the bar visible at its previous position.
         /// </summary>
-        private void OnUpdateProgress(Object sender, String text1, Int32 value)
+        private void OnUpdateProgress(Object sender, String statusText, Int32 value)
         {
-            statusText1.Text = text1;
+            statusText1.Text = statusText;
             if (value < 0)
             {
                 this.statusProgress.Visible = false;
