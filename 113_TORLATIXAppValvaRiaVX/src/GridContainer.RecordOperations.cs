@@ -70,7 +70,7 @@ namespace TORLATIX.App.ValvaRia.VX
             panelNoRecords.Visible = false;
 
             EntityObject theObject = null;
-            bool flag1;
+            bool cancelNewRecord;
 
             if (m_DataType == typeof(JOB))
             {
@@ -168,7 +168,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             if (NewRecord != null)
             {
-                NewRecord(theObject, out flag1);
+                NewRecord(theObject, out cancelNewRecord);
             }
 
             // The record is kept as the pending new record while it is edited.
