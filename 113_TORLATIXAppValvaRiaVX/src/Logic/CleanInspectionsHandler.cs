@@ -172,9 +172,9 @@ public class CleanInspectionsHandler : IProgressBarDialogUser, IDisposable
                     ClearInspections(item);
                     num++;
                     ProgressBarDialog progressBarDialog = _progressBarDialog;
-                    int num2 = totalProcessedItems + 1;
-                    totalProcessedItems = num2;
-                    progressBarDialog.SetProgressThreadSafe(num2 * 100 / ProgressBarMaxCount);
+                    int processedCount = totalProcessedItems + 1;
+                    totalProcessedItems = processedCount;
+                    progressBarDialog.SetProgressThreadSafe(processedCount * 100 / ProgressBarMaxCount);
                 }
 
                 context.SaveChanges(acceptChangesDuringSave: false);
