@@ -130,14 +130,14 @@ namespace TORLATIX.App.ValvaRia.SHARED
 
             // An empty setting falls back to the default projects folder. That value is then
             // written with OverwriteOnce so it is kept in later starts.
-            string text2 = ((BaseConfig)TORLATIXCommon.Application.Configuration).GetFirstSettingString("Presets_ProjectsRoot", "");
+            string projectsRoot = ((BaseConfig)TORLATIXCommon.Application.Configuration).GetFirstSettingString("Presets_ProjectsRoot", "");
 
-            if (text2 == string.Empty)
+            if (projectsRoot == string.Empty)
             {
-                text2 = @"C:\ValvaRia_Projects";
-                ((BaseConfig)TORLATIXCommon.Application.Configuration).SetSetting("Presets_ProjectsRoot", ConfigControl.OverwriteOnce, text2);
+                projectsRoot = @"C:\ValvaRia_Projects";
+                ((BaseConfig)TORLATIXCommon.Application.Configuration).SetSetting("Presets_ProjectsRoot", ConfigControl.OverwriteOnce, projectsRoot);
             }
-            TORLATIXCommon.Application.Environment.SetProjectRoot(text2);
+            TORLATIXCommon.Application.Environment.SetProjectRoot(projectsRoot);
 
             TORLATIXCommon.Application.Environment.SetAutoBackupPath(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + @"\VXBackup");
 
