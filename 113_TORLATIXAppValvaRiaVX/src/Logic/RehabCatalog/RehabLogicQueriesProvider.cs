@@ -209,9 +209,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
 
             if (userDB.Entity.JOBPOS.Where(jobPos => jobPos.POS_Inspection_REF == resultForSection.INS_PK && jobPos.POS_Deleted == null && rehabToRemove.Contains(jobPos.POS_Text1)).Count() > 0)
             {
-                rehabToRemove.ForEach(text1 =>
+                rehabToRemove.ForEach(fieldValue =>
                 {
-                    inspectionsToRemoveAJob.Add(new QueryResultActionItem(text1, resultForSection));
+                    inspectionsToRemoveAJob.Add(new QueryResultActionItem(fieldValue, resultForSection));
                 });
             }
         }
