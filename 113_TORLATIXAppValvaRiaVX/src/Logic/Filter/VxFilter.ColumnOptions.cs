@@ -274,15 +274,15 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 		private static ValueList JobOptionsList(List<string> options)
 		{
 			ValueList valueList = new ValueList();
-			string text = TORLATIX.Core.Translation.Txt("TORLATIX.App.ValvaRia.VX.LOGIC.Filter.VxFilter", "TVIJobOption", "(TV Inspection)");
-			string text2 = TORLATIX.Core.Translation.Txt("TORLATIX.App.ValvaRia.VX.LOGIC.Filter.VxFilter", "REHJobOption", "(Rehabilitation)");
+			string inspectionSuffix = TORLATIX.Core.Translation.Txt("TORLATIX.App.ValvaRia.VX.LOGIC.Filter.VxFilter", "TVIJobOption", "(TV Inspection)");
+			string rehabilitationSuffix = TORLATIX.Core.Translation.Txt("TORLATIX.App.ValvaRia.VX.LOGIC.Filter.VxFilter", "REHJobOption", "(Rehabilitation)");
 			foreach (string option in options)
 			{
 				// RemoveEmptyEntries means an empty middle field shifts later fields left, so an
 				// option with an empty name and a job type has only two parts and is skipped by
 				// the length check below.
 				string[] array = option.Split(new string[1] { "|" }, StringSplitOptions.RemoveEmptyEntries);
-				string text3 = array[0];
+				string optionKey = array[0];
 				// Options with fewer than three parts (key, name, job type) are dropped entirely,
 				// not shown with a bare name.
 				if (array.Length > 2)
@@ -290,11 +290,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 					string displayText = array[1];
 					// The job type is compared case-insensitively; any type other than TVI or REH
 					// gets no suffix, leaving a trailing space after the name.
-					string displayText2 = (array[2].Equals("TVI", StringComparison.InvariantCultureIgnoreCase) ? text : ((!array[2].Equals("REH", StringComparison.InvariantCultureIgnoreCase)) ? string.Empty : text2));
+					string jobTypeSuffix = (array[2].Equals("TVI", StringComparison.InvariantCultureIgnoreCase) ? inspectionSuffix : ((!array[2].Equals("REH", StringComparison.InvariantCultureIgnoreCase)) ? string.Empty : rehabilitationSuffix));
 					valueList.ValueListItems.Add(new ValueListItem
 					{
-						DataValue = text3,
-						DisplayText = displayText + " " + displayText2
+						DataValue = optionKey,
+						DisplayText = displayText + " " + jobTypeSuffix
 					});
 				}
 			}
@@ -310,12 +310,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 				// array[0] throw; with RemoveEmptyEntries an empty key lets the name move into the
 				// key slot.
 				string[] array = option.Split(new string[1] { "|" }, StringSplitOptions.RemoveEmptyEntries);
-				string text = array[0];
-				string text2 = ((array.Length > 1) ? array[1] : string.Empty);
+				string optionKey = array[0];
+				string optionName = ((array.Length > 1) ? array[1] : string.Empty);
 				valueList.ValueListItems.Add(new ValueListItem
 				{
-					DataValue = (keyAsDataValue ? text2 : text),
-					DisplayText = text2
+					DataValue = (keyAsDataValue ? optionName : optionKey),
+					DisplayText = optionName
 				});
 			}
 			return valueList;
