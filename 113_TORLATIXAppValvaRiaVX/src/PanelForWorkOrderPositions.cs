@@ -320,14 +320,14 @@ namespace TORLATIX.App.ValvaRia.VX
 						// keystroke.
 						if (pOS_Quantity.HasValue && (pOS_Quantity = jobPos.POS_Quantity1) != null)
 						{
-							decimal valueOrDefault = pOS_Quantity.GetValueOrDefault();
+							decimal quantity1 = pOS_Quantity.GetValueOrDefault();
 							pOS_Quantity = jobPos.POS_Price1;
-							decimal num = valueOrDefault * pOS_Quantity.Value;
-							decimal? value = num;
+							decimal total1 = quantity1 * pOS_Quantity.Value;
+							decimal? value = total1;
 							pOS_Quantity = jobPos.POS_Total1;
 							if (!(value == pOS_Quantity.GetValueOrDefault() && value.HasValue == pOS_Quantity.HasValue))
 							{
-								jobPos.POS_Total1 = num;
+								jobPos.POS_Total1 = total1;
 								m_WCProject.UserDatabase.Entity.SaveChanges();
 							}
 						}
@@ -341,14 +341,14 @@ namespace TORLATIX.App.ValvaRia.VX
 						decimal? pOS_Quantity2 = jobPos2.POS_Quantity2;
 						if (pOS_Quantity2.HasValue && (pOS_Quantity2 = jobPos2.POS_Quantity2) != null)
 						{
-							decimal valueOrDefault2 = pOS_Quantity2.GetValueOrDefault();
+							decimal quantity2 = pOS_Quantity2.GetValueOrDefault();
 							pOS_Quantity2 = jobPos2.POS_Price1;
-							decimal num2 = valueOrDefault2 * pOS_Quantity2.Value;
-							decimal? value2 = num2;
+							decimal total2 = quantity2 * pOS_Quantity2.Value;
+							decimal? value2 = total2;
 							pOS_Quantity2 = jobPos2.POS_Total2;
 							if (!(value2 == pOS_Quantity2.GetValueOrDefault() && value2.HasValue == pOS_Quantity2.HasValue))
 							{
-								jobPos2.POS_Total2 = num2;
+								jobPos2.POS_Total2 = total2;
 								m_WCProject.UserDatabase.Entity.SaveChanges();
 							}
 						}
@@ -750,14 +750,14 @@ namespace TORLATIX.App.ValvaRia.VX
 				pOS_Length = jobPos.POS_Quantity1;
 				if (pOS_Length.HasValue && (pOS_Length = jobPos.POS_Quantity1) != null)
 				{
-					decimal valueOrDefault = pOS_Length.GetValueOrDefault();
+					decimal quantity1 = pOS_Length.GetValueOrDefault();
 					pOS_Length = jobPos.POS_Price1;
-					decimal num = valueOrDefault * pOS_Length.Value;
-					decimal? value = num;
+					decimal total1 = quantity1 * pOS_Length.Value;
+					decimal? value = total1;
 					pOS_Length = jobPos.POS_Total1;
 					if (!(value == pOS_Length.GetValueOrDefault() && value.HasValue == pOS_Length.HasValue))
 					{
-						jobPos.POS_Total1 = num;
+						jobPos.POS_Total1 = total1;
 					}
 				}
 			}
@@ -767,14 +767,14 @@ namespace TORLATIX.App.ValvaRia.VX
 				pOS_Length = jobPos.POS_Quantity2;
 				if (pOS_Length.HasValue && (pOS_Length = jobPos.POS_Quantity2) != null)
 				{
-					decimal valueOrDefault2 = pOS_Length.GetValueOrDefault();
+					decimal quantity2 = pOS_Length.GetValueOrDefault();
 					pOS_Length = jobPos.POS_Price1;
-					decimal num2 = valueOrDefault2 * pOS_Length.Value;
-					decimal? value2 = num2;
+					decimal total2 = quantity2 * pOS_Length.Value;
+					decimal? value2 = total2;
 					pOS_Length = jobPos.POS_Total2;
 					if (!(value2 == pOS_Length.GetValueOrDefault() && value2.HasValue == pOS_Length.HasValue))
 					{
-						jobPos.POS_Total2 = num2;
+						jobPos.POS_Total2 = total2;
 					}
 				}
 			}
@@ -784,14 +784,14 @@ namespace TORLATIX.App.ValvaRia.VX
 				pOS_Length = jobPos.POS_Quantity3;
 				if (pOS_Length.HasValue && (pOS_Length = jobPos.POS_Quantity3) != null)
 				{
-					decimal valueOrDefault3 = pOS_Length.GetValueOrDefault();
+					decimal quantity3 = pOS_Length.GetValueOrDefault();
 					pOS_Length = jobPos.POS_Price1;
-					decimal num3 = valueOrDefault3 * pOS_Length.Value;
-					decimal? value3 = num3;
+					decimal total3 = quantity3 * pOS_Length.Value;
+					decimal? value3 = total3;
 					pOS_Length = jobPos.POS_Total3;
 					if (!(value3 == pOS_Length.GetValueOrDefault() && value3.HasValue == pOS_Length.HasValue))
 					{
-						jobPos.POS_Total3 = num3;
+						jobPos.POS_Total3 = total3;
 					}
 				}
 			}
@@ -962,22 +962,22 @@ namespace TORLATIX.App.ValvaRia.VX
 				orderby t.JOB_SortOrder
 				select t).ToList();
 			List<JOB> source = cboJob.DataSource as List<JOB>;
-			int num = list.Count;
-			int? num2;
+			int jobCount = list.Count;
+			int? boundJobCount;
 			if (source == null)
 			{
 				int? num3;
-				num2 = (num3 = null);
+				boundJobCount = (num3 = null);
 			}
 			else
 			{
-				num2 = source.Count;
+				boundJobCount = source.Count;
 			}
-			int? num4 = num2;
+			int? previousJobCount = boundJobCount;
 			// Rebinds the job combo only when the number of jobs changed, or when nothing was
 			// bound yet. Rebinding resets the selection, so the previous job and variant are
 			// restored afterwards when they are still present.
-			if (num != num4.GetValueOrDefault() || !num4.HasValue)
+			if (jobCount != previousJobCount.GetValueOrDefault() || !previousJobCount.HasValue)
 			{
 				cboJob.DataSource = list;
 				cboJob.ValueMember = "JOB_PK";
@@ -1490,8 +1490,8 @@ namespace TORLATIX.App.ValvaRia.VX
 				}
 				else
 				{
-					decimal? num2 = pOS_Quantity2;
-					valueOrDefault3 = num2.GetValueOrDefault();
+					decimal? executedQuantity = pOS_Quantity2;
+					valueOrDefault3 = executedQuantity.GetValueOrDefault();
 				}
 				if (valueOrDefault3 <= 0m)
 				{
@@ -1621,19 +1621,19 @@ namespace TORLATIX.App.ValvaRia.VX
 		{
 			if (e.Cell.Column.Key == "POS_GAEBStatus")
 			{
-				string text = e.Cell.Value as string ?? string.Empty;
-				string text2 = e.Cell.OriginalValue as string ?? string.Empty;
+				string newStatus = e.Cell.Value as string ?? string.Empty;
+				string previousStatus = e.Cell.OriginalValue as string ?? string.Empty;
 				if (GridMain.CurrentObject is JOBPOS jOBPOS)
 				{
 					DateTime now = DateTime.Now;
 					// Start and end stamps are written only on an actual transition into "1" or
 					// "2". Reselecting the same status does not move the dates.
-					if (text == "1" && text2 != "1")
+					if (newStatus == "1" && previousStatus != "1")
 					{
 						jOBPOS.POS_StartDate = now;
 						jOBPOS.POS_StartTime = now;
 					}
-					if (text == "2" && text2 != "2")
+					if (newStatus == "2" && previousStatus != "2")
 					{
 						jOBPOS.POS_EndDate = now;
 						jOBPOS.POS_EndTime = now;
