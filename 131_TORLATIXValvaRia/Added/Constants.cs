@@ -1,8 +1,8 @@
 namespace TORLATIX.ValvaRia.Database
 {
     /// <summary>
-    /// The table and column names and the write mode the V8 converter's parts name (Converter.7,
-    /// Converter_Project_Templates): each name is the table's or column's own, as in the V8 project
+    /// The table and column names and the write mode the V8 converter's parts name
+    /// (Converter.SettingsAndObservations, Converter_Project_Templates): each name is the table's or column's own, as in the V8 project
     /// database and the VX project database.
     /// </summary>
     internal static class Constants

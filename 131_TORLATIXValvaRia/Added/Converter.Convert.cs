@@ -13,7 +13,8 @@ namespace TORLATIX.ValvaRia.Converter
 {
     /// <summary>
     /// The V8 converter's driver, as 045's ConvertMergeAddEdit and 113's ConverterWizard call it, and the
-    /// helpers its parts call (Converter_Exchange's CopyRow, the job keys of Converter.4-6).
+    /// helpers its parts call (Converter_Exchange's CopyRow, the job keys of Converter.NodeInspections,
+    /// Converter.SectionsAndJobs and Converter.SectionInspections).
     /// </summary>
     public partial class Converter
     {

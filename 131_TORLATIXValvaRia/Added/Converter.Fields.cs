@@ -8,7 +8,8 @@ using TORLATIX.ValvaRia.Template;
 namespace TORLATIX.ValvaRia.Converter
 {
     /// <summary>
-    /// The V8 converter's state that its parts read (Converter.2-.7, Converter_Exchange,
+    /// The V8 converter's state that its parts read (Converter.MediaAndRowHelpers to
+    /// Converter.SettingsAndObservations, Converter_Exchange,
     /// Converter_Project_Templates, Converter.Node): which V8 tables are converted, the run's
     /// options, the chosen catalogs and templates, and the caches of objects already written.
     /// </summary>
@@ -36,7 +37,7 @@ namespace TORLATIX.ValvaRia.Converter
         private bool m_convertNC_T;
         private bool m_convertNE_T;
 
-        // the run's options (the properties of Converter.7)
+        // the run's options (the properties in Converter.SettingsAndObservations)
         private bool m_sourceIsOracle;
         private bool m_sectionKeyIsLegAndKey;
         private bool m_nodeKeyIsLegAndKey;
