@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace TORLATIX.Core.Units
 {
-#if LENGTHUNIT_ENUM_1 // second copy: the LengthUnit enum is built from LengthUnit.2.cs
+#if LENGTHUNIT_ENUM_1 // second copy: the LengthUnit enum is built from LengthUnit.Enum.cs
     // https://ucum.org/ucum.html
     public enum LengthUnit
     {
