@@ -34,13 +34,13 @@ namespace TORLATIX.ValvaRia.Converter
       {
         string str1 = "";
         string str2;
-        int num1 = 0;
-        // num1 is 1 for a Section and 2 otherwise; only the Section branch creates an inspection,
+        int objType = 0;
+        // objType is 1 for a Section and 2 otherwise; only the Section branch creates an inspection,
         // so for any other object every row is skipped.
         if (((object)sectionOrLateral).GetType().Equals(typeof(Section)))
-          num1 = 1;
+          objType = 1;
         else
-          num1 = 2;
+          objType = 2;
         ProgressMessage("...", Color.Black, FontStyle.Regular, 0);
         BaseObjects baseObjects = null;
         BaseReader enumeratorV8 = null;
@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.Converter
                 BaseObjects sectionObj = (BaseObjects)null;
                 try
                 {
-                  if (num1 == 1)
+                  if (objType == 1)
                   {
                     object objKey = ((Section)sectionOrLateral).Data.OBJ_Key;
                     object obj = enumeratorV8.GetValue("SI_InspName");
@@ -153,12 +153,12 @@ namespace TORLATIX.ValvaRia.Converter
                     Template.CatalogHeader defCatalog = Template.TemplateCatalogProvider.Instance.CatalogHeaders.FirstOrDefault((Template.CatalogHeader x) => x.CAT_PK == nullable2);
                     sectionObj["INS_Catalog_REF"] = (object)nullable2;
                     string str4 = defCatalog?.CatalogName;
-                    object obj2;
+                    object templateRef;
                     if (!convertLaterals)
-                      obj2 = (object)this.m_secTemplateGuid;
+                      templateRef = (object)this.m_secTemplateGuid;
                     else
-                      obj2 = (object)this.m_latTemplateGuid;
-                    sectionObj["INS_Template_REF"] = obj2;
+                      templateRef = (object)this.m_latTemplateGuid;
+                    sectionObj["INS_Template_REF"] = templateRef;
                     ConvertUp("SI_T", "SECTION", enumeratorV8, (BaseObjects)sectionOrLateral);
                     Job job1 = m_job;
                     // Casting INS_Job_FK to Guid throws if no job was found and m_job is not
@@ -261,7 +261,7 @@ namespace TORLATIX.ValvaRia.Converter
                     string inclinationFileName = (string)enumeratorV8.GetValue("SI_InclinationFileName");
                     if (!string.IsNullOrEmpty(inclinationFileName))
                     {
-                      ConvertInclination(num1, "INC", sectionObj, inclinationFileName);
+                      ConvertInclination(objType, "INC", sectionObj, inclinationFileName);
                     }
 
                     ConvertSO_T(mediaType, obsStatType, sectionObj, mediaSubDir, mediaPrefix, xmlCatalog);
