@@ -521,21 +521,21 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
                 }
 
                 var p = data.Gp[0];
-                var flag2 = false;
+                var useThisPoint = false;
                 if (!flag && decimal.TryParse(p.GP007, NumberStyles.Any, CultureInfo.InvariantCulture, out var zMax))
                 {
                     if (!z.HasValue || z < zMax)
                     {
                         z = zMax;
-                        flag2 = true;
+                        useThisPoint = true;
                     }
                 }
                 else
                 {
-                    flag2 = !x.HasValue;
+                    useThisPoint = !x.HasValue;
                 }
 
-                if (!x.HasValue || flag2)
+                if (!x.HasValue || useThisPoint)
                 {
                     if (decimal.TryParse(p.GP003 ?? p.GP005, NumberStyles.Any,
                         CultureInfo.InvariantCulture, out var xValue))
@@ -544,7 +544,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
                     }
                 }
 
-                if (!y.HasValue || flag2)
+                if (!y.HasValue || useThisPoint)
                 {
                     if (decimal.TryParse(p.GP004 ?? p.GP006, NumberStyles.Any,
                         CultureInfo.InvariantCulture, out var yValue))
