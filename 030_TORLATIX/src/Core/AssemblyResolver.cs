@@ -87,9 +87,9 @@ namespace TORLATIX.Core
             "x86\\" + assemblyName + ".dll"
             };
             string[] array4 = array3;
-            foreach (string text2 in array4)
+            foreach (string fileName in array4)
             {
-                Assembly assembly2 = LoadAssembly(assembliesPath + "\\" + text2);
+                Assembly assembly2 = LoadAssembly(assembliesPath + "\\" + fileName);
                 if (assembly2 != null)
                 {
                     return assembly2;
