@@ -147,19 +147,19 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
     {
       List<Line> list = new List<Line>((IEnumerable<Line>)railParts);
       list.Reverse();
-      double num1 = Utility.DegToRad(80.0);
+      double maxAngle = Utility.DegToRad(80.0);
       // Try the last segment first: if it is flatter than 80 degrees from the XY plane it anchors
       // the label or arrow as is.
-      if (Enumerable.ElementAt<Line>((IEnumerable<Line>)list, 0).EndTangent.AngleFromXY < num1)
+      if (Enumerable.ElementAt<Line>((IEnumerable<Line>)list, 0).EndTangent.AngleFromXY < maxAngle)
         return Enumerable.ElementAt<Line>((IEnumerable<Line>)list, 0);
       // Otherwise prefer the segment nearest the end that is flatter than 29 degrees, then any
       // flatter than 80 degrees, so a near-vertical drop at the end does not give a degenerate
       // direction.
-      double num2 = Utility.DegToRad(29.0);
-      Line line = Enumerable.FirstOrDefault<Line>(Enumerable.Where<Line>((IEnumerable<Line>)list, (Func<Line, bool>)(p => p.EndTangent.AngleFromXY < num2)));
+      double flatAngle = Utility.DegToRad(29.0);
+      Line line = Enumerable.FirstOrDefault<Line>(Enumerable.Where<Line>((IEnumerable<Line>)list, (Func<Line, bool>)(p => p.EndTangent.AngleFromXY < flatAngle)));
       if (line != null)
         return line;
-      line = Enumerable.FirstOrDefault<Line>(Enumerable.Where<Line>(list, (Func<Line, bool>)(p => p.EndTangent.AngleFromXY < num1)));
+      line = Enumerable.FirstOrDefault<Line>(Enumerable.Where<Line>(list, (Func<Line, bool>)(p => p.EndTangent.AngleFromXY < maxAngle)));
       if (line != null)
         return line;
       // When every segment is near vertical, a line along +Y from the start of the last segment
