@@ -40,18 +40,18 @@ namespace TORLATIX.App.AlnoLor.VX
                 System.Xml.Linq.XDocument xDocument = System.Xml.Linq.XDocument.Load(path);
                 // Matches on local name only, so namespaced roots are accepted as well.
                 var xElement = (from x in xDocument.Elements() where ((x.Name ?? "").LocalName == "SettingsPlan") select x).FirstOrDefault<System.Xml.Linq.XElement>();
-                bool flag = xElement == null;
-                if (flag)
+                bool rootMissing = xElement == null;
+                if (rootMissing)
                 {
                     // Otherwise looks for a SOAP-style wrapper, Envelope/Body/SettingsPlan, one
                     // level at a time.
                     xElement = (from x in xDocument.Elements() where ((x.Name ?? "").LocalName == "Envelope") select x).FirstOrDefault<System.Xml.Linq.XElement>();
-                    bool flag2 = xElement != null;
-                    if (flag2)
+                    bool envelopeFound = xElement != null;
+                    if (envelopeFound)
                     {
                         xElement = (from x in xElement.Elements() where ((x.Name ?? "").LocalName == "Body") select x).FirstOrDefault<System.Xml.Linq.XElement>();
-                        bool flag3 = xElement != null;
-                        if (flag3)
+                        bool bodyFound = xElement != null;
+                        if (bodyFound)
                         {
                             xElement = (from x in xElement.Elements() where ((x.Name ?? "").LocalName == "SettingsPlan") select x).FirstOrDefault<System.Xml.Linq.XElement>();
                         }
