@@ -170,81 +170,81 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.UI
         private void LoadPattern()
         {
             // True while reading the key inside braces.
-            bool flag = false;
+            bool inKey = false;
             // True while reading the property after ':' or ','.
-            bool flag2 = false;
+            bool inProperty = false;
             // True while outside braces, collecting free text. It starts true so leading text is
             // captured.
-            bool flag3 = true;
-            string text = "";
-            string text2 = "";
-            string text3 = "";
+            bool inText = true;
+            string key = "";
+            string property = "";
+            string freeText = "";
             // Counts segments parsed so far, text and fields alike. It indexes PatternParameters,
             // which holds one entry per segment. In the example above, seq is segment 3, so it
             // receives PatternParameters[3].
-            int num = 0;
+            int segmentIndex = 0;
             // With PatternModel null, the lifted comparison is false and the loop does not run.
             for (int i = 0; i < this.PatternModel?.Pattern.Length; i++)
             {
                 char c = this.PatternModel.Pattern[i];
                 if (c == '{')
                 {
-                    flag = true;
-                    flag3 = false;
+                    inKey = true;
+                    inText = false;
                     // Free text accumulated before this brace is flushed as its own item. It only
-                    // counts as a segment when non-empty, which keeps num aligned with how
-                    // RefreshCurrentPattern wrote the parameters.
-                    if (!string.IsNullOrEmpty(text3))
+                    // counts as a segment when non-empty, which keeps segmentIndex aligned with
+                    // how RefreshCurrentPattern wrote the parameters.
+                    if (!string.IsNullOrEmpty(freeText))
                     {
-                        this.AddTextField(text3);
-                        num++;
+                        this.AddTextField(freeText);
+                        segmentIndex++;
                     }
-                    text3 = "";
+                    freeText = "";
                 }
                 else if (c == '}')
                 {
-                    flag = false;
-                    flag2 = false;
+                    inKey = false;
+                    inProperty = false;
                     string[] parameters = null;
                     // With no stored parameters, fields are added with null parameters rather than
                     // indexing an empty array.
                     if (this.PatternModel.PatternParameters != null && this.PatternModel.PatternParameters.Length != 0)
                     {
-                        parameters = this.PatternModel.PatternParameters[num];
+                        parameters = this.PatternModel.PatternParameters[segmentIndex];
                     }
                     // The field is added even with an empty property. A key found in neither
-                    // dictionary adds nothing, yet num still advances past it.
-                    this.AddDBField(text, text2, parameters);
-                    text2 = "";
-                    text = "";
-                    flag3 = true;
-                    num++;
+                    // dictionary adds nothing, yet segmentIndex still advances past it.
+                    this.AddDBField(key, property, parameters);
+                    property = "";
+                    key = "";
+                    inText = true;
+                    segmentIndex++;
                 }
-                else if (c.In(new char[]{':', ','}) & flag)
+                else if (c.In(new char[]{':', ','}) & inKey)
                 {
-                    flag2 = true;
-                    flag = false;
+                    inProperty = true;
+                    inKey = false;
                 }
                 // Delimiters themselves are never copied into key, property or text.
                 if (!c.In(new char[]{'#', '{', '}', ':', ','}))
                 {
-                    if (flag && c != '#')
+                    if (inKey && c != '#')
                     {
-                        text += c.ToString();
+                        key += c.ToString();
                     }
-                    if (flag2)
+                    if (inProperty)
                     {
-                        text2 += c.ToString();
+                        property += c.ToString();
                     }
-                    if (flag3)
+                    if (inText)
                     {
-                        text3 += c.ToString();
+                        freeText += c.ToString();
                     }
                 }
             }
             // Flushes text after the last closing brace. For a pattern with no braces at all, the
             // whole string becomes one free-text item.
-            this.AddTextField(text3);
+            this.AddTextField(freeText);
             // Rebuilds PatternModel from the parsed items, so the stored pattern is replaced by
             // the form the list produces.
             this.RefreshCurrentPattern();
