@@ -710,9 +710,9 @@ namespace TORLATIX.PhotoAssistant.Core
             }
             else
             {
-                int num = clsNum.ToInt(txtPipeDiameterMM.Text);
+                int diameter = clsNum.ToInt(txtPipeDiameterMM.Text);
                 // Metric range is 10 to 10000 mm inclusive.
-                if (radUnitM.Checked & (num < 10 | num > 10000))
+                if (radUnitM.Checked & (diameter < 10 | diameter > 10000))
                 {
                     clsMB.ErrMsg(strInvalidDia.Text);
                 }
@@ -723,12 +723,12 @@ namespace TORLATIX.PhotoAssistant.Core
                         // The inch range is 1 to 400 inclusive. This bound also keeps the
                         // converted value far from the int overflow that the checked cast would
                         // throw on.
-                        if (num < 1 | num > 400)
+                        if (diameter < 1 | diameter > 400)
                         {
                             clsMB.ErrMsg(strInvalidDia.Text);
                             return;
                         }
-                        num = checked((int)Math.Round(clsUC.inchTomm(num)));
+                        diameter = checked((int)Math.Round(clsUC.inchTomm(diameter)));
                     }
                     if (!clsNum.IsNumeric(txtFOV.Text))
                     {
@@ -738,14 +738,14 @@ namespace TORLATIX.PhotoAssistant.Core
                     {
                         // The angle typed in the box is what gets saved, even after the calculator
                         // has run. The range 10 to 180 is inclusive at both ends.
-                        float num2 = clsNum.ToSng(txtFOV.Text);
-                        if (num2 < 10f | num2 > 180f)
+                        float fovDegrees = clsNum.ToSng(txtFOV.Text);
+                        if (fovDegrees < 10f | fovDegrees > 180f)
                         {
                             clsMB.ErrMsg(strInvalidFOV.Text);
                         }
                         else
                         {
-                            m_prefsOld.pipeDiameterMM = num;
+                            m_prefsOld.pipeDiameterMM = diameter;
                             m_prefsOld.colBackground = m_prefsNew.colBackground;
                             m_prefsOld.colCylinder1 = m_prefsNew.colCylinder1;
                             m_prefsOld.colCylinder2 = m_prefsNew.colCylinder2;
@@ -764,7 +764,7 @@ namespace TORLATIX.PhotoAssistant.Core
                             // from the copy. If the user edits the angle after using the
                             // calculator, the three saved values may no longer describe the same
                             // measurement.
-                            m_prefsOld.fovYDEG = num2;
+                            m_prefsOld.fovYDEG = fovDegrees;
                             m_prefsOld.fovYDistMM = m_prefsNew.fovYDistMM;
                             m_prefsOld.fovYHeightMM = m_prefsNew.fovYHeightMM;
                             base.DialogResult = DialogResult.OK;
@@ -897,33 +897,33 @@ namespace TORLATIX.PhotoAssistant.Core
         {
             // Always starts from the captured originals, so repeated calls never apply the
             // replacements twice.
-            string text = m_grpRadiusTextOrig;
-            string text2 = m_strInvalidDiaTextOrig;
-            int num = 0;
+            string radiusText = m_grpRadiusTextOrig;
+            string invalidDiaText = m_strInvalidDiaTextOrig;
+            int diameter = 0;
             if (convertValue & clsNum.IsNumeric(txtPipeDiameterMM.Text))
             {
-                num = clsNum.ToInt(txtPipeDiameterMM.Text);
+                diameter = clsNum.ToInt(txtPipeDiameterMM.Text);
             }
 
             if (radUnitFT.Checked)
             {
                 // The replacements only take effect if the translated strings contain these exact
                 // substrings. Otherwise the mm wording stays.
-                text = text.Replace("mm", "in");
-                text2 = text2.Replace("10000mm", "400in");
-                text2 = text2.Replace("10mm", "0in");
+                radiusText = radiusText.Replace("mm", "in");
+                invalidDiaText = invalidDiaText.Replace("10000mm", "400in");
+                invalidDiaText = invalidDiaText.Replace("10mm", "0in");
                 if (convertValue)
                 {
-                    txtPipeDiameterMM.Text = checked((int)Math.Round(clsUC.mmToInch(num))).ToString();
+                    txtPipeDiameterMM.Text = checked((int)Math.Round(clsUC.mmToInch(diameter))).ToString();
                 }
             }
             else if (convertValue)
             {
-                txtPipeDiameterMM.Text = checked((int)Math.Round(clsUC.inchTomm(num))).ToString();
+                txtPipeDiameterMM.Text = checked((int)Math.Round(clsUC.inchTomm(diameter))).ToString();
             }
             
-            grpRadius.Text = text;
-            strInvalidDia.Text = text2;
+            grpRadius.Text = radiusText;
+            strInvalidDia.Text = invalidDiaText;
             // Records which unit the box now shows, so the click handlers convert only on a real
             // unit change.
             m_shownFT = radUnitFT.Checked;
