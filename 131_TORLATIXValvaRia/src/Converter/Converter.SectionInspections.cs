@@ -160,24 +160,24 @@ namespace TORLATIX.ValvaRia.Converter
                       templateRef = (object)this.m_latTemplateGuid;
                     sectionObj["INS_Template_REF"] = templateRef;
                     ConvertUp("SI_T", "SECTION", enumeratorV8, (BaseObjects)sectionOrLateral);
-                    Job job1 = m_job;
+                    Job inspectionJob = m_job;
                     // Casting INS_Job_FK to Guid throws if no job was found and m_job is not
                     // valid; the row is then logged and skipped.
                     if ((Guid)sectionObj["INS_Job_FK"] != (Guid)m_job.PrimaryKey)
                     {
-                      job1 = m_userDatabase.FindJobByPK((Guid)sectionObj["INS_Job_FK"]);
-                      if (BaseObjects.IsFound((BaseObjects)job1))
+                      inspectionJob = m_userDatabase.FindJobByPK((Guid)sectionObj["INS_Job_FK"]);
+                      if (BaseObjects.IsFound((BaseObjects)inspectionJob))
                       {
                         // A job other than the current one takes this inspection's catalog and
                         // template as its defaults for both sections and laterals.
-                        job1["JOB_DefSectionCat_REF"] = job1["JOB_DefLateralCat_REF"] = sectionObj["INS_Catalog_REF"];
-                        job1["JOB_DefSectionTpl_REF"] = job1["JOB_DefLateralTpl_REF"] = sectionObj["INS_Template_REF"];
+                        inspectionJob["JOB_DefSectionCat_REF"] = inspectionJob["JOB_DefLateralCat_REF"] = sectionObj["INS_Catalog_REF"];
+                        inspectionJob["JOB_DefSectionTpl_REF"] = inspectionJob["JOB_DefLateralTpl_REF"] = sectionObj["INS_Template_REF"];
                       }
                       else
-                        job1 = (Job)null;
+                        inspectionJob = (Job)null;
                     }
-                    if (job1 != null)
-                      ConvertUp("SI_T", "JOB", enumeratorV8, (BaseObjects)job1);
+                    if (inspectionJob != null)
+                      ConvertUp("SI_T", "JOB", enumeratorV8, (BaseObjects)inspectionJob);
 
                     ConvertDown("S_T", "SECINSP", parentReader, sectionObj);
                     // defaultType is indexed up to 4, so it needs at least five entries: operator,
