@@ -12,7 +12,7 @@ namespace TORLATIX.Tech.Multimedia
     /// the video container and settings): it opens a file for the chosen player type, runs play/pause/stop, keeps the
     /// position and playback rate, and reports its graph state. The player engines (Elecard, DirectShow, GStreamer,
     /// VLC: clsVideoPlayback* beside it) and their codecs are not here; in their place the position is a clock that
-    /// runs at the playback rate while playing, and no picture is shown (see plan.md: video engines are stand-ins).
+    /// runs at the playback rate while playing, and no picture is shown.
     /// The clip's length is read with ffprobe and a frame at the position (a photo from the video) is taken with ffmpeg.
     /// </summary>
     public class clsVideoPlayback
