@@ -956,9 +956,7 @@ namespace TORLATIX.ScanExplorer
 				int index = 0;
 				while (true)
 				{
-					int num4 = index;
-					int num5 = lastIndex;
-					if (num4 > num5)
+					if (index > lastIndex)
 					{
 						break;
 					}
