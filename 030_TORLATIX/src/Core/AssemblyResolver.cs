@@ -79,15 +79,14 @@ namespace TORLATIX.Core
 
             // Probe order matters: root .dll, root .exe, then x86 .exe before x86 .dll. The first
             // file that loads is returned.
-            string[] array3 = new string[4]
+            string[] candidateFileNames = new string[4]
             {
             assemblyName + ".dll",
             assemblyName + ".exe",
             "x86\\" + assemblyName + ".exe",
             "x86\\" + assemblyName + ".dll"
             };
-            string[] array4 = array3;
-            foreach (string fileName in array4)
+            foreach (string fileName in candidateFileNames)
             {
                 Assembly assembly2 = LoadAssembly(assembliesPath + "\\" + fileName);
                 if (assembly2 != null)
