@@ -966,18 +966,16 @@ namespace TORLATIX.App.ValvaRia.VX
 			int? boundJobCount;
 			if (source == null)
 			{
-				int? num3;
-				boundJobCount = (num3 = null);
+				boundJobCount = null;
 			}
 			else
 			{
 				boundJobCount = source.Count;
 			}
-			int? previousJobCount = boundJobCount;
 			// Rebinds the job combo only when the number of jobs changed, or when nothing was
 			// bound yet. Rebinding resets the selection, so the previous job and variant are
 			// restored afterwards when they are still present.
-			if (jobCount != previousJobCount.GetValueOrDefault() || !previousJobCount.HasValue)
+			if (jobCount != boundJobCount.GetValueOrDefault() || !boundJobCount.HasValue)
 			{
 				cboJob.DataSource = list;
 				cboJob.ValueMember = "JOB_PK";
