@@ -1488,8 +1488,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				}
 				else
 				{
-					decimal? executedQuantity = pOS_Quantity2;
-					valueOrDefault3 = executedQuantity.GetValueOrDefault();
+					valueOrDefault3 = pOS_Quantity2.GetValueOrDefault();
 				}
 				if (valueOrDefault3 <= 0m)
 				{
