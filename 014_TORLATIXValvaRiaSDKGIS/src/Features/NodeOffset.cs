@@ -48,10 +48,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
                 measurement.Shape.ReverseShape();
             }
 
-            // The result is keyed by the section's primary key and shape field, not the
-            // measurement's own.
-            result["OBJ_PK"] = section.Id;
-            result["OBJ_Shape_WKT"] = measurement.Shape.ToWKTString();
+            // The result is keyed by the measurement's own primary key and shape field.
+            result["MES_PK"] = measurement.Id;
+            result["MES_TxtValues"] = measurement.Shape.ToWKTString();
 
             return result;
         }
