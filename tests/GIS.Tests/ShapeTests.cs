@@ -52,6 +52,17 @@ namespace GIS.Tests
         }
 
         [Fact]
+        public void Moving_the_cover_of_a_polygon_node_moves_the_outline_with_it()
+        {
+            const string node = "POLYGON ZM ((0 0 5 4, 4 0 5 0, 4 4 5 0, 0 4 5 0, 0 0 5 0))";
+
+            var moved = ShapeWKT.Parse(NodeShapePointHelper.CoverVectorUpdate.UpdatePoint(node, new Point3D(12, 12, 6), 2.5));
+
+            Assert.Equal(new Point3D(12, 12, 6), moved.GetCentroid());
+            Assert.Equal(new Point3D(10, 10, 6), moved.Points.First());
+        }
+
+        [Fact]
         public void The_node_shape_update_makes_a_CON_a_point_and_other_nodes_cover_and_chamber()
         {
             var con = NodePointHelper.CreateUpdatedShape(ShapeWKT.Parse("MULTIPOINT ZM (100 200 50 4, 100 200 47.5 0)"),

@@ -16,9 +16,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.NodePoint
 
         public override ShapeWKT CreateUpdatedShape(PolygonShape polygonShape, Point3D updatePoint)
         {
-            // A polygon cover has no chamber to keep in step, so only a copy is returned, or null
-            // for a null shape.
-            return polygonShape?.DeepCopy();
+            // A polygon cover has no chamber to keep in step, so the whole shape is shifted by the
+            // vector from its centroid to the update point.
+            return UpdateShapeByVector(polygonShape, updatePoint);
         }
 
         public override Point3D? GetPoint(PointShape pointShape)
