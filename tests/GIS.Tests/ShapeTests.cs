@@ -131,6 +131,22 @@ namespace GIS.Tests
             Assert.Equal(new[] { a }, connector.GetConnectedEntites(data.GetGisObject(a, EntityType.Node), false).Select(x => x.Id));
         }
 
+        [Fact]
+        public void A_new_node_inspection_is_placed_at_the_cover_of_its_node()
+        {
+            var connector = new VxConnector("GIS.Tests");
+            Guid a = Guid.NewGuid(), inspection = Guid.NewGuid();
+            var node = Manhole(a, 10);
+            node.RecalculationNeeded = true;
+            var data = Load(connector, node, new MQNodeInspection { INS_PK = inspection, INS_Node_FK = a });
+
+            var generator = Activator.CreateInstance(typeof(VxConnector).Assembly.GetType("TORLATIX.ValvaRia.SDK.GIS.Infrastructure.ShapeGenerator"));
+            generator.GetType().GetMethod("Calculate").Invoke(generator, new object[] { data, false });
+            var modified = (IEnumerable<MQEntity>)generator.GetType().GetMethod("GetModifiedEntities").Invoke(generator, null);
+
+            Assert.Equal(new Point3D(10, 0, 50), ShapeWKT.Parse(modified.OfType<MQNodeInspection>().Single(x => x.INS_PK == inspection).INS_Shape_WKT).Points.Single());
+        }
+
         private static WCNode Manhole(Guid id, double x)
             => new WCNode { OBJ_PK = id, OBJ_Key = x.ToString(), OBJ_Type = "MAN", OBJ_Shape_WKT = $"MULTIPOINT ZM ({x} 0 50 4, {x} 0 47.5 0)" };
 

@@ -584,7 +584,7 @@ internal class ShapeGenerator
                 // Node inspections are placed at the cover point; observations hang below it at
                 // their depth.
                 nodeInsp.ShapeDirty = new PointShape(topOfWellAltitude.Value);
-                if (nodeInsp.Shape?.AreVerticesSimilar(nodeInsp.ShapeDirty) == false)
+                if (nodeInsp.Shape?.AreVerticesSimilar(nodeInsp.ShapeDirty) != true)
                 {
                     string wktInsp = nodeInsp.ShapeDirty.ToWKTString(nodeInsp.Shape?.Measurement);
                     ModifyInspectionShape(nodeInsp, wktInsp);
