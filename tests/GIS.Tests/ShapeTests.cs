@@ -147,6 +147,26 @@ namespace GIS.Tests
             Assert.Equal(new Point3D(10, 0, 50), ShapeWKT.Parse(modified.OfType<MQNodeInspection>().Single(x => x.INS_PK == inspection).INS_Shape_WKT).Points.Single());
         }
 
+        [Fact]
+        public void A_measured_lateral_starts_at_its_connection_and_follows_the_lateral_direction()
+        {
+            var connector = new VxConnector("GIS.Tests");
+            Guid inspection = Guid.NewGuid(), connection = Guid.NewGuid(), lateralInspection = Guid.NewGuid();
+            var main = Pipe(Guid.NewGuid(), Guid.NewGuid());
+            var lateral = new WCSection { OBJ_PK = Guid.NewGuid(), OBJ_Type = "LAT", section_ref = main.OBJ_PK };
+            var data = Load(connector, main, lateral,
+                new WCSectionInspection { INS_PK = inspection, INS_Section_FK = main.OBJ_PK },
+                new WCSectionObservation { OBS_PK = connection, OBS_Inspection_FK = inspection, OBS_CodeTypeFlags = 8, OBS_LateralSection_REF = lateral.OBJ_PK, OBS_Shape_WKT = "POINT ZM (5 0 48 1)" },
+                new WCSectionInspection { INS_PK = lateralInspection, INS_Section_FK = lateral.OBJ_PK, INS_InspectionDir = (int)InspectionDirection.UpStream });
+            ((Observation)data.GetGisObject(connection, EntityType.SectionObservation)).LateralDirection = new Vector3D(0, 1, 0);
+
+            var measured = new List<Point3D> { new Point3D(0, 0, 0), new Point3D(2, 0, 0), new Point3D(4, 0, 0) };
+            var shape = connector.HandleFeature(FeatureType.GetAbsoluteShape, measured, data.GetGisObject(lateral.OBJ_PK, EntityType.Section), data.GetGisObject(lateralInspection, EntityType.SectionInspection)) as List<Point3D>;
+
+            Assert.NotNull(shape);
+            Assert.Equal(new[] { (5.0, 0.0, 48.0), (5.0, 2.0, 48.0), (5.0, 4.0, 48.0) }, shape.Select(p => (Math.Round(p.X, 9), Math.Round(p.Y, 9), Math.Round(p.Z, 9))));
+        }
+
         private static WCNode Manhole(Guid id, double x)
             => new WCNode { OBJ_PK = id, OBJ_Key = x.ToString(), OBJ_Type = "MAN", OBJ_Shape_WKT = $"MULTIPOINT ZM ({x} 0 50 4, {x} 0 47.5 0)" };
 

@@ -161,8 +161,10 @@ internal static class RelativeShapeHandler
 
         var endPointTrend = points[points.Count - 1] - points[points.Count - 2];
         points = Calculations.TranslateShapeToPointWithOffset(points, endNodePoint.Value);
-        // Relies on fromNodePoint even when only obsvTrend was set; in that case Value throws.
-        points = Calculations.RotateSectionToEndNode(endNodePoint.Value, fromNodePoint.Value, points, points.Last(), endPointTrend);
+        // Aims at the from node when it is known, otherwise along the connection's lateral direction.
+        points = fromNodePoint.HasValue
+            ? Calculations.RotateSectionToEndNode(endNodePoint.Value, fromNodePoint.Value, points, points.Last(), endPointTrend)
+            : Calculations.RotateShapeToStartDirection(points, obsvTrend.Value);
 
         if (!inspection.IsUpstream)
         {
