@@ -419,5 +419,33 @@ namespace CoreLibraryTests
             Assert.False(Directory.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ValvaRia ProTouch")));
             Assert.Equal("", clsCoreUtils.FindProTouchFrameStorageKey());
         }
+
+        [Fact]
+        public void BinaryFilesGiveBackSavedFiltersButNoOtherTypes()
+        {
+            string dir = NewFolder();
+            string filterFile = Path.Combine(dir, "filter.bin");
+            var filter = new TORLATIX.Core.VX.LOGIC.VXFilter.VXFilterQueryDefinition
+            {
+                Name = "Damaged",
+                NodeQuery = true,
+                Conditions = new List<TORLATIX.Core.VX.LOGIC.VXFilter.VXFilterQueryCondition> { new TORLATIX.Core.VX.LOGIC.VXFilter.VXFilterQueryCondition { Column = "SEC_Length" } }
+            };
+            TORLATIX.Core.Serialization.Binary.WriteFile(filterFile, filter);
+            var read = (TORLATIX.Core.VX.LOGIC.VXFilter.VXFilterQueryDefinition)TORLATIX.Core.Serialization.Binary.ReadFile(filterFile);
+            Assert.Equal("Damaged", read.Name);
+            Assert.True(read.NodeQuery);
+            Assert.Equal("SEC_Length", read.Conditions.Single().Column);
+
+            string uriFile = Path.Combine(dir, "uri.bin");
+            TORLATIX.Core.Serialization.Binary.WriteFile(uriFile, new Uri("http://example.org/"));
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => TORLATIX.Core.Serialization.Binary.ReadFile(uriFile));
+            using (var stream = new MemoryStream())
+            {
+                TORLATIX.Core.Serialization.Binary.WriteStream(stream, new Uri("http://example.org/"));
+                stream.Position = 0;
+                Assert.Throws<System.Runtime.Serialization.SerializationException>(() => TORLATIX.Core.Serialization.Binary.ReadStream(stream));
+            }
+        }
     }
 }

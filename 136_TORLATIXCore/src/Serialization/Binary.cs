@@ -2,6 +2,8 @@ namespace TORLATIX.Core.Serialization
 {
     using System;
     using System.IO;
+    using System.Linq;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
 
     public static class Binary
@@ -89,7 +91,7 @@ namespace TORLATIX.Core.Serialization
             try
             {
                 //deserialize   
-                BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter { Binder = new DataTypesBinder() };
                 fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read);
                 opened = true;
                 obj = bf.Deserialize(fs);
@@ -121,7 +123,7 @@ namespace TORLATIX.Core.Serialization
             try
             {
                 //deserialize   
-                BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter { Binder = new DataTypesBinder() };
                 return bf.Deserialize(stream);
             }
             catch (Exception ex)
@@ -130,6 +132,42 @@ namespace TORLATIX.Core.Serialization
             }
             finally
             {
+            }
+        }
+
+        /// <summary>
+        /// Lets through only data types: the product's own types, primitives, strings, decimals,
+        /// dates, Guids, enums, arrays and the standard collections of these. Any other type in a
+        /// file or stream stops the read with a SerializationException.
+        /// </summary>
+        private sealed class DataTypesBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsDataType(type))
+                {
+                    throw new SerializationException("Type not allowed in a binary file: " + typeName);
+                }
+                return type;
+            }
+
+            private static bool IsDataType(Type type)
+            {
+                if (type.IsArray)
+                {
+                    return IsDataType(type.GetElementType());
+                }
+                if (type.IsGenericType && !type.IsGenericTypeDefinition)
+                {
+                    return IsDataType(type.GetGenericTypeDefinition()) && type.GetGenericArguments().All(IsDataType);
+                }
+                string ns = type.Namespace ?? string.Empty;
+                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime)
+                    || type == typeof(TimeSpan) || type == typeof(Guid) || type == typeof(Nullable<>)
+                    || (type.Assembly == typeof(object).Assembly && (ns == "System.Collections" || ns == "System.Collections.Generic"))
+                    || ns.StartsWith("TORLATIX", StringComparison.Ordinal) || ns.StartsWith("ValvaRia", StringComparison.OrdinalIgnoreCase)
+                    || ns.StartsWith("CalveFen", StringComparison.Ordinal);
             }
         }
     }
