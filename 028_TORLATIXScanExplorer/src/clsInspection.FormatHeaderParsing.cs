@@ -40,9 +40,10 @@ namespace TORLATIX.ScanExplorer
                 case "SAMPLEHEIGHT":
                     {
                         m_iSSH = TORLATIX.Core.clsNum.ToInt(inival);
-                        // The diameter check guards the division by the diameter when SAMPLEHEIGHT
-                        // arrives before DIAMETER.
-                        if (m_iDiameterMM > 0)
+                        // As under DIAMETER, both values must be positive: the diameter check
+                        // guards the division by the diameter when SAMPLEHEIGHT arrives before
+                        // DIAMETER, and a zero sample height would give a zero scale.
+                        if (m_iSSH > 0 & m_iDiameterMM > 0)
                         {
                             m_pxMM = System.Convert.ToDouble(m_iSSH) / m_iDiameterMM / System.Math.PI;
                             TORLATIX.ScanEx.Base.VB.sSSPos.maxUnfoldMM = (int)System.Math.Round(m_iSSH / m_pxMM);

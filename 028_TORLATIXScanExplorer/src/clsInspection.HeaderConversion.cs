@@ -46,9 +46,9 @@ namespace TORLATIX.ScanExplorer
                 case "SAMPLEHEIGHT":
                     {
                         m_iSSH = TORLATIX.Core.clsNum.ToInt(inival);
-                        // Only the diameter is tested here. A zero sample height with a known
-                        // diameter gives a zero scale and a division by zero on the next line.
-                        if (m_iDiameterMM > 0)
+                        // As under DIAMETER, the scale is only derived once both values are
+                        // positive; a zero sample height would give a zero scale.
+                        if (m_iSSH > 0 & m_iDiameterMM > 0)
                         {
                             m_pxMM = (double)m_iSSH / m_iDiameterMM / Math.PI;
                             sSSPos.maxUnfoldMM = checked((int)System.Math.Round(m_iSSH / m_pxMM));

@@ -367,11 +367,9 @@ namespace TORLATIX.ScanExplorer
                 case "SAMPLEHEIGHT":
                     {
                         m_iSSH = clsNum.ToInt(inival);
-                        // Without a diameter the scale is left unchanged until DIAMETER arrives. A
-                        // SAMPLEHEIGHT of 0 with a known diameter makes m_pxMM 0, and the
-                        // following division produces infinity, which the checked cast rejects
-                        // with OverflowException.
-                        if (m_iDiameterMM > 0)
+                        // Without a diameter, or with a SAMPLEHEIGHT of 0, the scale is left
+                        // unchanged, as a zero scale cannot be divided by.
+                        if (m_iSSH > 0 & m_iDiameterMM > 0)
                         {
                             m_pxMM = m_iSSH / (double)m_iDiameterMM / Math.PI;
                             sSSPos.maxUnfoldMM = checked((int)Math.Round(m_iSSH / m_pxMM));
