@@ -81,5 +81,31 @@ namespace Data.Tests
                 Assert.Equal("OLD", context.PROJECT.Single().PRJ_Key);
             }
         }
+
+        // A program whose default schema folder lacks the descriptor names its own folders; run in a domain of its own,
+        // where the data descriptor has not been loaded yet.
+        [Fact]
+        public void TheDataDescriptorLoadsFromTheFoldersGivenWhenTheDefaultFolderLacksIt()
+        {
+            AppDomain domain = AppDomain.CreateDomain("descriptor", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData("bin", ProjectDatabaseTests.Bin);
+                domain.DoCallBack(LoadTheDescriptorFromTheFoldersGiven);
+                Assert.Equal("SECTION", domain.GetData("section"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void LoadTheDescriptorFromTheFoldersGiven()
+        {
+            string bin = (string)AppDomain.CurrentDomain.GetData("bin");
+            DataConnector.SchemaResourcePath = Path.Combine(Path.GetTempPath(), "vxnoschemas-" + Guid.NewGuid().ToString("N"));
+            TORLATIX.ValvaRia.Data.Descriptor.DataDescriptor.Initialize(Path.Combine(bin, "Schemas"), Path.Combine(bin, "MetaResources"));
+            AppDomain.CurrentDomain.SetData("section", TORLATIX.ValvaRia.Data.Descriptor.DataDescriptor.SchemaWCUSER.GetSchemaObject("SECTION")?.Name);
+        }
     }
 }

@@ -25,8 +25,8 @@ namespace TORLATIX.ValvaRia.Data.Descriptor {
         private static object _lock_initialize;
 
         /// <summary>
-        /// Initialize runs here with default paths, so any missing file surfaces as a type
-        /// initializer exception on first use of DataDescriptor.
+        /// Initialize runs here with default paths. If that run fails, the type stays usable
+        /// and the next Initialize call tries again, e.g. with the caller's own paths.
         /// </summary>
         static DataDescriptor() {
             _serializer = new XmlSerializer(typeof(DataDescriptor));
@@ -38,7 +38,11 @@ namespace TORLATIX.ValvaRia.Data.Descriptor {
             };
             _isInitialized = false;
             _lock_initialize = new object();
-            Initialize();
+            try {
+                Initialize();
+            } catch (Exception) {
+                // left uninitialized, see above
+            }
         }
 
         /// <summary>
