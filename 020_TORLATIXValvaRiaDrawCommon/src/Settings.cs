@@ -38,9 +38,10 @@ namespace TORLATIX.ValvaRia.Draw.Common
                 doc.Load(xmlPath);
                 var xmlNodeList = doc.SelectNodes("/ApplicationSettings/UserSymbols/UserSymbolSettings");
 
-                // Language must be switched before the first GetTranslationByKey, which fills the
-                // symbol names once and caches them.
+                // Language must be switched before the symbol names are filled, as
+                // GetTranslationByKey keeps the names it finds until they are filled again.
                 Translation.ChangeLanguage(language);
+                Translations.ChangeSymbolsTranslation();
 
                 try
                 {
