@@ -6,7 +6,9 @@ using System.Reflection;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Catalog;
 using TORLATIX.ValvaRia.Scoring;
+using TORLATIX.ValvaRia.Scoring.RatingClasses;
 using TORLATIX.ValvaRia.Scoring.ScoringObjects;
+using TORLATIX.ValvaRia.Scoring.Standards;
 using Xunit;
 
 namespace Scoring.Tests
@@ -129,6 +131,22 @@ namespace Scoring.Tests
             ScoringResult result = Assert.Single(Score(new[] { section }, (catalog, ScoringStandardMethod.DanDas)));
 
             Assert.Equal(2m, result.Statistics.Single(t => t.Type == "DEF").PeakScore);
+        }
+
+        [Fact]
+        public void ANetherlandsSectionAddsUpTheHighestScoreOfEachDefect()
+        {
+            WCCatalog catalog = Catalog("NEN", CatalogStyleFlag.NetherlandENType | CatalogStyleFlag.EN13508Type,
+                new CatalogRating { CodeClass = "B", CodeMask = "BAB", Grade = "|4|2", Score = "|10|5", Ordinal = 1 });
+            ScoringData section = Section(catalog,
+                new ScoringDefectData { PK = Guid.NewGuid(), OpCode = "BAB", Distance = 5m, SortOrder = 1 },
+                new ScoringDefectData { PK = Guid.NewGuid(), OpCode = "BAB", Distance = 9m, SortOrder = 2 });
+            var scoring = ScoringBase.New(new ScoringCatalogSelectorMethod { Method = ScoringStandardMethod.EN13508_NEN }, catalog, catalog.Profiles[0]);
+
+            ObjectRecord record = Assert.Single(scoring.GenerateObjectRecords(new[] { section }));
+            scoring.Rate(record);
+
+            Assert.Equal(20m, record.SysMaxScore);
         }
 
         private static WCCatalog Catalog(string name, CatalogStyleFlag style, params CatalogRating[] ratings)

@@ -79,6 +79,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
               // The hydraulic peak takes the highest grade of any class, since it is compared for
               // every valid class.
               or.HydraulicPeak = Math.Max(or.HydraulicPeak, sag.m_grade.ToDecimal(4));
+              dr.SysMaxScore = Math.Max(dr.SysMaxScore, score);
 
               dr[SCORE_COLS[i]] = score;
               dr[GRADE_COLS[i]] = sag.m_grade.ToDecimal(4);
