@@ -109,9 +109,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI
                 .Concat(config.UnchangedAssets?.nodes ?? new List<IsyBauUnchangedElement>())
                 .ToDictionary(x => x.PK);
             
-            // Only when the config already holds unchanged entries are flags applied; with an
-            // empty or missing list the user's choices have no effect on the config.
-            if (unchangedAssetsByPk != null && unchangedAssetsByPk.Any())
+            // Flags are applied whenever the config holds the unchanged-asset lists, even empty
+            // ones; an asset not listed yet is added to its list.
+            if (unchangedAssetsByPk != null)
             {
                 var sectionsToAppend = sectionsToProcess
                     .Where(s => assetsToChange.Contains(s.OBJ_PK.ToString()) && s.OBJ_Type == "SEC").ToList();

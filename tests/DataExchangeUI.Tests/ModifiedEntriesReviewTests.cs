@@ -1,4 +1,10 @@
+using System;
 using System.Linq;
+using System.Windows.Forms;
+using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon;
+using TORLATIX.ValvaRia.DataExchange.UI.Forms;
 using TORLATIX.ValvaRia.DataExchange.UI.ViewModels;
 using Xunit;
 
@@ -64,6 +70,39 @@ namespace DataExchangeUI.Tests
 
             review.ResetToOriginal(items);
             Assert.True(items.All(i => !i.UseOriginalData));
+        }
+
+        [Fact]
+        public void Assets_marked_unmodified_go_into_the_export_config_when_it_lists_no_unchanged_assets_yet()
+        {
+            var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "Main 12", OBJ_Type = "SEC", OBJ_ActivityType = 3 };
+            var lateral = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "House 12", OBJ_Type = "LAT", OBJ_ActivityType = 3 };
+            var node = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "MH 12", OBJ_Type = "NOD", OBJ_ActivityType = 3 };
+            // As the unchanged-asset marking leaves it for a project without unchanged assets.
+            var config = new DataExchangeExportConfigIsyBauXml { UnchangedAssets = new IsyBauUnchangedElements() };
+            var context = new DataExchangeContext("ISYBAU 2017", config);
+            context.SetValvariaModel(new ValvariaModelExport { FilteredSections = new[] { section, lateral }, FilteredNodes = new[] { node } });
+            var handler = (DataExchangeHandler)Activator.CreateInstance(
+                typeof(ModifiedEntriesReport).Assembly.GetType("TORLATIX.ValvaRia.DataExchange.UI.ModifiedEntriesReportHandler"), new object[] { null, null });
+
+            // The user selects all entries, marks them as unmodified and exports.
+            EventHandler review = null;
+            review = (sender, e) =>
+            {
+                var form = Application.OpenForms.OfType<ModifiedEntriesReport>().FirstOrDefault();
+                if (form == null) return;
+                Application.Idle -= review;
+                ((CheckBox)form.Controls.Find("_cbxSelectAll", true)[0]).Checked = true;
+                ((Button)form.Controls.Find("_btnMarkUnmodified", true)[0]).PerformClick();
+                ((IButtonControl)form.Controls.Find("_btnExport", true)[0]).PerformClick();
+            };
+            Application.Idle += review;
+            handler.HandleRequest(context);
+
+            Assert.Equal(new[] { section.OBJ_PK }, config.UnchangedAssets.sections.Select(x => x.PK));
+            Assert.Equal(new[] { lateral.OBJ_PK }, config.UnchangedAssets.laterals.Select(x => x.PK));
+            Assert.Equal(new[] { node.OBJ_PK }, config.UnchangedAssets.nodes.Select(x => x.PK));
+            Assert.True(config.UnchangedAssets.sections.Concat(config.UnchangedAssets.laterals).Concat(config.UnchangedAssets.nodes).All(x => x.ActivityType == 2));
         }
     }
 }
