@@ -46,6 +46,18 @@ namespace VX.Tests
             Assert.Equal("S2", vx.Seen["filter nodes user filter"]);
         }
 
+        /// <summary>
+        /// The node list filtered on a type whose text holds quotes and a backslash (Shaft "A" 1\2, S1's and S3's): S1 and
+        /// S3 of S1, S2, S3.
+        /// </summary>
+        [Fact]
+        public void A_user_filter_on_a_text_with_quotes_and_a_backslash_leaves_the_nodes_of_that_text()
+        {
+            Assert.True(vx.Seen.ContainsKey("filter nodes type filter"), string.Join(" | ", vx.Seen));
+            Assert.Equal("OBJ_Type = Shaft \"A\" 1\\2", vx.Seen["filter condition Node type"]);
+            Assert.Equal("S1|S3", vx.Seen["filter nodes type filter"]);
+        }
+
         /// <summary>Clear node coordinates under a node filter that no node meets (S9): the three nodes keep theirs.</summary>
         [Fact]
         public void Clearing_node_coordinates_under_a_filter_meeting_no_node_clears_none()

@@ -12,8 +12,8 @@ namespace VX.Tests
     /// (OBJ_Length) greater than 35 picked and typed into its grid, applied, saved (the user filters' file read back);
     /// the sections the list shows read back. Then the user filter's button (FILTER_APPLY_USER_FILTER) clicked off and
     /// on, and "show inspected only" (FILTER_SHOW_INSPECTED_ONLY, the quick filter of sections with observations); then in
-    /// the node window a user filter on the node's name (OBJ_Key = S2), then one no node meets (S9) under which the node
-    /// coordinates are cleared. The filters are cleared after.
+    /// the node window a user filter on the node's name (OBJ_Key = S2), one on a type holding quotes and a backslash, then
+    /// one no node meets (S9) under which the node coordinates are cleared. The filters are cleared after.
     /// </summary>
     public sealed class FilterGroup : DriverGroup
     {
@@ -86,6 +86,17 @@ namespace VX.Tests
             yield return Until("the nodes filtered", () => Keys(nodes) != "S1|S2|S3", 20);
             Note("filter nodes user filter", Keys(nodes));
             Shot("filter-nodes");
+            // a filter on the node's type whose text holds quotes and a backslash (S1's and S3's type so named, then as they were)
+            string[] typed = { "S1", "S3" };
+            string[] types = typed.Select(key => ObjectDialogsGroup.Rows("SELECT OBJ_Type FROM NODE WHERE OBJ_Key = @p0", key)).ToArray();
+            foreach (string key in typed)
+                ObjectDialogsGroup.Rows("UPDATE NODE SET OBJ_Type = @p0 WHERE OBJ_Key = @p1", "Shaft \"A\" 1\\2", key);
+            foreach (object step in UserFilter("Node type", "OBJ_Type", "=", "Shaft \"A\" 1\\2")) yield return step;
+            DateTime typeFiltered = DateTime.Now.AddSeconds(20);
+            yield return Until("the nodes filtered on the type", () => Keys(nodes) != "S2" || DateTime.Now > typeFiltered, 30);
+            Note("filter nodes type filter", Keys(nodes));
+            for (int i = 0; i < typed.Length; i++)
+                ObjectDialogsGroup.Rows("UPDATE NODE SET OBJ_Type = NULLIF(@p0, '') WHERE OBJ_Key = @p1", types[i], typed[i]);
             // a filter no node meets, then the node coordinates cleared (asked first: Yes): the nodes keep theirs
             ObjectDialogsGroup.Rows("UPDATE NODE SET OBJ_Shape_WKT = 'POINT (1 1)' WHERE OBJ_Shape_WKT IS NULL");
             foreach (object step in UserFilter("Node S9", "OBJ_Key", "=", "S9")) yield return step;

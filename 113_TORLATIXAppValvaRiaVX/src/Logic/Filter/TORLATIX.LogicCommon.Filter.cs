@@ -173,7 +173,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                             tableNameAs.ToLowerInvariant(),
                             condition.Column,
                             condition.Operator,
-                            condition.Value,
+                            ToQueryNumber(condition.Value),
                             condition.LogicOperatorLinq
                         );
                         break;
@@ -183,7 +183,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                             tableNameAs.ToLowerInvariant(),
                             condition.Column,
                             condition.Operator,
-                            condition.Value,
+                            ToQueryNumber(condition.Value),
                             condition.LogicOperatorLinq
                         );
                         break;
@@ -247,7 +247,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                             // compared with 0 using the operator, so "==", "<" and the others keep
                             // their usual meaning.
                             sb.Append(
-                                @"(" + tableNameAs.ToLowerInvariant() + "." + condition.Column + @".CompareTo(new Guid(""" + condition.Value + @""")) " + condition.Operator +
+                                @"(" + tableNameAs.ToLowerInvariant() + "." + condition.Column + @".CompareTo(new Guid(" + ToQueryText(condition.Value) + @")) " + condition.Operator +
                                 @" 0) " + condition.LogicOperatorLinq + @" ");
                         }
 
@@ -273,7 +273,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                                     value = value.TrimStart('*', '%');
                                     value = value.TrimEnd('*', '%');
 
-                                    sb.Append(not + tableNameAs.ToLowerInvariant() + @"." + condition.Column + @".Contains(""" + value + @""") " +
+                                    sb.Append(not + tableNameAs.ToLowerInvariant() + @"." + condition.Column + @".Contains(" + ToQueryText(value) + @") " +
                                               condition.LogicOperatorLinq + @" ");
                                 }
                                 else if(condition.Operator == LIKE)
@@ -302,7 +302,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                         {
                             // IN and NOT IN on text build a string array literal from the
                             // comma-separated values, each trimmed and quoted.
-                            var valueArray = condition.Value.Split(',').Select(f => string.Format(@"""{0}""", f.Trim()));
+                            var valueArray = condition.Value.Split(',').Select(f => ToQueryText(f.Trim()));
 
                             var value = string.Join(@", ", valueArray);
 
@@ -312,7 +312,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                         }
                         else if (condition.Operator == NOT_IN)
                         {
-                            var valueArray = condition.Value.Split(',').Select(f => string.Format(@"""{0}""", f.Trim()));
+                            var valueArray = condition.Value.Split(',').Select(f => ToQueryText(f.Trim()));
 
                             var value = string.Join(@", ", valueArray);
                             sb.Append(
@@ -327,15 +327,15 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                             // strings do not support "<" or ">".
                             sb.Append(
                                 @"(" + tableNameAs.ToLowerInvariant() + "." +
-                                condition.Column + @".CompareTo(""" + condition.Value + @""") " + condition.Operator +
+                                condition.Column + @".CompareTo(" + ToQueryText(condition.Value) + @") " + condition.Operator +
                                 @" 0) " + condition.LogicOperatorLinq + @" ");
                         }
                         else
                         {
                             sb.Append(
                                 tableNameAs.ToLowerInvariant() + @"." +
-                                condition.Column + @" " + condition.Operator + @" """ +
-                                condition.Value + @""" " + condition.LogicOperatorLinq + @" ");
+                                condition.Column + @" " + condition.Operator + @" " +
+                                ToQueryText(condition.Value) + @" " + condition.LogicOperatorLinq + @" ");
                         }
 
                         break;
@@ -394,6 +394,30 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             throw new Exception("Couldn't parse date");
         }
 
+        /// <summary>
+        /// A text value as a verbatim string literal of the compiled query, its quotes doubled, so
+        /// that quotes, backslashes and line breaks stay part of the value.
+        /// </summary>
+        private static string ToQueryText(string value)
+        {
+            return @"@""" + value.Replace(@"""", @"""""") + @"""";
+        }
+
+        /// <summary>
+        /// A number in the invariant culture, as the compiled query writes it. Text that is no
+        /// number stays a text literal, which the query does not take for a number column.
+        /// </summary>
+        private static string ToQueryNumber(string value)
+        {
+            decimal number;
+            if (decimal.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+            {
+                return number.ToString(CultureInfo.InvariantCulture);
+            }
+
+            return ToQueryText(value);
+        }
+
         private string PrepareMethodForWildcards(string tableName, string columnName, string text, char wildcard)
         {
             string method = @"Contains";
@@ -404,14 +428,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             {
                 // This branch is entered only when at most one end has the wildcard. A trailing
                 // wildcard gives a prefix match, for example "abc*" becomes Substring(0,3) ==
-                // "abc".
+                // @"abc".
                 if (wildcard != text[0] || wildcard != text[text.Length - 1])
                 {
                     text = text.TrimEnd(wildcard);
                     if (originalTextLength > text.Length)
                     {
                         text = text.TrimStart('%');
-                        method = string.Format(@"Substring(0,{0}) == ""{1}""", text.Length, text);
+                        method = string.Format(@"Substring(0,{0}) == {1}", text.Length, ToQueryText(text));
 
                         // The length is reset after the trailing trim, so the leading-wildcard
                         // test below compares against the already trimmed text.
@@ -423,8 +447,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                     {
                         text = text.TrimEnd('%');
                         // A leading wildcard gives a suffix match taken from the column's end. For
-                        // example, "*abc" becomes Substring(col.Length - 3,3) == "abc".
-                        method = string.Format(@"Substring({0}.{1}.Length - {2},{3}) == ""{4}""", tableName, columnName, text.Length, text.Length, text);
+                        // example, "*abc" becomes Substring(col.Length - 3,3) == @"abc".
+                        method = string.Format(@"Substring({0}.{1}.Length - {2},{3}) == {4}", tableName, columnName, text.Length, text.Length, ToQueryText(text));
                     }
                 }
             }
