@@ -340,13 +340,13 @@ namespace TORLATIX.ScanExplorer
 					}
 					else if (area.DockedLocation == DockedLocation.DockedTop)
 					{
-						m_bottomPanesHeight += area.Size.Height;
-						m_shiftBottom += 5;
+						m_topPanesHeight += area.Size.Height;
+						m_shiftTop += 5;
 					}
 					else if (area.DockedLocation == DockedLocation.DockedBottom)
 					{
-						m_topPanesHeight += area.Size.Height;
-						m_shiftTop += 5;
+						m_bottomPanesHeight += area.Size.Height;
+						m_shiftBottom += 5;
 					}
 					else if (area.DockedLocation == DockedLocation.DockedRight)
 					{

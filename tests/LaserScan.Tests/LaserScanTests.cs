@@ -137,6 +137,33 @@ namespace LaserScan.Tests
             scanEx.MsgFromValvaRia("CLOSE", "");
         }
 
+        // The scan explorer's margins around the scan: an area docked at the top of its window counts as top panes, one
+        // at the bottom as bottom panes.
+        [Fact]
+        public void ScanExplorer_DockAreasCountOnTheirOwnSide()
+        {
+            Type main = typeof(TORLATIX.ScanExplorer.cInterface).Assembly.GetType("TORLATIX.ScanExplorer.frmMain");
+            object frm = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(main);
+            GC.SuppressFinalize(frm);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var dock = new Infragistics.Win.UltraWinDock.UltraDockManager();
+            foreach (var (side, height) in new[] { (Infragistics.Win.UltraWinDock.DockedLocation.DockedTop, 40), (Infragistics.Win.UltraWinDock.DockedLocation.DockedBottom, 70) })
+            {
+                var area = new Infragistics.Win.UltraWinDock.DockAreaPane(side) { Size = new Size(100, height) };
+                area.Panes.Add(new Infragistics.Win.UltraWinDock.DockableControlPane(new System.Windows.Forms.Control()));
+                dock.DockAreas.Add(area);
+            }
+            var bars = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager();
+            bars.Toolbars.Add("TOOLS").Visible = false;
+            main.GetField("_UltraDockManager1", flags).SetValue(frm, dock);
+            main.GetField("_UltraToolbarsManager1", flags).SetValue(frm, bars);
+
+            main.GetMethod("AdjustPanelSize", flags).Invoke(frm, null);
+
+            Assert.Equal(40, main.GetField("m_topPanesHeight", flags).GetValue(frm));
+            Assert.Equal(70, main.GetField("m_bottomPanesHeight", flags).GetValue(frm));
+        }
+
         // Units: the video index file wins over the application settings; without any unit a ring laser scan is metric.
         [Fact]
         public void Units_VideoIndexWinsOverApplication()
