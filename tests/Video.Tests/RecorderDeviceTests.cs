@@ -50,5 +50,23 @@ namespace Video.Tests
             }
             finally { osd.Close(); }
         }
+
+        // On the OSD renderer's window the arrow keys move the mouse pointer one pixel in their own direction.
+        [Fact]
+        public void OsdRendererWindow_ArrowKeysMoveThePointerTheirWay()
+        {
+            Type type = typeof(clsOSDRenderer).Assembly.GetType("TORLATIX.Tech.Multimedia.frmOSDRenderer");
+            using (var frm = (System.Windows.Forms.Form)Activator.CreateInstance(type, true))
+            {
+                var keyDown = type.GetMethod("frmOSDRenderer_KeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                System.Windows.Forms.Cursor.Position = new System.Drawing.Point(200, 200);
+                keyDown.Invoke(frm, new object[] { frm, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Left) });
+                keyDown.Invoke(frm, new object[] { frm, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Up) });
+                Assert.Equal(new System.Drawing.Point(199, 199), System.Windows.Forms.Cursor.Position);
+                keyDown.Invoke(frm, new object[] { frm, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Right) });
+                keyDown.Invoke(frm, new object[] { frm, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Down) });
+                Assert.Equal(new System.Drawing.Point(200, 200), System.Windows.Forms.Cursor.Position);
+            }
+        }
     }
 }

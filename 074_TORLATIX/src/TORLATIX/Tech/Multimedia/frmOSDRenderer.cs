@@ -70,28 +70,28 @@ namespace TORLATIX.Tech.Multimedia
             if (e.KeyCode == Keys.Left)
             {
                 Cursor = new Cursor(Cursor.Current.Handle);
-                Cursor.Position = new Point(Cursor.Position.X + 1, Cursor.Position.Y);
+                Cursor.Position = new Point(Cursor.Position.X - 1, Cursor.Position.Y);
                 e.Handled = true;
             }
 
             if (e.KeyCode == Keys.Right)
             {
                 Cursor = new Cursor(Cursor.Current.Handle);
-                Cursor.Position = new Point(Cursor.Position.X - 1, Cursor.Position.Y);
+                Cursor.Position = new Point(Cursor.Position.X + 1, Cursor.Position.Y);
                 e.Handled = true;
             }
 
             if (e.KeyCode == Keys.Up)
             {
                 Cursor = new Cursor(Cursor.Current.Handle);
-                Cursor.Position = new Point(Cursor.Position.X, Cursor.Position.Y + 1);
+                Cursor.Position = new Point(Cursor.Position.X, Cursor.Position.Y - 1);
                 e.Handled = true;
             }
 
             if (e.KeyCode == Keys.Down)
             {
                 Cursor = new Cursor(Cursor.Current.Handle);
-                Cursor.Position = new Point(Cursor.Position.X, Cursor.Position.Y - 1);
+                Cursor.Position = new Point(Cursor.Position.X, Cursor.Position.Y + 1);
                 e.Handled = true;
             }
         }
