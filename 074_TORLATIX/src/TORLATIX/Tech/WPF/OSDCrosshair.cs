@@ -294,9 +294,7 @@ namespace TORLATIX.Tech.WPF
 			m_Distance = m_cfg.GetFloat( m_CameraName, "Distance", -1 );
 			m_Offset = m_cfg.GetFloat( m_CameraName, "Offset", -1 );
 
-			// m_PipeDiameter / 20 is integer division, so the diameter is cut to whole steps of 20
-			// mm before Offset is subtracted. Example: 310 gives 15, not 15.5.
-			double pipeWidth = ( m_PipeDiameter / 20 ) - m_Offset;
+			double pipeWidth = ( m_PipeDiameter / 20.0 ) - m_Offset;
 			// Width in mm visible across the picture, from the pipe width scaled by
 			// PicWidth/Distance and then by MarkerLength. A Distance of zero or an unset camera
 			// (-1 defaults) gives a meaningless or infinite value.
