@@ -4587,8 +4587,7 @@ namespace TORLATIX.ValvaRia.Database
           string workstation = TORLATIX.Core.Core.Application.WorkstationName;
 
           // Types are matched exactly. A type not listed, including a subclass of a listed type,
-          // matches no branch and leaves CurrentState as the previous operation left it. That
-          // earlier state then decides the return value.
+          // matches no branch, and the call fails.
           if (T.Equals(typeof(Catalog))) CurrentState = Catalog.Delete(m_entity, (Catalog)obj, delPoint, 
             username, workstation, options, reference);
           else if (T.Equals(typeof(Class))) CurrentState = Class.Delete(m_entity, (Class)obj, delPoint, 
@@ -4633,6 +4632,7 @@ namespace TORLATIX.ValvaRia.Database
             (CatLog)obj, delPoint, username, workstation, options, reference);
           else if (T.Equals(typeof(CatTrash))) CurrentState = CatTrash.Delete(m_entity, 
             (CatTrash)obj, delPoint, username, workstation, options, reference);
+          else CurrentState = new ObjectState(false, 0);
         }
         catch (Exception e)
         {

@@ -281,7 +281,7 @@ namespace TORLATIX.ValvaRia.Database
                     string ws = Core.Core.Application.WorkstationName;
 
                     // Dispatch compares exact runtime types, so a type derived from a listed class
-                    // matches no branch and no delete is called for it.
+                    // matches no branch, no delete is called for it and the call fails.
                     if (objType.Equals(typeof(Mandator))) { this.CurrentState = Mandator.Delete(m_entity, obj, undoPoint, user, ws, options, reference); }
                     else if (objType.Equals(typeof(ProjectDir))) { this.CurrentState = ProjectDir.Delete(m_entity, obj, undoPoint, user, ws, options, reference); }
                     else if (objType.Equals(typeof(ProjectUX))) { this.CurrentState = ProjectUX.Delete(m_entity, obj, undoPoint, user, ws, options, reference); }
@@ -322,6 +322,7 @@ namespace TORLATIX.ValvaRia.Database
                     else if (objType.Equals(typeof(SysVers))) { this.CurrentState = BaseObjects.Delete(m_entity, obj, undoPoint, user, ws, options, reference); }
                     else if (objType.Equals(typeof(SysLog))) { this.CurrentState = SysLog.Delete(m_entity, obj, undoPoint, user, ws, options, reference); }
                     else if (objType.Equals(typeof(SysTrash))) { this.CurrentState = SysTrash.Delete(m_entity, obj, undoPoint, user, ws, options, reference); }
+                    else { this.CurrentState = new ObjectState(false, 0); }
                 }
                 catch (Exception e)
                 {

@@ -530,10 +530,13 @@ namespace TORLATIX.ValvaRia.Database
                     }
                     else if (type.Equals(typeof(JobPosCost)))
                     {
-                        // A type that matches no branch deletes nothing. CurrentState keeps its
-                        // previous value, and that value's Executed flag is what Delete returns. A
-                        // new deletable type needs its own branch here.
                         CurrentState = JobPosCost.Delete(m_entity, obj, undoDateTime, author, workstation, options);
+                    }
+                    else
+                    {
+                        // A type that matches no branch deletes nothing, and the call fails. A new
+                        // deletable type needs its own branch here.
+                        CurrentState = new ObjectState(false, 0);
                     }
                     #endregion
                 }

@@ -82,6 +82,36 @@ namespace Database.Tests
         }
 
         [Fact]
+        public void DeletingARowOfATypeTheSystemDatabaseDoesNotDeleteIsNotReportedAsDone()
+        {
+            using (var system = new SystemDatabase(new DataConnector(new DataConnector(NewEmptyDatabase()), "WCSYS")))
+            {
+                system.Insert(system.NewUserGroup("Inspectors", 5));
+                Assert.False(system.Delete(system.NewVxBuild(1, DateTime.Today)));
+            }
+        }
+
+        [Fact]
+        public void DeletingARowOfATypeTheProjectDatabaseDoesNotDeleteIsNotReportedAsDone()
+        {
+            using (var project = new UserDatabase(new DataConnector(new DataConnector(NewDatabase(WCSchemaType.WCUSER, "Project.db3")), "WCUSER")))
+            {
+                project.Insert(project.NewSection("S1"));
+                Assert.False(project.Delete(project.NewSecHistory()));
+            }
+        }
+
+        [Fact]
+        public void DeletingARowOfATypeTheCatalogDatabaseDoesNotDeleteIsNotReportedAsDone()
+        {
+            using (var catalog = new CatalogDatabase(new DataConnector(new DataConnector(NewEmptyDatabase("WCCAT")), "WCCAT")))
+            {
+                catalog.Insert(catalog.NewCatalog());
+                Assert.False(catalog.Delete(catalog.NewColumnType()));
+            }
+        }
+
+        [Fact]
         public void ANewProjectDatabaseIsCreatedWithItsSchemaAndOpenedWithTheSectionsAddedThroughIt()
         {
             ConnectionInfo info = NewDatabase(WCSchemaType.User, "Project.db3");
