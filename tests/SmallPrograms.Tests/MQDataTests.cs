@@ -67,6 +67,52 @@ namespace SmallPrograms.Tests
             }
         }
 
+        // A subscriber connected to two publishers hears the topic it subscribes to from both of them.
+        [Fact]
+        public void A_subscriber_connected_to_two_publishers_hears_both()
+        {
+            var context = new MQContext();
+            try
+            {
+                var publishers = new[] { context.CreatePublish(), context.CreatePublish() };
+                var subscriber = context.CreateSubscribe();
+                foreach (var publisher in publishers)
+                {
+                    var listener = new TcpListener(IPAddress.Loopback, 0);
+                    listener.Start();
+                    int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                    listener.Stop();
+                    publisher.Bind("tcp://127.0.0.1:" + port);
+                    subscriber.Connect("tcp://127.0.0.1:" + port);
+                }
+                var sw = Stopwatch.StartNew();
+                while (sw.ElapsedMilliseconds < 5000 && publishers.Any(p => p.Receive(out MQMessage _) == MQSocket.ReceiveResult.UnknownQueue))
+                    Thread.Sleep(10);
+                subscriber.Subscribe("T");
+
+                var heard = new HashSet<string>();
+                while (sw.ElapsedMilliseconds < 10000 && heard.Count < 2)
+                {
+                    for (int i = 0; i < publishers.Length; i++)
+                    {
+                        publishers[i].HandleSubscriptions();
+                        var message = new MQMessage();
+                        message.AddFrame("T");
+                        message.AddFrame("P" + i);
+                        publishers[i].Send(message);
+                    }
+                    Thread.Sleep(10);
+                    while (subscriber.Receive(out MQMessage received) == MQSocket.ReceiveResult.Succeed)
+                        heard.Add(received.frames[1].ToString());
+                }
+                Assert.Equal(new[] { "P0", "P1" }, heard.OrderBy(h => h));
+            }
+            finally
+            {
+                context.Dispose();
+            }
+        }
+
         // Both JSON forms, one entity and a batch, carry the fields of the entity's transmitted class, also for the
         // application's own classes (a node as the GIS map sends it, a section).
         [Fact]

@@ -12,7 +12,8 @@ namespace TORLATIX.ValvaRia.MQ
             mqmessage.AddFrame("sub");
             mqmessage.AddFrame(subTo);
 
-            Send(mqmessage);
+            foreach (var id in m_connections.Keys)
+                Send(mqmessage, id);
         }
 
         public void Unsubscribe(string unsubTo)
@@ -21,7 +22,8 @@ namespace TORLATIX.ValvaRia.MQ
             mqmessage.AddFrame("unsub");
             mqmessage.AddFrame(unsubTo);
 
-            Send(mqmessage);
+            foreach (var id in m_connections.Keys)
+                Send(mqmessage, id);
         }
     }
 }
