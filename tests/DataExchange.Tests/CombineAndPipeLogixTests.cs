@@ -89,7 +89,7 @@ namespace DataExchange.Tests
         }
 
         private static readonly Guid SectionCatalog = Guid.Parse("a19dcefa-8415-48fa-8ef2-2da423a3c027");
-        private const string CatalogName = "BRAREZA_PACP-6_USA_ENG_SEC";
+        private const string CatalogName = "BRAREZA_PACP-6m_USA_ENG_SEC";
 
         [Fact]
         public void PipeLogixSectionsWithTheirSurveyAndObservationsAreWrittenIntoTheProject()

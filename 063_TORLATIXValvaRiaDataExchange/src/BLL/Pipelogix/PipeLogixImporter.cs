@@ -97,15 +97,15 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
             m_operators = new Dictionary<string, Guid>();
             m_notify = notify;
 
-            // The imperial flag selects the catalog key, "BRAREZA_PACP-6m_USA_ENG_SEC" or
-            // "BRAREZA_PACP-6_USA_ENG_SEC". The provider constructor uses the same choice.
+            // The imperial flag selects the catalog key, "BRAREZA_PACP-6_USA_ENG_SEC" or
+            // "BRAREZA_PACP-6m_USA_ENG_SEC" (metric). The provider constructor uses the same choice.
             if (m_isImperial)
             {
-                m_catalogHelper = new CatalogHelper(@"BRAREZA_PACP-6m_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
+                m_catalogHelper = new CatalogHelper(@"BRAREZA_PACP-6_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
             }
             else
             {
-                m_catalogHelper = new CatalogHelper(@"BRAREZA_PACP-6_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
+                m_catalogHelper = new CatalogHelper(@"BRAREZA_PACP-6m_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
             }
 
             Import();

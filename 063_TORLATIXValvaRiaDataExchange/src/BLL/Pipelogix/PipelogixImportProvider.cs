@@ -115,11 +115,11 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
 
             if (m_isImperial)
             {
-                m_catalogHelper = new CatalogHelper(@"BRAREZA_PACP-6m_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
+                m_catalogHelper = new CatalogHelper(@"BRAREZA_PACP-6_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
             }
             else
             {
-                m_catalogHelper = new CatalogHelper(@"BRAREZA_PACP-6_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
+                m_catalogHelper = new CatalogHelper(@"BRAREZA_PACP-6m_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
             }
         }
 

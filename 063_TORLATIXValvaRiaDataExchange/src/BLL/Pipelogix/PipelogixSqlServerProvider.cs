@@ -212,10 +212,10 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
             // The imperial flag decides which BRAREZA catalogue key builds the text generator used
             // for every observation.
             if (m_isImperial) {
-                this.m_catalogHelper = new CatalogHelper("BRAREZA_PACP-6m_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
+                this.m_catalogHelper = new CatalogHelper("BRAREZA_PACP-6_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
             }
             else {
-                this.m_catalogHelper = new CatalogHelper("BRAREZA_PACP-6_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
+                this.m_catalogHelper = new CatalogHelper("BRAREZA_PACP-6m_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
             }
 		}
 		#endregion
