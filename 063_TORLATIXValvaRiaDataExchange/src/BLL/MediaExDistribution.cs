@@ -207,11 +207,11 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                         switch (secMedia.obsMM.OMM_Type)
                         {
                             case TORLATIX.ValvaRia.Core.Consts.MARK__Picture_Quick_JPG:
-                                newFileName = MediaNaming.ComposeName(m_secVidNaming, fileItem.DataObjects);
+                                newFileName = MediaNaming.ComposeName(m_secPicNaming, fileItem.DataObjects);
                                 break;
                             case TORLATIX.ValvaRia.Core.Consts.MARK__Video_MPG:
                             case TORLATIX.ValvaRia.Core.Consts.MARK__Video_WMV:
-                                newFileName = MediaNaming.ComposeName(m_secPicNaming, fileItem.DataObjects);
+                                newFileName = MediaNaming.ComposeName(m_secVidNaming, fileItem.DataObjects);
                                 break;
                             default:
                                 break;
@@ -308,11 +308,11 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                         switch (nodMedia.obsMM.OMM_Type)
                         {
                             case TORLATIX.ValvaRia.Core.Consts.MARK__Picture_Quick_JPG:
-                                newFileName = MediaNaming.ComposeName(m_nodVidNaming, fileItem.DataObjects);
+                                newFileName = MediaNaming.ComposeName(m_nodPicNaming, fileItem.DataObjects);
                                 break;
                             case TORLATIX.ValvaRia.Core.Consts.MARK__Video_MPG:
                             case TORLATIX.ValvaRia.Core.Consts.MARK__Video_WMV:
-                                newFileName = MediaNaming.ComposeName(m_nodPicNaming, fileItem.DataObjects);
+                                newFileName = MediaNaming.ComposeName(m_nodVidNaming, fileItem.DataObjects);
                                 break;
                             default:
                                 break;
