@@ -148,7 +148,7 @@ namespace TORLATIX.MiraRio
                 }
                 // The chosen distance unit is pushed to the devices through ExecuteFunction after
                 // they are all initialized.
-                ExecuteFunction((Functions)BackgroundTimerIntervalMainDistanceReadingDelayDefault, (int)m_AppDistanceUnit);
+                ExecuteFunction(Functions.SetDistUnitGlobally, (int)m_AppDistanceUnit);
 
                 // IsInitialized is set only after every step above has succeeded; any exception
                 // returns UnknownError and leaves it unset.

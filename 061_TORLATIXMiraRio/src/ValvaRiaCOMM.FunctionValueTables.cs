@@ -163,9 +163,8 @@ namespace TORLATIX.MiraRio
             Function = Functions.GPSLogging;
             m_AllFunctionArr[(int)Function] = new FunctionTableEntry(Function, Function.ToString(), true, Functions.InitialData, Values.None);
 
-            // An integer constant cast to the enum places this entry. It is hidden and top level,
-            // and its name is whatever ToString gives for that number.
-            Function = (Functions)BackgroundTimerIntervalMainDistanceReadingDelayDefault;
+            // Internal and top level: ExecuteInternalFunction pushes the unit to the devices.
+            Function = Functions.SetDistUnitGlobally;
             m_AllFunctionArr[(int)Function] = new FunctionTableEntry(Function, Function.ToString(), true, Functions.None, Values.None);
             // This entry has no parent and no related value, so it sits at the top level on its
             // own.

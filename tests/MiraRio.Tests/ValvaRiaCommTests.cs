@@ -41,5 +41,22 @@ namespace MiraRio.Tests
             }
             Assert.False(wc.IsInitialized);
         }
+
+        [Fact]
+        public void Init_pushes_the_application_distance_unit_to_the_devices()
+        {
+            var wc = new ValvaRiaCOMM();
+            var units = new System.Collections.Generic.List<int>();
+            wc.SomethingHappened += (evt, value) => { if (evt == ValvaRiaCOMM.EventTypes.AppDistUnitSet) units.Add(value); };
+            try
+            {
+                Assert.Equal(ReturnCodes.Success, wc.Init());
+                Assert.Single(units);
+            }
+            finally
+            {
+                wc.Shutdown();
+            }
+        }
     }
 }
