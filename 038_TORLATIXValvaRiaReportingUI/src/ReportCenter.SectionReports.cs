@@ -268,19 +268,19 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             }
 
             // This branch runs only when no inspection passed the selection filter. The
-            // not-inspected entry is added to the section profile list even when only the lateral
+            // not-inspected entry goes to the profile list of the object's type when that
             // profile option asks for not-inspected objects.
             if (!dataFound)
             {
                 var reportObject = NewReportObject(section, null);
                 //Only Add not inspected if Report but Settings are for printing not inspected sections
-                if (m_printSettings.OptProfileSection.Selected &&
+                if (sectionType == MainObjectType.Section && m_printSettings.OptProfileSection.Selected &&
                         m_printSettings.OptProfileSection.IncludeNotInspected ||
-                    m_printSettings.OptProfileLateral.Selected &&
+                    sectionType != MainObjectType.Section && m_printSettings.OptProfileLateral.Selected &&
                         m_printSettings.OptProfileLateral.IncludeNotInspected)
                 {
-                    m_sectionProfileList.AddProfileEntry(reportObject.m_section, reportObject.m_sectionInspection,
-                        multipleInspection);
+                    (sectionType == MainObjectType.Section ? m_sectionProfileList : m_lateralProfileList).AddProfileEntry(
+                        reportObject.m_section, reportObject.m_sectionInspection, multipleInspection);
                 }
 
                 if (m_printSettings.OptProjectSummary.Selected &&
