@@ -92,6 +92,11 @@ namespace TORLATIX.ValvaRia.Catalog.Conversion
                     return _xmlCatalogContext.CatalogProfiles.AsQueryable() as IQueryable<T>;
                 else
                     return _wcCatalogContext.CatalogProfiles as IQueryable<T>;
+            else if (t == typeof(Model.OpCodeParameter))
+                if (null == _wcCatalogContext)
+                    return _xmlCatalogContext.OpCodeParameters.AsQueryable() as IQueryable<T>;
+                else
+                    return _wcCatalogContext.OpCodeParameters as IQueryable<T>;
             else if (t == typeof(Model.Rating))
                 if (null == _wcCatalogContext)
                     return _xmlCatalogContext.Ratings.AsQueryable() as IQueryable<T>;

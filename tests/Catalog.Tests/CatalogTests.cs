@@ -83,6 +83,18 @@ namespace Catalog.Tests
         }
 
         [Fact]
+        public void CatalogContextOverAnOldCatalogFileListsItsOpCodeParameters()
+        {
+            var assembly = typeof(CatalogConverter).Assembly;
+            var xmlContext = assembly.GetType("TORLATIX.ValvaRia.Catalog.Conversion.XmlCatalogContext").GetMethod("Create").Invoke(null, new object[] { WriteOldCatalog() });
+            var context = assembly.GetType("TORLATIX.ValvaRia.Catalog.Conversion.CatalogContext").GetMethod("Create", new[] { xmlContext.GetType() }).Invoke(null, new[] { xmlContext });
+
+            var parameters = (IQueryable<object>)context.GetType().GetProperty("OpCodeParameters").GetValue(context);
+            Assert.NotNull(parameters);
+            Assert.Single(parameters);
+        }
+
+        [Fact]
         public void CatalogHelperFindsCodesWhateverTheirCase()
         {
             string target = Path.Combine(_dir, "version4");
