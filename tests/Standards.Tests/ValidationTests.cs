@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
@@ -195,6 +196,40 @@ namespace Standards.Tests
             {
                 SQLiteConnection.ClearAllPools();
                 Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void GeometryValidationOfChosenSectionsReportsOnlyThose()
+        {
+            string rulesFile = Path.Combine(Path.GetTempPath(), "ValidationTests_" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(rulesFile, "<wcvalidation><rules scope=\"PipelineGeometry\" infoexpr=\"{Name}\">" +
+                "<rule id=\"1\" description=\"Name\"><check field=\"Name\" compare=\"NOTEMPTY\"/><fail level=\"ERROR\">no name</fail></rule></rules></wcvalidation>");
+            try
+            {
+                using (var connection = new SQLiteConnection("Data Source=:memory:"))
+                {
+                    connection.Open();
+                    Execute(connection, @"CREATE TABLE NODE (OBJ_PK GUID, OBJ_Type TEXT, OBJ_Key TEXT, OBJ_DepthToInvert NUMERIC, OBJ_Shape_WKT TEXT, OBJ_Deleted DATETIME);
+CREATE TABLE SECTION (OBJ_PK GUID, OBJ_Type TEXT, OBJ_Key TEXT, OBJ_FromNode_REF GUID, OBJ_ToNode_REF GUID, OBJ_Size1 NUMERIC, OBJ_Size2 NUMERIC, OBJ_Length NUMERIC,
+  OBJ_FromNodeDepth NUMERIC, OBJ_ToNodeDepth NUMERIC, OBJ_FromNodeInvert NUMERIC, OBJ_ToNodeInvert NUMERIC, OBJ_Shape_WKT TEXT, OBJ_Deleted DATETIME);
+CREATE TABLE SECOBS (OBS_LateralSection_REF GUID, OBS_Shape_WKT TEXT, OBS_Deleted DATETIME);");
+                    Guid chosen = Guid.NewGuid();
+                    Execute(connection, "INSERT INTO SECTION (OBJ_PK, OBJ_Type, OBJ_Key) VALUES (@p0, 'SEC', 'S1')", chosen);
+                    Execute(connection, "INSERT INTO SECTION (OBJ_PK, OBJ_Type, OBJ_Key) VALUES (@p0, 'SEC', 'S2')", Guid.NewGuid());
+
+                    var type = typeof(Definition).Assembly.GetType("TORLATIX.ValvaRia.DataValidator.BelleRen.Geometry3DValidationContext");
+                    var context = Activator.CreateInstance(type, rulesFile);
+                    type.GetMethod("Validate").Invoke(context, new object[] { connection, new[] { chosen } });
+
+                    var success = Assert.Single((List<CalveFen.Validation.Ruleset.RulesetValidationResult>)type.GetProperty("RuleSuccesses").GetValue(context));
+                    Assert.Equal(chosen, ((CalveFen.Validation.Models.Geometry.PipelineGeometry)success.Data["PipelineGeometry"]).Id);
+                    Assert.Empty((List<CalveFen.Validation.Ruleset.RulesetValidationResult>)type.GetProperty("RuleFailures").GetValue(context));
+                }
+            }
+            finally
+            {
+                File.Delete(rulesFile);
             }
         }
 

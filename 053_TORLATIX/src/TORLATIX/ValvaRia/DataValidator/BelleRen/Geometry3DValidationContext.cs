@@ -5,6 +5,7 @@ using TORLATIX.Data;
 using CalveFen.Validation;
 using CalveFen.Validation.DataProviders;
 using CalveFen.Validation.Interfaces;
+using CalveFen.Validation.Models.Geometry;
 using CalveFen.Validation.Ruleset;
 using CalveFen.Validation.Services;
 using CalveFen.Validation.Services.RulesetValidation;
@@ -47,8 +48,11 @@ public Geometry3DValidationContext(string rulesetXmlFile)
             var validationContext = new ValidationExecutionContext(rulesetValidationService, dataProvider);
             
             // Every result is cast to RulesetValidationResult, so any other result type from the
-            // service throws an InvalidCastException here.
-            foreach(RulesetValidationResult validationResult in validationContext.Validate(ValidationConfig, shapeWktProvider).Cast<RulesetValidationResult>())
+            // service throws an InvalidCastException here. Given main object keys keep only the
+            // results of those sections (of their measurements by the section key); none keeps all.
+            foreach(RulesetValidationResult validationResult in validationContext.Validate(ValidationConfig, shapeWktProvider).Cast<RulesetValidationResult>()
+                .Where(r => mainObjectPks == null || !mainObjectPks.Any() || r.Data.Values.OfType<PipelineGeometry>()
+                    .Any(g => mainObjectPks.Contains(g is MeasurementGeometry m ? m.PipelineId : (System.Guid)g.Id))))
             {
                 // Only the Succeeded severity counts as a pass; every other severity, warnings
                 // included, goes into RuleFailures.
