@@ -44,12 +44,13 @@ internal class FieldCompareToOtherFieldRuleHandler : BaseRuleHandler
         if (string.IsNullOrEmpty(value1) || string.IsNullOrEmpty(value2))
         {
 
-            // With AllowEmpty the comparison still runs; an empty value cannot be parsed as a
-            // number, so the pair is compared as ordinal strings, where "" sorts before anything.
+            // With AllowEmpty the row passes without a comparison; otherwise it fails.
             if (!validationContext.Rule.Check.AllowEmpty)
             {
                 return OnValidationFailed(validationContext, output, currentRow);
             }
+
+            return result;
         }
 
         // Try to parse as numbers
