@@ -87,6 +87,21 @@ namespace CalveFen.Tests
         }
 
         [Fact]
+        public void AnXmlFileOfAnotherFormatFindsNoDataProvider()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "calvefen-other-" + Path.GetRandomFileName() + ".xml");
+            File.WriteAllText(file, "<NewDataSet><CATALOG><CAT_PK>1</CAT_PK></CATALOG></NewDataSet>");
+            try
+            {
+                Assert.Throws<InvalidOperationException>(() => new XmlValidationDataProvider(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void ChecksUseTheirLengthBoundsListsCaseAndRelationAndSkipDeactivatedRules()
         {
             const string ruleset = @"<wcvalidation>

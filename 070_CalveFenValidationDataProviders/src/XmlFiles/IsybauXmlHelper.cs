@@ -14,13 +14,13 @@ internal class IsybauXmlHelper : XmlBaseHelper
     {
         while (xmlReader.Read())
         {
-            if (xmlReader.NodeType == XmlNodeType.Element || xmlReader.Name == "Identifikation")
+            if (xmlReader.NodeType == XmlNodeType.Element)
             {
-                return true;
+                return xmlReader.Name == "Identifikation";
             }
         }
 
-        return true;
+        return false;
     }
 
     private readonly Dictionary<string, NodeGeometry> _nodeGeometries = new Dictionary<string, NodeGeometry>();
