@@ -64,5 +64,22 @@ namespace DataExchange.Tests
             Assert.Contains(output.ValidationErrors, e => e.Field == "Clock_At_From" && e.Code == "INVALID_VALUE");
             Assert.Contains(output.ValidationErrors, e => e.Field == "Joint" && e.Code == "INCORRECT_FORMAT");
         }
+        [Fact]
+        public void ALiningDiscolourationOnTheConeIsGradedLikeOnTheOtherParts()
+        {
+            var request = new JObject
+            {
+                ["MACP_Inspections"] = new JArray(new JObject { ["InspectionID"] = Inspection }),
+                ["MACP_Conditions"] = new JArray(new JObject
+                {
+                    ["ConditionID"] = "{00000000-0000-0000-0000-000000000001}", ["InspectionID"] = Inspection, ["MACP_Code"] = "LFDC",
+                    ["MH_Component_ID"] = "COE", ["Distance"] = "1", ["Grade"] = 3
+                })
+            };
+
+            ValidationOutput output = Validator.Validate(request.ToString());
+
+            Assert.DoesNotContain(output.ValidationErrors, e => e.Code == "CALCULATION_ERROR");
+        }
     }
 }
