@@ -317,10 +317,11 @@ namespace TORLATIX.ValvaRia.DataService {
 				// and is used only when a new rule is built.
 				if (seekFirst)
 					ret = new CryptoRule(CryptoRule.FindByTableDirAndColumnName(m_entity, tableDir, column));
-				// A newly built rule receives only column and levelMask. tableDir is not passed to
-				// the constructor.
-				if (!BaseObjects.IsValid(ret))
+				// A newly built rule receives column and levelMask and is linked to tableDir.
+				if (!BaseObjects.IsValid(ret)) {
 					ret = new CryptoRule(column, levelMask);
+					ret.Data.CR_TableDir_FK = tableDir;
+				}
 			} catch (System.Exception e) {
 				Error("NewCryptoRule3", e);
 				ret = new CryptoRule(e);

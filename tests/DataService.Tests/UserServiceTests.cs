@@ -161,5 +161,14 @@ namespace DataService.Tests
                 UserService.KeepAlive = false;
             }
         }
+
+        /// <summary>A crypto rule made for a table's column is linked to that table.</summary>
+        [Fact]
+        public void ANewCryptoRuleIsLinkedToItsTable()
+        {
+            Guid tableDir = Guid.NewGuid();
+
+            Assert.Equal(tableDir, new SystemService().NewCryptoRule3(tableDir, "OBJ_Key", "1000000000", false).Data.CR_TableDir_FK);
+        }
     }
 }
