@@ -35,9 +35,12 @@ namespace TORLATIX.ValvaRia.DataService
         if (seekFirst)
           _result = new NodeObsStat(NodeObsStat.FindByObservationAndType(m_entity, observation, type));
         // A lookup that found nothing also falls through here. The new instance is built from type
-        // alone; observation is used only for the lookup.
+        // and tied to observation.
         if (!BaseObjects.IsValid(_result))
+        {
           _result = new NodeObsStat(type);
+          _result.Data.OS_Observation_FK = observation;
+        }
       }
       catch (Exception _ex)
       {

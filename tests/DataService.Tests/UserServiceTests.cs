@@ -162,6 +162,28 @@ namespace DataService.Tests
             }
         }
 
+        /// <summary>The project database as it stands on disk, read afresh.</summary>
+        static T Stored<T>(ConnectionInfo info, Func<WCUSEREntities, T> read)
+        {
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+                return read(ent);
+        }
+
+        /// <summary>A statistic made for an observation that has none of its type yet is stored under that observation.</summary>
+        [Fact]
+        public void ANewNodeObservationStatisticIsStoredUnderItsObservation()
+        {
+            ConnectionInfo info = NewProject();
+            DataSources.EntityRepository = new List<VXDataRepository> { new VXDataRepository(1, "SQLite", info.DataSource, info.DatabaseName) };
+            var service = new UserService(1);
+            Guid observation = Guid.NewGuid();
+
+            Assert.True(service.InsertNodeObsStat(service.NewNodeObsStat3(observation, "OBS", true)).Executed);
+
+            Assert.Equal(observation, Stored(info, ent => ent.NODOBSSTAT.Single().OS_Observation_FK));
+        }
+
         /// <summary>A crypto rule made for a table's column is linked to that table.</summary>
         [Fact]
         public void ANewCryptoRuleIsLinkedToItsTable()
