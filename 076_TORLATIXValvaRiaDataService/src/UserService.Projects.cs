@@ -606,11 +606,13 @@ namespace TORLATIX.ValvaRia.DataService
                 if (seekFirst)
                     result = new TORLATIX.ValvaRia.Business.ProjectHistory(TORLATIX.ValvaRia.Business.ProjectHistory.FindByProjectAndTypeAndDate(m_entity, project, type, enteringDate));
 
-                // The fresh entry is built without the project Guid, so project only steers the
-                // lookup. A match returns the stored entry unchanged, even if its shortText or
-                // status differ from the arguments.
+                // The fresh entry is built and linked to the project Guid. A match returns the
+                // stored entry unchanged, even if its shortText or status differ from the arguments.
                 if (!TORLATIX.ValvaRia.Business.BaseObjects.IsValid(result))
+                {
                     result = new TORLATIX.ValvaRia.Business.ProjectHistory(shortText, type, status, enteringDate);
+                    result.Data.H_Project_FK = project;
+                }
             }
             catch (Exception exception)
             {

@@ -170,6 +170,21 @@ namespace DataService.Tests
                 return read(ent);
         }
 
+        /// <summary>A history entry made for a project that has none yet is stored under that project.</summary>
+        [Fact]
+        public void ANewProjectHistoryEntryIsStoredUnderItsProject()
+        {
+            ConnectionInfo info = NewProject();
+            DataSources.EntityRepository = new List<VXDataRepository> { new VXDataRepository(1, "SQLite", info.DataSource, info.DatabaseName) };
+            var service = new UserService(1);
+            Project project = service.NewProject1("P1", "UKN", false);
+            Assert.True(service.InsertProject(project).Executed);
+
+            Assert.True(service.InsertProjectHistory(service.NewProjectHistory3(project.PrimaryKey, "Cleaned", "UKN", "UKN", null, true)).Executed);
+
+            Assert.Equal(project.PrimaryKey, Stored(info, ent => ent.PROJHIST.Single().H_Project_FK));
+        }
+
         /// <summary>A statistic made for an observation that has none of its type yet is stored under that observation.</summary>
         [Fact]
         public void ANewNodeObservationStatisticIsStoredUnderItsObservation()
