@@ -366,10 +366,14 @@ namespace TORLATIX.ValvaRia.DataService
             SecUdv result = null;
             try
             {
-                // With seekFirst, an existing value for this record and field is reused. record is
-                // used only for this lookup. A new value is built from udf and value alone.
+                // With seekFirst, an existing value for this record and field is reused. A new
+                // value is built from udf and value and linked to record.
                 if (seekFirst) result = new SecUdv(SecUdv.FindByRecordAndUserDefinedField(m_entity, record, udf));
-                if (!BaseObjects.IsValid(result)) result = new SecUdv(udf, value);
+                if (!BaseObjects.IsValid(result))
+                {
+                    result = new SecUdv(udf, value);
+                    result.Data.UDV_Record_REF = record;
+                }
             }
             catch (Exception exc)
             {

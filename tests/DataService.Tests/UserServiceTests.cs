@@ -199,6 +199,20 @@ namespace DataService.Tests
             Assert.Equal(observation, Stored(info, ent => ent.NODOBSSTAT.Single().OS_Observation_FK));
         }
 
+        /// <summary>A user field value made for a section that has none yet is stored for that section.</summary>
+        [Fact]
+        public void ANewSectionUserFieldValueIsStoredForItsSection()
+        {
+            ConnectionInfo info = NewProject();
+            DataSources.EntityRepository = new List<VXDataRepository> { new VXDataRepository(1, "SQLite", info.DataSource, info.DatabaseName) };
+            var service = new UserService(1);
+            Section section = ProjectWithSection(service);
+
+            Assert.True(service.InsertSecUdv(service.NewSecUdv3(section.PrimaryKey, Guid.NewGuid(), "4.5", true)).Executed);
+
+            Assert.Equal(section.PrimaryKey, Stored(info, ent => ent.SECUDV.Single().UDV_Record_REF));
+        }
+
         /// <summary>A crypto rule made for a table's column is linked to that table.</summary>
         [Fact]
         public void ANewCryptoRuleIsLinkedToItsTable()
