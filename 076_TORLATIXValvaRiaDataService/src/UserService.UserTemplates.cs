@@ -287,9 +287,13 @@ namespace TORLATIX.ValvaRia.DataService
             try
             {
                 // The template narrows the lookup only when seekFirst is true. Otherwise result
-                // stays null for the check below.
+                // stays null for the check below, and the new variant is registered under template.
                 if (seekFirst) result = new UserVariant(UserVariant.FindByTemplateAndDescriptionAndOrKey(m_entity, template, description, key));
-                if (!BaseObjects.IsValid(result)) result = new UserVariant(description, key);
+                if (!BaseObjects.IsValid(result))
+                {
+                    result = new UserVariant(description, key);
+                    result.Data.VAR_Template_REF = template;
+                }
             }
             catch (Exception exp)
             {

@@ -213,6 +213,20 @@ namespace DataService.Tests
             Assert.Equal(section.PrimaryKey, Stored(info, ent => ent.SECUDV.Single().UDV_Record_REF));
         }
 
+        /// <summary>A variant made for a template is stored under that template.</summary>
+        [Fact]
+        public void ANewUserVariantIsStoredUnderItsTemplate()
+        {
+            ConnectionInfo info = NewProject();
+            DataSources.EntityRepository = new List<VXDataRepository> { new VXDataRepository(1, "SQLite", info.DataSource, info.DatabaseName) };
+            var service = new UserService(1);
+            Guid template = Guid.NewGuid();
+
+            Assert.True(service.InsertUserVariant(service.NewUserVariant3(template, "Variant", "V1", false)).Executed);
+
+            Assert.Equal(template, Stored(info, ent => ent.USRVAR.Single().VAR_Template_REF));
+        }
+
         /// <summary>A crypto rule made for a table's column is linked to that table.</summary>
         [Fact]
         public void ANewCryptoRuleIsLinkedToItsTable()
