@@ -82,6 +82,13 @@ namespace DataExchange.Tests
         }
 
         [Fact]
+        public void MillimetreQuantitiesAreWrittenInMillimetresAndFractionsBelowTwoAsMetres()
+        {
+            Assert.Contains("<VALUE_MM>1</VALUE_MM>", Write(new DAG("A", "", "") { Quantification1 = "1" }));
+            Assert.Contains("<VALUE_MM>500</VALUE_MM>", Write(new DAG("A", "", "") { Quantification1 = 0.5.ToString() }));
+        }
+
+        [Fact]
         public void DatesAndTimesAreWrittenInTheExchangeFormatWhateverTheCulture()
         {
             var thai = (CultureInfo)CultureInfo.GetCultureInfo("th-TH").Clone();

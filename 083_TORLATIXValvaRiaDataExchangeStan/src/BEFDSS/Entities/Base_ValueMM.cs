@@ -9,11 +9,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
     {
         public static Base_ValueMM Create(object valueMM)
         {
-            // Only integer text passes, so "0.5" returns null rather than being scaled.
-            if (int.TryParse(Convert.ToString(valueMM), out int value))
+            // Number text passes; a fraction is rounded to whole millimetres.
+            if (double.TryParse(Convert.ToString(valueMM), out double drValue))
             {
-                // An integer below 2 is multiplied by 1000, e.g. "1" becomes 1000.
-                if (value < 2 && double.TryParse(Convert.ToString(valueMM), out double drValue))
+                int value = Convert.ToInt32(drValue);
+                // A fraction below 2 is multiplied by 1000, e.g. "0.5" becomes 500; "1" stays 1.
+                if (drValue < 2 && drValue != value)
                 {
                     value = Convert.ToInt32(drValue * 1000);
                 }
