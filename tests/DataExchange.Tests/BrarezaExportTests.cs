@@ -17,7 +17,7 @@ using Xunit;
 
 namespace DataExchange.Tests
 {
-    /// <summary>The PACP / LACP / MACP 8.0 export chain: the PACP 8 and MACP 8 models from the project's inspections, their SQLite database and its validation; and single steps of the 6.0 and 8.0 export and the 8.0 import.</summary>
+    /// <summary>The PACP / LACP / MACP 8.0 export chain: the PACP 8 and MACP 8 models from the project's inspections, their SQLite database and its validation; and single steps of the 6.0 and 8.0 export and the 4.4 and 8.0 import.</summary>
     public class BrarezaExportTests
     {
         private const string Standard = "PACP / LACP / MACP 8.0";
@@ -172,6 +172,28 @@ namespace DataExchange.Tests
 
             Assert.Equal("first.mpg", Assert.Single(vxModel.NodeObservationMedias.Where(m => m.OMM_Type == "CLI")).OMM_FileName);
             Assert.Equal("second.mpg", Assert.Single(vxModel.Documents.Where(d => d.DOC_Type == "DOC_CLI")).DOC_FileName);
+        }
+
+        [Fact]
+        public void Lacp44ImportGivesTheLateralInspectionItsOwnCustomFields()
+        {
+            TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxpacp-templates")).FullName;
+            var standardModel = new TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Entities.PacpV4_4();
+            standardModel.LacpInspections.Add(new TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Entities.LacpInspectionsV4_4 { InspectionId = 1, LateralSegmentReference = "LAT-1" });
+            standardModel.LacpCustomFields.Add(new TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Entities.LacpCustomField { InspectionId = 1, CustomFieldOne = "lateral" });
+            var vxModel = new ValvariaModelImport();
+            var config = new DataExchangeImportConfig
+            {
+                DatabaseConnection = new DbConnectionProperties { WcuserKey = "LACP", WcmetaServer = "" },
+                WorkstationId = Guid.NewGuid().ToString(), DefaultProjectUsage = "0", DefaultProjectStatus = "0", ProjectRootCatalog = Path.GetTempPath(), ProjectName = "Lacp"
+            };
+            var context = new DataExchangeContext("PACP / LACP / MACP 4.4", config, "lacp");
+            context.SetStandardModel(standardModel);
+            context.SetValvariaModel(vxModel);
+
+            new DataExchangeHandlersChain().Add(successor => new TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Import.PacpV4_4VxModelMappingHandler(successor)).Build().HandleRequest(context);
+
+            Assert.Equal("lateral", Assert.Single(vxModel.SectionInspections).INS_Spare1);
         }
 
         /// <summary>A model-creating context for one standard, without a project database: no template is loaded.</summary>

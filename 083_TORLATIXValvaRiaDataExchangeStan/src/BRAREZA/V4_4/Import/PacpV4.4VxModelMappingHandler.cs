@@ -313,6 +313,27 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Import
             }
         }
 
+        /// <summary>
+        /// The lateral counterpart of MapCustomFields, from the LACP custom-field rows.
+        /// </summary>
+        private void MapLacpCustomFields(int inspectionId, INS inspection)
+        {
+            foreach (var customField in m_standardModel.LacpCustomFields.Where(f => f.InspectionId == inspectionId))
+            {
+                inspection.INS_Spare1 = customField.CustomFieldOne;
+                inspection.INS_Spare2 = customField.CustomFieldTwo;
+                inspection.INS_Spare3 = customField.CustomFieldThree;
+                inspection.INS_Spare4 = customField.CustomFieldFour;
+                inspection.INS_Spare5 = customField.CustomFieldFive;
+
+                inspection.INS_Spare6 = customField.CustomFieldSix;
+                inspection.INS_Spare7 = customField.CustomFieldSeven;
+                inspection.INS_Spare8 = customField.CustomFieldEight;
+                inspection.INS_Spare9 = customField.CustomFieldNine;
+                inspection.INS_Spare10 = customField.CustomFieldTen;
+            }
+        }
+
         #endregion
 
         #region Map Section & Lateral Tv Inspection (Media)
@@ -613,7 +634,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Import
                 ins.INS_Catalog_REF = m_model.DefaultLatCatalogId;
 
                 AssignParticipant(lacpInspection, ins);
-                MapCustomFields(lacpInspection.InspectionId, ins);
+                MapLacpCustomFields(lacpInspection.InspectionId, ins);
                 m_model.SectionInspections.Add(ins);
             }
         }
