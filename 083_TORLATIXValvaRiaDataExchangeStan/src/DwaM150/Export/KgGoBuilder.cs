@@ -22,9 +22,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
             kg.GO = new List<DATAKGGO>();
             BuildKgGo(node.OBJ_Shape_WKT, kg);
 
-            // Parts are matched on their own key against the node key, not on their node
-            // reference.
-            foreach (var nodePart in valvariaModel.NodeParts.Where(x => x.NOP_PK == node.OBJ_PK && !nodePartFromKa(x)))
+            // Parts are matched on their node reference.
+            foreach (var nodePart in valvariaModel.NodeParts.Where(x => x.NOP_Node_FK == node.OBJ_PK && !nodePartFromKa(x)))
             {
                 BuildKgGo(kg, nodePart);
             }
