@@ -5,12 +5,14 @@ using System.Linq;
 using System.Xml.Serialization;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using IsyBau2001StandardModel = TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.Entities.IsyBau2001StandardModel;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ExportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2017.ImportHandlers;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.IdentifikationXml;
 using TORLATIX.ValvaRia.Database.Model;
@@ -277,6 +279,24 @@ namespace DataExchange.Tests
             var untersuchung = Assert.Single(zf.Untersuchung);
             Assert.Equal("H1", Assert.Single(untersuchung.InspizierteAbwassertechnischeAnlage).Name);
             Assert.Equal(new[] { "a.mpg", "b.mpg" }, untersuchung.Film.Select(f => f.Filmname).ToArray());
+        }
+
+        [Fact]
+        public void IsyBauXmlSectionsExportOfMasterDataWithoutConditionDataWritesTheSectionsFile()
+        {
+            var pipe = new AbwassertechnischeAnlageType { Objektbezeichnung = "H1", Kante = new StammKanteType { KantenTyp = "0" } };
+            var model = new Identifikation2017
+            {
+                Datenkollektive = new DatenkollektiveType { Stammdatenkollektiv = new List<StammdatenType> { new StammdatenType { AbwassertechnischeAnlage = new List<AbwassertechnischeAnlageType> { pipe } } } }
+            };
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxisybauxml-" + Guid.NewGuid().ToString("N"))).FullName;
+            var config = new DataExchangeExportConfig { ExportFileName = Path.Combine(folder, "export.xml"), ConfigInfo = new ConfigInfo { LimitExportedData = LimitExportedData.Sections } };
+            var context = new DataExchangeContext("ISYBAU 2017", config);
+            context.SetStandardModel(model);
+
+            new IsyBauXmlExportingHandler(null, new FileStreamProvider()).HandleRequest(context);
+
+            Assert.Contains("<Objektbezeichnung>H1</Objektbezeichnung>", File.ReadAllText(Path.Combine(folder, "sections.xml")));
         }
     }
 }

@@ -345,10 +345,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
         /// <summary>
         /// Puts the same inspection and film lists into every condition data collection in the
-        /// model. The film flag then follows the film list.
+        /// model. The film flag then follows the film list. Without collections there is nothing
+        /// to prepare.
         /// </summary>
         private void PrepareInspizierteAbwassertechnischeAnlage(Identifikation model, List<InspizierteAbwassertechnischeAnlageType> inspizierteAbwassertechnischeAnlageType, List<FilmType> filmTypes)
         {
+            if (model.Datenkollektive.Zustandsdatenkollektiv == null)
+            {
+                return;
+            }
+
             foreach (var zustandsdatenType in model.Datenkollektive.Zustandsdatenkollektiv)
             {
                 zustandsdatenType.Filme = filmTypes;
