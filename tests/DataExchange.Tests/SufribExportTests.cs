@@ -117,6 +117,46 @@ namespace DataExchange.Tests
             }
         }
 
+        [Fact]
+        public void BlankLinesInTheImportedFileAreSkippedWithoutRepeatingTheRecordBeforeThem()
+        {
+            var info = CreateProject(out string folder);
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1", PRJ_ID = "PRJ-7" };
+                var job = new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = "J1", JOB_Type = "TVI", JOB_Project = "P1" };
+                var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S-1", OBJ_City = "Delft", PROJECT = project };
+                var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = "S-1-I", SECTION = section, JOB = job, INS_Purpose = "A", INS_Method = "A" };
+                inspection.SECOBS.Add(new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Distance = 1.5m, OBS_OpCode = "BAB" });
+                context.AddToSECINSP(inspection);
+                context.SaveChanges();
+            }
+
+            using (var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true)))
+            {
+                string exportFile = Export(userDatabase, new System.Collections.Generic.List<PARTICIPANT>(), folder);
+                // the file as read back with a blank line before and after each record
+                string ribFile = Directory.GetFiles(exportFile, "*.rib", SearchOption.AllDirectories).Single();
+                File.WriteAllLines(ribFile, File.ReadAllLines(ribFile).SelectMany(l => new[] { "", l }).Concat(new[] { "" }));
+
+                TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxsufrib-templates")).FullName;
+                var import = new DataExchangeContext("SUFRIB_21", new DataExchangeImportConfig
+                {
+                    ImportFilesNames = new System.Collections.Generic.List<string> { ribFile },
+                    DatabaseConnection = new DbConnectionProperties { WcuserKey = "SUFRIB", WcmetaServer = "", WcmetaDbType = DatabaseType.SQLite },
+                    WorkstationId = Guid.NewGuid().ToString(), DefaultProjectUsage = "0", DefaultProjectStatus = "0", DefaultProjectCountry = "NLD",
+                    ProjectRootCatalog = folder, ProjectName = "SUFRIB",
+                });
+                import.SetValvariaModel(new ValvariaModelImport());
+                import.SetMediaModel(new MediaImportModel());
+                new SufribModelParsingHandler(new SufribVxModelCreatingHandler(null), new PlainTextFileReader()).HandleRequest(import);
+                var imported = import.GetValvariaModel<ValvariaModelImport>();
+                Assert.Equal("S-1", Assert.Single(imported.Sections).OBJ_Key);
+                Assert.Equal("BAB", Assert.Single(imported.SectionObservations).OBS_OpCode);
+            }
+        }
+
         /// <summary>An empty SQLite project database in a new temporary folder.</summary>
         private static ConnectionInfo CreateProject(out string folder)
         {

@@ -53,9 +53,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
             var sufribSM = new SufribStrategyCreator();
             foreach (var line in lines)
             {
+                // A blank line holds no record and would leave Strategy unchanged, so it is
+                // skipped rather than mapping the previous record into the group again.
+                if (string.IsNullOrWhiteSpace(line))
+                {
+                    continue;
+                }
                 sufribSM.ResolveStrategy(line);
-                // Blank lines and unmatched observation lines leave Strategy unchanged, so the
-                // previous strategy maps into the group again.
                 sufribSM.Strategy.Map(group);
             }
 
