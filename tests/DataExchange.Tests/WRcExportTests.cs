@@ -11,6 +11,8 @@ using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.WRc.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.WRc.v3.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.WRc.v3.Export;
+using TORLATIX.ValvaRia.DataExchange.Standards.WRc.v5.Entities;
+using TORLATIX.ValvaRia.DataExchange.Standards.WRc.v5.Export;
 using Xunit;
 
 namespace DataExchange.Tests
@@ -99,6 +101,31 @@ namespace DataExchange.Tests
 
             Assert.Equal(new[] { "125", "MH2", "250" }, new[] { oh3.FromNodeDepth, oh3.NodeToKey, oh3.NodeToDepth });
             Assert.Null(orphan.FromNodeDepth);
+        }
+
+        [Fact]
+        public void WRc5ManholeSurveyHeaderNamesTheExportedFirstPhotoAsItsPhotographicVolume()
+        {
+            var node = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "MH1" };
+            var inspection = new NODINSP { INS_PK = Guid.NewGuid(), INS_Node_FK = node.OBJ_PK };
+            var observation = new NODOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_OpCode = "DAB" };
+            var photo = new NODOBSMM { OMM_PK = Guid.NewGuid(), OMM_Observation_FK = observation.OBS_PK, OMM_Type = "PI1", OMM_FileName = "p1.jpg", OMM_FilePath = "photos", OMM_TargetDisk = "DVD1" };
+            var model = new ValvariaModelExport
+            {
+                Sections = new SECTION[0], SectionInspections = new SECINSP[0], Jobs = new JOB[0], Jobpxs = new JOBPX[0], Participants = new PARTICIPANT[0], Operators = new OPERATOR[0],
+                Nodes = new[] { node }, NodeInspections = new[] { inspection }, NodeObservations = new[] { observation }, NodeObservationMedias = new[] { photo }, NodeParts = new NODPART[0]
+            };
+            string folder = Path.Combine(Path.GetTempPath(), "vxwrc5-" + Guid.NewGuid().ToString("N"));
+            string exportFile = Path.Combine(folder, "out", "export.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(exportFile));
+            var exchange = new DataExchangeContext("WRC 5", new DataExchangeExportConfigWRc(new DataExchangeExportConfig { ExportFileName = exportFile, ProjectPath = folder }));
+            exchange.SetValvariaModel(model);
+
+            new WRcV5ModelCreatingHandler(new WRcExportDataToFileHandler<WRcV5StandardModel>(null, new FileStreamProvider())).HandleRequest(exchange);
+
+            string xml = File.ReadAllText(exportFile);
+            Assert.Contains("<PhotographicStorage>DVD1</PhotographicStorage>", xml);
+            Assert.Contains("<PhotographicVolume>p1.jpg</PhotographicVolume>", xml);
         }
     }
 }

@@ -58,10 +58,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.WRc.v5.Creators
             result.VideoImageStorage = firstVideo?.OMM_FilePath;
             // Storage fields take different attributes from the video and the photo. Video storage
             // comes from the file path, while photographic storage comes from the target disk.
+            // Both volumes take the prepared file name.
             result.VideoImageLocationSystem = firstVideo?.OMM_TargetDisk;
             result.VideoImageVolume = firstVideo?.OMM_FileName;
             result.PhotographicStorage = firstPhoto?.OMM_TargetDisk;
-            result.PhotographicVolume = firstPhoto?.OMM_FilePath;
+            result.PhotographicVolume = firstPhoto?.OMM_FileName;
             result.ClientDefined1 = null;
             result.ClientDefined2 = null;
             result.ClientDefined3 = null;            
