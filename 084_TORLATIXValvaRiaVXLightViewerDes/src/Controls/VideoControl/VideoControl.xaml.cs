@@ -78,8 +78,9 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Controls.VideoControl
         }
 
         /// <summary>
-        /// Unloaded also fires when the control is only removed from the tree, and the view model
-        /// is disposed then; it is not rebuilt if the control is loaded again.
+        /// Unloaded also fires when the control is only removed from the tree, e.g. when its tab is
+        /// left; the view model is disposed then and a fresh one takes its place, which the view
+        /// hosting the control gives the selected video again when it is loaded.
         /// </summary>
         private void VideoControlUnloaded(object sender, RoutedEventArgs e)
         {
@@ -89,6 +90,16 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Controls.VideoControl
             
             // dispose ViewModel
             videoControlViewModel?.Dispose();
+            videoControlViewModel = new VideoControlViewModel { VideoHost = VideoHost };
+            RootGrid.DataContext = videoControlViewModel;
+            Loaded += VideoControlLoaded;
+        }
+
+        private void VideoControlLoaded(object sender, RoutedEventArgs e)
+        {
+            Loaded -= VideoControlLoaded;
+            Unloaded += VideoControlUnloaded;
+            ProgressSlider.PreviewMouseMove += ProgressSliderPreviewMouseMove;
         }
     }
 }

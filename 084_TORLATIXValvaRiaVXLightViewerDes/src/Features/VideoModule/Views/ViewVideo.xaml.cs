@@ -52,7 +52,8 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.VideoModule.Views
 
         /// <summary>
         /// Detaching on unload stops the longer-lived view model from keeping this control alive
-        /// and calling into it after it is gone.
+        /// and calling into it after it is gone; when the view is loaded again (its tab shown
+        /// again) it attaches once more and shows the video selected meanwhile.
         /// </summary>
         private void ViewVideoUnloaded(object sender, RoutedEventArgs e)
         {
@@ -63,6 +64,17 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.VideoModule.Views
                 _videoViewModel.PropertyChanged -= OnVideoViewModelPropertyChanged;
             }
             Unloaded -= ViewVideoUnloaded;
+            Loaded += ViewVideoLoaded;
+        }
+
+        private void ViewVideoLoaded(object sender, RoutedEventArgs e)
+        {
+            Loaded -= ViewVideoLoaded;
+            _videoViewModel.GotoPositionRequested += OnGotoPositionRequested;
+            _videoViewModel.OnErrorShowRequested += OnErrorShowRequested;
+            _videoViewModel.PropertyChanged += OnVideoViewModelPropertyChanged;
+            Unloaded += ViewVideoUnloaded;
+            VideoControl.SwitchVideo(_videoViewModel.SelectedVideo);
         }
     }
 }
