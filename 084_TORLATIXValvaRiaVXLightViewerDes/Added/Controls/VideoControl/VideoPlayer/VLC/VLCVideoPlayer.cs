@@ -31,6 +31,7 @@ public class VLCVideoPlayer : IVideoPlayer, IMediaPlayer
     private MediaPlayer? _player;
     private Media? _media;
     private Image? _image;
+    private Grid? _control;
     private WriteableBitmap? _bitmap;
     private IntPtr _buffer;
     private int _width, _height;
@@ -41,6 +42,7 @@ public class VLCVideoPlayer : IVideoPlayer, IMediaPlayer
     public void CreateControl(Grid control)
     {
         LibVLCSharp.Shared.Core.Initialize();
+        _control = control;
         _libVLC = new LibVLC();
         _player = new MediaPlayer(_libVLC);
         _image = new Image { Stretch = Stretch.Uniform };
@@ -161,6 +163,12 @@ public class VLCVideoPlayer : IVideoPlayer, IMediaPlayer
 
     public void Dispose()
     {
+        if (_control != null)
+        {
+            _control.MouseDown -= ControlMouseDown;
+            _control.MouseMove -= ControlMouseMove;
+            _control.MouseUp -= ControlMouseUp;
+        }
         Close();
         _player?.Dispose();
         _libVLC?.Dispose();
