@@ -76,8 +76,8 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Controls.VideoControl.VideoPl
             if (!Uri.TryCreate(path, UriKind.Absolute, out var source))
                 return VideoLoadResultType.FileNotFound;
 
-            // Open returns at once; the result comes from whichever of MediaOpened or MediaFailed
-            // fires first, and TrySetResult ignores any later one.
+            // Open returns at once; the result comes from whichever of MediaOpened, MediaFailed or
+            // the ten-second wait below comes first, and TrySetResult ignores any later one.
             var tcs = new TaskCompletionSource<VideoLoadResultType>();
 
             void MediaOpened(object sender, EventArgs e) => tcs.TrySetResult(VideoLoadResultType.Success);
@@ -101,8 +101,9 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Controls.VideoControl.VideoPl
 
             _player.Open(source);
 
-            // If neither event is ever raised, this await never completes and the handlers stay
-            // attached.
+            // A file the player stalls on raises neither event; after the wait it counts as not
+            // supported, and the handlers are detached below.
+            _ = Task.Delay(TimeSpan.FromSeconds(10)).ContinueWith(_ => tcs.TrySetResult(VideoLoadResultType.FileNotSupported));
             var result = await tcs.Task;
 
             _player.MediaOpened -= MediaOpened;

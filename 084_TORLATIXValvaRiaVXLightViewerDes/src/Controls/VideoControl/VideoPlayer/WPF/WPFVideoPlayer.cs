@@ -110,7 +110,9 @@ public class WPFVideoPlayer : IVideoPlayer
 
         _player.Open(uri);
 
-        // Wait for media to load (MediaOpened or MediaFailed event)
+        // Wait for media to load (MediaOpened or MediaFailed event); a file the player stalls on
+        // raises neither, so after ten seconds it counts as not supported
+        _ = Task.Delay(TimeSpan.FromSeconds(10)).ContinueWith(_ => tcs.TrySetResult(VideoLoadResultType.FileNotSupported));
         var result = await tcs.Task;
 
         // Cleanup event handlers
