@@ -8,6 +8,9 @@ using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.Entities.InterlisTransfer;
 using TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers;
+using TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers;
+using TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Infrastructure;
+using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.BLL;
@@ -62,6 +65,41 @@ namespace DataExchange.Tests
             new Interlis2020ModelParsingHandler(null, new PlainTextFileReader()).HandleRequest(context);
 
             Assert.Equal(new[] { "in_Betrieb", "ausser_Betrieb" }, context.GetStandardModel<InterlisStandardModel>().DataSectionModel.Abwasser.Einleitstelle.Select(e => e.Status).ToArray());
+        }
+
+        /// <summary>An inspected main section and an inspected lateral, as the export loads them.</summary>
+        private static ValvariaModelExport SectionAndLateral()
+        {
+            var sections = new[] { new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", OBJ_Type = "SEC" }, new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "L1", OBJ_Type = "LAT" } };
+            var inspections = sections.Select(s => new SECINSP { INS_PK = Guid.NewGuid(), INS_Section_FK = s.OBJ_PK, SECTION = s }).ToArray();
+            return new ValvariaModelExport
+            {
+                Projects = new PROJECT[0], Sections = sections, SectionInspections = inspections, Nodes = new NODE[0], Operators = new OPERATOR[0], Equipments = new EQUIPMENT[0],
+                Participants = new PARTICIPANT[0], Jobs = new JOB[0], Jobpxs = new JOBPX[0], SectionObservationMedias = new SECOBSMM[0],
+                SectionObservations = inspections.Select(i => new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = i.INS_PK, OBS_OpCode = "BCA" }).ToArray()
+            };
+        }
+
+        [Fact]
+        public void AnInterlis2020ExportLimitedToLateralsTakesTheLateralsInspection()
+        {
+            var context = new DataExchangeContext("INTERLIS_2020", new InterlisDataExchangeExportConfig { ConfigInfo = new ConfigInfo { LimitExportedData = LimitExportedData.OnlyLaterals }, DatabaseConnection = new DbConnectionProperties() });
+            context.SetValvariaModel(SectionAndLateral());
+
+            new Interlis2020StandardModelCreatingHandler(null).HandleRequest(context);
+
+            Assert.Equal("L1", Assert.Single(context.GetStandardModel<InterlisStandardModel>().DataSectionModel.VsaKekModel.InspectionDataModel).Key);
+        }
+
+        [Fact]
+        public void AnInterlisExportLimitedToLateralsTakesTheLateralsInspection()
+        {
+            var context = new DataExchangeContext("INTERLIS_2", new InterlisDataExchangeExportConfig { ConfigInfo = new ConfigInfo { LimitExportedData = LimitExportedData.Laterals }, DatabaseConnection = new DbConnectionProperties() });
+            context.SetValvariaModel(SectionAndLateral());
+
+            new TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers.InterlisStandardModelCreatingHandler(null).HandleRequest(context);
+
+            Assert.Equal("L1", Assert.Single(context.GetStandardModel<TORLATIX.ValvaRia.DataExchange.Standards.Interlis.Entities.InterlisStandardModel>().DataSectionModel.VsaKekModel.InspectionDataModel).Key);
         }
     }
 }

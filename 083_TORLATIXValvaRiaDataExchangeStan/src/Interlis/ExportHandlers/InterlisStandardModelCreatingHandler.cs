@@ -410,16 +410,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
             }
             foreach (var inspection in sectionInspections)
             {
-                // With the Laterals limit, sections of type "LAT" are skipped, and with the
-                // MainSections limit those of type "SEC", as the code stands.
+                // With the Laterals limit, sections of type "SEC" are skipped, and with the
+                // MainSections limit those of type "LAT".
                 if (m_config.ConfigInfo.LimitExportedData == LimitExportedData.Laterals
-                    && inspection.SECTION.OBJ_Type == "LAT")
+                    && inspection.SECTION.OBJ_Type == "SEC")
                 {
                     continue;
                 }
 
                 if (m_config.ConfigInfo.LimitExportedData == LimitExportedData.SectionsOnly
-                    && inspection.SECTION.OBJ_Type == "SEC")
+                    && inspection.SECTION.OBJ_Type == "LAT")
                 {
                     continue;
                 }

@@ -349,12 +349,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
 
             foreach (var inspection in inspections)
             {
-                // The names suggest the reverse, but LateralsOnly skips laterals and SectionsOnly
-                // skips sections. Keep this by the code when changing the filter.
-                if (m_config.ConfigInfo.LimitExportedData == LimitExportedData.OnlyLaterals && inspection.SECTION.OBJ_Type == "LAT")
+                // LateralsOnly skips sections and SectionsOnly skips laterals.
+                if (m_config.ConfigInfo.LimitExportedData == LimitExportedData.OnlyLaterals && inspection.SECTION.OBJ_Type == "SEC")
                     continue;
 
-                if (m_config.ConfigInfo.LimitExportedData == LimitExportedData.SectionsOnly && inspection.SECTION.OBJ_Type == "SEC")
+                if (m_config.ConfigInfo.LimitExportedData == LimitExportedData.SectionsOnly && inspection.SECTION.OBJ_Type == "LAT")
                     continue;
 
                 if (m_config.ConfigInfo.ExportOnlyInspectedObjects
