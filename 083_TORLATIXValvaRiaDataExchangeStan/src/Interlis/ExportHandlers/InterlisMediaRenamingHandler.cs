@@ -27,9 +27,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
             }
 
             var model = context.GetStandardModel<InterlisStandardModel>();
-            // Without a media model a new empty one is used, so no renamings apply and the copy
-            // list is discarded.
+            // Without a media model a new empty one is used and stored, so no renamings apply
+            // but the planned copies are kept.
             var mediaModel = context.GetMediaModel<MediaModel>() ?? new MediaModel();
+            context.SetMediaModel(mediaModel);
 
             switch (m_config.ExportingMediaFilesType)
             {

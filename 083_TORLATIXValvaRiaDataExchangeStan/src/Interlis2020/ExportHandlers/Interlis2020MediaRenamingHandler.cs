@@ -37,6 +37,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
             // A missing media model is replaced by an empty one, so planned copies still have
             // somewhere to go.
             var mediaModel = context.GetMediaModel<MediaModel>() ?? new MediaModel();
+            context.SetMediaModel(mediaModel);
 
             switch (m_config.ExportingMediaFilesType)
             {
