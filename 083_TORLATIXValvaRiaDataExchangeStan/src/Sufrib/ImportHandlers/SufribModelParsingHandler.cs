@@ -60,6 +60,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
                     continue;
                 }
                 sufribSM.ResolveStrategy(line);
+                // Unmatched observation lines leave Strategy unchanged, so the previous strategy
+                // maps into the group again.
                 sufribSM.Strategy.Map(group);
             }
 
