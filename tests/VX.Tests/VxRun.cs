@@ -43,7 +43,8 @@ namespace VX.Tests
             licence = Start(Path.Combine(bin, "LicensingServer.exe"), licencePort.ToString(), licenceLog, true);
             string seenFile = Path.Combine(dir, "seen.txt");
             // a start that Mono's native crash ended (libgdiplus' fonts, freed by the finalizer while the program draws, now
-            // and then abort it) is made again once, from a new layout and project
+            // and then abort it; so, now and then, does SQLite's native code) is made again, up to twice, from a new layout
+            // and project
             for (int attempt = 1; ; attempt++)
             {
                 bool crashed = false;
@@ -145,7 +146,7 @@ namespace VX.Tests
                     if (crashed)
                         break;
                 }
-                if (!crashed || attempt == 2)
+                if (!crashed || attempt == 3)
                     break;
                 KillLayoutProcesses();
                 lock (output) output.Clear();
