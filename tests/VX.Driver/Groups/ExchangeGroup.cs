@@ -31,8 +31,13 @@ namespace VX.Tests
             ((CheckBox)Get(copy, "chbCopyInspectionData")).Checked = true;
             ((CheckBox)Get(copy, "chbAttachToProjectList")).Checked = true;
             Post(((Button)Get(copy, "cmdOk")).PerformClick);
-            yield return null;
+            // its refusal answered before the name is typed, as its user does (a click made while the refusal was open ran
+            // in the refusal's loop, and the nameless click's return then set the wizard back while the copy ran)
+            yield return ForDialog("VXMessageBox");
+            Form refusal = Dialog;
             Note("copy without name", ((Control)Get(copy, "lblStatus")).Text + "|" + Directory.GetDirectories(copies).Length);
+            Post(() => refusal.DialogResult = DialogResult.OK);
+            yield return Until("the refusal answered", () => !refusal.Visible);
             ((Control)Get(copy, "tbNewProjectName")).Text = "P1copy";
             Shot("copy-wizard");
             Post(((Button)Get(copy, "cmdOk")).PerformClick);
