@@ -150,7 +150,7 @@ namespace VX.Tests
                     break;
                 KillLayoutProcesses();
                 lock (output) output.Clear();
-                Directory.Delete(dir, true);
+                DeleteFolder();
             }
             Seen = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None))
                 .GroupBy(p => p[0]).ToDictionary(g => g.Key, g => g.Last()[1]) : new Dictionary<string, string>();
@@ -222,9 +222,18 @@ namespace VX.Tests
             KillLayoutProcesses();
             // VX_KEEP keeps the run's folder (its logs, databases and the driver's notes) to be read after the run
             if (Environment.GetEnvironmentVariable("VX_KEEP") == null)
-                try { Directory.Delete(dir, true); } catch (IOException) { }
+                DeleteFolder();
             else
                 File.WriteAllText(Path.Combine(dir, "output.txt"), Output);
+        }
+
+        /// <summary>
+        /// Deletes the run's folder with rm: under MONO_IOMAP, Directory.Delete takes the backslash in the folder name that the
+        /// program's backup before a merge makes ("Misc\Backup") for a separator, misses that folder and refuses the delete.
+        /// </summary>
+        private void DeleteFolder()
+        {
+            Process.Start(new ProcessStartInfo("rm", "-rf \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
         }
 
         /// <summary>The RPC servers started from the layout: the one the run started and the one VX starts itself.</summary>
@@ -235,7 +244,11 @@ namespace VX.Tests
                 try
                 {
                     if (int.TryParse(Path.GetFileName(proc), out int id) && File.ReadAllText(Path.Combine(proc, "cmdline")).Contains(dir))
-                        Process.GetProcessById(id).Kill();
+                    {
+                        var process = Process.GetProcessById(id);
+                        process.Kill();
+                        process.WaitForExit(5000);
+                    }
                 }
                 catch (Exception) { }
             }
