@@ -244,11 +244,7 @@ namespace VX.Tests
                 try
                 {
                     if (int.TryParse(Path.GetFileName(proc), out int id) && File.ReadAllText(Path.Combine(proc, "cmdline")).Contains(dir))
-                    {
-                        var process = Process.GetProcessById(id);
-                        process.Kill();
-                        process.WaitForExit(5000);
-                    }
+                        Process.GetProcessById(id).Kill();
                 }
                 catch (Exception) { }
             }
