@@ -61,10 +61,11 @@ namespace ValvaRia.Draw.Core.Graphics
     }
 
     /// <summary>
-    /// The default width of 0 leaves the conversion at 0.
+    /// The default width of 0 leaves the conversion at 0. The label is a default text object, so
+    /// drawing, moving and dragging a handle have a label to work on.
     /// </summary>
     public GraphicsDimensionLine() : this(new Point(0, 0), new Point(100, 100), 1, Colors.Black,1,
-                                          DashStyles.Solid, null, 0, 0, new Point(), 
+                                          DashStyles.Solid, new GraphicsText(), 0, 0, new Point(), 
                                           ArrowStyles.None, ArrowStyles.None, ArrowStyles.None, 
                                           Colors.Black, Colors.Black, 0, 0, 0, 0)
     {
