@@ -181,6 +181,9 @@ namespace ValvaRia.Draw.Core
                 {
                     graphics.FillRectangle(Brushes.White, 0, 0, image.Width, image.Height);
                     image.Save(memStream, ImageFormat.Bmp);
+                    // Saving leaves the stream at its end; the decoder reads from the current
+                    // position, so it is set back to the start.
+                    memStream.Position = 0;
                     BitmapImage bitmapImage = new BitmapImage();
                     bitmapImage.BeginInit();
                     bitmapImage.StreamSource = memStream;
