@@ -162,9 +162,9 @@ namespace TORLATIX.ValvaRia.WebPublishing
             catch
             {
             }
-            // A null result from GetValue would throw here, outside any try block; a value other
-            // than "true" or "false" makes Convert.ToBoolean throw.
-            if (!pub.Equals(string.Empty))
+            // A null result from GetValue also leaves m_publish unchanged; a value other than
+            // "true" or "false" makes Convert.ToBoolean throw.
+            if (!string.IsNullOrEmpty(pub))
             {
                 m_publish = Convert.ToBoolean(pub);
             }
