@@ -84,21 +84,23 @@ namespace TORLATIX.ValvaRia.Standards
                     {
                         switch (keyNumber)
                         {
+                            // The keys numbered 0 to 3 and 4 to 7 name the same four fields in the
+                            // same order: points, grade, points count, grade count.
                             case 0:
-                            case 1:
+                            case 4:
                                 // Known keys return a boxed decimal, so callers must unbox it as
                                 // decimal, not as int or double.
                                 return this.m_Score;
 
-                            case 2:
-                            case 3:
+                            case 1:
+                            case 5:
                                 return this.m_Grade;
 
-                            case 4:
-                            case 5:
+                            case 2:
+                            case 6:
                                 return this.m_ScoreCount;
 
-                            case 6:
+                            case 3:
                             case 7:
                                 return this.m_GradeCount;
 
@@ -186,24 +188,24 @@ namespace TORLATIX.ValvaRia.Standards
                         switch (keyNumber)
                         {
                             case 0:
-                            case 1:
+                            case 4:
                                 // Each setter case passes the incoming object through the same
                                 // ToDecimal call with the same arguments. Any type the caller
                                 // passes is therefore stored as a decimal.
                                 this.m_Score = ValvaRiaStandards.CoreLib.ToDecimal(value, 4, 0M);
                                 return;
 
-                            case 2:
-                            case 3:
+                            case 1:
+                            case 5:
                                 this.m_Grade = ValvaRiaStandards.CoreLib.ToDecimal(value, 4, 0M);
                                 return;
 
-                            case 4:
-                            case 5:
+                            case 2:
+                            case 6:
                                 this.m_ScoreCount = ValvaRiaStandards.CoreLib.ToDecimal(value, 4, 0M);
                                 return;
 
-                            case 6:
+                            case 3:
                             case 7:
                                 this.m_GradeCount = ValvaRiaStandards.CoreLib.ToDecimal(value, 4, 0M);
                                 return;

@@ -87,6 +87,30 @@ namespace Standards.Tests
         }
 
         [Fact]
+        public void OverallFormulasSetTheSystemGradeAndScoreCountUnderTheirKeys()
+        {
+            using (var file = new TestCatalog("DE_DEU_TEST_DINSYS", (long)(CatalogStyleFlag.WellFormatted | CatalogStyleFlag.GermanType)))
+            {
+                file.Row("RATOVR", "RAV_PK", Guid.NewGuid(), "RAV_Catalog_FK", file.Key, "RAV_Target_ID", "GRADE", "RAV_TargetType", "SCORE",
+                    "RAV_Formula", "3", "RAV_SortOrder", 1);
+                file.Row("RATOVR", "RAV_PK", Guid.NewGuid(), "RAV_Catalog_FK", file.Key, "RAV_Target_ID", "RPOINTSC", "RAV_TargetType", "SCORE",
+                    "RAV_Formula", "7", "RAV_SortOrder", 2);
+                string folder = file.Save();
+                var catalogBase = new CatalogBase { CatalogPath = folder, SchemaPath = TestCatalog.SchemaFolder, MemoPath = folder };
+                Assert.True(catalogBase.LoadFromFile(file.Name, true));
+                var evaluator = new Evaluator();
+                evaluator.Bind(catalogBase.Catalogs().Single(), null, 0);
+
+                SystemRecord system = evaluator.Rate();
+
+                Assert.Equal(3m, system.Grade);
+                Assert.Equal(7m, system.ScoreCount);
+                Assert.Equal(0m, system.Score);
+                Assert.Equal(3m, system["GRADE"]);
+            }
+        }
+
+        [Fact]
         public void RecordsFindLowerCaseKeysUnderATurkishCulture()
         {
             var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
