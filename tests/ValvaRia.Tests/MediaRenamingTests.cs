@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia;
+using TORLATIX.ValvaRia.CommonBase.MediaRenamingSetup;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming;
 using TORLATIX.ValvaRia.MediaRenaming;
@@ -51,6 +52,23 @@ namespace ValvaRiaTests
                 Assert.Equal(to, inspection.SECTION.OBJ_ToNode_REF);
                 Assert.Equal("7", inspection.JOB.JOB_Number);
             }
+        }
+
+        [Fact]
+        public void An_asset_report_preset_needs_the_section_and_node_PDF_patterns()
+        {
+            var preset = new ReportPresetModel { IsActive = true, SectionPDFPattern = new PatternModel("{OBJ_Key}"), NodePDFPattern = new PatternModel("{OBJ_Key}") };
+            // (the facade's constructor reads the settings file, and the program's pattern file is not installed here)
+            if (MediaNameProvider.AvailablePatterns == null)
+                MediaNameProvider.AvailablePatterns = new List<Pattern>();
+            var facade = (MediaRenamingFacade)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MediaRenamingFacade));
+            typeof(MediaRenamingFacade).GetField("_config", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(facade, new RenamingPatternViewModel { ReportPresets = new List<ReportPresetModel> { preset } });
+
+            Assert.True(facade.IsReportPresetValid(true));
+            preset.NodePDFPattern = null;
+            preset.NodeInspPDFPattern = new PatternModel("{INS_Key}");
+            Assert.False(facade.IsReportPresetValid(true));
         }
     }
 }

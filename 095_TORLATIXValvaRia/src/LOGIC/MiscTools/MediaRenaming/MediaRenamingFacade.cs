@@ -135,7 +135,7 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
 
             if (forAsset)
             {
-                return !string.IsNullOrEmpty(activePreset.SectionPDFPattern?.Pattern) && !string.IsNullOrEmpty(activePreset.NodeInspPDFPattern?.Pattern);
+                return !string.IsNullOrEmpty(activePreset.SectionPDFPattern?.Pattern) && !string.IsNullOrEmpty(activePreset.NodePDFPattern?.Pattern);
             }
 
 
