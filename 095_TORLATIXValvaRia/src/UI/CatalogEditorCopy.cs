@@ -153,26 +153,24 @@ namespace TORLATIX.ValvaRia.UI
                     showOnlyUserModifiableCatalogs = CoreLib.ToBool(dbSettings[2]);
             }
 
-            // When the view is limited to user-modifiable catalogs, the alternative catalog
-            // directory is not read at all.
-            if (!showOnlyUserModifiableCatalogs)
+            // The alternative catalog directory holds the user catalogs, so it is read for both
+            // views.
+            if (config != null)
             {
-                if (config != null)
+                var connectionInfo = LoginProperties.LoadFromConfig(config, "AlternativeCatalogDirectory");
+                // The alternative directory is opened only when its stored connection is
+                // valid; otherwise only the main system database catalogs are listed.
+                if (ConnectionInfo.IsValid(connectionInfo))
                 {
-                    var connectionInfo = LoginProperties.LoadFromConfig(config, "AlternativeCatalogDirectory");
-                    // The alternative directory is opened only when its stored connection is
-                    // valid; otherwise only the main system database catalogs are listed.
-                    if (ConnectionInfo.IsValid(connectionInfo))
-                    {
-                        var wcsys = new SystemDatabase(new DataConnector(new DataConnector(connectionInfo), "WCSYS", true), false);
-                        userCatalogs = wcsys.CATDIRS(null, "T0.CDIR_Key", 0, 0);
-                    }
+                    var wcsys = new SystemDatabase(new DataConnector(new DataConnector(connectionInfo), "WCSYS", true), false);
+                    userCatalogs = wcsys.CATDIRS(null, "T0.CDIR_Key", 0, 0);
                 }
             }
 
-            // The main system database is always listed first; catalogs from the alternative
-            // directory are appended after it, so the grid shows both sets in one list.
-            CATDIR[] catalogs = TORLATIXCommon.Application.Environment.SystemDatabase.CATDIRS(null, "T0.CDIR_Key", 0, 0);
+            // The main system database is listed first unless the view is limited to
+            // user-modifiable catalogs; catalogs from the alternative directory are appended
+            // after it, so the grid shows both sets in one list.
+            CATDIR[] catalogs = showOnlyUserModifiableCatalogs ? new CATDIR[0] : TORLATIXCommon.Application.Environment.SystemDatabase.CATDIRS(null, "T0.CDIR_Key", 0, 0);
             if (userCatalogs != null)
                 ArrayExtensions.Add(ref catalogs, userCatalogs, false);
 
