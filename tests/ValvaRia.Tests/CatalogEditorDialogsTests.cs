@@ -15,7 +15,7 @@ namespace ValvaRiaTests
 {
     /// <summary>
     /// The catalog editor's dialogs on the system database's catalog directory and the program settings: Copy/Clone
-    /// (CatalogEditorCopy).
+    /// (CatalogEditorCopy) and Join catalogs (TemplateJoinCatalog).
     /// </summary>
     public class CatalogEditorDialogsTests
     {
@@ -74,6 +74,42 @@ namespace ValvaRiaTests
 
                 config.Set("[CatalogEditor]", "View", ConfigControl.SaveLocal, false, false, true);
                 Assert.Equal(new[] { "OwnCodes" }, CatalogsToCopy(config));
+            });
+        }
+
+        /// <summary>Opens Join catalogs on the settings, deletes the first rows through the grid's context menu and presses OK.</summary>
+        private static void DeleteJoins(BaseConfig config, int rows)
+        {
+            using (var dialog = new TemplateJoinCatalog("Join catalogs"))
+            {
+                dialog.Shown += (s, e) =>
+                {
+                    var editor = (BaseGridEditor)dialog.Controls.Find("editorJoin", true)[0];
+                    // (the system database lists no countries or languages)
+                    editor.Grid.DataError += (g, a) => { };
+                    editor.ContextMenuVisible = true;
+                    for (int i = 0; i < rows; i++)
+                        editor.Grid.ContextMenuStrip.Items[2].PerformClick();
+                    dialog.AcceptButton.PerformClick();
+                };
+                dialog.ShowDialog(ShowMode.Default, PresetMode.NONE, config);
+            }
+        }
+
+        [Fact]
+        public void OkKeepsTheJoinsLeftInTheGridAndNoDeletedOne()
+        {
+            WithSystem("EN13508", (root, config) =>
+            {
+                Guid austria = Guid.NewGuid(), france = Guid.NewGuid();
+                config.Set("[CatalogJoining]", "AT_de.1", ConfigControl.SaveLocal, austria);
+                config.Set("[CatalogJoining]", "CH_fr.1", ConfigControl.SaveLocal, france);
+
+                DeleteJoins(config, 1);
+                Assert.Equal(new object[] { "CH_fr.1=" + france }, config.Get("[CatalogJoining]", "%", null, false, false, true, false));
+
+                DeleteJoins(config, 1);
+                Assert.Empty(config.Get("[CatalogJoining]", "%", null, false, false, true, false));
             });
         }
     }

@@ -51,7 +51,7 @@ namespace TORLATIX.ValvaRia.UI
 
 			if (config != null)
 			{
-				object[] sections = config.Get("[CatalogJoining]", "%");
+				object[] sections = config.Get("[CatalogJoining]", "%", null, false, false, true, false);
 
 				if ((sections != null) && (sections.Length > 0))
 				{
@@ -171,21 +171,18 @@ namespace TORLATIX.ValvaRia.UI
 			// unique even for duplicate pairs, as in "AT_de.1" and "AT_de.2".
 			List<Join> list = this.m_joinList.OrderBy(r => r.Key).ToList<Join>();
 
-			if (list.Count > 0)
+			// All old entries are removed first, so rows deleted in the grid and the old
+			// numbering do not survive the rewrite; with no rows left none is written.
+			this.m_config.DeleteAllKeys("[CatalogJoining]", "%");
+			int i = 1;
+			foreach (Join item in list)
 			{
-				// All old entries are removed first, so rows deleted in the grid and the old
-				// numbering do not survive the rewrite.
-				this.m_config.DeleteAllKeys("[CatalogJoining]", "%");
-				int i = 1;
-				foreach (Join item in list)
+				this.m_config.Set("[CatalogJoining]", item.Key + "." + (i++).ToString(), (ConfigControl)1, new object[]
 				{
-					this.m_config.Set("[CatalogJoining]", item.Key + "." + (i++).ToString(), (ConfigControl)1, new object[]
-					{
-				item.Catalog
-					});
-				}
-				this.m_config.Save();
+			item.Catalog
+				});
 			}
+			this.m_config.Save();
 
 			// The OK button's own DialogResult is None, so the dialog closes only through this
 			// assignment.
