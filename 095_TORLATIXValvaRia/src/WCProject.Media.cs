@@ -104,12 +104,12 @@ namespace TORLATIX.ValvaRia
         public int GetNextSectionSortOrder()
         {
             // Max over a nullable column yields null when no undeleted row has a value; that case
-            // becomes 0.
-            return m_UserDatabase.Entity.NODE.Where(x => x.OBJ_Deleted == null).Max(x => x.OBJ_SortOrder) ?? 0;
+            // becomes 0, so the first object gets 1.
+            return (m_UserDatabase.Entity.SECTION.Where(x => x.OBJ_Deleted == null).Max(x => x.OBJ_SortOrder) ?? 0) + 1;
         }
         public int GetNextNodeSortOrder()
         {
-            return m_UserDatabase.Entity.SECTION.Where(x => x.OBJ_Deleted == null).Max(x => x.OBJ_SortOrder) ?? 0;
+            return (m_UserDatabase.Entity.NODE.Where(x => x.OBJ_Deleted == null).Max(x => x.OBJ_SortOrder) ?? 0) + 1;
         }
         public EntityObject GetCurrentObject(Type type, bool lateral)
         {

@@ -145,6 +145,23 @@ namespace ValvaRiaTests
             }
         }
 
+        [Fact]
+        public void NewSectionsAndNodesTakeTheSortOrderAfterTheirOwnTable()
+        {
+            ConnectionInfo info = NewProject(out _);
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                context.SECTION.Single(s => s.OBJ_Key == "S1").OBJ_SortOrder = 4;
+                context.AddToNODE(new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "MH-1", OBJ_Type = "NOD", OBJ_SortOrder = 9, PROJECT = context.PROJECT.Single() });
+                context.SaveChanges();
+            }
+            WCProject project = WCProject.OpenUserDatabase(null, new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false));
+
+            Assert.Equal(5, project.GetNextSectionSortOrder());
+            Assert.Equal(10, project.GetNextNodeSortOrder());
+        }
+
         /// <summary>A project registered in the system database, its database in the DB folder of its project folder.</summary>
         private static Guid RegisterProject(ConnectionInfo system, string root, string name)
         {
