@@ -320,10 +320,9 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
         {
             if (!(SelectedPreset is null) && _databaseTypeChangedByUser)
             {
-                // The new view model is built from the type stored on the preset's current target
-                // view model, not from SelectedDatabaseType. Types without a matching case leave
-                // the target unchanged.
-                var dbType = this.SelectedPreset.TargetDatabaseViewModel.DatabaseType;
+                // The new view model is built for the newly selected type. Types without a
+                // matching case leave the target unchanged.
+                var dbType = this.SelectedDatabaseType;
                 switch (dbType)
                 {
                     case DatabaseType.SqLite:
