@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
             // Each entry looks like "joinKey=catalogGuid". Only the part of the key before the
             // first '.' is used as the dictionary key. UpdateTemplates looks that key up as
             // "country_language", so the part before the dot has to be written in that form.
-            object[] joinEntries = TORLATIXCommon.Application.Configuration.Get("[CatalogJoining]", "%");
+            object[] joinEntries = TORLATIXCommon.Application.Configuration.Get("[CatalogJoining]", "%", null, false, false, true, false);
             if (joinEntries != null && joinEntries.Length != 0)
             {
                 foreach (object entry in joinEntries)

@@ -238,7 +238,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
             HashSet<string> countryLanguagesToIgnore)
         {
             var newTemplates = new List<PresetControlStandardModel>();
-            var catalogJoiningDefinitions = TORLATIXCommon.Application.Configuration.Get("[CatalogJoining]", "%");
+            var catalogJoiningDefinitions = TORLATIXCommon.Application.Configuration.Get("[CatalogJoining]", "%", null, false, false, true, false);
             if (catalogJoiningDefinitions != null && catalogJoiningDefinitions.Length > 0)
             {
                 foreach (string joining in catalogJoiningDefinitions)
