@@ -68,5 +68,29 @@ namespace ScanEx.Tests
             Assert.Equal(0.55, inside.Probability, 3);
             Assert.True(inside.Selected);
         }
+
+        // Pipe objects are written for the types asked for: laterals alone leave out the joints of the scan's
+        // laterals file, joints alone leave out the lateral candidates.
+        [Fact]
+        public void FeatureAnalyser_WritesOnlyTheAskedTypesOfPipeObjects()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "scanexpo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string features = Path.Combine(folder, "features.csv");
+            File.WriteAllLines(features, new[] { "TYPE;X;Y;W;H;NR;CORRECT;DARKNESS", "lat;10;10;20;20;1;0;10" });
+            File.WriteAllLines(folder + "\\laterals.csv", new[] { "Joint;500;3" });
+            var analyser = new cFeatureAnalyser(features);
+
+            Assert.Equal(new[] { "Lateral;10;10;20;20;0" }, Write(analyser, folder, TORLATIX.cPipeObject.PipeObjectType.Lateral));
+            Assert.Equal(new[] { "Joint;500;3" }, Write(analyser, folder, TORLATIX.cPipeObject.PipeObjectType.Joint));
+        }
+
+        private static string[] Write(cFeatureAnalyser analyser, string folder, TORLATIX.cPipeObject.PipeObjectType type)
+        {
+            var stream = new MemoryStream();
+            using (var writer = new StreamWriter(stream))
+                analyser.WritePipeobjects(new DirectoryInfo(folder), writer, type);
+            return System.Text.Encoding.UTF8.GetString(stream.ToArray()).Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+        }
     }
 }

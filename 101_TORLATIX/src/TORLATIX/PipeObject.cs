@@ -12,11 +12,13 @@ namespace TORLATIX
         public cPipeObject.PipeObjectType m_pipeobjecttype;
         public double m_PixelPerMM;
 
+        // Each type has its own bit, so a request can name several types at once.
+        [System.Flags]
         public enum PipeObjectType
         {
-            Joint,
-            Lateral,
-            Crack
+            Joint = 1,
+            Lateral = 2,
+            Crack = 4
         }
 
         public virtual string GetMMpos(int imagewidth, int imageheight, double reductionfactor, int analyzeimageheight)

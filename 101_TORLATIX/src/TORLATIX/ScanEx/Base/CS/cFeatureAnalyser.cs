@@ -294,9 +294,9 @@ public class cFeatureAnalyser
     public void WritePipeobjects(DirectoryInfo sidescandirectory, StreamWriter pipeobjectfile, cPipeObject.PipeObjectType type)
     {
         ArrayList jpos = new ArrayList();
-        // Reads joints whenever the type flags do not include Joint; only "Joint" rows with at
-        // least three columns count, and column 1 is the position.
-        if ((type & cPipeObject.PipeObjectType.Joint) == 0)
+        // Reads joints when the type flags include Joint; only "Joint" rows with at least three
+        // columns count, and column 1 is the position.
+        if ((type & cPipeObject.PipeObjectType.Joint) == cPipeObject.PipeObjectType.Joint)
         {
             m_tempLateralFile = sidescandirectory.FullName + "\\laterals.csv";
             StreamReader sr = new StreamReader(File.OpenRead(m_tempLateralFile));
