@@ -166,8 +166,14 @@ namespace TORLATIX.App.ValvaRia.VX
      
             if (radioButton1.Checked)
             {
-                // Casting SelectedValue to Guid assumes a job is selected in the list; with no
-                // selection the cast fails.
+                // With no job selected to merge with, the dialog stays open for the user to pick one.
+                if (lstJobs.SelectedValue == null)
+                {
+                    Cursor.Current = Cursors.Default;
+                    this.Enabled = true;
+                    return;
+                }
+
                 ExecuteMergeWith((Guid) lstJobs.SelectedValue);
             }
             else if (radioButton2.Checked)
