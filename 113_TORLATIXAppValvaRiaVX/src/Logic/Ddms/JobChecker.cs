@@ -129,9 +129,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ddms
         {
             foreach (Section section in _laterals.Values)
             {
-                // Unlike sections, laterals are resolved even when no update is needed, so that
-                // child laterals and connection nodes can inherit their JobToSet through
-                // ResolvedJobId.
+                // As for sections, a lateral with one consistent stored job keeps it; child
+                // laterals and connection nodes inherit that job through ResolvedJobId.
+                if (!section.UpdateNeeded) continue;
+
                 if (section.DefaultJob != Guid.Empty)
                 {
                     section.JobToSet = section.DefaultJob;
