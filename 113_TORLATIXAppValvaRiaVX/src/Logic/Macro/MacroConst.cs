@@ -112,7 +112,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro
             // With no active form, or no current catalog, the list is empty; a catalog lacking the
             // inspection start flag key throws instead.
             return App.ValvaRia.VX.FormBase.ActiveForm?.CurrentCatalog
-                .OpCodesPerCodeTypeFlag[TORLATIX.ValvaRia.Standards.CodeTypeFlag.InspectionStartType]
+                ?.OpCodesPerCodeTypeFlag[TORLATIX.ValvaRia.Standards.CodeTypeFlag.InspectionStartType]
                     ?? new List<TORLATIX.ValvaRia.Standards.CatalogHelper.OpCode>();
         }
     }
