@@ -56,9 +56,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.GlobalToLocal, (wg, wgs) => wgs.Any(f => (f.WG_Key == wg.WG_Key)), out _wgsCopied);
 
                 WGWPX[] _wgwpsCopied;
-                // This reads the arrays filled by the work procedure and work group calls above,
-                // so those must run first. A link whose reference is null makes .Value throw.
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.GlobalToLocal, (x, xs) => xs.Any(f => ((!_wpsCopied.Select(r => r.WP_PK).Contains(f.WWX_WorkProc_REF.Value)) || (!_wgsCopied.Select(r => r.WG_PK).Contains(f.WWX_WorkGroup_REF.Value)))), out _wgwpsCopied);
+                // A link is copied unless the project already links the same work procedure and
+                // work group.
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.GlobalToLocal, (x, xs) => xs.Any(f => (f.WWX_WorkProc_REF == x.WWX_WorkProc_REF && f.WWX_WorkGroup_REF == x.WWX_WorkGroup_REF)), out _wgwpsCopied);
 
             }
         }
@@ -168,7 +168,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.LocalToGlobal, (wg, wgs) => wgs.Any(f => (f.WG_Key == wg.WG_Key)), out _wgsCopied);
 
                WGWPX[] _wgwpsCopied;
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.LocalToGlobal, (x, xs) => xs.Any(f => ((!_wpsCopied.Select(r => r.WP_PK).Contains(f.WWX_WorkProc_REF.Value)) || (!_wgsCopied.Select(r => r.WG_PK).Contains(f.WWX_WorkGroup_REF.Value)))), out _wgwpsCopied);
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.LocalToGlobal, (x, xs) => xs.Any(f => (f.WWX_WorkProc_REF == x.WWX_WorkProc_REF && f.WWX_WorkGroup_REF == x.WWX_WorkGroup_REF)), out _wgwpsCopied);
 
                 WGOPX[] _wgopsCopied;
                 sync.Synchronize<WGOPX>(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.LocalToGlobal, null, out _wgopsCopied);
