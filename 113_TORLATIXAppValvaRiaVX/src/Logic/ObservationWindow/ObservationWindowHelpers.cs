@@ -105,10 +105,11 @@ internal static class ObservationWindowHelpers
     /// <param name="inspection">Inspection which observations should be updated</param>
     public static void UpdateWaterLevels(WCUSEREntities dbContext, IObjectInspection inspection)
     {
-        var observations = dbContext.SECOBS.Where(obs => obs.OBS_Inspection_FK == inspection.INS_PK && obs.OBS_Deleted == null);
+        var observations = dbContext.SECOBS.Where(obs => obs.OBS_Inspection_FK == inspection.INS_PK && obs.OBS_Deleted == null)
+            .OrderBy(obs => obs.OBS_Distance).ThenBy(obs => obs.OBS_SortOrder);
         observations.ForEach(obs => dbContext.AttachIfDetached(obs));
         
-        // Observations before the first SI or VN get zero.
+        // Observations are taken by distance, then sort order; those before the first SI or VN get zero.
         decimal waterLevel = default;
         observations.ForEach(obs =>
         {
@@ -123,7 +124,6 @@ internal static class ObservationWindowHelpers
             obs.OBS_WaterLevel = waterLevel;
         });
         
-        // Observation order comes from the query without an explicit sort.
         dbContext.SaveChanges(false);
     }
 }
