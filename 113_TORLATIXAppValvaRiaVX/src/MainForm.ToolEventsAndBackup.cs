@@ -404,7 +404,9 @@ namespace TORLATIX.App.ValvaRia.VX
                 StartPosition = FormStartPosition.CenterParent
             };
             var cancelTokenSource = new CancellationTokenSource();
-            // Cancel closes the box straight away, which also ends the modal wait below.
+            var cancelToken = cancelTokenSource.Token;
+            // Cancel closes the box straight away, which also ends the modal wait below; the
+            // snapping stops before its next part of changed shapes is written.
             progressBox.CancelEvent += (sender) =>
             {
                 cancelTokenSource.Cancel();
@@ -423,7 +425,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteAction(userDatabase =>
                 {
-                    SnapSectionsToNodesHandler.SnapSectionsToNodes(userDatabase);
+                    SnapSectionsToNodesHandler.SnapSectionsToNodes(userDatabase, cancelToken);
                 });
             }).ContinueWith(ancestor =>
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging;
 using TORLATIX.Core;
 using TORLATIX.Data.DataExchange;
@@ -48,9 +49,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.HADDMS.ImportHandlers
 
 		/// <summary>
 		/// Rewrites the stored shapes of sections, section inspections and their observations so
-		/// line ends meet node positions.
+		/// line ends meet node positions. A cancelled token stops it before the next part is written.
 		/// </summary>
-		public static void SnapSectionsToNodes(WCUSEREntities context)
+		public static void SnapSectionsToNodes(WCUSEREntities context, CancellationToken cancelToken = default)
 		{
 			var nodes = MQInitHelper.GetNodeMqEntities(context).ToArray();
 			var secinsps = MQInitHelper.GetSectionInspectionMqEntities(context)
@@ -78,6 +79,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.HADDMS.ImportHandlers
 			// changed ids give three queries of 500, 500 and 234.
 			foreach (var modifiedKeys in snapped.Keys.ToList().SplitIntoParts(inChunkSize))
 			{
+				if (cancelToken.IsCancellationRequested)
+					return;
+
 				var portion = context.SECTION.Where(x => modifiedKeys.Contains(x.OBJ_PK));
 				var porsecinsps = context.SECINSP.Where(x => modifiedKeys.Contains(x.INS_PK));
 				var porsecobs = context.SECOBS.Where(x => modifiedKeys.Contains(x.OBS_PK));
