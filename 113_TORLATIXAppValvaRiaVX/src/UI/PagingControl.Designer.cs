@@ -90,7 +90,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI
             // 
             this.pages.Location = new System.Drawing.Point(65, 5);
             this.pages.Name = "pages";
-            this.pages.ReadOnly = true;
+            this.pages.ReadOnly = false;
             this.pages.Size = new System.Drawing.Size(100, 20);
             this.pages.TabIndex = 4;
             this.pages.Text = "1 of 500";

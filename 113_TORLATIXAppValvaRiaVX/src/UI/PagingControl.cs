@@ -97,6 +97,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI
             if (int.TryParse(pages.Text, out newPage) && newPage > 0 && newPage <= PageCount)
             {
                 pageChanged = true;
+                // As for the buttons, listeners hear of the change while the old page is current.
+                BeforePageChange?.Invoke(this, EventArgs.Empty);
                 CurrentPage = newPage;
             }
 
