@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX.LOGIC;
+using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Database;
 using Xunit;
@@ -31,6 +35,33 @@ namespace VXForms.Tests
             {
                 TORLATIXCommon.Application.Environment = previous;
                 BaseConfig.ConfigResourcePath = configResourcePath;
+            }
+        }
+
+        /// <summary>The node list's "apply preset": the preset dialog cancelled applies nothing.</summary>
+        [Fact]
+        public void Cancelling_the_preset_dialog_applies_no_preset()
+        {
+            var type = typeof(NodePresetDialog).Assembly.GetType("TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node.NodePresetApplicator");
+            object applicator = Activator.CreateInstance(type, new List<Guid> { Guid.NewGuid() }, new List<ManholePreset> { new ManholePreset { Name = "Two inlets" } });
+            bool shown = false;
+            Application.Idle += Cancel;
+            try
+            {
+                Assert.Null(Record.Exception(() => type.GetMethod("Apply").Invoke(applicator, null)));
+            }
+            finally
+            {
+                Application.Idle -= Cancel;
+            }
+            Assert.True(shown);
+
+            void Cancel(object sender, EventArgs e)
+            {
+                var dialog = Application.OpenForms.OfType<NodePresetDialog>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                shown = true;
+                ((IButtonControl)dialog.Controls.Find("cmdCancel", true).Single()).PerformClick();
             }
         }
     }

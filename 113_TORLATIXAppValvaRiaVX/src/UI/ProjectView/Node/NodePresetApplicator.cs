@@ -54,6 +54,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
         public void Apply()
         {
             SelectPreset();
+            // A cancelled or closed dialog, or OK with no preset chosen, applies nothing.
+            if (_selectedPreset == null)
+            {
+                return;
+            }
             if (_useProgressDialog)
             {
                 // The dialog drives the work through PerformProcess, so ApplyPresetToNodes is not
@@ -75,7 +80,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
         {
             using (NodePresetDialog dialog = new NodePresetDialog(_allPresets))
             {
-                dialog.ShowDialog();
+                if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                {
+                    return;
+                }
                 _loadFullPreset = dialog.LoadFullPreset;
                 _selectedPreset = dialog.SelectedPreset;
             }
