@@ -39,5 +39,20 @@ namespace VXForms.Tests
                 Assert.Equal(-1, field.SelectedIndex);
             }
         }
+
+        /// <summary>A row given a template without condition fields still reports itself, so the builder lists it in its place.</summary>
+        [Fact]
+        public void A_row_given_no_fields_is_reported_in_its_place()
+        {
+            using (var row = new QueryCondition(false) { Tag = 1 })
+            {
+                RehabQueryCondition reported = null;
+                row.OnQueryChanged = args => reported = (RehabQueryCondition)args.RehabQueryPart;
+
+                row.ResetFieldComboBoxItems(new QueryConditionField[0]);
+
+                Assert.Equal(1, reported?.SequenceNumber);
+            }
+        }
     }
 }

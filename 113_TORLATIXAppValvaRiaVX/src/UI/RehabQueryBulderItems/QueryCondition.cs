@@ -72,7 +72,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems
 
         /// <summary>
         /// Selecting index 0 raises FieldComboBox_SelectedIndexChanged; an empty array leaves no
-        /// field selected.
+        /// field selected and reports the row as it is, so the builder lists every row in its place.
         /// </summary>
         public void ResetFieldComboBoxItems(QueryConditionField[] items)
         {
@@ -83,6 +83,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems
             if (items.Length > 0)
             {
                 fieldComboBox.SelectedIndex = 0;
+            }
+            else
+            {
+                OnQueryChanged?.Invoke(new QueryArgs<IRehabQueryComponent>(GetQueryCondition()));
             }
         }
 
