@@ -480,7 +480,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
                 UIElement uiElement = sourceControl.DisplayLayout.UIElement.ElementFromPoint(pointOnControl);
                 UltraGridRow dropTargedRow = uiElement.GetContext(typeof(UltraGridRow), true) as UltraGridRow;
                 SelectedRowsCollection selectedRowsCollection = e.Data.GetData(typeof(SelectedRowsCollection)) as SelectedRowsCollection;
-                UltraGridRow draggedRow = selectedRowsCollection[0];
+                UltraGridRow draggedRow = selectedRowsCollection?[0];
                 if (pointOnControl.Y < 30)
                 {
                     sourceControl.ActiveRowScrollRegion.Scroll(RowScrollAction.LineUp);
@@ -557,7 +557,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
             if (droppedRow != null)
             {
                 var dropTargetedObservation = droppedRow.ListObject as ObservationRowModel;
-                var draggedObservation = draggedRow.ListObject as ObservationRowModel;
+                var draggedObservation = draggedRow?.ListObject as ObservationRowModel;
 
                 if (dropTargetedObservation != null && draggedObservation != null)
                 {
