@@ -619,7 +619,7 @@ namespace TORLATIX.App.ValvaRia.VX
                                     }
                                     else
                                     {
-                                        VXMessageBox.Show("Invalid connection info [" + frm.ExportCatalogInfo.ToString() + "]. Catalog not saved!", "Catalog Editor", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                        VXMessageBox.Show("Invalid connection info [" + frm.ExportCatalogInfo?.ToString() + "]. Catalog not saved!", "Catalog Editor", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     }
                                 }
                                 else // use xml file

@@ -117,6 +117,14 @@ namespace VX.Tests
             Assert.Contains("OBS_Remark", vx.Seen["validation review"]);
         }
 
+        /// <summary>Save at the editor's third level on a catalog from a file: the export dialog's OK with no database chosen is refused with its message.</summary>
+        [Fact]
+        public void The_catalog_editors_save_to_no_chosen_database_is_refused()
+        {
+            Assert.True(vx.Seen.ContainsKey("job catalog save without target"), string.Join(" | ", vx.Seen));
+            Assert.Equal("other=True Invalid connection info []. Catalog not saved! returned", vx.Seen["catalog save without target"]);
+        }
+
         /// <summary>
         /// A rehab catalog made in the rehab catalog editor (a method group LIN with CIPP at 120 and SHL at 85.5 a metre),
         /// saved to the method catalog folder and named by the work order variant: its CSV export lists each method under

@@ -378,6 +378,7 @@ namespace VX.Tests
             // (the save's progress lets the ticks go on, and it ends in a message box: under Mono a close that came while the
             // box was up did nothing, the editor being disabled under it, and the close's wait took the save's box for its question)
             yield return For("the catalog saved again", () => saved);
+            foreach (object step in Job("catalog save without target", CatalogSaveWithoutTarget(editor))) yield return step;
             // the editor closed (it asks first), as its user leaves it
             Post(editor.Close);
             yield return ForDialog("VXMessageBox", 10);
@@ -483,6 +484,38 @@ namespace VX.Tests
                 yield return step.Current;
             }
             Note("job " + name, "done");
+        }
+
+        /// <summary>
+        /// The editor set to save through its export dialog (its properties' three Save flags, as the Properties dialog
+        /// stores them): Save on the catalog opened from its file shows the export dialog on "other database"; its OK
+        /// with no database chosen is refused with the editor's message, and nothing is saved. The flags are set back.
+        /// </summary>
+        private IEnumerable<object> CatalogSaveWithoutTarget(Form editor)
+        {
+            dynamic config = Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Configuration");
+            dynamic replace = Enum.Parse(Type.GetType("TORLATIX.Core.ConfigControl, TORLATIX.Core", true), "REPLACE");
+            object[] flags = config.Get("[CatalogEditor]", "Save", null);
+            config.Set("[CatalogEditor]", "Save", replace, new object[] { true, true, true });
+            Call(editor, "InitializeSettings");
+            string saved = null;
+            Post(() =>
+            {
+                try { Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty); saved = "returned"; }
+                catch (Exception ex) { saved = (ex.InnerException ?? ex).GetType().Name; }
+            });
+            yield return ForDialog("CatalogEditorExport", 10);
+            Form export = Dialog;
+            string other = "other=" + ((RadioButton)Get(export, "radioOther")).Checked;
+            Post(((Button)((dynamic)Get(export, "bottomPanel")).OKButton).PerformClick);
+            yield return For("the save's answer", () => saved != null || Window("VXMessageBox") != null, 10);
+            Form message = Window("VXMessageBox");
+            string text = message == null ? "(no message)" : string.Join(" ", All(message).Where(c => c.Visible && c is Label).Select(c => c.Text));
+            if (message != null) message.DialogResult = DialogResult.OK;
+            yield return For("the save returned", () => saved != null, 10);
+            Note("catalog save without target", other + " " + text + " " + saved);
+            config.Set("[CatalogEditor]", "Save", replace, flags);
+            Call(editor, "InitializeSettings");
         }
     }
 }
