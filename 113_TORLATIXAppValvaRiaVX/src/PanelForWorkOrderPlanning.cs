@@ -408,6 +408,10 @@ namespace TORLATIX.App.ValvaRia.VX
             // Replaces the catalog data set; the tree, currency and work process links below are
             // all rebuilt from it.
             m_catalogDS = LOGIC.RehabCatalog.RehabCatalogProvider.LoadCatalog(catHeader);
+            // The methods as read stay their original values: the work process keys and item
+            // numbers rewritten below are for this project and job only, and SaveRehabCatalog
+            // writes the methods back as read.
+            m_catalogDS.Tables["SINGLEMETHOD"].AcceptChanges();
 
             // Falls noch nicht vorhanden, Spalten hinzufügen
 
@@ -1242,8 +1246,9 @@ namespace TORLATIX.App.ValvaRia.VX
         }
 
         /// <summary>
-        /// Writes the whole data set back to the catalog file, first keeping the previous file as
-        /// ".bak". Any old backup is replaced.
+        /// Writes the data set back to the catalog file, first keeping the previous file as
+        /// ".bak". Any old backup is replaced. The methods are written as read, without the
+        /// rewrites ActivateCatalog and BuildTree make for this project and job.
         /// </summary>
         void SaveRehabCatalog()
         {
@@ -1254,7 +1259,9 @@ namespace TORLATIX.App.ValvaRia.VX
                 File.Copy(selHeader.File, selHeader.File + ".bak");
                 File.Delete(selHeader.File);
             }
-            m_catalogDS.WriteXml(selHeader.File);
+            DataSet catalog = m_catalogDS.Copy();
+            catalog.Tables["SINGLEMETHOD"].RejectChanges();
+            catalog.WriteXml(selHeader.File);
         }
 
         /// <summary>

@@ -69,5 +69,15 @@ namespace VX.Tests
             Assert.Equal("- then 2.5", vx.Seen["work report pressure"]);
             Assert.Equal("H1|LINING|2.5 html True", vx.Seen["work report saved"]);
         }
+
+        /// <summary>
+        /// The catalog's CIPP numbered 01.0010, which the job numbers 5: a group made in the pane and renamed is saved into
+        /// the catalog file, where CIPP keeps its own item number.
+        /// </summary>
+        [Fact]
+        public void A_renamed_group_is_saved_with_the_catalogs_own_numbers()
+        {
+            Assert.Equal("LIN,Own group CIPP:01.0010:,SHL::", vx.Seen["group rename saved"]);
+        }
     }
 }

@@ -75,6 +75,7 @@ namespace VX.Tests
             foreach (object step in WorkReport(sections, added[0])) yield return step;
             foreach (object step in Query(catalogPk, queryFile)) yield return step;
             foreach (object step in Execute(job.JOB_PK, added[0])) yield return step;
+            foreach (object step in GroupRenamed(planning, catalog, job)) yield return step;
 
             // taken back: the catalog pick, the panes, the work order, the query file and the catalog
             NoCatalogPicked(planning);
@@ -366,6 +367,52 @@ namespace VX.Tests
                 new object[] { position.POS_PK });
             Note("position stored", string.Join("; ", Enumerable.Cast<string>(rows)));
             added.Add(position.POS_PK);
+        }
+
+        /// <summary>
+        /// The catalog's CIPP given the item number 01.0010, which the job numbers 5 (its schedule of services' position),
+        /// SHL none: the catalog picked again, the pane shows CIPP under the job's number; a group made in the pane (its
+        /// menu's New group) and renamed is written into the catalog file, read back: CIPP keeps its item number there.
+        /// </summary>
+        private IEnumerable<object> GroupRenamed(Control planning, string catalog, dynamic job)
+        {
+            var data = new DataSet();
+            data.ReadXmlSchema(Path.Combine((string)((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Environment")).SchemaPath, "WCMETA.xsd"));
+            data.ReadXml(catalog);
+            data.Tables["SINGLEMETHOD"].Select("SM_Key = 'CIPP'")[0]["SM_Position"] = "01.0010";
+            data.WriteXml(catalog);
+            dynamic numbered = New("JOBPOS");
+            numbered.POS_PK = Guid.NewGuid();
+            numbered.POS_Job_FK = job.JOB_PK;
+            numbered.POS_Type = "T09";
+            numbered.POS_Number = 5;
+            numbered.POS_ItemNo = "01.0010";
+            numbered.POS_Position = "01.0010";
+            numbered.POS_Text1 = "Lining";
+            Project.UserDatabase.Entity.JOBPOS.AddObject(numbered);
+            Project.UserDatabase.Entity.SaveChanges();
+            Post(() => Call(planning, "cboRehabCatalog_SelectedIndexChanged", planning, EventArgs.Empty));
+            yield return null;
+            dynamic tree = Get(planning, "treMain");
+            Note("group rename shown", string.Join("; ", Enumerable.Cast<dynamic>((System.Collections.IEnumerable)tree.Nodes).Select(g => (string)g.Text + ": "
+                + string.Join(", ", Enumerable.Cast<dynamic>((System.Collections.IEnumerable)g.Nodes).Select(m => (string)m.Text)))));
+            Post(() => Call(planning, "contextMenuNewGroup_Click", planning, EventArgs.Empty));
+            yield return null;
+            // the name typed into the new group's label, as the tree hands its edit on
+            Post(() =>
+            {
+                dynamic node = Enumerable.Last(Enumerable.Cast<dynamic>((System.Collections.IEnumerable)tree.Nodes));
+                Call(Get(node, "View"), "EndEdit", true);
+                node.Text = "Own group";
+                MethodInfo renamed = planning.GetType().GetMethod("OnTreMainAfterLabelEdit", BindingFlags.Instance | BindingFlags.NonPublic);
+                renamed.Invoke(planning, new[] { tree, Activator.CreateInstance(renamed.GetParameters()[1].ParameterType, (object)node) });
+            });
+            yield return null;
+            data = new DataSet();
+            data.ReadXml(catalog);
+            Note("group rename saved", string.Join(",", data.Tables["METHODGROUP"].Rows.Cast<DataRow>().Select(r => r["MG_Key"]))
+                + " " + string.Join(",", data.Tables["SINGLEMETHOD"].Rows.Cast<DataRow>().Select(r => r["SM_Key"] + ":" + (r.Table.Columns.Contains("SM_Position") ? r["SM_Position"] : "") + ":" + (r.Table.Columns.Contains("SM_ItemNo") ? r["SM_ItemNo"] : ""))));
+            File.Delete(catalog + ".bak");
         }
     }
 }
