@@ -585,10 +585,11 @@ namespace TORLATIX.App.ValvaRia.VX
             if (rehabGrp.Methods.Count > 0)
             {
                 // Methods are sorted numerically only when every position parses as a decimal, so
-                // "10" follows "9". Otherwise they are sorted as stored values.
+                // "10" follows "9". Otherwise they are sorted as text, methods without a position
+                // first.
                 bool useNumOrder = !rehabGrp.Methods.Any(t => !decimal.TryParse(t.Field<string>("SM_Position"), out _));
 
-                foreach (DataRow item in rehabGrp.Methods.OrderBy(r => useNumOrder ? decimal.Parse(r.Field<string>("SM_Position")) : r["SM_Position"]))
+                foreach (DataRow item in rehabGrp.Methods.OrderBy(r => useNumOrder ? decimal.Parse(r.Field<string>("SM_Position")) : (object)r.Field<string>("SM_Position")))
                 {
                     AddChildTreeNode_SingleMethod(parent, rehabGrp, item);
                 }

@@ -79,5 +79,12 @@ namespace VX.Tests
         {
             Assert.Equal("LIN,Own group CIPP:01.0010:,SHL::", vx.Seen["group rename saved"]);
         }
+
+        /// <summary>The catalog picked again with a position for CIPP (shown as the job's 5) and none for SHL: the pane lists both.</summary>
+        [Fact]
+        public void A_group_of_methods_with_and_without_a_position_lists_them_all()
+        {
+            Assert.Equal("LIN: SHL (m / 85.5), 5 (01.0010) CIPP (m / 120)", vx.Seen["group rename shown"]);
+        }
     }
 }
