@@ -38,5 +38,12 @@ namespace VX.Tests
         {
             Assert.Equal("P1 requested", vx.Seen["meta update"]);
         }
+
+        [Fact]
+        public void An_outside_photo_added_twice_to_the_inspection_is_copied_under_a_free_name()
+        {
+            // the second copy of the same name gets its suffix; both rows of the inspection
+            Assert.Equal("manhole.jpg|manhole_1.jpg rows I-H1:manhole.jpg|I-H1:manhole_1.jpg files manhole.jpg|manhole_1.jpg", vx.Seen["asset photos"]);
+        }
     }
 }

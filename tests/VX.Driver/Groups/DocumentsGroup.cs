@@ -23,6 +23,7 @@ namespace VX.Tests
             foreach (object step in Browser()) yield return step;
             foreach (object step in MetaUpdate()) yield return step;
             foreach (object step in Copies(sections)) yield return step;
+            foreach (object step in AssetPhotos(sections)) yield return step;
         }
 
         /// <summary>
@@ -111,6 +112,35 @@ namespace VX.Tests
             Note("document files", string.Join("|", ObjectDialogsGroup.Rows("select DOC_FilePath from DOCU where DOC_Deleted is null order by DOC_FileName").Split('|')
                 .Select(f => Path.GetFileName(f.Replace('\\', '/')) + "=" + (File.Exists(f) ? File.ReadAllText(f) : "missing"))));
             Note("document items", ((System.Collections.IList)Get(panel, "_currentDocItems")).Count.ToString());
+        }
+
+        /// <summary>
+        /// A photo from outside the project (manhole.jpg) added twice to the section's inspection, as a photo taken while no
+        /// observation is current is added (AddPhotoToAsset): what each add gave, the inspection's picture rows and the
+        /// copies in the documents folder. Taken back at its end.
+        /// </summary>
+        private IEnumerable<object> AssetPhotos(Form sections)
+        {
+            string photo = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "manhole.jpg");
+            using (var picture = new System.Drawing.Bitmap(8, 8))
+                picture.Save(photo, System.Drawing.Imaging.ImageFormat.Jpeg);
+            var added = new List<string>();
+            System.Reflection.MethodInfo addPhoto = Type.GetType("TORLATIX.App.ValvaRia.VX.FormBase, TORLATIX.App.ValvaRia.VX", true)
+                .GetMethod("AddPhotoToAsset", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            Post(() =>
+            {
+                for (int add = 0; add < 2; add++)
+                    try { added.Add(Path.GetFileName((string)addPhoto.Invoke(sections, new object[] { photo }))); }
+                    catch (Exception ex) { added.Add((ex.InnerException ?? ex).GetType().Name); }
+            });
+            yield return Until("the photos added", () => added.Count == 2, 20);
+            const string rows = "from DOCU d join SECINSP i on i.INS_PK = d.DOC_Record_REF where d.DOC_Type = 'DOC_PIC' and d.DOC_Deleted is null";
+            string folder = (string)Project.Directory.MiscDocuPath;
+            Note("asset photos", string.Join("|", added) + " rows " + ObjectDialogsGroup.Rows("select i.INS_Key || ':' || d.DOC_FileName " + rows + " order by d.DOC_FileName")
+                + " files " + string.Join("|", Directory.GetFiles(folder, "manhole*").Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal)));
+            Project.UserDatabase.Entity.ExecuteStoreCommand("delete from DOCU where DOC_FileName like 'manhole%'", new object[0]);
+            foreach (string file in Directory.GetFiles(folder, "manhole*"))
+                File.Delete(file);
         }
     }
 }

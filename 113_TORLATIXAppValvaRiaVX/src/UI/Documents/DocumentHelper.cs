@@ -72,10 +72,15 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Documents
             var miscDocuPath = WCProject.CurrentProject.Directory.MiscDocuPath;
 
             // Files outside the misc document folder are copied into it first, so the record
-            // points at the project copy; CopyTo throws if a file of that name already exists
-            // there.
+            // points at the project copy; where a file of that name already exists there, the
+            // copy takes a free name as in PictureProjectFilePath (photo_1.jpg, photo_2.jpg...).
             if (!pictureFilePath.StartsWith(miscDocuPath))
-                pictureFilePath = fileInfo.CopyTo(Path.Combine(miscDocuPath, fileInfo.Name)).FullName;
+            {
+                var miscDocuFilename = Path.Combine(miscDocuPath, fileInfo.Name);
+                for (var i = 1; File.Exists(miscDocuFilename); i++)
+                    miscDocuFilename = Path.Combine(miscDocuPath, Path.GetFileNameWithoutExtension(fileInfo.Name) + "_" + i + fileInfo.Extension);
+                pictureFilePath = fileInfo.CopyTo(miscDocuFilename).FullName;
+            }
 
             return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context =>
             {
