@@ -2,17 +2,13 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>One start of VX for the driver's ObservationDragGroup: a file dragged over the section window's observation list.</summary>
-    public sealed class ObservationDragRun : VxRun
+    /// <summary>A file dragged over the section window's observation list (the driver's ObservationDragGroup, in the start of the collection "Project").</summary>
+    [Collection("Project")]
+    public class ObservationDragTests
     {
-        public ObservationDragRun() : base("ObservationDrag") { }
-    }
+        private readonly ProjectsRun vx;
 
-    public class ObservationDragTests : IClassFixture<ObservationDragRun>
-    {
-        private readonly ObservationDragRun vx;
-
-        public ObservationDragTests(ObservationDragRun vx) => this.vx = vx;
+        public ObservationDragTests(ProjectsRun vx) => this.vx = vx;
 
         [Fact]
         public void A_file_dragged_over_an_observation_is_refused()

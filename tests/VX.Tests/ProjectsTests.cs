@@ -4,11 +4,11 @@ namespace VX.Tests
 {
     /// <summary>
     /// One start of VX for the groups of jobs on the run's project, one after another (the driver's ProjectsGroup,
-    /// ObjectToolsGroup, FormsGroup, AnalystGroup, ObjectDialogsGroup, ObjectWindowsGroup, ObjectDataGroup, ProjectWorkGroup, ProjectAdminGroup: it closes and reopens the project; DocumentsGroup): the test classes of the collection "Project" read its notes.
+    /// ObjectToolsGroup, FormsGroup, AnalystGroup, ObjectDialogsGroup, ObjectWindowsGroup, ObjectDataGroup, ProjectWorkGroup, ProjectAdminGroup: it closes and reopens the project; DocumentsGroup, ObservationDragGroup): the test classes of the collection "Project" read its notes.
     /// </summary>
     public sealed class ProjectsRun : VxRun
     {
-        public ProjectsRun() : base("Projects+ObjectTools+Forms+Analyst+ObjectDialogs+ObjectWindows+ObjectData+ProjectWork+ProjectAdmin+Documents") { }
+        public ProjectsRun() : base("Projects+ObjectTools+Forms+Analyst+ObjectDialogs+ObjectWindows+ObjectData+ProjectWork+ProjectAdmin+Documents+ObservationDrag") { }
     }
 
     [CollectionDefinition("Project")]
